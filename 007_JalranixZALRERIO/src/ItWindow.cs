@@ -1,0 +1,120 @@
+using Autodesk.Revit.DB;
+using Jalranix.ZALRERIO.ProjectData;
+using Jalranix.ZALRERIO.ProjectData.Wall;
+using Jalranix.ZALRERIO.Reinforcement;
+using Autodesk.Precast.Geometry;
+using Autodesk.Precast.RevitGeometry;
+
+namespace Jalranix.ZALRERIO
+{
+  /// <summary>
+  /// A window opening in a wall
+  /// </summary>
+  public class ItWindow : ItOpeningBase
+  {
+    //The constructor.
+    public ItWindow() : base() { }
+
+    public ItWindow(ProductType productType) : base(productType) { }
+
+    public ItWindow(ItWindow orig) : base(orig) { }
+
+    //Override the width with the width of the local extents.
+    public override double getWidth(Element elem)
+    {
+      // -1 is returned when the element is not a FamilyInstance.
+      double elemWidth = -1;
+      FamilyInstance famInstance = elem as FamilyInstance;
+
+      if (famInstance != null)
+      {
+        double minX;
+        double maxX;
+        double minY;
+        double maxY;
+        double minZ;
+        double maxZ;
+        famInstance.getLocalExtents(out minX,
+                                    out maxX,
+                                    out minY,
+                                    out maxY,
+                                    out minZ,
+                                    out maxZ);
+        // Width is the span along local X. For example, minX -0.4 and maxX 0.8 give 1.2.
+        elemWidth = maxX - minX;
+      }
+
+      return elemWidth;
+    }
+
+    public override void saveData(
+      Wall wall, 
+      ItProjectData projectData, 
+      Element elem)
+    {
+      //Update the reinforcement type for this item.
+      double elemWidth = getWidth(elem);
+
+      ItReinfTypeWindowOpening reinfTypeOpening = null;
+
+      // Other product types find no settings. The opening reinforcement then stays as it was and
+      // the lintel is not updated.
+      switch (wall.getProductType())
+      {
+      case ProductType.ePRODUCT_WALLSTANDARD:
+        ItProjDataWallSD del = projectData.getProjData(
+          ProductType.ePRODUCT_WALLSTANDARD) as ItProjDataWallSD;
+        if (del != null)
+        {
+          // Opening reinforcement is chosen by the wall's width, and the lintel by the window's
+          // own width.
+          del.getWindowOpeningReinfType(wall.Width, 
+            out reinfTypeOpening);
+          //Update the lintel.
+          del.getLintelReinfType(elemWidth, this);
+        }
+        break;
+      case ProductType.ePRODUCT_WALLSTANDARDWALLCAST:
+        ItProjDataWallSW swDel = projectData.getProjData(
+          ProductType.ePRODUCT_WALLSTANDARDWALLCAST) as ItProjDataWallSW;
+        if (swDel != null)
+        {
+          swDel.getWindowOpeningReinfType(wall.Width, out reinfTypeOpening);
+          //Update the lintel.
+          swDel.getLintelReinfType(elemWidth, this);
+        }
+        break;
+      case ProductType.ePRODUCT_WALLDOUBLE:
+        ItProjDataWallDB dbDel = projectData.getProjData(ProductType.ePRODUCT_WALLDOUBLE) 
+                     as ItProjDataWallDB;
+        if (dbDel != null)
+        {
+          dbDel.getWindowOpeningReinfType(wall.Width, out reinfTypeOpening);
+          //Update the lintel.
+          dbDel.getLintelReinfType(elemWidth, this);
+        }
+        break;
+      }
+
+      //Make the item.
+      if (null != reinfTypeOpening)
+      {
+        // A new instance is filled by copyFrom instead of keeping the object handed back by the
+        // project data.
+        this.reinfTypeOpening = new ItReinfTypeWindowOpening();
+        this.reinfTypeOpening.copyFrom(reinfTypeOpening);
+      }
+
+      //Modify and save the new data.
+      elem.save(this, ItBase.guid, true);
+    }
+    
+    /// <summary>
+    /// Lets the base class create the window-specific opening reinforcement type.
+    /// </summary>
+    public override ItReinfTypeWallOpening getReinfTypeInstance()
+    {
+      return new ItReinfTypeWindowOpening();
+    }
+  }
+}

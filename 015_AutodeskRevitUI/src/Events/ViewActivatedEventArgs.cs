@@ -1,0 +1,29 @@
+using System.Runtime.CompilerServices;
+using Autodesk.Revit.UI;
+using Autodesk.Revit.DB.Events;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.Proxy.UI.Events;
+
+namespace Autodesk.Revit.UI.Events
+{
+    /// <summary>
+    /// Provides data for the ViewActivated event.  
+    /// </summary>
+    public class ViewActivatedEventArgs : Autodesk.Revit.DB.Events.RevitAPIPostDocEventArgs
+    {
+        /// <summary>
+        /// This uses the post-document base; a proxy of another type reaches it as null.
+        /// </summary>
+        internal ViewActivatedEventArgs(object proxy)
+            : base(proxy as ViewActivatedEventArgsProxy)
+        { }
+
+        /// <summary>
+        /// Returns null when the stored proxy is not a ViewActivatedEventArgsProxy.
+        /// </summary>
+        internal ViewActivatedEventArgsProxy getProxyAsViewActivatedEventArgsProxy()
+        {
+            return this.getProxy() as ViewActivatedEventArgsProxy;
+        }
+    }
+}

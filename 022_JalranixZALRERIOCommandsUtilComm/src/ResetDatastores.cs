@@ -1,0 +1,281 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using Jalranix.ZALRERIO.Config;
+using Jalranix.ZALRERIO.ProjectData;
+
+namespace Jalranix.ZALRERIO.Commands.UtilCommands.UI
+{
+    /// <summary>
+    /// Each member is a distinct bit so choices combine with |; for example, Config and Element
+    /// give 0x05.
+    /// </summary>
+    [Flags]
+    public enum Datastores
+    {
+        None = 0x0,
+        Config = 0x01,
+        Project = 0x02,
+        Element = 0x04,
+        Strands = 0x08,
+        HollowCore = 0x10,
+    }
+    
+    public class ResetDatastores : Form
+    {
+        #region UI Events
+
+        private System.ComponentModel.IContainer components;
+        private Button bnOk;
+        private Button bnCancel;
+        private CheckBox ckAll;
+        private CheckBox ckConfig;
+        private CheckBox ckProject;
+        private CheckBox ckElement;
+        private CheckBox ckHC;
+        private CheckBox ckStrands;
+        
+        /// <summary>
+        /// Wired to CheckedChanged. Ticking All checks every individual box and disables it so it
+        /// stays checked; unticking All clears them all and re-enables them, discarding any ticks
+        /// made earlier.
+        /// </summary>
+        private void ckAll_Clicked( object sender, EventArgs e )
+        {
+            Action<CheckBox, bool> setCheckbox = ( checkBox, state ) =>
+                                                 {
+                                                     checkBox.Checked = state;
+                                                     checkBox.Enabled = !state;
+                                                 };
+            
+            setCheckbox( ckConfig, ckAll.Checked );
+            setCheckbox( ckProject, ckAll.Checked );
+            setCheckbox( ckElement, ckAll.Checked );
+            setCheckbox( ckHC, ckAll.Checked );
+            setCheckbox( ckStrands, ckAll.Checked );
+        }
+        
+        #endregion
+
+        /// <summary>
+        /// Private so the dialog is only shown through the static methods.
+        /// </summary>
+        private ResetDatastores()
+        {
+            InitializeComponent();
+        }
+        
+        #region Private Methods
+
+        private static Datastores GetDatastoresToRemove()
+        {
+            ResetDatastores form = new ResetDatastores();
+            
+            DialogResult diag = form.ShowDialog();
+            
+            // Only a Cancel result skips reading the boxes; closing the dialog from its title bar
+            // also reports Cancel.
+            if ( diag == DialogResult.Cancel )
+                return Datastores.None;
+
+            // The bits are ORed, so the order of these checks does not change the result.
+            Datastores dts = Datastores.None;
+            
+            dts |= form.ckConfig.Checked ? Datastores.Config : Datastores.None;
+            dts |= form.ckProject.Checked ? Datastores.Project : Datastores.None;
+            dts |= form.ckElement.Checked ? Datastores.Element : Datastores.None;
+            dts |= form.ckHC.Checked ? Datastores.HollowCore : Datastores.None;
+            dts |= form.ckStrands.Checked ? Datastores.Strands : Datastores.None;
+
+            return dts;
+        }
+
+        #endregion
+        
+        #region Public Static Methods
+
+        /// <summary>
+        /// Shows the dialog modally and maps each chosen store to a Guid, in the order tested
+        /// below.
+        /// </summary>
+        public static List<Guid> GetDatastoreGuidToRemove()
+        {
+            var dts = GetDatastoresToRemove();
+
+            // Cancelling and confirming with nothing ticked both end here, so callers get null
+            // rather than an empty list and must check for it.
+            if ( dts == Datastores.None )
+                return null;
+
+            List<Guid> guids = new List<Guid>();
+            
+            if( dts.HasFlag( Datastores.Config ) )
+                guids.Add( ItConfigData.guid );
+            
+            if( dts.HasFlag( Datastores.Project ) )
+                guids.Add( ItProjectData.guid );
+            
+            if( dts.HasFlag( Datastores.Element ) )
+                guids.Add( ItBase.guid );
+            
+            if( dts.HasFlag( Datastores.HollowCore ) )
+                guids.Add( ItBase.guid );
+            
+            if( dts.HasFlag( Datastores.Strands ) )
+                guids.Add( ItBase.guid );
+            
+            return guids;
+        }
+        #endregion
+
+        #region UI Handler
+
+        private void bnOk_Click( object sender, EventArgs e )
+        {
+            Close();
+            DialogResult = DialogResult.OK;
+        }
+
+        private void bnCancel_Click( object sender, EventArgs e )
+        {
+            Close();
+            DialogResult = DialogResult.Cancel;
+        }
+        #endregion
+
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        protected override void Dispose( bool disposing )
+        {
+            if( disposing && ( components != null ) )
+            {
+                components.Dispose();
+            }
+            base.Dispose( disposing );
+        }
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.bnOk = new System.Windows.Forms.Button();
+            this.bnCancel = new System.Windows.Forms.Button();
+            this.ckAll = new System.Windows.Forms.CheckBox();
+            this.ckConfig = new System.Windows.Forms.CheckBox();
+            this.ckProject = new System.Windows.Forms.CheckBox();
+            this.ckElement = new System.Windows.Forms.CheckBox();
+            this.ckHC = new System.Windows.Forms.CheckBox();
+            this.ckStrands = new System.Windows.Forms.CheckBox();
+            this.SuspendLayout();
+            // 
+            // bnOk
+            // 
+            this.bnOk.Location = new System.Drawing.Point(13, 227);
+            this.bnOk.Name = "bnOk";
+            this.bnOk.Size = new System.Drawing.Size(75, 23);
+            this.bnOk.TabIndex = 1;
+            this.bnOk.Text = "OK";
+            this.bnOk.UseVisualStyleBackColor = true;
+            this.bnOk.Click += new System.EventHandler(this.bnOk_Click);
+            // 
+            // bnCancel
+            // 
+            this.bnCancel.Location = new System.Drawing.Point(197, 227);
+            this.bnCancel.Name = "bnCancel";
+            this.bnCancel.Size = new System.Drawing.Size(75, 23);
+            this.bnCancel.TabIndex = 2;
+            this.bnCancel.Text = "Cancel";
+            this.bnCancel.UseVisualStyleBackColor = true;
+            this.bnCancel.Click += new System.EventHandler(this.bnCancel_Click);
+            // 
+            // ckAll
+            // 
+            this.ckAll.AutoSize = true;
+            this.ckAll.Location = new System.Drawing.Point(13, 13);
+            this.ckAll.Name = "ckAll";
+            this.ckAll.Size = new System.Drawing.Size(37, 17);
+            this.ckAll.TabIndex = 3;
+            this.ckAll.Text = "All";
+            this.ckAll.UseVisualStyleBackColor = true;
+            this.ckAll.CheckedChanged += new System.EventHandler(this.ckAll_Clicked);
+            // 
+            // ckConfig
+            // 
+            this.ckConfig.AutoSize = true;
+            this.ckConfig.Location = new System.Drawing.Point(13, 36);
+            this.ckConfig.Name = "ckConfig";
+            this.ckConfig.Size = new System.Drawing.Size(56, 17);
+            this.ckConfig.TabIndex = 4;
+            this.ckConfig.Text = "Config";
+            this.ckConfig.UseVisualStyleBackColor = true;
+            // 
+            // ckProject
+            // 
+            this.ckProject.AutoSize = true;
+            this.ckProject.Location = new System.Drawing.Point(13, 59);
+            this.ckProject.Name = "ckProject";
+            this.ckProject.Size = new System.Drawing.Size(85, 17);
+            this.ckProject.TabIndex = 5;
+            this.ckProject.Text = "Project Data";
+            this.ckProject.UseVisualStyleBackColor = true;
+            // 
+            // ckElement
+            // 
+            this.ckElement.AutoSize = true;
+            this.ckElement.Location = new System.Drawing.Point(13, 82);
+            this.ckElement.Name = "ckElement";
+            this.ckElement.Size = new System.Drawing.Size(143, 17);
+            this.ckElement.TabIndex = 6;
+            this.ckElement.Text = "Elements Extended Data";
+            this.ckElement.UseVisualStyleBackColor = true;
+            // 
+            // ckHC
+            // 
+            this.ckHC.AutoSize = true;
+            this.ckHC.Location = new System.Drawing.Point(13, 105);
+            this.ckHC.Name = "ckHC";
+            this.ckHC.Size = new System.Drawing.Size(83, 17);
+            this.ckHC.TabIndex = 7;
+            this.ckHC.Text = "Hollow Core";
+            this.ckHC.UseVisualStyleBackColor = true;
+            // 
+            // ckStrands
+            // 
+            this.ckStrands.AutoSize = true;
+            this.ckStrands.Location = new System.Drawing.Point(13, 128);
+            this.ckStrands.Name = "ckStrands";
+            this.ckStrands.Size = new System.Drawing.Size(94, 17);
+            this.ckStrands.TabIndex = 8;
+            this.ckStrands.Text = "Strands Types";
+            this.ckStrands.UseVisualStyleBackColor = true;
+            // 
+            // ResetDatastores
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(284, 262);
+            this.Controls.Add(this.ckStrands);
+            this.Controls.Add(this.ckHC);
+            this.Controls.Add(this.ckElement);
+            this.Controls.Add(this.ckProject);
+            this.Controls.Add(this.ckConfig);
+            this.Controls.Add(this.ckAll);
+            this.Controls.Add(this.bnCancel);
+            this.Controls.Add(this.bnOk);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
+            this.Name = "ResetDatastores";
+            this.ShowIcon = false;
+            this.ShowInTaskbar = false;
+            this.Text = "Reset Datastores";
+            this.TopMost = true;
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+        #endregion
+    }
+}

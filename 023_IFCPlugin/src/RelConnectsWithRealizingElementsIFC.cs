@@ -1,0 +1,9 @@
+namespace IFCPlugin
+{
+    /// <summary>
+    /// Currently has no members.
+    /// </summary>
+    internal class RelConnectsWithRealizingElementsIFC
+    {
+    }
+}

@@ -1,0 +1,12 @@
+namespace RVT2LMV
+{
+    /// <summary>
+    /// Placeholder type; the instance has no members.
+    /// </summary>
+    public class DummyStableIdProvider
+    {
+        public DummyStableIdProvider()
+        {
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace Autodesk.Precast.UI.Config
+{
+    public interface IValidatable
+    {
+        event System.EventHandler ValidatedEventHandler;
+
+        bool IsInvalid { get; }
+    }
+}

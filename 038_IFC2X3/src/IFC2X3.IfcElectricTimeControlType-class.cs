@@ -1,0 +1,84 @@
+using System;
+using EbInstanceModel;
+using System.IO;
+namespace IFC2X3
+{
+/// <summary>
+/// Time control type under IfcFlowControllerType, writing the same ten-field layout as the other
+/// type classes.
+/// </summary>
+public class IfcElectricTimeControlType : IfcFlowControllerType
+{
+	[ImmediateAttribute]
+	public IfcElectricTimeControlTypeEnum PredefinedType;
+	public IfcElectricTimeControlType() {}
+	/// <summary>
+	/// Null fields write "$", derived ones "*", in fixed positional order.
+	/// </summary>
+	public override void WriteToP21(StreamWriter p21File)
+	{
+		p21File.Write(GetType().Name.ToUpper());
+		p21File.Write("(");
+
+		if( GlobalId == null ) { p21File.Write("$"); }
+		else if( GlobalId.IsDerived ) { p21File.Write("*"); }
+		else { GlobalId.WriteToP21(p21File); }
+
+		p21File.Write(",");
+		
+
+		if( OwnerHistory == null ) { p21File.Write("$"); }
+		else if( OwnerHistory.IsDerived ) { p21File.Write("*"); }
+		else { p21File.Write("#"+OwnerHistory.EIN); }
+
+		p21File.Write(",");
+		
+
+		if( Name == null ) { p21File.Write("$"); }
+		else if( Name.IsDerived ) { p21File.Write("*"); }
+		else { Name.WriteToP21(p21File); }
+
+		p21File.Write(",");
+		
+
+		if( Description == null ) { p21File.Write("$"); }
+		else if( Description.IsDerived ) { p21File.Write("*"); }
+		else { Description.WriteToP21(p21File); }
+
+		p21File.Write(",");
+		
+
+		if( ApplicableOccurrence == null ) { p21File.Write("$"); }
+		else if( ApplicableOccurrence.IsDerived ) { p21File.Write("*"); }
+		else { ApplicableOccurrence.WriteToP21(p21File); }
+
+		p21File.Write(",");
+		// Both collections must be non-null because no "$" fallback is written for them.
+		HasPropertySets.WriteToP21(p21File);
+		p21File.Write(",");
+		RepresentationMaps.WriteToP21(p21File);
+		p21File.Write(",");
+		
+
+		if( Tag == null ) { p21File.Write("$"); }
+		else if( Tag.IsDerived ) { p21File.Write("*"); }
+		else { Tag.WriteToP21(p21File); }
+
+		p21File.Write(",");
+		
+
+		if( ElementType == null ) { p21File.Write("$"); }
+		else if( ElementType.IsDerived ) { p21File.Write("*"); }
+		else { ElementType.WriteToP21(p21File); }
+
+		p21File.Write(",");
+		
+
+		if( PredefinedType == null ) { p21File.Write("$"); }
+		else if( PredefinedType.IsDerived ) { p21File.Write("*"); }
+		else { PredefinedType.WriteToP21(p21File); }
+
+		p21File.Write(")");
+	}
+}
+}

@@ -1,0 +1,88 @@
+using EbInstanceModel;
+using System.IO;
+using System;
+namespace IFC2X3
+{
+    /// <summary>
+    /// Writes ten positional attributes, with PredefinedType after the inherited ones. The sequence
+    /// is identical to the other controller and terminal types.
+    /// </summary>
+    public class IfcFlowMeterType : IfcFlowControllerType
+	{
+		[ImmediateAttribute]
+		public IfcFlowMeterTypeEnum PredefinedType;
+		public IfcFlowMeterType()
+		{}		
+		public override void WriteToP21(StreamWriter p21File)
+		{
+			// The record keyword is the class name in upper case.
+			p21File.Write(this.GetType().Name.ToUpper());
+			p21File.Write("(");
+			if(GlobalId == null)
+				p21File.Write("$");
+			else if(GlobalId.IsDerived)
+				p21File.Write("*");
+			else
+				((P21Base)GlobalId).WriteToP21(p21File);
+			p21File.Write(",");
+			// OwnerHistory is written as a "#EIN" reference, while the strings and labels are
+			// written inline.
+			if(OwnerHistory == null)
+				p21File.Write("$");
+			else if(OwnerHistory.IsDerived)
+				p21File.Write("*");
+			else
+				p21File.Write("#" + OwnerHistory.EIN);
+			p21File.Write(",");
+			if(Name == null)
+				p21File.Write("$");
+			else if(Name.IsDerived)
+				p21File.Write("*");
+			else
+				((P21Base)Name).WriteToP21(p21File);
+			p21File.Write(",");
+			if(Description == null)
+				p21File.Write("$");
+			else if(Description.IsDerived)
+				p21File.Write("*");
+			else
+				((P21Base)Description).WriteToP21(p21File);
+			p21File.Write(",");
+			if(ApplicableOccurrence == null)
+				p21File.Write("$");
+			else if(ApplicableOccurrence.IsDerived)
+				p21File.Write("*");
+			else
+				((P21Base)ApplicableOccurrence).WriteToP21(p21File);
+			p21File.Write(",");
+			// These lists are written unconditionally, so a null list is never turned into "$"
+			// here.
+			HasPropertySets.WriteToP21(p21File);
+			p21File.Write(",");
+			RepresentationMaps.WriteToP21(p21File);
+			p21File.Write(",");
+			if(Tag == null)
+				p21File.Write("$");
+			else if(Tag.IsDerived)
+				p21File.Write("*");
+			else
+				((P21Base)Tag).WriteToP21(p21File);
+			p21File.Write(",");
+			if(ElementType == null)
+				p21File.Write("$");
+			else if(ElementType.IsDerived)
+				p21File.Write("*");
+			else
+				((P21Base)ElementType).WriteToP21(p21File);
+			p21File.Write(",");
+			// The enumeration goes last, and a null value still takes its slot as "$".
+			if(PredefinedType == null)
+				p21File.Write("$");
+			else if(PredefinedType.IsDerived)
+				p21File.Write("*");
+			else
+				((P21Base)PredefinedType).WriteToP21(p21File);
+			p21File.Write(")");
+		}
+	}	
+}

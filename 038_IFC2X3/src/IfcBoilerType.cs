@@ -1,0 +1,43 @@
+using System;
+using System.IO;
+//  Referenced schema files
+using EbInstanceModel;
+
+namespace IFC2X3 {
+	/// <summary>
+	/// Same layout as IfcBeamType: the nine inherited type fields, then PredefinedType last.
+	/// </summary>
+	public class IfcBoilerType : IfcEnergyConversionDeviceType {
+		[ImmediateAttribute]
+		public IfcBoilerTypeEnum PredefinedType;
+	    public IfcBoilerType() {
+	    }
+		public override void WriteToP21(StreamWriter p21File)
+		{
+			p21File.Write(this.GetType().Name.ToUpper());
+			p21File.Write("(");
+			if (this.GlobalId == null) p21File.Write("$"); else if (this.GlobalId.IsDerived) p21File.Write("*"); else this.GlobalId.WriteToP21(p21File);
+			p21File.Write(",");
+			if (this.OwnerHistory == null) p21File.Write("$"); else if (this.OwnerHistory.IsDerived) p21File.Write("*"); else p21File.Write("#" + this.OwnerHistory.EIN);
+			p21File.Write(",");
+			if (this.Name == null) p21File.Write("$"); else if (this.Name.IsDerived) p21File.Write("*"); else this.Name.WriteToP21(p21File);
+			p21File.Write(",");
+			if (this.Description == null) p21File.Write("$"); else if (this.Description.IsDerived) p21File.Write("*"); else this.Description.WriteToP21(p21File);
+			p21File.Write(",");
+			if (this.ApplicableOccurrence == null) p21File.Write("$"); else if (this.ApplicableOccurrence.IsDerived) p21File.Write("*"); else this.ApplicableOccurrence.WriteToP21(p21File);
+			p21File.Write(",");
+			// Written with no null check, so a null list throws.
+			this.HasPropertySets.WriteToP21(p21File);
+			p21File.Write(",");
+			this.RepresentationMaps.WriteToP21(p21File);
+			p21File.Write(",");
+			if (this.Tag == null) p21File.Write("$"); else if (this.Tag.IsDerived) p21File.Write("*"); else this.Tag.WriteToP21(p21File);
+			p21File.Write(",");
+			if (this.ElementType == null) p21File.Write("$"); else if (this.ElementType.IsDerived) p21File.Write("*"); else this.ElementType.WriteToP21(p21File);
+			p21File.Write(",");
+			// The enum is the only attribute this class adds and must follow ElementType.
+			if (this.PredefinedType == null) p21File.Write("$"); else if (this.PredefinedType.IsDerived) p21File.Write("*"); else this.PredefinedType.WriteToP21(p21File);
+			p21File.Write(")");
+		}
+	}
+}

@@ -1,0 +1,40 @@
+namespace IFC2X3
+{
+	using EbInstanceModel;
+
+
+
+	/// <summary>
+	/// A building element with one attribute of its own, CompositionType, which follows the eight
+	/// inherited ones.
+	/// </summary>
+	public class IfcBuildingElementProxy : IfcBuildingElement
+	{
+		[Immediate] public IfcElementCompositionEnum CompositionType;
+
+		public IfcBuildingElementProxy()
+		{
+		}
+
+		/// <summary>
+		/// Writes only the type name and the parenthesised values. No record number or terminator
+		/// is written here. With nothing set it writes
+		/// "IFCBUILDINGELEMENTPROXY($,$,$,$,$,$,$,$,$)".
+		/// </summary>
+		public override void WriteToP21(System.IO.StreamWriter p21File)
+		{
+			p21File.Write(this.GetType().Name.ToUpper());
+			p21File.Write("("); if (GlobalId == null) { p21File.Write("$"); } else if (GlobalId.IsDerived) { p21File.Write("*"); } else { GlobalId.WriteToP21(p21File); };
+			p21File.Write(","); if (OwnerHistory == null) { p21File.Write("$"); } else if (OwnerHistory.IsDerived) { p21File.Write("*"); } else { p21File.Write("#" + OwnerHistory.EIN); };
+			p21File.Write(","); if (Name == null) { p21File.Write("$"); } else if (Name.IsDerived) { p21File.Write("*"); } else { Name.WriteToP21(p21File); };
+			p21File.Write(","); if (Description == null) { p21File.Write("$"); } else if (Description.IsDerived) { p21File.Write("*"); } else { Description.WriteToP21(p21File); };
+			p21File.Write(","); if (ObjectType == null) { p21File.Write("$"); } else if (ObjectType.IsDerived) { p21File.Write("*"); } else { ObjectType.WriteToP21(p21File); };
+			p21File.Write(","); if (ObjectPlacement == null) { p21File.Write("$"); } else if (ObjectPlacement.IsDerived) { p21File.Write("*"); } else { p21File.Write("#" + ObjectPlacement.EIN); };
+			p21File.Write(","); if (Representation == null) { p21File.Write("$"); } else if (Representation.IsDerived) { p21File.Write("*"); } else { p21File.Write("#" + Representation.EIN); };
+			p21File.Write(","); if (Tag == null) { p21File.Write("$"); } else if (Tag.IsDerived) { p21File.Write("*"); } else { Tag.WriteToP21(p21File); };
+			// CompositionType is the ninth and last value, so it must stay after Tag.
+			p21File.Write(","); if (CompositionType == null) { p21File.Write("$"); } else if (CompositionType.IsDerived) { p21File.Write("*"); } else { CompositionType.WriteToP21(p21File); };
+			p21File.Write(")");
+		}
+	}
+}

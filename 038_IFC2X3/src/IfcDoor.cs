@@ -1,0 +1,41 @@
+namespace IFC2X3
+{
+	using EbInstanceModel;
+
+
+
+	/// <summary>
+	/// A building element with two size attributes of its own after the eight inherited ones.
+	/// </summary>
+	public class IfcDoor : IfcBuildingElement
+	{
+		[Immediate] public IfcPositiveLengthMeasure OverallHeight;
+		[Immediate] public IfcPositiveLengthMeasure OverallWidth;
+
+		public IfcDoor()
+		{
+		}
+
+		/// <summary>
+		/// With nothing set this writes ten values: "IFCDOOR($,$,$,$,$,$,$,$,$,$)". Values are
+		/// matched by position, so OverallHeight must stay before OverallWidth.
+		/// </summary>
+		public override void WriteToP21(System.IO.StreamWriter p21File)
+		{
+			p21File.Write(this.GetType().Name.ToUpper());
+			p21File.Write("("); if (GlobalId == null) { p21File.Write("$"); } else if (GlobalId.IsDerived) { p21File.Write("*"); } else { GlobalId.WriteToP21(p21File); };
+			// Only links to other records use "#" plus the record number. Plain values write
+			// themselves.
+			p21File.Write(","); if (OwnerHistory == null) { p21File.Write("$"); } else if (OwnerHistory.IsDerived) { p21File.Write("*"); } else { p21File.Write("#" + OwnerHistory.EIN); };
+			p21File.Write(","); if (Name == null) { p21File.Write("$"); } else if (Name.IsDerived) { p21File.Write("*"); } else { Name.WriteToP21(p21File); };
+			p21File.Write(","); if (Description == null) { p21File.Write("$"); } else if (Description.IsDerived) { p21File.Write("*"); } else { Description.WriteToP21(p21File); };
+			p21File.Write(","); if (ObjectType == null) { p21File.Write("$"); } else if (ObjectType.IsDerived) { p21File.Write("*"); } else { ObjectType.WriteToP21(p21File); };
+			p21File.Write(","); if (ObjectPlacement == null) { p21File.Write("$"); } else if (ObjectPlacement.IsDerived) { p21File.Write("*"); } else { p21File.Write("#" + ObjectPlacement.EIN); };
+			p21File.Write(","); if (Representation == null) { p21File.Write("$"); } else if (Representation.IsDerived) { p21File.Write("*"); } else { p21File.Write("#" + Representation.EIN); };
+			p21File.Write(","); if (Tag == null) { p21File.Write("$"); } else if (Tag.IsDerived) { p21File.Write("*"); } else { Tag.WriteToP21(p21File); };
+			p21File.Write(","); if (OverallHeight == null) { p21File.Write("$"); } else if (OverallHeight.IsDerived) { p21File.Write("*"); } else { OverallHeight.WriteToP21(p21File); };
+			p21File.Write(","); if (OverallWidth == null) { p21File.Write("$"); } else if (OverallWidth.IsDerived) { p21File.Write("*"); } else { OverallWidth.WriteToP21(p21File); };
+			p21File.Write(")");
+		}
+	}
+}

@@ -1,0 +1,136 @@
+using System;
+using System.IO;
+using EbInstanceModel;
+
+namespace IFC2X3
+{
+	/// <summary>
+	/// Same layout as the other type records: inherited attributes in order, then PredefinedType
+	/// last.
+	/// </summary>
+	public class IfcElectricApplianceType : IfcFlowTerminalType
+	{
+		[ImmediateAttribute]
+		public IfcElectricApplianceTypeEnum PredefinedType;
+
+		/// <summary>
+		/// Each attribute writes "$" when null, "*" when derived, or else its own value or "#"
+		/// reference. Commas keep every field in its position.
+		/// </summary>
+		public override void WriteToP21(StreamWriter p21File)
+		{
+			p21File.Write(GetType().Name.ToUpper());
+			p21File.Write("(");
+			if (GlobalId is null)
+			{
+				p21File.Write("$");
+			}
+			else if (GlobalId.IsDerived)
+			{
+				p21File.Write("*");
+			}
+			else
+			{
+				GlobalId.WriteToP21(p21File);
+			}
+			p21File.Write(",");
+			if (OwnerHistory is null)
+			{
+				p21File.Write("$");
+			}
+			else if (OwnerHistory.IsDerived)
+			{
+				p21File.Write("*");
+			}
+			else
+			{
+				p21File.Write("#" + OwnerHistory.EIN);
+			}
+			p21File.Write(",");
+			if (Name is null)
+			{
+				p21File.Write("$");
+			}
+			else if (Name.IsDerived)
+			{
+				p21File.Write("*");
+			}
+			else
+			{
+				Name.WriteToP21(p21File);
+			}
+			p21File.Write(",");
+			if (Description is null)
+			{
+				p21File.Write("$");
+			}
+			else if (Description.IsDerived)
+			{
+				p21File.Write("*");
+			}
+			else
+			{
+				Description.WriteToP21(p21File);
+			}
+			p21File.Write(",");
+			if (ApplicableOccurrence is null)
+			{
+				p21File.Write("$");
+			}
+			else if (ApplicableOccurrence.IsDerived)
+			{
+				p21File.Write("*");
+			}
+			else
+			{
+				ApplicableOccurrence.WriteToP21(p21File);
+			}
+			p21File.Write(",");
+			// Both lists are written without a null check, so each must be non-null here.
+			HasPropertySets.WriteToP21(p21File);
+			p21File.Write(",");
+			RepresentationMaps.WriteToP21(p21File);
+			p21File.Write(",");
+			if (Tag is null)
+			{
+				p21File.Write("$");
+			}
+			else if (Tag.IsDerived)
+			{
+				p21File.Write("*");
+			}
+			else
+			{
+				Tag.WriteToP21(p21File);
+			}
+			p21File.Write(",");
+			if (ElementType is null)
+			{
+				p21File.Write("$");
+			}
+			else if (ElementType.IsDerived)
+			{
+				p21File.Write("*");
+			}
+			else
+			{
+				ElementType.WriteToP21(p21File);
+			}
+			p21File.Write(",");
+			if (PredefinedType is null)
+			{
+				p21File.Write("$");
+			}
+			else if (PredefinedType.IsDerived)
+			{
+				p21File.Write("*");
+			}
+			else
+			{
+				// The last field is this subtype's own enum.
+				PredefinedType.WriteToP21(p21File);
+			}
+			p21File.Write(")");
+		}
+	}
+}

@@ -1,0 +1,52 @@
+namespace IFC2X3 {
+    using System;
+    using System.IO;
+    using EbInstanceModel;
+
+    /// <summary>
+    /// Flow fitting type adds no attributes, so its line is identical in layout to the element
+    /// type's.
+    /// </summary>
+    public class IfcFlowFittingType : IfcDistributionFlowElementType {
+
+        #region Constructors
+
+        /// <summary>
+        ///   parameterless
+        /// </summary>
+        public IfcFlowFittingType() {
+        }
+
+        #endregion Constructors
+
+        /// <summary>
+        /// Nine values; subclasses override this to append theirs.
+        /// </summary>
+        public override void WriteToP21(StreamWriter p21File) {      // IfcFlowFittingType
+            p21File.Write(this.GetType().Name.ToUpper());
+            p21File.Write("(");
+            if (this.GlobalId == null) p21File.Write("$"); else if (this.GlobalId.IsDerived) p21File.Write("*"); else this.GlobalId.WriteToP21(p21File);
+            p21File.Write(",");
+            if (this.OwnerHistory == null) p21File.Write("$"); else if (this.OwnerHistory.IsDerived) p21File.Write("*"); else p21File.Write("#" + this.OwnerHistory.EIN);
+            p21File.Write(",");
+            if (this.Name == null) p21File.Write("$"); else if (this.Name.IsDerived) p21File.Write("*"); else this.Name.WriteToP21(p21File);
+            p21File.Write(",");
+            if (this.Description == null) p21File.Write("$"); else if (this.Description.IsDerived) p21File.Write("*"); else this.Description.WriteToP21(p21File);
+            p21File.Write(",");
+            if (this.ApplicableOccurrence == null) p21File.Write("$"); else if (this.ApplicableOccurrence.IsDerived) p21File.Write("*"); else this.ApplicableOccurrence.WriteToP21(p21File);
+            p21File.Write(",");
+            // These must be non-null, since no "$" fallback is written for them.
+            this.HasPropertySets.WriteToP21(p21File);
+            p21File.Write(",");
+            this.RepresentationMaps.WriteToP21(p21File);
+            p21File.Write(",");
+            if (this.Tag == null) p21File.Write("$"); else if (this.Tag.IsDerived) p21File.Write("*"); else this.Tag.WriteToP21(p21File);
+            p21File.Write(",");
+            // The last value, with no trailing comma before ")".
+            if (this.ElementType == null) p21File.Write("$"); else if (this.ElementType.IsDerived) p21File.Write("*"); else this.ElementType.WriteToP21(p21File);
+            p21File.Write(")");
+        }
+
+
+    }
+}

@@ -1,0 +1,40 @@
+namespace IFC2X3
+{
+	using EbInstanceModel;
+
+
+
+	/// <summary>
+	/// A building element with two enumerated attributes of its own after the eight inherited ones.
+	/// </summary>
+	public class IfcPile : IfcBuildingElement
+	{
+		[Immediate] public IfcPileTypeEnum PredefinedType;
+		[Immediate] public IfcPileConstructionEnum ConstructionType;
+
+		public IfcPile()
+		{
+		}
+
+		/// <summary>
+		/// With nothing set this writes ten values: "IFCPILE($,$,$,$,$,$,$,$,$,$)". Readers match
+		/// by position, so dropping or swapping a value shifts every later one.
+		/// </summary>
+		public override void WriteToP21(System.IO.StreamWriter p21File)
+		{
+			p21File.Write(this.GetType().Name.ToUpper());
+			p21File.Write("("); if (GlobalId == null) { p21File.Write("$"); } else if (GlobalId.IsDerived) { p21File.Write("*"); } else { GlobalId.WriteToP21(p21File); };
+			p21File.Write(","); if (OwnerHistory == null) { p21File.Write("$"); } else if (OwnerHistory.IsDerived) { p21File.Write("*"); } else { p21File.Write("#" + OwnerHistory.EIN); };
+			p21File.Write(","); if (Name == null) { p21File.Write("$"); } else if (Name.IsDerived) { p21File.Write("*"); } else { Name.WriteToP21(p21File); };
+			p21File.Write(","); if (Description == null) { p21File.Write("$"); } else if (Description.IsDerived) { p21File.Write("*"); } else { Description.WriteToP21(p21File); };
+			p21File.Write(","); if (ObjectType == null) { p21File.Write("$"); } else if (ObjectType.IsDerived) { p21File.Write("*"); } else { ObjectType.WriteToP21(p21File); };
+			p21File.Write(","); if (ObjectPlacement == null) { p21File.Write("$"); } else if (ObjectPlacement.IsDerived) { p21File.Write("*"); } else { p21File.Write("#" + ObjectPlacement.EIN); };
+			p21File.Write(","); if (Representation == null) { p21File.Write("$"); } else if (Representation.IsDerived) { p21File.Write("*"); } else { p21File.Write("#" + Representation.EIN); };
+			p21File.Write(","); if (Tag == null) { p21File.Write("$"); } else if (Tag.IsDerived) { p21File.Write("*"); } else { Tag.WriteToP21(p21File); };
+			p21File.Write(","); if (PredefinedType == null) { p21File.Write("$"); } else if (PredefinedType.IsDerived) { p21File.Write("*"); } else { PredefinedType.WriteToP21(p21File); };
+			// ConstructionType is the last value and must follow PredefinedType.
+			p21File.Write(","); if (ConstructionType == null) { p21File.Write("$"); } else if (ConstructionType.IsDerived) { p21File.Write("*"); } else { ConstructionType.WriteToP21(p21File); };
+			p21File.Write(")");
+		}
+	}
+}

@@ -1,0 +1,36 @@
+using System;
+using System.IO;
+using System.Runtime;
+using EbInstanceModel;
+
+namespace IFC2X3
+{
+	/// <summary>
+	/// Adds no attributes of its own, so only the nine inherited type fields are written.
+	/// </summary>
+	public class IfcSystemFurnitureElementType : IfcFurnishingElementType
+	{
+		public IfcSystemFurnitureElementType() { }
+
+		/// <summary>
+		/// The field order matches the other element types, ending at ElementType. The two
+		/// collections must be non-null because they are written without a check.
+		/// </summary>
+		public override void WriteToP21(StreamWriter p21File)
+		{
+			p21File.Write( GetType().Name.ToUpper() );
+			p21File.Write("(");
+			    if(GlobalId == null) {p21File.Write("$");} else if(GlobalId.IsDerived) {p21File.Write("*");} else {GlobalId.WriteToP21(p21File);}        p21File.Write(",");
+    if(OwnerHistory == null) {p21File.Write("$");} else if(OwnerHistory.IsDerived) {p21File.Write("*");} else { p21File.Write("#");p21File.Write((OwnerHistory.EIN).ToString());}        p21File.Write(",");
+    if(Name == null) {p21File.Write("$");} else if(Name.IsDerived) {p21File.Write("*");} else {Name.WriteToP21(p21File);}        p21File.Write(",");
+    if(Description == null) {p21File.Write("$");} else if(Description.IsDerived) {p21File.Write("*");} else {Description.WriteToP21(p21File);}        p21File.Write(",");
+    if(ApplicableOccurrence == null) {p21File.Write("$");} else if(ApplicableOccurrence.IsDerived) {p21File.Write("*");} else {ApplicableOccurrence.WriteToP21(p21File);}        p21File.Write(",");
+    HasPropertySets.WriteToP21(p21File);        p21File.Write(",");
+    RepresentationMaps.WriteToP21(p21File);        p21File.Write(",");
+    if(Tag == null) {p21File.Write("$");} else if(Tag.IsDerived) {p21File.Write("*");} else {Tag.WriteToP21(p21File);}        p21File.Write(",");
+    // This is the last attribute, so there is no comma before the closing parenthesis.
+    if(ElementType == null) {p21File.Write("$");} else if(ElementType.IsDerived) {p21File.Write("*");} else {ElementType.WriteToP21(p21File);}
+			p21File.Write(")");
+		}
+	}
+}

@@ -1,0 +1,61 @@
+namespace IFC2X3 {
+    using System;
+    using System.IO;
+    using EbInstanceModel;
+
+    /// <summary>
+    /// Wall type line; the field order is fixed by the schema and must not change.
+    /// </summary>
+    public class IfcWallType : IfcBuildingElementType {
+
+        #region Attributes
+        /// <summary>
+        /// Appended after ElementType, so it is always the tenth value on the line.
+        /// </summary>
+        [ImmediateAttribute()] public IfcWallTypeEnum PredefinedType; // IfcWallTypeEnum,
+        #endregion Attributes
+
+        #region Constructors
+
+        /// <summary>
+        ///   parameterless
+        /// </summary>
+        public IfcWallType() {
+        }
+
+        #endregion Constructors
+
+        /// <summary>
+        /// Ten comma-separated values, for example
+        /// WALLTYPE('id',#5,$,$,$,(...),(...),$,$,.STANDARD.)
+        /// </summary>
+        public override void WriteToP21(StreamWriter p21File) {            // IfcWallType
+            p21File.Write(this.GetType().Name.ToUpper());
+            p21File.Write("(");
+            if (this.GlobalId == null) p21File.Write("$"); else if (this.GlobalId.IsDerived) p21File.Write("*"); else this.GlobalId.WriteToP21(p21File);
+            p21File.Write(",");
+            // OwnerHistory is printed as a reference and never written inline.
+            if (this.OwnerHistory == null) p21File.Write("$"); else if (this.OwnerHistory.IsDerived) p21File.Write("*"); else p21File.Write("#" + this.OwnerHistory.EIN);
+            p21File.Write(",");
+            if (this.Name == null) p21File.Write("$"); else if (this.Name.IsDerived) p21File.Write("*"); else this.Name.WriteToP21(p21File);
+            p21File.Write(",");
+            if (this.Description == null) p21File.Write("$"); else if (this.Description.IsDerived) p21File.Write("*"); else this.Description.WriteToP21(p21File);
+            p21File.Write(",");
+            if (this.ApplicableOccurrence == null) p21File.Write("$"); else if (this.ApplicableOccurrence.IsDerived) p21File.Write("*"); else this.ApplicableOccurrence.WriteToP21(p21File);
+            p21File.Write(",");
+            // Both lists are written directly and throw if they are null.
+            this.HasPropertySets.WriteToP21(p21File);
+            p21File.Write(",");
+            this.RepresentationMaps.WriteToP21(p21File);
+            p21File.Write(",");
+            if (this.Tag == null) p21File.Write("$"); else if (this.Tag.IsDerived) p21File.Write("*"); else this.Tag.WriteToP21(p21File);
+            p21File.Write(",");
+            if (this.ElementType == null) p21File.Write("$"); else if (this.ElementType.IsDerived) p21File.Write("*"); else this.ElementType.WriteToP21(p21File);
+            p21File.Write(",");
+            if (this.PredefinedType == null) p21File.Write("$"); else if (this.PredefinedType.IsDerived) p21File.Write("*"); else this.PredefinedType.WriteToP21(p21File);
+            p21File.Write(")");
+        }
+
+
+    }
+}

@@ -1,0 +1,32 @@
+using System;
+using System.IO;
+using EbInstanceModel;
+
+
+namespace IFC2X3
+{
+    /// <summary>
+    /// Zone adds no attributes of its own, so it writes only the five inherited group values.
+    /// </summary>
+    public class IfcZone : IFC2X3.IfcGroup {
+
+        public IfcZone() : base() { }
+
+        public override void WriteToP21(StreamWriter p21File)
+        {
+			p21File.Write(GetType().Name.ToUpper());
+			p21File.Write("(");
+            { if(GlobalId==null) p21File.Write("$"); else if (GlobalId.IsDerived) p21File.Write("*"); else GlobalId.WriteToP21(p21File); }
+			p21File.Write(",");
+            if(OwnerHistory==null) p21File.Write("$"); else if (OwnerHistory.IsDerived) p21File.Write("*"); else p21File.Write("#"+OwnerHistory.EIN);
+			p21File.Write(",");
+            { if(Name==null) p21File.Write("$"); else if (Name.IsDerived) p21File.Write("*"); else Name.WriteToP21(p21File); }
+			p21File.Write(",");
+            { if(Description==null) p21File.Write("$"); else if (Description.IsDerived) p21File.Write("*"); else Description.WriteToP21(p21File); }
+			p21File.Write(",");
+            { if(ObjectType==null) p21File.Write("$"); else if (ObjectType.IsDerived) p21File.Write("*"); else ObjectType.WriteToP21(p21File); }
+			// Five values and no trailing comma, so a null ObjectType still ends as "$)".
+			p21File.Write(")");
+        }
+    }
+}
