@@ -1,0 +1,20 @@
+using System;
+using System.IO;
+using EbInstanceModel;
+
+namespace IFC2X3
+{
+    /// <summary>
+    /// Enumeration IfcBoilerTypeEnum: each value is one shared instance, written as .VALUE. and read back by
+    /// that name.
+    /// </summary>
+    public sealed class IfcBoilerTypeEnum : ENUMERATION
+    {
+        public static readonly IfcBoilerTypeEnum WATER = new IfcBoilerTypeEnum("WATER");
+        public static readonly IfcBoilerTypeEnum STEAM = new IfcBoilerTypeEnum("STEAM");
+        public static readonly IfcBoilerTypeEnum USERDEFINED = new IfcBoilerTypeEnum("USERDEFINED");
+        public static readonly IfcBoilerTypeEnum NOTDEFINED = new IfcBoilerTypeEnum("NOTDEFINED");
+
+        private IfcBoilerTypeEnum(string value) : base(value) { }
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+using System.IO;
+using EbInstanceModel;
+
+namespace IFC2X3
+{
+    /// <summary>
+    /// Enumeration IfcColumnTypeEnum: each value is one shared instance, written as .VALUE. and read back by
+    /// that name.
+    /// </summary>
+    public sealed class IfcColumnTypeEnum : ENUMERATION
+    {
+        public static readonly IfcColumnTypeEnum COLUMN = new IfcColumnTypeEnum("COLUMN");
+        public static readonly IfcColumnTypeEnum USERDEFINED = new IfcColumnTypeEnum("USERDEFINED");
+        public static readonly IfcColumnTypeEnum NOTDEFINED = new IfcColumnTypeEnum("NOTDEFINED");
+
+        private IfcColumnTypeEnum(string value) : base(value) { }
+    }
+}

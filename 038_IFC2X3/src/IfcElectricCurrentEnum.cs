@@ -1,0 +1,19 @@
+using System;
+using System.IO;
+using EbInstanceModel;
+
+namespace IFC2X3
+{
+    /// <summary>
+    /// Enumeration IfcElectricCurrentEnum: each value is one shared instance, written as .VALUE. and read back by
+    /// that name.
+    /// </summary>
+    public sealed class IfcElectricCurrentEnum : ENUMERATION
+    {
+        public static readonly IfcElectricCurrentEnum ALTERNATING = new IfcElectricCurrentEnum("ALTERNATING");
+        public static readonly IfcElectricCurrentEnum DIRECT = new IfcElectricCurrentEnum("DIRECT");
+        public static readonly IfcElectricCurrentEnum NOTDEFINED = new IfcElectricCurrentEnum("NOTDEFINED");
+
+        private IfcElectricCurrentEnum(string value) : base(value) { }
+    }
+}

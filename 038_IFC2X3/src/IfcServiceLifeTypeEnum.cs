@@ -1,0 +1,21 @@
+using System;
+using System.IO;
+using EbInstanceModel;
+
+namespace IFC2X3
+{
+    /// <summary>
+    /// Enumeration IfcServiceLifeTypeEnum: each value is one shared instance, written as .VALUE. and read back by
+    /// that name.
+    /// </summary>
+    public sealed class IfcServiceLifeTypeEnum : ENUMERATION
+    {
+        public static readonly IfcServiceLifeTypeEnum ACTUALSERVICELIFE = new IfcServiceLifeTypeEnum("ACTUALSERVICELIFE");
+        public static readonly IfcServiceLifeTypeEnum EXPECTEDSERVICELIFE = new IfcServiceLifeTypeEnum("EXPECTEDSERVICELIFE");
+        public static readonly IfcServiceLifeTypeEnum OPTIMISTICREFERENCESERVICELIFE = new IfcServiceLifeTypeEnum("OPTIMISTICREFERENCESERVICELIFE");
+        public static readonly IfcServiceLifeTypeEnum PESSIMISTICREFERENCESERVICELIFE = new IfcServiceLifeTypeEnum("PESSIMISTICREFERENCESERVICELIFE");
+        public static readonly IfcServiceLifeTypeEnum REFERENCESERVICELIFE = new IfcServiceLifeTypeEnum("REFERENCESERVICELIFE");
+
+        private IfcServiceLifeTypeEnum(string value) : base(value) { }
+    }
+}

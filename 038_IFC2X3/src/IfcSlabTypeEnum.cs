@@ -1,0 +1,22 @@
+using System;
+using System.IO;
+using EbInstanceModel;
+
+namespace IFC2X3
+{
+    /// <summary>
+    /// Enumeration IfcSlabTypeEnum: each value is one shared instance, written as .VALUE. and read back by
+    /// that name.
+    /// </summary>
+    public sealed class IfcSlabTypeEnum : ENUMERATION
+    {
+        public static readonly IfcSlabTypeEnum FLOOR = new IfcSlabTypeEnum("FLOOR");
+        public static readonly IfcSlabTypeEnum ROOF = new IfcSlabTypeEnum("ROOF");
+        public static readonly IfcSlabTypeEnum LANDING = new IfcSlabTypeEnum("LANDING");
+        public static readonly IfcSlabTypeEnum BASESLAB = new IfcSlabTypeEnum("BASESLAB");
+        public static readonly IfcSlabTypeEnum USERDEFINED = new IfcSlabTypeEnum("USERDEFINED");
+        public static readonly IfcSlabTypeEnum NOTDEFINED = new IfcSlabTypeEnum("NOTDEFINED");
+
+        private IfcSlabTypeEnum(string value) : base(value) { }
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+using System.IO;
+using EbInstanceModel;
+
+namespace IFC2X3
+{
+    /// <summary>
+    /// Enumeration IfcVibrationIsolatorTypeEnum: each value is one shared instance, written as .VALUE. and read back by
+    /// that name.
+    /// </summary>
+    public sealed class IfcVibrationIsolatorTypeEnum : ENUMERATION
+    {
+        public static readonly IfcVibrationIsolatorTypeEnum COMPRESSION = new IfcVibrationIsolatorTypeEnum("COMPRESSION");
+        public static readonly IfcVibrationIsolatorTypeEnum SPRING = new IfcVibrationIsolatorTypeEnum("SPRING");
+        public static readonly IfcVibrationIsolatorTypeEnum USERDEFINED = new IfcVibrationIsolatorTypeEnum("USERDEFINED");
+        public static readonly IfcVibrationIsolatorTypeEnum NOTDEFINED = new IfcVibrationIsolatorTypeEnum("NOTDEFINED");
+
+        private IfcVibrationIsolatorTypeEnum(string value) : base(value) { }
+    }
+}
