@@ -63,7 +63,9 @@ namespace EbInstanceModel.SerializerTextP21
             if (p.Kind == ParameterKind.Derived)
             {
                 if (!typeof(P21Base).IsAssignableFrom(t) || t.IsAbstract) return t.IsValueType ? Activator.CreateInstance(t) : null;
-                var derived = (P21Base)Activator.CreateInstance(t, true);
+                var derived = (P21Base)(typeof(ENUMERATION).IsAssignableFrom(t)
+                    ? Activator.CreateInstance(t, BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { null }, null)
+                    : Activator.CreateInstance(t, true));
                 derived.IsDerived = true;
                 return derived;
             }

@@ -173,13 +173,13 @@ namespace EbInstanceModel.SerializerTextP21
                 {
                     int width = text[pos + 1] == '2' ? 4 : 8;
                     pos += 3;
-                    while (!Starts("X0\\"))
+                    while (!Starts("\\X0\\"))
                     {
                         if (pos + width > text.Length) throw Error("unterminated \\X2\\ or \\X4\\ in string");
                         sb.Append(char.ConvertFromUtf32(Hex(text.Substring(pos, width))));
                         pos += width;
                     }
-                    pos += 3;
+                    pos += 4;
                 }
                 else if (Starts("X\\")) { sb.Append((char)Hex(text.Substring(pos + 2, 2))); pos += 4; }
                 else if (Starts("S\\")) { sb.Append((char)(text[pos + 2] + 128)); pos += 3; }
