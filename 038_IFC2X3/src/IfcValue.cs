@@ -24,25 +24,7 @@ namespace IFC2X3
 
         public void WriteToP21(StreamWriter writer) 
         { 
-            // No alternative chosen: "$".
-            if (Value != null) 
-            {
-                if (Value is P21Instance) 
-                { 
-                    var i = Value as P21Instance; 
-                    // An entity is written as a reference to its own record.
-                    writer.Write("#" + i.EIN.ToString()); 
-                } 
-                else 
-                {
-                    // A value is written typed, e.g. IFCLABEL('x'), so a reader knows its type.
-                    writer.Write(Value.GetType().Name.ToUpper() + "(");
-                    Value.WriteToP21(writer);
-                    writer.Write(")"); 
-                } 
-            } 
-            else
-                writer.Write("$"); 
+            IfcSelect.WriteToP21(Value, writer);
         } 
     } 
 } 
