@@ -130,9 +130,8 @@ namespace IFC2X3
             p21File.Write(",");
             if (this.OrientationOf2DPlane == null) { p21File.Write("$"); } else if (this.OrientationOf2DPlane.IsDerived) { p21File.Write("*"); } else { p21File.Write("#"); p21File.Write(this.OrientationOf2DPlane.EIN); }
             p21File.Write(",");
-            // The two lists have no null guard, unlike every other attribute. Both must be set,
-            // even if empty, before writing, or this call throws; a list writes itself as a
-            // parenthesised aggregate.
+            // The two lists have no null guard, unlike every other attribute. A list writes itself
+            // as a parenthesised aggregate. The list writer writes a null list as "$".
             this.LoadedBy.WriteToP21(p21File);
             p21File.Write(",");
             this.HasResults.WriteToP21(p21File);

@@ -62,8 +62,8 @@ public class IfcElectricGeneratorType : IfcEnergyConversionDeviceType
 		else { ApplicableOccurrence.WriteToP21(p21File); }
 
 		p21File.Write(",");
-		// HasPropertySets and RepresentationMaps are not null-checked; a null list here throws
-		// rather than writing "$".
+		// HasPropertySets and RepresentationMaps are not null-checked. The list writer writes a
+		// null list as "$".
 		HasPropertySets.WriteToP21(p21File);
 		p21File.Write(",");
 		RepresentationMaps.WriteToP21(p21File);

@@ -53,7 +53,6 @@ public class IfcElectricTimeControlType : IfcFlowControllerType
 		else { ApplicableOccurrence.WriteToP21(p21File); }
 
 		p21File.Write(",");
-		// Both collections must be non-null because no "$" fallback is written for them.
 		HasPropertySets.WriteToP21(p21File);
 		p21File.Write(",");
 		RepresentationMaps.WriteToP21(p21File);

@@ -497,8 +497,8 @@ namespace IFC2X3
       p21File.Write(GetType().Name.ToUpper());
       p21File.Write("(");
       {
-        // The list writes itself with no null check first, so Bounds must be set before writing;
-        // there is no "$" fallback for this attribute.
+        // The list writes itself with no null check first, so Bounds must be set before writing.
+        // The list writer writes a null list as "$".
         Bounds.WriteToP21(p21File);
       }
       p21File.Write(")");

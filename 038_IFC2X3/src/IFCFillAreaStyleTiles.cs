@@ -28,8 +28,6 @@ namespace IFC2X3
 			else
 				p21File.Write("#" + TilingPattern.EIN);
 			p21File.Write(",");
-			// The tile list goes through its own writer with no "$" fallback here, so it is
-			// expected to be set.
 			Tiles.WriteToP21(p21File);
 			p21File.Write(",");
 			// The scale is a measure value, so it is written inline and not as "#EIN".

@@ -54,8 +54,6 @@ namespace IFC2X3
 			else
 				((P21Base)ApplicableOccurrence).WriteToP21(p21File);
 			p21File.Write(",");
-			// The property-set and representation-map lists write themselves and have no "$"
-			// fallback at this point.
 			HasPropertySets.WriteToP21(p21File);
 			p21File.Write(",");
 			RepresentationMaps.WriteToP21(p21File);

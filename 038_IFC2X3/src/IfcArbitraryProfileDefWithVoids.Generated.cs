@@ -40,8 +40,6 @@ namespace IFC2X3
 			else
 				p21File.Write("#" + this.OuterCurve.EIN);
 			p21File.Write(",");
-			// InnerCurves has no null check, so a null list is not written as $ and must be set
-			// before writing.
 			this.InnerCurves.WriteToP21(p21File);
 			p21File.Write(")");
 		}

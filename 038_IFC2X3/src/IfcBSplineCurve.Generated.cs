@@ -37,8 +37,6 @@ namespace IFC2X3
 			else
 				this.Degree.WriteToP21(p21File);
 			p21File.Write(",");
-			// ControlPointsList has no null check, so a null list is not written as $ and must be
-			// set before writing.
 			this.ControlPointsList.WriteToP21(p21File);
 			p21File.Write(",");
 			if (this.CurveForm == null)

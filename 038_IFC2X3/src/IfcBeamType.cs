@@ -26,8 +26,7 @@ namespace IFC2X3 {
 			p21File.Write(",");
 			if (this.ApplicableOccurrence == null) p21File.Write("$"); else if (this.ApplicableOccurrence.IsDerived) p21File.Write("*"); else this.ApplicableOccurrence.WriteToP21(p21File);
 			p21File.Write(",");
-			// Collections are written unconditionally, with no "$" or "*" branch. A null list here
-			// throws instead of marking the value as missing.
+			// Collections are written unconditionally, with no "$" or "*" branch.
 			this.HasPropertySets.WriteToP21(p21File);
 			p21File.Write(",");
 			this.RepresentationMaps.WriteToP21(p21File);

@@ -26,7 +26,6 @@ namespace IFC2X3 {
 			p21File.Write(",");
 			if (this.ApplicableOccurrence == null) p21File.Write("$"); else if (this.ApplicableOccurrence.IsDerived) p21File.Write("*"); else this.ApplicableOccurrence.WriteToP21(p21File);
 			p21File.Write(",");
-			// Written with no null check, so a null list throws.
 			this.HasPropertySets.WriteToP21(p21File);
 			p21File.Write(",");
 			this.RepresentationMaps.WriteToP21(p21File);

@@ -41,7 +41,7 @@ namespace IFC2X3 {
             p21File.Write(",");
             if (this.ApplicableOccurrence == null) p21File.Write("$"); else if (this.ApplicableOccurrence.IsDerived) p21File.Write("*"); else this.ApplicableOccurrence.WriteToP21(p21File);
             p21File.Write(",");
-            // Lists without a null guard; a null list here throws instead of printing "$".
+            // Lists without a null guard. The list writer writes a null list as "$".
             this.HasPropertySets.WriteToP21(p21File);
             p21File.Write(",");
             this.RepresentationMaps.WriteToP21(p21File);

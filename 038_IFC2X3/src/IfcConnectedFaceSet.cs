@@ -17,7 +17,6 @@ namespace IFC2X3 {
 		//CfsFaces---IfcFace
 		p21File.Write(this.GetType().Name.ToUpper());
 		p21File.Write("(");
-		 // CfsFaces has no null check, so an unset list throws instead of writing "$".
 		 CfsFaces.WriteToP21(p21File);
 	p21File.Write(")");
 	} // End of IfcConnectedFaceSet.WriteToP21

@@ -60,8 +60,6 @@ public class IfcConstraintAggregationRelationship : P21Instance
             else
             p21File.Write($"#{this.RelatingConstraint.EIN}");
             p21File.Write(",");
-            // The related list has no null check: an unset list throws instead of writing "$", so
-            // it must be initialised, even if empty.
             this.RelatedConstraints.WriteToP21(p21File);
             p21File.Write(",");
             if (this.LogicalAggregator is null)

@@ -57,7 +57,8 @@ public class IfcConstraintRelationship : P21Instance
             else
             p21File.Write($"#{this.RelatingConstraint.EIN}");
             p21File.Write(",");
-            // The related list is written without a null check; an unset list throws here.
+            // The related list is written without a null check. The list writer writes a null list
+            // as "$".
             this.RelatedConstraints.WriteToP21(p21File);
             p21File.Write(")");
         }

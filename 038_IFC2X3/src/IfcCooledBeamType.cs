@@ -65,8 +65,6 @@ public class IfcCooledBeamType : IfcEnergyConversionDeviceType
                     ApplicableOccurrence.WriteToP21(p21File);
             }
             p21File.Write(",");
-            // HasPropertySets and RepresentationMaps are written without a null check, so a null
-            // list throws here.
             HasPropertySets.WriteToP21(p21File);
             p21File.Write(",");
             RepresentationMaps.WriteToP21(p21File);

@@ -68,8 +68,6 @@ namespace IFC2X3
 			else
 			{
 			ApplicableOccurrence.WriteToP21(p21File);}
-			// These two aggregates have no "$" fallback. A null one throws here after part of the
-			// record is already in the stream.
 			p21File.Write(","); HasPropertySets.WriteToP21(p21File);
 			p21File.Write(","); RepresentationMaps.WriteToP21(p21File);
 			p21File.Write(","); 

@@ -51,7 +51,7 @@ namespace IFC2X3
                 else if (Name.IsDerived) p21File.Write("*");
                 else Name.WriteToP21( p21File);
             p21File.Write(",");
-            // A null PatternList is not turned into "$". It is passed straight to the list writer.
+            // PatternList is passed straight to the list writer, which writes a null list as "$".
             PatternList.WriteToP21( p21File);
             p21File.Write(")");
         }

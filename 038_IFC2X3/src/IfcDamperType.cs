@@ -75,8 +75,7 @@ namespace IFC2X3
                 else if (ApplicableOccurrence.IsDerived) p21File.Write("*");
                 else ApplicableOccurrence.WriteToP21( p21File);
             p21File.Write(",");
-            // The two lists are written directly by the list writer, with no null or derived
-            // check. A null list is not turned into "$".
+            // The two lists are written directly by the list writer, with no null or derived check.
             HasPropertySets.WriteToP21( p21File);
             p21File.Write(",");
             RepresentationMaps.WriteToP21( p21File);

@@ -45,8 +45,8 @@ namespace IFC2X3
             //Write P21 parameter portion of this object
 
             p21File.Write("(");
-            // The Elements list is written without any null check. Unlike the scalar fields, a
-            // null list is not turned into "$".
+            // The Elements list is written without any null check. The list writer writes a null
+            // list as "$".
             Elements.WriteToP21( p21File);
             p21File.Write(",");
             // UnitType and UserDefinedType write their values inline. A null becomes "$" and a

@@ -88,8 +88,7 @@ namespace IFC2X3
 				ApplicableOccurrence.WriteToP21(p21File);
 			}
 			p21File.Write(",");
-			// The two lists have no null or derived check. A null list here throws instead of
-			// writing "$".
+			// The two lists have no null or derived check.
 			HasPropertySets.WriteToP21(p21File);
 			p21File.Write(",");
 			RepresentationMaps.WriteToP21(p21File);

@@ -88,8 +88,6 @@ namespace IFC2X3
 				ApplicableOccurrence.WriteToP21(p21File);
 			}
 			p21File.Write(",");
-			// Neither list is checked for null or derived, so a missing list throws instead of
-			// being written as "$".
 			HasPropertySets.WriteToP21(p21File);
 			p21File.Write(",");
 			RepresentationMaps.WriteToP21(p21File);

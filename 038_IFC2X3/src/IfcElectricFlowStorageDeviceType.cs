@@ -86,7 +86,6 @@ namespace IFC2X3
 				ApplicableOccurrence.WriteToP21(p21File);
 			}
 			p21File.Write(",");
-			// No null guard on the two lists, so a null list throws instead of writing "$".
 			HasPropertySets.WriteToP21(p21File);
 			p21File.Write(",");
 			RepresentationMaps.WriteToP21(p21File);

@@ -39,8 +39,6 @@ namespace IFC2X3
     else if (this.ApplicableOccurrence.IsDerived) p21File.Write("*");
     else this.ApplicableOccurrence.WriteToP21(p21File);
     p21File.Write(",");
-    // Both lists have no "$" branch and write themselves directly, so they must be assigned before
-    // this runs.
     this.HasPropertySets.WriteToP21(p21File);
     p21File.Write(",");
     this.RepresentationMaps.WriteToP21(p21File);

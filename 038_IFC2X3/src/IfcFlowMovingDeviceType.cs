@@ -63,7 +63,6 @@ namespace IFC2X3 {
 	}
 	p21File.Write(",");
 		
-	 // These lists have no null checks and throw if left unset.
 	 HasPropertySets.WriteToP21(p21File);
 	p21File.Write(",");
 		

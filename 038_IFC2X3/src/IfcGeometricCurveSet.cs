@@ -17,8 +17,6 @@ namespace IFC2X3
         {
             p21File.Write (this.GetType().Name.ToUpper());
             p21File.Write ("(");
- // Elements has no null check, so a null list reaches the list writer directly rather than
- // producing "$".
  Elements.WriteToP21(p21File); 
 
             p21File.Write (")");

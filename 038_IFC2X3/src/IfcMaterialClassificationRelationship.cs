@@ -26,8 +26,6 @@ namespace IFC2X3
         {
             p21File.Write(this.GetType().Name.ToUpper());
             p21File.Write("(");
-            // The list is written without a null check, so MaterialClassifications must be set
-            // before writing or the call fails instead of emitting "$".
             MaterialClassifications.WriteToP21(p21File);
             p21File.Write(",");
             if (this.ClassifiedMaterial == null) p21File.Write("$");

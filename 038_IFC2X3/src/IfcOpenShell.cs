@@ -20,8 +20,6 @@ public class IfcOpenShell : IfcConnectedFaceSet
         {
             p21File.Write(this.GetType().Name.ToUpper());
             p21File.Write("(");
-            // The face list is written with no null check, so CfsFaces must be set before writing
-            // or this throws.
             this.CfsFaces.WriteToP21(p21File);
             p21File.Write(")");
         }

@@ -33,8 +33,6 @@ namespace IFC2X3 {
       else if (RelatingOrganization.IsDerived) { p21File.Write("*"); }
       else { p21File.Write("#" + RelatingOrganization.EIN); }
       p21File.Write(",");
-      // RelatedOrganizations has no null check, so a relationship with this list unset cannot be
-      // written.
       RelatedOrganizations.WriteToP21(p21File);
       p21File.Write(")");
     }

@@ -47,8 +47,6 @@ namespace IFC2X3
             else if (Description.IsDerived) p21File.Write("*");
             else Description.WriteToP21(p21File);
             p21File.Write(",");
-            // AssignedItems is written without a null check, so a null list throws here, and the
-            // record is left half-written in the stream.
             AssignedItems.WriteToP21(p21File);
             p21File.Write(",");
             if (Identifier == null) p21File.Write("$");

@@ -28,8 +28,8 @@ namespace IFC2X3
             // This entity has no supertype attributes, so the record holds the Styles list alone.
             p21File.Write(this.GetType().Name.ToUpper());
             p21File.Write("(");
-            // A null Styles throws here; the schema asks for a set of at least one, and an empty
-            // list is still written unchecked.
+            // The schema asks for a set of at least one, and an empty list is still written
+            // unchecked.
             Styles.WriteToP21(p21File);
             p21File.Write(")");
         }

@@ -43,7 +43,6 @@ namespace IFC2X3
             else if (Description.IsDerived) p21File.Write("*");
             else Description.WriteToP21(p21File);
             p21File.Write(",");
-            // Representations has no null guard, so a shape without a list throws here.
             Representations.WriteToP21(p21File);
             p21File.Write(")");
         }

@@ -46,8 +46,6 @@ public class IfcPropertyEnumeration: P21Instance
             Name.WriteToP21(p21File);
         p21File.Write(",");
 
-        // This is a required list with no null check, so an unset list throws here and no "$" is
-        // written.
         EnumerationValues.WriteToP21(p21File);
         p21File.Write(",");
 

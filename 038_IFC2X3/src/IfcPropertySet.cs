@@ -66,8 +66,7 @@ public  class IfcPropertySet : IfcPropertySetDefinition
             Description.WriteToP21(p21File);
         p21File.Write(",");
 
-        // HasProperties must be non-null. There is no "$" fallback, and the list writer decides
-        // how an empty list appears.
+        // HasProperties must be non-null.
         HasProperties.WriteToP21(p21File);
         p21File.Write(")");
     }

@@ -32,8 +32,8 @@ namespace IFC2X3 {
             else
                 Description.WriteToP21(p21File);
             p21File.Write(",");
-            // The lists are written through a list extension with no null check here. An unset
-            // list cannot be written as "$" and would have to be handled by that extension.
+            // The lists are written through a list extension with no null check here. The list
+            // writer writes a null list as "$".
             DefiningValues.WriteToP21(p21File);
             p21File.Write(",");
             // DefinedValues is written straight after DefiningValues, keeping the

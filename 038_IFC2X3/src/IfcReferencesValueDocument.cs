@@ -25,8 +25,6 @@ namespace IFC2X3 {
             else
                 ReferencedDocument.WriteToP21(p21File);
             p21File.Write(",");
-            // ReferencingValues is written through the list extension with no "$" fallback in this
-            // method.
             ReferencingValues.WriteToP21(p21File);
             p21File.Write(",");
             if (Name == null)

@@ -76,8 +76,7 @@ public  class IfcReinforcementDefinitionProperties : IfcPropertySetDefinition
             DefinitionType.WriteToP21(p21File);
         p21File.Write(",");
 
-        // A null ReinforcementSectionDefinitions throws instead of writing "$", so set this list
-        // before writing. It is the final argument, so it is followed by ")" and not a comma.
+        // It is the final argument, so it is followed by ")" and not a comma.
         ReinforcementSectionDefinitions.WriteToP21(p21File);
         p21File.Write(")");
     }

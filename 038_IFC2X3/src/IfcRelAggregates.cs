@@ -26,8 +26,6 @@ namespace IFC2X3 {
 			p21File.Write(",");
 			if (RelatingObject == null) p21File.Write("$"); else if (RelatingObject.IsDerived) p21File.Write("*"); else p21File.Write("#" + RelatingObject.EIN);
 			p21File.Write(",");
-			// RelatedObjects has no null check: a null list throws here instead of writing "$", so
-			// it must be set before writing.
 			RelatedObjects.WriteToP21(p21File);
 			p21File.Write(")");
 		}

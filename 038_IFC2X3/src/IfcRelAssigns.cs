@@ -24,8 +24,6 @@ namespace IFC2X3 {
 			p21File.Write(",");
 			if (Description == null) p21File.Write("$"); else if (Description.IsDerived) p21File.Write("*"); else Description.WriteToP21(p21File);
 			p21File.Write(",");
-			// Unlike the scalar attributes, the list is not null-checked, so a null list throws
-			// and leaves a partial record already written to the stream.
 			RelatedObjects.WriteToP21(p21File);
 			p21File.Write(",");
 			// The object-type enumeration is written as a value, not a "#" reference.

@@ -25,8 +25,6 @@ namespace IFC2X3 {
 			p21File.Write(",");
 			if (Description == null) p21File.Write("$"); else if (Description.IsDerived) p21File.Write("*"); else Description.WriteToP21(p21File);
 			p21File.Write(",");
-			// A null RelatedObjects list throws here, after the first four values have already
-			// been written.
 			RelatedObjects.WriteToP21(p21File);
 			p21File.Write(",");
 			if (RelatedObjectsType == null) p21File.Write("$"); else if (RelatedObjectsType.IsDerived) p21File.Write("*"); else RelatedObjectsType.WriteToP21(p21File);

@@ -32,8 +32,6 @@ namespace IFC2X3 {
             else if (Description.IsDerived) p21File.Write("*");
             else Description.WriteToP21(p21File);
             p21File.Write( ",");
-            // RelatedObjects is written without a null guard, so an assignment with no list set
-            // cannot be written.
             RelatedObjects.WriteToP21(p21File);
             p21File.Write( ",");
             if (RelatedObjectsType == null) p21File.Write("$");

@@ -34,8 +34,6 @@ namespace IFC2X3 {
             else if (Description.IsDerived) p21File.Write("*");
             else Description.WriteToP21(p21File);
             p21File.Write( ",");
-            // No null guard here: a null list throws instead of writing "$", so the list must be
-            // set first.
             RelatedObjects.WriteToP21(p21File);
             p21File.Write(")");
         }

@@ -32,8 +32,6 @@ namespace IFC2X3
             else if(this.Description.IsDerived) p21File.Write(@"*"); 
             else this.Description.WriteToP21(p21File);
             p21File.Write(",");
-            // RelatedObjects is written with no null check, so a null list throws here instead of
-            // writing "$".
             this.RelatedObjects.WriteToP21(p21File);
             p21File.Write(",");
             // A select is tested through its Value; the select itself is dereferenced, so a null

@@ -32,8 +32,7 @@ namespace IFC2X3
             else if(this.Description.IsDerived) p21File.Write(@"*"); 
             else this.Description.WriteToP21(p21File);
             p21File.Write(",");
-            // A null RelatedObjects list throws here; an empty list is passed to the list writer
-            // as it is.
+            // An empty list is passed to the list writer as it is.
             this.RelatedObjects.WriteToP21(p21File);
             p21File.Write(",");
             // A select writes "$" when its Value is null and "*" when that value is derived, but

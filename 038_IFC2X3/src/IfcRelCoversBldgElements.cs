@@ -42,7 +42,6 @@ namespace IFC2X3
             else if(this.RelatingBuildingElement.IsDerived) p21File.Write(@"*"); 
             else p21File.Write(@"#" + this.RelatingBuildingElement.EIN);
             p21File.Write(",");
-            // RelatedCoverings has no null check, so a null list throws here.
             this.RelatedCoverings.WriteToP21(p21File);
             // Six attributes in total, ending with the coverings list.
             p21File.Write(")");

@@ -42,7 +42,7 @@ namespace IFC2X3
             else if(this.RelatedSpace.IsDerived) p21File.Write(@"*"); 
             else p21File.Write(@"#" + this.RelatedSpace.EIN);
             p21File.Write(",");
-            // A null RelatedCoverings throws here; the list must be set, even if empty.
+            // The list must be set, even if empty.
             this.RelatedCoverings.WriteToP21(p21File);
             p21File.Write(")");
         }

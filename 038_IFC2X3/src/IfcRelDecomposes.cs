@@ -29,8 +29,6 @@ namespace IFC2X3 {
 			p21File.Write(",");
 			if (RelatingObject == null) p21File.Write("$"); else if (RelatingObject.IsDerived) p21File.Write("*"); else p21File.Write("#" + RelatingObject.EIN);
 			p21File.Write(",");
-			// A null list throws rather than being written as missing, so callers must create it,
-			// even when it is empty.
 			RelatedObjects.WriteToP21(p21File);
 			p21File.Write(")");
 		}

@@ -52,8 +52,7 @@ public class IfcRelFlowControlElements : IfcRelConnects {
 	        ((P21Base)Description).WriteToP21(p21File);
 	    }
 	    p21File.Write(",");
-	    // The list writes itself with no "$" branch, so this field must hold a list before
-	    // writing. An empty list still writes its own list form.
+	    // An empty list still writes its own list form.
 	    RelatedControlElements.WriteToP21(p21File);
 	    p21File.Write(",");
 	    // The flow element follows the list, so the single element comes last here, the reverse of

@@ -49,7 +49,7 @@ namespace IFC2X3
             else p21File.Write("#" + RelatingObject.EIN);
             p21File.Write(",");
             // The list is written with no null check, so RelatedObjects must be assigned before
-            // writing; a null list throws here instead of writing "$".
+            // writing. The list writer writes a null list as "$".
             RelatedObjects.WriteToP21(p21File);
             p21File.Write(")");
         }

@@ -54,8 +54,6 @@ namespace IFC2X3
         {
             p21File.Write(GetType().Name.ToUpper());
             p21File.Write("(");
-            // ShapeRepresentations must not be null, because a missing list throws here instead of
-            // writing "$".
             ShapeRepresentations.WriteToP21(p21File);
             p21File.Write(",");
             if (Name == null)

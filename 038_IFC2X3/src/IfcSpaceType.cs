@@ -69,8 +69,7 @@ namespace IFC2X3
                 this.ApplicableOccurrence.WriteToP21(p21File);
             
             p21File.Write(",");
-            // Unlike every other attribute, the two collections have no null check; both must be
-            // non-null before writing or this call throws NullReferenceException. The collection
+            // Unlike every other attribute, the two collections have no null check. The collection
             // writes its own "$" or list form.
             this.HasPropertySets.WriteToP21(p21File);
             p21File.Write(",");

@@ -41,8 +41,6 @@ namespace IFC2X3
             // Entity-valued attributes are written as "#" plus the referenced entity's EIN, so
             // that entity must already have its number when this line runs.
             p21File.Write(","); if (VaryingAppliedLoadLocation == null) p21File.Write("$"); else { if (VaryingAppliedLoadLocation.IsDerived) p21File.Write("*"); else p21File.Write("#" + (VaryingAppliedLoadLocation.EIN)); }
-            // This list has no null check and is written unguarded, so SubsequentAppliedLoads must
-            // be set, even if empty, or writing throws.
             p21File.Write(","); SubsequentAppliedLoads.WriteToP21(p21File);
             p21File.Write(")");
         }

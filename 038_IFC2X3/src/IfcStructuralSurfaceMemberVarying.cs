@@ -33,8 +33,6 @@ namespace IFC2X3
             p21File.Write(","); if (Representation == null) p21File.Write("$"); else { if (Representation.IsDerived) p21File.Write("*"); else p21File.Write("#" + (Representation.EIN)); }
             p21File.Write(","); if (PredefinedType == null) p21File.Write("$"); else { if (PredefinedType.IsDerived) p21File.Write("*"); else PredefinedType.WriteToP21(p21File); }
             p21File.Write(","); if (Thickness == null) p21File.Write("$"); else { if (Thickness.IsDerived) p21File.Write("*"); else Thickness.WriteToP21(p21File); }
-            // SubsequentThickness is written with no null check, so a null list throws here and
-            // leaves a partly written instance in the file.
             p21File.Write(","); SubsequentThickness.WriteToP21(p21File);
             // VaryingThicknessLocation is an entity, so a reference is written and not the shape
             // aspect's content.

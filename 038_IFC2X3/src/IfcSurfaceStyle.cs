@@ -43,8 +43,6 @@ namespace IFC2X3
             else if (Side.IsDerived) p21File.Write("*");
             else Side.WriteToP21(p21File);
             p21File.Write(",");
-            // Styles is written without a null check, so an unset list throws instead of writing
-            // "$".
             Styles.WriteToP21(p21File);
             p21File.Write(")");
         }

@@ -17,8 +17,8 @@ namespace IFC2X3
 		public override void WriteToP21(System.IO.StreamWriter p21File)
 		{
 		   	p21File.Write(this.GetType().Name.ToUpper()+"(");		   
-			// The list is written by its own WriteToP21 with no null check; a null Textures list
-			// throws here instead of producing "$".
+			// The list is written by its own WriteToP21 with no null check. The list writer writes
+			// a null list as "$".
 			Textures.WriteToP21(p21File);
 			p21File.Write(")");
 		}

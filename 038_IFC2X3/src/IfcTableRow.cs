@@ -34,8 +34,8 @@ namespace IFC2X3
 		public override void WriteToP21(System.IO.StreamWriter p21File)
 		{
 		   	p21File.Write(this.GetType().Name.ToUpper()+"(");		   
-			// RowCells is optional in the schema, yet it has no null check here; a null list
-			// throws instead of being written as "$".
+			// RowCells is optional in the schema, yet it has no null check here. The list writer
+			// writes a null list as "$".
 			RowCells.WriteToP21(p21File);
 			p21File.Write(",");
 			if(this.IsHeading is null)

@@ -18,7 +18,7 @@ namespace IFC2X3
 		public override void WriteToP21(System.IO.StreamWriter p21File)
 		{
 		   	p21File.Write(this.GetType().Name.ToUpper()+"(");		   
-			// TextureMaps has no null check; a null list throws.
+			// TextureMaps has no null check. The list writer writes a null list as "$".
 			TextureMaps.WriteToP21(p21File);
 			p21File.Write(")");
 		}

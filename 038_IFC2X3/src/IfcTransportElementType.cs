@@ -43,7 +43,6 @@ namespace IFC2X3
     else if (this.ApplicableOccurrence.IsDerived) p21File.Write("*");
     else this.ApplicableOccurrence.WriteToP21(p21File);
     p21File.Write(",");
-    // The two lists have no "$" branch, so they must be set before writing.
     this.HasPropertySets.WriteToP21(p21File);
     p21File.Write(",");
     this.RepresentationMaps.WriteToP21(p21File);

@@ -43,7 +43,6 @@ namespace IFC2X3 {
             p21File.Write(",");
             if (this.ApplicableOccurrence == null) p21File.Write("$"); else if (this.ApplicableOccurrence.IsDerived) p21File.Write("*"); else this.ApplicableOccurrence.WriteToP21(p21File);
             p21File.Write(",");
-            // Both lists are written directly and throw if they are null.
             this.HasPropertySets.WriteToP21(p21File);
             p21File.Write(",");
             this.RepresentationMaps.WriteToP21(p21File);

@@ -122,8 +122,6 @@ namespace IFC2X3
 				}
 			}
 			p21File.Write(",");
-			// These two inherited lists are written without null checks, so an unset list throws
-			// instead of producing "$".
 			HasPropertySets.WriteToP21(p21File);
 			p21File.Write(",");
 			RepresentationMaps.WriteToP21(p21File);

@@ -99,8 +99,6 @@ public class IfcWorkControl : IfcControl
                     CreationDate.WriteToP21(p21File);
             }
             p21File.Write(",");
-            // Creators has no null check: a null list throws here and leaves the record half
-            // written.
             Creators.WriteToP21(p21File);
             p21File.Write(",");
             if (Purpose == null)
