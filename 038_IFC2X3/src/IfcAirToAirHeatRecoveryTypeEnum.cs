@@ -5,22 +5,22 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Enumeration IfcAirToAirHeatRecoveryTypeEnum: each value is one shared instance, written as .VALUE. and read back by
-    /// that name.
+    /// Enumeration IfcAirToAirHeatRecoveryTypeEnum: each value is one shared instance, written as
+    /// .VALUE. and read back by that name.
     /// </summary>
     public sealed class IfcAirToAirHeatRecoveryTypeEnum : ENUMERATION
     {
-        public static readonly IfcAirToAirHeatRecoveryTypeEnum FIXEDPLATECOUNTERFLOWEXCHANGER = new IfcAirToAirHeatRecoveryTypeEnum("FIXEDPLATECOUNTERFLOWEXCHANGER");
-        public static readonly IfcAirToAirHeatRecoveryTypeEnum FIXEDPLATECROSSFLOWEXCHANGER = new IfcAirToAirHeatRecoveryTypeEnum("FIXEDPLATECROSSFLOWEXCHANGER");
-        public static readonly IfcAirToAirHeatRecoveryTypeEnum FIXEDPLATEPARALLELFLOWEXCHANGER = new IfcAirToAirHeatRecoveryTypeEnum("FIXEDPLATEPARALLELFLOWEXCHANGER");
-        public static readonly IfcAirToAirHeatRecoveryTypeEnum ROTARYWHEEL = new IfcAirToAirHeatRecoveryTypeEnum("ROTARYWHEEL");
-        public static readonly IfcAirToAirHeatRecoveryTypeEnum RUNAROUNDCOILLOOP = new IfcAirToAirHeatRecoveryTypeEnum("RUNAROUNDCOILLOOP");
-        public static readonly IfcAirToAirHeatRecoveryTypeEnum HEATPIPE = new IfcAirToAirHeatRecoveryTypeEnum("HEATPIPE");
-        public static readonly IfcAirToAirHeatRecoveryTypeEnum TWINTOWERENTHALPYRECOVERYLOOPS = new IfcAirToAirHeatRecoveryTypeEnum("TWINTOWERENTHALPYRECOVERYLOOPS");
-        public static readonly IfcAirToAirHeatRecoveryTypeEnum THERMOSIPHONSEALEDTUBEHEATEXCHANGERS = new IfcAirToAirHeatRecoveryTypeEnum("THERMOSIPHONSEALEDTUBEHEATEXCHANGERS");
-        public static readonly IfcAirToAirHeatRecoveryTypeEnum THERMOSIPHONCOILTYPEHEATEXCHANGERS = new IfcAirToAirHeatRecoveryTypeEnum("THERMOSIPHONCOILTYPEHEATEXCHANGERS");
-        public static readonly IfcAirToAirHeatRecoveryTypeEnum USERDEFINED = new IfcAirToAirHeatRecoveryTypeEnum("USERDEFINED");
-        public static readonly IfcAirToAirHeatRecoveryTypeEnum NOTDEFINED = new IfcAirToAirHeatRecoveryTypeEnum("NOTDEFINED");
+        public static readonly IfcAirToAirHeatRecoveryTypeEnum FIXEDPLATECOUNTERFLOWEXCHANGER = new("FIXEDPLATECOUNTERFLOWEXCHANGER");
+        public static readonly IfcAirToAirHeatRecoveryTypeEnum FIXEDPLATECROSSFLOWEXCHANGER = new("FIXEDPLATECROSSFLOWEXCHANGER");
+        public static readonly IfcAirToAirHeatRecoveryTypeEnum FIXEDPLATEPARALLELFLOWEXCHANGER = new("FIXEDPLATEPARALLELFLOWEXCHANGER");
+        public static readonly IfcAirToAirHeatRecoveryTypeEnum ROTARYWHEEL = new("ROTARYWHEEL");
+        public static readonly IfcAirToAirHeatRecoveryTypeEnum RUNAROUNDCOILLOOP = new("RUNAROUNDCOILLOOP");
+        public static readonly IfcAirToAirHeatRecoveryTypeEnum HEATPIPE = new("HEATPIPE");
+        public static readonly IfcAirToAirHeatRecoveryTypeEnum TWINTOWERENTHALPYRECOVERYLOOPS = new("TWINTOWERENTHALPYRECOVERYLOOPS");
+        public static readonly IfcAirToAirHeatRecoveryTypeEnum THERMOSIPHONSEALEDTUBEHEATEXCHANGERS = new("THERMOSIPHONSEALEDTUBEHEATEXCHANGERS");
+        public static readonly IfcAirToAirHeatRecoveryTypeEnum THERMOSIPHONCOILTYPEHEATEXCHANGERS = new("THERMOSIPHONCOILTYPEHEATEXCHANGERS");
+        public static readonly IfcAirToAirHeatRecoveryTypeEnum USERDEFINED = new("USERDEFINED");
+        public static readonly IfcAirToAirHeatRecoveryTypeEnum NOTDEFINED = new("NOTDEFINED");
 
         private IfcAirToAirHeatRecoveryTypeEnum(string value) : base(value) { }
     }

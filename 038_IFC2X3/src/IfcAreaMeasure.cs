@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcAreaMeasure = REAL: written as the bare value, and as IFCAREAMEASURE(value) where a select
-    /// holds it.
+    /// Defined type IfcAreaMeasure = REAL: written as the bare value, and as IFCAREAMEASURE(value)
+    /// where a select holds it.
     /// </summary>
     public class IfcAreaMeasure : REAL
     {

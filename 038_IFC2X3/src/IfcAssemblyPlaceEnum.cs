@@ -5,14 +5,14 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Enumeration IfcAssemblyPlaceEnum: each value is one shared instance, written as .VALUE. and read back by
-    /// that name.
+    /// Enumeration IfcAssemblyPlaceEnum: each value is one shared instance, written as .VALUE. and
+    /// read back by that name.
     /// </summary>
     public sealed class IfcAssemblyPlaceEnum : ENUMERATION
     {
-        public static readonly IfcAssemblyPlaceEnum SITE = new IfcAssemblyPlaceEnum("SITE");
-        public static readonly IfcAssemblyPlaceEnum FACTORY = new IfcAssemblyPlaceEnum("FACTORY");
-        public static readonly IfcAssemblyPlaceEnum NOTDEFINED = new IfcAssemblyPlaceEnum("NOTDEFINED");
+        public static readonly IfcAssemblyPlaceEnum SITE = new("SITE");
+        public static readonly IfcAssemblyPlaceEnum FACTORY = new("FACTORY");
+        public static readonly IfcAssemblyPlaceEnum NOTDEFINED = new("NOTDEFINED");
 
         private IfcAssemblyPlaceEnum(string value) : base(value) { }
     }

@@ -5,17 +5,17 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Enumeration IfcBenchmarkEnum: each value is one shared instance, written as .VALUE. and read back by
-    /// that name.
+    /// Enumeration IfcBenchmarkEnum: each value is one shared instance, written as .VALUE. and read
+    /// back by that name.
     /// </summary>
     public sealed class IfcBenchmarkEnum : ENUMERATION
     {
-        public static readonly IfcBenchmarkEnum GREATERTHAN = new IfcBenchmarkEnum("GREATERTHAN");
-        public static readonly IfcBenchmarkEnum GREATERTHANOREQUALTO = new IfcBenchmarkEnum("GREATERTHANOREQUALTO");
-        public static readonly IfcBenchmarkEnum LESSTHAN = new IfcBenchmarkEnum("LESSTHAN");
-        public static readonly IfcBenchmarkEnum LESSTHANOREQUALTO = new IfcBenchmarkEnum("LESSTHANOREQUALTO");
-        public static readonly IfcBenchmarkEnum EQUALTO = new IfcBenchmarkEnum("EQUALTO");
-        public static readonly IfcBenchmarkEnum NOTEQUALTO = new IfcBenchmarkEnum("NOTEQUALTO");
+        public static readonly IfcBenchmarkEnum GREATERTHAN = new("GREATERTHAN");
+        public static readonly IfcBenchmarkEnum GREATERTHANOREQUALTO = new("GREATERTHANOREQUALTO");
+        public static readonly IfcBenchmarkEnum LESSTHAN = new("LESSTHAN");
+        public static readonly IfcBenchmarkEnum LESSTHANOREQUALTO = new("LESSTHANOREQUALTO");
+        public static readonly IfcBenchmarkEnum EQUALTO = new("EQUALTO");
+        public static readonly IfcBenchmarkEnum NOTEQUALTO = new("NOTEQUALTO");
 
         private IfcBenchmarkEnum(string value) : base(value) { }
     }

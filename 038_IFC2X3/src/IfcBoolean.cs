@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcBoolean = BOOLEAN: written as the bare value, and as IFCBOOLEAN(value) where a select
-    /// holds it.
+    /// Defined type IfcBoolean = BOOLEAN: written as the bare value, and as IFCBOOLEAN(value) where
+    /// a select holds it.
     /// </summary>
     public class IfcBoolean : BOOLEAN
     {

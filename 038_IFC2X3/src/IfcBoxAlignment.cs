@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcBoxAlignment = IfcLabel: written as the bare value, and as IFCBOXALIGNMENT(value) where a select
-    /// holds it.
+    /// Defined type IfcBoxAlignment = IfcLabel: written as the bare value, and as
+    /// IFCBOXALIGNMENT(value) where a select holds it.
     /// </summary>
     public class IfcBoxAlignment : IfcLabel
     {

@@ -5,13 +5,13 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Enumeration IfcBuildingElementProxyTypeEnum: each value is one shared instance, written as .VALUE. and read back by
-    /// that name.
+    /// Enumeration IfcBuildingElementProxyTypeEnum: each value is one shared instance, written as
+    /// .VALUE. and read back by that name.
     /// </summary>
     public sealed class IfcBuildingElementProxyTypeEnum : ENUMERATION
     {
-        public static readonly IfcBuildingElementProxyTypeEnum USERDEFINED = new IfcBuildingElementProxyTypeEnum("USERDEFINED");
-        public static readonly IfcBuildingElementProxyTypeEnum NOTDEFINED = new IfcBuildingElementProxyTypeEnum("NOTDEFINED");
+        public static readonly IfcBuildingElementProxyTypeEnum USERDEFINED = new("USERDEFINED");
+        public static readonly IfcBuildingElementProxyTypeEnum NOTDEFINED = new("NOTDEFINED");
 
         private IfcBuildingElementProxyTypeEnum(string value) : base(value) { }
     }

@@ -5,19 +5,19 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Enumeration IfcCoilTypeEnum: each value is one shared instance, written as .VALUE. and read back by
-    /// that name.
+    /// Enumeration IfcCoilTypeEnum: each value is one shared instance, written as .VALUE. and read
+    /// back by that name.
     /// </summary>
     public sealed class IfcCoilTypeEnum : ENUMERATION
     {
-        public static readonly IfcCoilTypeEnum DXCOOLINGCOIL = new IfcCoilTypeEnum("DXCOOLINGCOIL");
-        public static readonly IfcCoilTypeEnum WATERCOOLINGCOIL = new IfcCoilTypeEnum("WATERCOOLINGCOIL");
-        public static readonly IfcCoilTypeEnum STEAMHEATINGCOIL = new IfcCoilTypeEnum("STEAMHEATINGCOIL");
-        public static readonly IfcCoilTypeEnum WATERHEATINGCOIL = new IfcCoilTypeEnum("WATERHEATINGCOIL");
-        public static readonly IfcCoilTypeEnum ELECTRICHEATINGCOIL = new IfcCoilTypeEnum("ELECTRICHEATINGCOIL");
-        public static readonly IfcCoilTypeEnum GASHEATINGCOIL = new IfcCoilTypeEnum("GASHEATINGCOIL");
-        public static readonly IfcCoilTypeEnum USERDEFINED = new IfcCoilTypeEnum("USERDEFINED");
-        public static readonly IfcCoilTypeEnum NOTDEFINED = new IfcCoilTypeEnum("NOTDEFINED");
+        public static readonly IfcCoilTypeEnum DXCOOLINGCOIL = new("DXCOOLINGCOIL");
+        public static readonly IfcCoilTypeEnum WATERCOOLINGCOIL = new("WATERCOOLINGCOIL");
+        public static readonly IfcCoilTypeEnum STEAMHEATINGCOIL = new("STEAMHEATINGCOIL");
+        public static readonly IfcCoilTypeEnum WATERHEATINGCOIL = new("WATERHEATINGCOIL");
+        public static readonly IfcCoilTypeEnum ELECTRICHEATINGCOIL = new("ELECTRICHEATINGCOIL");
+        public static readonly IfcCoilTypeEnum GASHEATINGCOIL = new("GASHEATINGCOIL");
+        public static readonly IfcCoilTypeEnum USERDEFINED = new("USERDEFINED");
+        public static readonly IfcCoilTypeEnum NOTDEFINED = new("NOTDEFINED");
 
         private IfcCoilTypeEnum(string value) : base(value) { }
     }

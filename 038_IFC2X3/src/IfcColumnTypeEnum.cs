@@ -5,14 +5,14 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Enumeration IfcColumnTypeEnum: each value is one shared instance, written as .VALUE. and read back by
-    /// that name.
+    /// Enumeration IfcColumnTypeEnum: each value is one shared instance, written as .VALUE. and
+    /// read back by that name.
     /// </summary>
     public sealed class IfcColumnTypeEnum : ENUMERATION
     {
-        public static readonly IfcColumnTypeEnum COLUMN = new IfcColumnTypeEnum("COLUMN");
-        public static readonly IfcColumnTypeEnum USERDEFINED = new IfcColumnTypeEnum("USERDEFINED");
-        public static readonly IfcColumnTypeEnum NOTDEFINED = new IfcColumnTypeEnum("NOTDEFINED");
+        public static readonly IfcColumnTypeEnum COLUMN = new("COLUMN");
+        public static readonly IfcColumnTypeEnum USERDEFINED = new("USERDEFINED");
+        public static readonly IfcColumnTypeEnum NOTDEFINED = new("NOTDEFINED");
 
         private IfcColumnTypeEnum(string value) : base(value) { }
     }

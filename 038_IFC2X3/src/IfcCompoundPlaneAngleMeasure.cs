@@ -6,8 +6,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcCompoundPlaneAngleMeasure = LIST [3:4] OF INTEGER (degrees, minutes, seconds and millionths of a
-    /// second), written as (d,m,s,ms).
+    /// Defined type IfcCompoundPlaneAngleMeasure = LIST [3:4] OF INTEGER (degrees, minutes, seconds
+    /// and millionths of a second), written as (d,m,s,ms).
     /// </summary>
     public class IfcCompoundPlaneAngleMeasure : P21Base
     {

@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcCountMeasure = REAL: written as the bare value, and as IFCCOUNTMEASURE(value) where a select
-    /// holds it.
+    /// Defined type IfcCountMeasure = REAL: written as the bare value, and as
+    /// IFCCOUNTMEASURE(value) where a select holds it.
     /// </summary>
     public class IfcCountMeasure : REAL
     {

@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcCurvatureMeasure = REAL: written as the bare value, and as IFCCURVATUREMEASURE(value) where a select
-    /// holds it.
+    /// Defined type IfcCurvatureMeasure = REAL: written as the bare value, and as
+    /// IFCCURVATUREMEASURE(value) where a select holds it.
     /// </summary>
     public class IfcCurvatureMeasure : REAL
     {

@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcDayInMonthNumber = INTEGER: written as the bare value, and as IFCDAYINMONTHNUMBER(value) where a select
-    /// holds it.
+    /// Defined type IfcDayInMonthNumber = INTEGER: written as the bare value, and as
+    /// IFCDAYINMONTHNUMBER(value) where a select holds it.
     /// </summary>
     public class IfcDayInMonthNumber : INTEGER
     {

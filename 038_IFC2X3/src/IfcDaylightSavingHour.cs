@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcDaylightSavingHour = INTEGER: written as the bare value, and as IFCDAYLIGHTSAVINGHOUR(value) where a select
-    /// holds it.
+    /// Defined type IfcDaylightSavingHour = INTEGER: written as the bare value, and as
+    /// IFCDAYLIGHTSAVINGHOUR(value) where a select holds it.
     /// </summary>
     public class IfcDaylightSavingHour : INTEGER
     {

@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcDimensionCount = INTEGER: written as the bare value, and as IFCDIMENSIONCOUNT(value) where a select
-    /// holds it.
+    /// Defined type IfcDimensionCount = INTEGER: written as the bare value, and as
+    /// IFCDIMENSIONCOUNT(value) where a select holds it.
     /// </summary>
     public class IfcDimensionCount : INTEGER
     {

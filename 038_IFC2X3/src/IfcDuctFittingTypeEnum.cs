@@ -5,20 +5,20 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Enumeration IfcDuctFittingTypeEnum: each value is one shared instance, written as .VALUE. and read back by
-    /// that name.
+    /// Enumeration IfcDuctFittingTypeEnum: each value is one shared instance, written as .VALUE.
+    /// and read back by that name.
     /// </summary>
     public sealed class IfcDuctFittingTypeEnum : ENUMERATION
     {
-        public static readonly IfcDuctFittingTypeEnum BEND = new IfcDuctFittingTypeEnum("BEND");
-        public static readonly IfcDuctFittingTypeEnum CONNECTOR = new IfcDuctFittingTypeEnum("CONNECTOR");
-        public static readonly IfcDuctFittingTypeEnum ENTRY = new IfcDuctFittingTypeEnum("ENTRY");
-        public static readonly IfcDuctFittingTypeEnum EXIT = new IfcDuctFittingTypeEnum("EXIT");
-        public static readonly IfcDuctFittingTypeEnum JUNCTION = new IfcDuctFittingTypeEnum("JUNCTION");
-        public static readonly IfcDuctFittingTypeEnum OBSTRUCTION = new IfcDuctFittingTypeEnum("OBSTRUCTION");
-        public static readonly IfcDuctFittingTypeEnum TRANSITION = new IfcDuctFittingTypeEnum("TRANSITION");
-        public static readonly IfcDuctFittingTypeEnum USERDEFINED = new IfcDuctFittingTypeEnum("USERDEFINED");
-        public static readonly IfcDuctFittingTypeEnum NOTDEFINED = new IfcDuctFittingTypeEnum("NOTDEFINED");
+        public static readonly IfcDuctFittingTypeEnum BEND = new("BEND");
+        public static readonly IfcDuctFittingTypeEnum CONNECTOR = new("CONNECTOR");
+        public static readonly IfcDuctFittingTypeEnum ENTRY = new("ENTRY");
+        public static readonly IfcDuctFittingTypeEnum EXIT = new("EXIT");
+        public static readonly IfcDuctFittingTypeEnum JUNCTION = new("JUNCTION");
+        public static readonly IfcDuctFittingTypeEnum OBSTRUCTION = new("OBSTRUCTION");
+        public static readonly IfcDuctFittingTypeEnum TRANSITION = new("TRANSITION");
+        public static readonly IfcDuctFittingTypeEnum USERDEFINED = new("USERDEFINED");
+        public static readonly IfcDuctFittingTypeEnum NOTDEFINED = new("NOTDEFINED");
 
         private IfcDuctFittingTypeEnum(string value) : base(value) { }
     }

@@ -5,16 +5,16 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Enumeration IfcDuctSilencerTypeEnum: each value is one shared instance, written as .VALUE. and read back by
-    /// that name.
+    /// Enumeration IfcDuctSilencerTypeEnum: each value is one shared instance, written as .VALUE.
+    /// and read back by that name.
     /// </summary>
     public sealed class IfcDuctSilencerTypeEnum : ENUMERATION
     {
-        public static readonly IfcDuctSilencerTypeEnum FLATOVAL = new IfcDuctSilencerTypeEnum("FLATOVAL");
-        public static readonly IfcDuctSilencerTypeEnum RECTANGULAR = new IfcDuctSilencerTypeEnum("RECTANGULAR");
-        public static readonly IfcDuctSilencerTypeEnum ROUND = new IfcDuctSilencerTypeEnum("ROUND");
-        public static readonly IfcDuctSilencerTypeEnum USERDEFINED = new IfcDuctSilencerTypeEnum("USERDEFINED");
-        public static readonly IfcDuctSilencerTypeEnum NOTDEFINED = new IfcDuctSilencerTypeEnum("NOTDEFINED");
+        public static readonly IfcDuctSilencerTypeEnum FLATOVAL = new("FLATOVAL");
+        public static readonly IfcDuctSilencerTypeEnum RECTANGULAR = new("RECTANGULAR");
+        public static readonly IfcDuctSilencerTypeEnum ROUND = new("ROUND");
+        public static readonly IfcDuctSilencerTypeEnum USERDEFINED = new("USERDEFINED");
+        public static readonly IfcDuctSilencerTypeEnum NOTDEFINED = new("NOTDEFINED");
 
         private IfcDuctSilencerTypeEnum(string value) : base(value) { }
     }

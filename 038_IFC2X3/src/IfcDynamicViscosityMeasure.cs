@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcDynamicViscosityMeasure = REAL: written as the bare value, and as IFCDYNAMICVISCOSITYMEASURE(value) where a select
-    /// holds it.
+    /// Defined type IfcDynamicViscosityMeasure = REAL: written as the bare value, and as
+    /// IFCDYNAMICVISCOSITYMEASURE(value) where a select holds it.
     /// </summary>
     public class IfcDynamicViscosityMeasure : REAL
     {

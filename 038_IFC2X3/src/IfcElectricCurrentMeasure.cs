@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcElectricCurrentMeasure = REAL: written as the bare value, and as IFCELECTRICCURRENTMEASURE(value) where a select
-    /// holds it.
+    /// Defined type IfcElectricCurrentMeasure = REAL: written as the bare value, and as
+    /// IFCELECTRICCURRENTMEASURE(value) where a select holds it.
     /// </summary>
     public class IfcElectricCurrentMeasure : REAL
     {

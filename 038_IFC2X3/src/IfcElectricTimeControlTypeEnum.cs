@@ -5,16 +5,16 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Enumeration IfcElectricTimeControlTypeEnum: each value is one shared instance, written as .VALUE. and read back by
-    /// that name.
+    /// Enumeration IfcElectricTimeControlTypeEnum: each value is one shared instance, written as
+    /// .VALUE. and read back by that name.
     /// </summary>
     public sealed class IfcElectricTimeControlTypeEnum : ENUMERATION
     {
-        public static readonly IfcElectricTimeControlTypeEnum TIMECLOCK = new IfcElectricTimeControlTypeEnum("TIMECLOCK");
-        public static readonly IfcElectricTimeControlTypeEnum TIMEDELAY = new IfcElectricTimeControlTypeEnum("TIMEDELAY");
-        public static readonly IfcElectricTimeControlTypeEnum RELAY = new IfcElectricTimeControlTypeEnum("RELAY");
-        public static readonly IfcElectricTimeControlTypeEnum USERDEFINED = new IfcElectricTimeControlTypeEnum("USERDEFINED");
-        public static readonly IfcElectricTimeControlTypeEnum NOTDEFINED = new IfcElectricTimeControlTypeEnum("NOTDEFINED");
+        public static readonly IfcElectricTimeControlTypeEnum TIMECLOCK = new("TIMECLOCK");
+        public static readonly IfcElectricTimeControlTypeEnum TIMEDELAY = new("TIMEDELAY");
+        public static readonly IfcElectricTimeControlTypeEnum RELAY = new("RELAY");
+        public static readonly IfcElectricTimeControlTypeEnum USERDEFINED = new("USERDEFINED");
+        public static readonly IfcElectricTimeControlTypeEnum NOTDEFINED = new("NOTDEFINED");
 
         private IfcElectricTimeControlTypeEnum(string value) : base(value) { }
     }

@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcElectricVoltageMeasure = REAL: written as the bare value, and as IFCELECTRICVOLTAGEMEASURE(value) where a select
-    /// holds it.
+    /// Defined type IfcElectricVoltageMeasure = REAL: written as the bare value, and as
+    /// IFCELECTRICVOLTAGEMEASURE(value) where a select holds it.
     /// </summary>
     public class IfcElectricVoltageMeasure : REAL
     {

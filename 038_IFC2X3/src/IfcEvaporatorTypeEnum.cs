@@ -5,18 +5,18 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Enumeration IfcEvaporatorTypeEnum: each value is one shared instance, written as .VALUE. and read back by
-    /// that name.
+    /// Enumeration IfcEvaporatorTypeEnum: each value is one shared instance, written as .VALUE. and
+    /// read back by that name.
     /// </summary>
     public sealed class IfcEvaporatorTypeEnum : ENUMERATION
     {
-        public static readonly IfcEvaporatorTypeEnum DIRECTEXPANSIONSHELLANDTUBE = new IfcEvaporatorTypeEnum("DIRECTEXPANSIONSHELLANDTUBE");
-        public static readonly IfcEvaporatorTypeEnum DIRECTEXPANSIONTUBEINTUBE = new IfcEvaporatorTypeEnum("DIRECTEXPANSIONTUBEINTUBE");
-        public static readonly IfcEvaporatorTypeEnum DIRECTEXPANSIONBRAZEDPLATE = new IfcEvaporatorTypeEnum("DIRECTEXPANSIONBRAZEDPLATE");
-        public static readonly IfcEvaporatorTypeEnum FLOODEDSHELLANDTUBE = new IfcEvaporatorTypeEnum("FLOODEDSHELLANDTUBE");
-        public static readonly IfcEvaporatorTypeEnum SHELLANDCOIL = new IfcEvaporatorTypeEnum("SHELLANDCOIL");
-        public static readonly IfcEvaporatorTypeEnum USERDEFINED = new IfcEvaporatorTypeEnum("USERDEFINED");
-        public static readonly IfcEvaporatorTypeEnum NOTDEFINED = new IfcEvaporatorTypeEnum("NOTDEFINED");
+        public static readonly IfcEvaporatorTypeEnum DIRECTEXPANSIONSHELLANDTUBE = new("DIRECTEXPANSIONSHELLANDTUBE");
+        public static readonly IfcEvaporatorTypeEnum DIRECTEXPANSIONTUBEINTUBE = new("DIRECTEXPANSIONTUBEINTUBE");
+        public static readonly IfcEvaporatorTypeEnum DIRECTEXPANSIONBRAZEDPLATE = new("DIRECTEXPANSIONBRAZEDPLATE");
+        public static readonly IfcEvaporatorTypeEnum FLOODEDSHELLANDTUBE = new("FLOODEDSHELLANDTUBE");
+        public static readonly IfcEvaporatorTypeEnum SHELLANDCOIL = new("SHELLANDCOIL");
+        public static readonly IfcEvaporatorTypeEnum USERDEFINED = new("USERDEFINED");
+        public static readonly IfcEvaporatorTypeEnum NOTDEFINED = new("NOTDEFINED");
 
         private IfcEvaporatorTypeEnum(string value) : base(value) { }
     }

@@ -5,18 +5,18 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Enumeration IfcFireSuppressionTerminalTypeEnum: each value is one shared instance, written as .VALUE. and read back by
-    /// that name.
+    /// Enumeration IfcFireSuppressionTerminalTypeEnum: each value is one shared instance, written
+    /// as .VALUE. and read back by that name.
     /// </summary>
     public sealed class IfcFireSuppressionTerminalTypeEnum : ENUMERATION
     {
-        public static readonly IfcFireSuppressionTerminalTypeEnum BREECHINGINLET = new IfcFireSuppressionTerminalTypeEnum("BREECHINGINLET");
-        public static readonly IfcFireSuppressionTerminalTypeEnum FIREHYDRANT = new IfcFireSuppressionTerminalTypeEnum("FIREHYDRANT");
-        public static readonly IfcFireSuppressionTerminalTypeEnum HOSEREEL = new IfcFireSuppressionTerminalTypeEnum("HOSEREEL");
-        public static readonly IfcFireSuppressionTerminalTypeEnum SPRINKLER = new IfcFireSuppressionTerminalTypeEnum("SPRINKLER");
-        public static readonly IfcFireSuppressionTerminalTypeEnum SPRINKLERDEFLECTOR = new IfcFireSuppressionTerminalTypeEnum("SPRINKLERDEFLECTOR");
-        public static readonly IfcFireSuppressionTerminalTypeEnum USERDEFINED = new IfcFireSuppressionTerminalTypeEnum("USERDEFINED");
-        public static readonly IfcFireSuppressionTerminalTypeEnum NOTDEFINED = new IfcFireSuppressionTerminalTypeEnum("NOTDEFINED");
+        public static readonly IfcFireSuppressionTerminalTypeEnum BREECHINGINLET = new("BREECHINGINLET");
+        public static readonly IfcFireSuppressionTerminalTypeEnum FIREHYDRANT = new("FIREHYDRANT");
+        public static readonly IfcFireSuppressionTerminalTypeEnum HOSEREEL = new("HOSEREEL");
+        public static readonly IfcFireSuppressionTerminalTypeEnum SPRINKLER = new("SPRINKLER");
+        public static readonly IfcFireSuppressionTerminalTypeEnum SPRINKLERDEFLECTOR = new("SPRINKLERDEFLECTOR");
+        public static readonly IfcFireSuppressionTerminalTypeEnum USERDEFINED = new("USERDEFINED");
+        public static readonly IfcFireSuppressionTerminalTypeEnum NOTDEFINED = new("NOTDEFINED");
 
         private IfcFireSuppressionTerminalTypeEnum(string value) : base(value) { }
     }

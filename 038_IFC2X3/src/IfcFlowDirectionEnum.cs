@@ -5,15 +5,15 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Enumeration IfcFlowDirectionEnum: each value is one shared instance, written as .VALUE. and read back by
-    /// that name.
+    /// Enumeration IfcFlowDirectionEnum: each value is one shared instance, written as .VALUE. and
+    /// read back by that name.
     /// </summary>
     public sealed class IfcFlowDirectionEnum : ENUMERATION
     {
-        public static readonly IfcFlowDirectionEnum SOURCE = new IfcFlowDirectionEnum("SOURCE");
-        public static readonly IfcFlowDirectionEnum SINK = new IfcFlowDirectionEnum("SINK");
-        public static readonly IfcFlowDirectionEnum SOURCEANDSINK = new IfcFlowDirectionEnum("SOURCEANDSINK");
-        public static readonly IfcFlowDirectionEnum NOTDEFINED = new IfcFlowDirectionEnum("NOTDEFINED");
+        public static readonly IfcFlowDirectionEnum SOURCE = new("SOURCE");
+        public static readonly IfcFlowDirectionEnum SINK = new("SINK");
+        public static readonly IfcFlowDirectionEnum SOURCEANDSINK = new("SOURCEANDSINK");
+        public static readonly IfcFlowDirectionEnum NOTDEFINED = new("NOTDEFINED");
 
         private IfcFlowDirectionEnum(string value) : base(value) { }
     }

@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcFontStyle = STRING: written as the bare value, and as IFCFONTSTYLE(value) where a select
-    /// holds it.
+    /// Defined type IfcFontStyle = STRING: written as the bare value, and as IFCFONTSTYLE(value)
+    /// where a select holds it.
     /// </summary>
     public class IfcFontStyle : STRING
     {

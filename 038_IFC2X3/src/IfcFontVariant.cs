@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcFontVariant = STRING: written as the bare value, and as IFCFONTVARIANT(value) where a select
-    /// holds it.
+    /// Defined type IfcFontVariant = STRING: written as the bare value, and as
+    /// IFCFONTVARIANT(value) where a select holds it.
     /// </summary>
     public class IfcFontVariant : STRING
     {

@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcFontWeight = STRING: written as the bare value, and as IFCFONTWEIGHT(value) where a select
-    /// holds it.
+    /// Defined type IfcFontWeight = STRING: written as the bare value, and as IFCFONTWEIGHT(value)
+    /// where a select holds it.
     /// </summary>
     public class IfcFontWeight : STRING
     {

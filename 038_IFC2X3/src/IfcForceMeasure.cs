@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcForceMeasure = REAL: written as the bare value, and as IFCFORCEMEASURE(value) where a select
-    /// holds it.
+    /// Defined type IfcForceMeasure = REAL: written as the bare value, and as
+    /// IFCFORCEMEASURE(value) where a select holds it.
     /// </summary>
     public class IfcForceMeasure : REAL
     {

@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcFrequencyMeasure = REAL: written as the bare value, and as IFCFREQUENCYMEASURE(value) where a select
-    /// holds it.
+    /// Defined type IfcFrequencyMeasure = REAL: written as the bare value, and as
+    /// IFCFREQUENCYMEASURE(value) where a select holds it.
     /// </summary>
     public class IfcFrequencyMeasure : REAL
     {

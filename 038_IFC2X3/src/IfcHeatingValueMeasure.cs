@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcHeatingValueMeasure = REAL: written as the bare value, and as IFCHEATINGVALUEMEASURE(value) where a select
-    /// holds it.
+    /// Defined type IfcHeatingValueMeasure = REAL: written as the bare value, and as
+    /// IFCHEATINGVALUEMEASURE(value) where a select holds it.
     /// </summary>
     public class IfcHeatingValueMeasure : REAL
     {

@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcHourInDay = INTEGER: written as the bare value, and as IFCHOURINDAY(value) where a select
-    /// holds it.
+    /// Defined type IfcHourInDay = INTEGER: written as the bare value, and as IFCHOURINDAY(value)
+    /// where a select holds it.
     /// </summary>
     public class IfcHourInDay : INTEGER
     {

@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcIdentifier = STRING: written as the bare value, and as IFCIDENTIFIER(value) where a select
-    /// holds it.
+    /// Defined type IfcIdentifier = STRING: written as the bare value, and as IFCIDENTIFIER(value)
+    /// where a select holds it.
     /// </summary>
     public class IfcIdentifier : STRING
     {

@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcInteger = INTEGER: written as the bare value, and as IFCINTEGER(value) where a select
-    /// holds it.
+    /// Defined type IfcInteger = INTEGER: written as the bare value, and as IFCINTEGER(value) where
+    /// a select holds it.
     /// </summary>
     public class IfcInteger : INTEGER
     {

@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcIonConcentrationMeasure = REAL: written as the bare value, and as IFCIONCONCENTRATIONMEASURE(value) where a select
-    /// holds it.
+    /// Defined type IfcIonConcentrationMeasure = REAL: written as the bare value, and as
+    /// IFCIONCONCENTRATIONMEASURE(value) where a select holds it.
     /// </summary>
     public class IfcIonConcentrationMeasure : REAL
     {

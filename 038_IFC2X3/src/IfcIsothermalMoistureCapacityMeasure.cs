@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcIsothermalMoistureCapacityMeasure = REAL: written as the bare value, and as IFCISOTHERMALMOISTURECAPACITYMEASURE(value) where a select
-    /// holds it.
+    /// Defined type IfcIsothermalMoistureCapacityMeasure = REAL: written as the bare value, and as
+    /// IFCISOTHERMALMOISTURECAPACITYMEASURE(value) where a select holds it.
     /// </summary>
     public class IfcIsothermalMoistureCapacityMeasure : REAL
     {

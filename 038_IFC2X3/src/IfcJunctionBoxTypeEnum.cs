@@ -5,13 +5,13 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Enumeration IfcJunctionBoxTypeEnum: each value is one shared instance, written as .VALUE. and read back by
-    /// that name.
+    /// Enumeration IfcJunctionBoxTypeEnum: each value is one shared instance, written as .VALUE.
+    /// and read back by that name.
     /// </summary>
     public sealed class IfcJunctionBoxTypeEnum : ENUMERATION
     {
-        public static readonly IfcJunctionBoxTypeEnum USERDEFINED = new IfcJunctionBoxTypeEnum("USERDEFINED");
-        public static readonly IfcJunctionBoxTypeEnum NOTDEFINED = new IfcJunctionBoxTypeEnum("NOTDEFINED");
+        public static readonly IfcJunctionBoxTypeEnum USERDEFINED = new("USERDEFINED");
+        public static readonly IfcJunctionBoxTypeEnum NOTDEFINED = new("NOTDEFINED");
 
         private IfcJunctionBoxTypeEnum(string value) : base(value) { }
     }

@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcLabel = STRING: written as the bare value, and as IFCLABEL(value) where a select
-    /// holds it.
+    /// Defined type IfcLabel = STRING: written as the bare value, and as IFCLABEL(value) where a
+    /// select holds it.
     /// </summary>
     public class IfcLabel : STRING
     {

@@ -5,19 +5,19 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Enumeration IfcLampTypeEnum: each value is one shared instance, written as .VALUE. and read back by
-    /// that name.
+    /// Enumeration IfcLampTypeEnum: each value is one shared instance, written as .VALUE. and read
+    /// back by that name.
     /// </summary>
     public sealed class IfcLampTypeEnum : ENUMERATION
     {
-        public static readonly IfcLampTypeEnum COMPACTFLUORESCENT = new IfcLampTypeEnum("COMPACTFLUORESCENT");
-        public static readonly IfcLampTypeEnum FLUORESCENT = new IfcLampTypeEnum("FLUORESCENT");
-        public static readonly IfcLampTypeEnum HIGHPRESSUREMERCURY = new IfcLampTypeEnum("HIGHPRESSUREMERCURY");
-        public static readonly IfcLampTypeEnum HIGHPRESSURESODIUM = new IfcLampTypeEnum("HIGHPRESSURESODIUM");
-        public static readonly IfcLampTypeEnum METALHALIDE = new IfcLampTypeEnum("METALHALIDE");
-        public static readonly IfcLampTypeEnum TUNGSTENFILAMENT = new IfcLampTypeEnum("TUNGSTENFILAMENT");
-        public static readonly IfcLampTypeEnum USERDEFINED = new IfcLampTypeEnum("USERDEFINED");
-        public static readonly IfcLampTypeEnum NOTDEFINED = new IfcLampTypeEnum("NOTDEFINED");
+        public static readonly IfcLampTypeEnum COMPACTFLUORESCENT = new("COMPACTFLUORESCENT");
+        public static readonly IfcLampTypeEnum FLUORESCENT = new("FLUORESCENT");
+        public static readonly IfcLampTypeEnum HIGHPRESSUREMERCURY = new("HIGHPRESSUREMERCURY");
+        public static readonly IfcLampTypeEnum HIGHPRESSURESODIUM = new("HIGHPRESSURESODIUM");
+        public static readonly IfcLampTypeEnum METALHALIDE = new("METALHALIDE");
+        public static readonly IfcLampTypeEnum TUNGSTENFILAMENT = new("TUNGSTENFILAMENT");
+        public static readonly IfcLampTypeEnum USERDEFINED = new("USERDEFINED");
+        public static readonly IfcLampTypeEnum NOTDEFINED = new("NOTDEFINED");
 
         private IfcLampTypeEnum(string value) : base(value) { }
     }

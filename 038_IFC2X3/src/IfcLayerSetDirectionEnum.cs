@@ -5,14 +5,14 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Enumeration IfcLayerSetDirectionEnum: each value is one shared instance, written as .VALUE. and read back by
-    /// that name.
+    /// Enumeration IfcLayerSetDirectionEnum: each value is one shared instance, written as .VALUE.
+    /// and read back by that name.
     /// </summary>
     public sealed class IfcLayerSetDirectionEnum : ENUMERATION
     {
-        public static readonly IfcLayerSetDirectionEnum AXIS1 = new IfcLayerSetDirectionEnum("AXIS1");
-        public static readonly IfcLayerSetDirectionEnum AXIS2 = new IfcLayerSetDirectionEnum("AXIS2");
-        public static readonly IfcLayerSetDirectionEnum AXIS3 = new IfcLayerSetDirectionEnum("AXIS3");
+        public static readonly IfcLayerSetDirectionEnum AXIS1 = new("AXIS1");
+        public static readonly IfcLayerSetDirectionEnum AXIS2 = new("AXIS2");
+        public static readonly IfcLayerSetDirectionEnum AXIS3 = new("AXIS3");
 
         private IfcLayerSetDirectionEnum(string value) : base(value) { }
     }

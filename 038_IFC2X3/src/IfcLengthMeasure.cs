@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcLengthMeasure = REAL: written as the bare value, and as IFCLENGTHMEASURE(value) where a select
-    /// holds it.
+    /// Defined type IfcLengthMeasure = REAL: written as the bare value, and as
+    /// IFCLENGTHMEASURE(value) where a select holds it.
     /// </summary>
     public class IfcLengthMeasure : REAL
     {

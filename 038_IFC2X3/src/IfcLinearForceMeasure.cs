@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcLinearForceMeasure = REAL: written as the bare value, and as IFCLINEARFORCEMEASURE(value) where a select
-    /// holds it.
+    /// Defined type IfcLinearForceMeasure = REAL: written as the bare value, and as
+    /// IFCLINEARFORCEMEASURE(value) where a select holds it.
     /// </summary>
     public class IfcLinearForceMeasure : REAL
     {

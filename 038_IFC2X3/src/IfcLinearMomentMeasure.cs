@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcLinearMomentMeasure = REAL: written as the bare value, and as IFCLINEARMOMENTMEASURE(value) where a select
-    /// holds it.
+    /// Defined type IfcLinearMomentMeasure = REAL: written as the bare value, and as
+    /// IFCLINEARMOMENTMEASURE(value) where a select holds it.
     /// </summary>
     public class IfcLinearMomentMeasure : REAL
     {

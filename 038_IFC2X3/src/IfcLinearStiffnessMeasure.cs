@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcLinearStiffnessMeasure = REAL: written as the bare value, and as IFCLINEARSTIFFNESSMEASURE(value) where a select
-    /// holds it.
+    /// Defined type IfcLinearStiffnessMeasure = REAL: written as the bare value, and as
+    /// IFCLINEARSTIFFNESSMEASURE(value) where a select holds it.
     /// </summary>
     public class IfcLinearStiffnessMeasure : REAL
     {

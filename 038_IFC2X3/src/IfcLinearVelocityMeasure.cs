@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcLinearVelocityMeasure = REAL: written as the bare value, and as IFCLINEARVELOCITYMEASURE(value) where a select
-    /// holds it.
+    /// Defined type IfcLinearVelocityMeasure = REAL: written as the bare value, and as
+    /// IFCLINEARVELOCITYMEASURE(value) where a select holds it.
     /// </summary>
     public class IfcLinearVelocityMeasure : REAL
     {

@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcLogical = LOGICAL: written as the bare value, and as IFCLOGICAL(value) where a select
-    /// holds it.
+    /// Defined type IfcLogical = LOGICAL: written as the bare value, and as IFCLOGICAL(value) where
+    /// a select holds it.
     /// </summary>
     public class IfcLogical : LOGICAL
     {

@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcLuminousFluxMeasure = REAL: written as the bare value, and as IFCLUMINOUSFLUXMEASURE(value) where a select
-    /// holds it.
+    /// Defined type IfcLuminousFluxMeasure = REAL: written as the bare value, and as
+    /// IFCLUMINOUSFLUXMEASURE(value) where a select holds it.
     /// </summary>
     public class IfcLuminousFluxMeasure : REAL
     {

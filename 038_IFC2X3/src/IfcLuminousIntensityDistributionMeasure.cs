@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcLuminousIntensityDistributionMeasure = REAL: written as the bare value, and as IFCLUMINOUSINTENSITYDISTRIBUTIONMEASURE(value) where a select
-    /// holds it.
+    /// Defined type IfcLuminousIntensityDistributionMeasure = REAL: written as the bare value, and
+    /// as IFCLUMINOUSINTENSITYDISTRIBUTIONMEASURE(value) where a select holds it.
     /// </summary>
     public class IfcLuminousIntensityDistributionMeasure : REAL
     {

@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcMassDensityMeasure = REAL: written as the bare value, and as IFCMASSDENSITYMEASURE(value) where a select
-    /// holds it.
+    /// Defined type IfcMassDensityMeasure = REAL: written as the bare value, and as
+    /// IFCMASSDENSITYMEASURE(value) where a select holds it.
     /// </summary>
     public class IfcMassDensityMeasure : REAL
     {

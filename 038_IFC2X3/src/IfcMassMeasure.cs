@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcMassMeasure = REAL: written as the bare value, and as IFCMASSMEASURE(value) where a select
-    /// holds it.
+    /// Defined type IfcMassMeasure = REAL: written as the bare value, and as IFCMASSMEASURE(value)
+    /// where a select holds it.
     /// </summary>
     public class IfcMassMeasure : REAL
     {

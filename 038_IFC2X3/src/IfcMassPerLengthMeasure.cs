@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcMassPerLengthMeasure = REAL: written as the bare value, and as IFCMASSPERLENGTHMEASURE(value) where a select
-    /// holds it.
+    /// Defined type IfcMassPerLengthMeasure = REAL: written as the bare value, and as
+    /// IFCMASSPERLENGTHMEASURE(value) where a select holds it.
     /// </summary>
     public class IfcMassPerLengthMeasure : REAL
     {

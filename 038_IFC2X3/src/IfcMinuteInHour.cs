@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcMinuteInHour = INTEGER: written as the bare value, and as IFCMINUTEINHOUR(value) where a select
-    /// holds it.
+    /// Defined type IfcMinuteInHour = INTEGER: written as the bare value, and as
+    /// IFCMINUTEINHOUR(value) where a select holds it.
     /// </summary>
     public class IfcMinuteInHour : INTEGER
     {

@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcModulusOfElasticityMeasure = REAL: written as the bare value, and as IFCMODULUSOFELASTICITYMEASURE(value) where a select
-    /// holds it.
+    /// Defined type IfcModulusOfElasticityMeasure = REAL: written as the bare value, and as
+    /// IFCMODULUSOFELASTICITYMEASURE(value) where a select holds it.
     /// </summary>
     public class IfcModulusOfElasticityMeasure : REAL
     {

@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcModulusOfLinearSubgradeReactionMeasure = REAL: written as the bare value, and as IFCMODULUSOFLINEARSUBGRADEREACTIONMEASURE(value) where a select
-    /// holds it.
+    /// Defined type IfcModulusOfLinearSubgradeReactionMeasure = REAL: written as the bare value,
+    /// and as IFCMODULUSOFLINEARSUBGRADEREACTIONMEASURE(value) where a select holds it.
     /// </summary>
     public class IfcModulusOfLinearSubgradeReactionMeasure : REAL
     {

@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcModulusOfRotationalSubgradeReactionMeasure = REAL: written as the bare value, and as IFCMODULUSOFROTATIONALSUBGRADEREACTIONMEASURE(value) where a select
-    /// holds it.
+    /// Defined type IfcModulusOfRotationalSubgradeReactionMeasure = REAL: written as the bare
+    /// value, and as IFCMODULUSOFROTATIONALSUBGRADEREACTIONMEASURE(value) where a select holds it.
     /// </summary>
     public class IfcModulusOfRotationalSubgradeReactionMeasure : REAL
     {

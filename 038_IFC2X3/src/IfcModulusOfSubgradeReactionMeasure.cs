@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcModulusOfSubgradeReactionMeasure = REAL: written as the bare value, and as IFCMODULUSOFSUBGRADEREACTIONMEASURE(value) where a select
-    /// holds it.
+    /// Defined type IfcModulusOfSubgradeReactionMeasure = REAL: written as the bare value, and as
+    /// IFCMODULUSOFSUBGRADEREACTIONMEASURE(value) where a select holds it.
     /// </summary>
     public class IfcModulusOfSubgradeReactionMeasure : REAL
     {

@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcMoistureDiffusivityMeasure = REAL: written as the bare value, and as IFCMOISTUREDIFFUSIVITYMEASURE(value) where a select
-    /// holds it.
+    /// Defined type IfcMoistureDiffusivityMeasure = REAL: written as the bare value, and as
+    /// IFCMOISTUREDIFFUSIVITYMEASURE(value) where a select holds it.
     /// </summary>
     public class IfcMoistureDiffusivityMeasure : REAL
     {

@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcMolecularWeightMeasure = REAL: written as the bare value, and as IFCMOLECULARWEIGHTMEASURE(value) where a select
-    /// holds it.
+    /// Defined type IfcMolecularWeightMeasure = REAL: written as the bare value, and as
+    /// IFCMOLECULARWEIGHTMEASURE(value) where a select holds it.
     /// </summary>
     public class IfcMolecularWeightMeasure : REAL
     {

@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcMomentOfInertiaMeasure = REAL: written as the bare value, and as IFCMOMENTOFINERTIAMEASURE(value) where a select
-    /// holds it.
+    /// Defined type IfcMomentOfInertiaMeasure = REAL: written as the bare value, and as
+    /// IFCMOMENTOFINERTIAMEASURE(value) where a select holds it.
     /// </summary>
     public class IfcMomentOfInertiaMeasure : REAL
     {

@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcMonthInYearNumber = INTEGER: written as the bare value, and as IFCMONTHINYEARNUMBER(value) where a select
-    /// holds it.
+    /// Defined type IfcMonthInYearNumber = INTEGER: written as the bare value, and as
+    /// IFCMONTHINYEARNUMBER(value) where a select holds it.
     /// </summary>
     public class IfcMonthInYearNumber : INTEGER
     {

@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcNormalisedRatioMeasure = IfcRatioMeasure: written as the bare value, and as IFCNORMALISEDRATIOMEASURE(value) where a select
-    /// holds it.
+    /// Defined type IfcNormalisedRatioMeasure = IfcRatioMeasure: written as the bare value, and as
+    /// IFCNORMALISEDRATIOMEASURE(value) where a select holds it.
     /// </summary>
     public class IfcNormalisedRatioMeasure : IfcRatioMeasure
     {

@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcPHMeasure = REAL: written as the bare value, and as IFCPHMEASURE(value) where a select
-    /// holds it.
+    /// Defined type IfcPHMeasure = REAL: written as the bare value, and as IFCPHMEASURE(value)
+    /// where a select holds it.
     /// </summary>
     public class IfcPHMeasure : REAL
     {

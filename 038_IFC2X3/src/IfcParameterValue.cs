@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcParameterValue = REAL: written as the bare value, and as IFCPARAMETERVALUE(value) where a select
-    /// holds it.
+    /// Defined type IfcParameterValue = REAL: written as the bare value, and as
+    /// IFCPARAMETERVALUE(value) where a select holds it.
     /// </summary>
     public class IfcParameterValue : REAL
     {

@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcPlanarForceMeasure = REAL: written as the bare value, and as IFCPLANARFORCEMEASURE(value) where a select
-    /// holds it.
+    /// Defined type IfcPlanarForceMeasure = REAL: written as the bare value, and as
+    /// IFCPLANARFORCEMEASURE(value) where a select holds it.
     /// </summary>
     public class IfcPlanarForceMeasure : REAL
     {

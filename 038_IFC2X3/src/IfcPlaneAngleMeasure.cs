@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcPlaneAngleMeasure = REAL: written as the bare value, and as IFCPLANEANGLEMEASURE(value) where a select
-    /// holds it.
+    /// Defined type IfcPlaneAngleMeasure = REAL: written as the bare value, and as
+    /// IFCPLANEANGLEMEASURE(value) where a select holds it.
     /// </summary>
     public class IfcPlaneAngleMeasure : REAL
     {

@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcPositiveLengthMeasure = IfcLengthMeasure: written as the bare value, and as IFCPOSITIVELENGTHMEASURE(value) where a select
-    /// holds it.
+    /// Defined type IfcPositiveLengthMeasure = IfcLengthMeasure: written as the bare value, and as
+    /// IFCPOSITIVELENGTHMEASURE(value) where a select holds it.
     /// </summary>
     public class IfcPositiveLengthMeasure : IfcLengthMeasure
     {

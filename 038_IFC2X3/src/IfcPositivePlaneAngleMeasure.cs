@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcPositivePlaneAngleMeasure = IfcPlaneAngleMeasure: written as the bare value, and as IFCPOSITIVEPLANEANGLEMEASURE(value) where a select
-    /// holds it.
+    /// Defined type IfcPositivePlaneAngleMeasure = IfcPlaneAngleMeasure: written as the bare value,
+    /// and as IFCPOSITIVEPLANEANGLEMEASURE(value) where a select holds it.
     /// </summary>
     public class IfcPositivePlaneAngleMeasure : IfcPlaneAngleMeasure
     {

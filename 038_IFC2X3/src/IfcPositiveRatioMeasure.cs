@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcPositiveRatioMeasure = IfcRatioMeasure: written as the bare value, and as IFCPOSITIVERATIOMEASURE(value) where a select
-    /// holds it.
+    /// Defined type IfcPositiveRatioMeasure = IfcRatioMeasure: written as the bare value, and as
+    /// IFCPOSITIVERATIOMEASURE(value) where a select holds it.
     /// </summary>
     public class IfcPositiveRatioMeasure : IfcRatioMeasure
     {

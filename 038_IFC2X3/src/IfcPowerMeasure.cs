@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcPowerMeasure = REAL: written as the bare value, and as IFCPOWERMEASURE(value) where a select
-    /// holds it.
+    /// Defined type IfcPowerMeasure = REAL: written as the bare value, and as
+    /// IFCPOWERMEASURE(value) where a select holds it.
     /// </summary>
     public class IfcPowerMeasure : REAL
     {

@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcPresentableText = STRING: written as the bare value, and as IFCPRESENTABLETEXT(value) where a select
-    /// holds it.
+    /// Defined type IfcPresentableText = STRING: written as the bare value, and as
+    /// IFCPRESENTABLETEXT(value) where a select holds it.
     /// </summary>
     public class IfcPresentableText : STRING
     {

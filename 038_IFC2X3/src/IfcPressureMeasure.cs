@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcPressureMeasure = REAL: written as the bare value, and as IFCPRESSUREMEASURE(value) where a select
-    /// holds it.
+    /// Defined type IfcPressureMeasure = REAL: written as the bare value, and as
+    /// IFCPRESSUREMEASURE(value) where a select holds it.
     /// </summary>
     public class IfcPressureMeasure : REAL
     {

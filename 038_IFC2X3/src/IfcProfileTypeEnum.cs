@@ -5,13 +5,13 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Enumeration IfcProfileTypeEnum: each value is one shared instance, written as .VALUE. and read back by
-    /// that name.
+    /// Enumeration IfcProfileTypeEnum: each value is one shared instance, written as .VALUE. and
+    /// read back by that name.
     /// </summary>
     public sealed class IfcProfileTypeEnum : ENUMERATION
     {
-        public static readonly IfcProfileTypeEnum CURVE = new IfcProfileTypeEnum("CURVE");
-        public static readonly IfcProfileTypeEnum AREA = new IfcProfileTypeEnum("AREA");
+        public static readonly IfcProfileTypeEnum CURVE = new("CURVE");
+        public static readonly IfcProfileTypeEnum AREA = new("AREA");
 
         private IfcProfileTypeEnum(string value) : base(value) { }
     }

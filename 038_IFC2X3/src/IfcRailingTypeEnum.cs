@@ -5,16 +5,16 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Enumeration IfcRailingTypeEnum: each value is one shared instance, written as .VALUE. and read back by
-    /// that name.
+    /// Enumeration IfcRailingTypeEnum: each value is one shared instance, written as .VALUE. and
+    /// read back by that name.
     /// </summary>
     public sealed class IfcRailingTypeEnum : ENUMERATION
     {
-        public static readonly IfcRailingTypeEnum HANDRAIL = new IfcRailingTypeEnum("HANDRAIL");
-        public static readonly IfcRailingTypeEnum GUARDRAIL = new IfcRailingTypeEnum("GUARDRAIL");
-        public static readonly IfcRailingTypeEnum BALUSTRADE = new IfcRailingTypeEnum("BALUSTRADE");
-        public static readonly IfcRailingTypeEnum USERDEFINED = new IfcRailingTypeEnum("USERDEFINED");
-        public static readonly IfcRailingTypeEnum NOTDEFINED = new IfcRailingTypeEnum("NOTDEFINED");
+        public static readonly IfcRailingTypeEnum HANDRAIL = new("HANDRAIL");
+        public static readonly IfcRailingTypeEnum GUARDRAIL = new("GUARDRAIL");
+        public static readonly IfcRailingTypeEnum BALUSTRADE = new("BALUSTRADE");
+        public static readonly IfcRailingTypeEnum USERDEFINED = new("USERDEFINED");
+        public static readonly IfcRailingTypeEnum NOTDEFINED = new("NOTDEFINED");
 
         private IfcRailingTypeEnum(string value) : base(value) { }
     }

@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcRatioMeasure = REAL: written as the bare value, and as IFCRATIOMEASURE(value) where a select
-    /// holds it.
+    /// Defined type IfcRatioMeasure = REAL: written as the bare value, and as
+    /// IFCRATIOMEASURE(value) where a select holds it.
     /// </summary>
     public class IfcRatioMeasure : REAL
     {

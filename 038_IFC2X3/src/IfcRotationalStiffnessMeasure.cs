@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcRotationalStiffnessMeasure = REAL: written as the bare value, and as IFCROTATIONALSTIFFNESSMEASURE(value) where a select
-    /// holds it.
+    /// Defined type IfcRotationalStiffnessMeasure = REAL: written as the bare value, and as
+    /// IFCROTATIONALSTIFFNESSMEASURE(value) where a select holds it.
     /// </summary>
     public class IfcRotationalStiffnessMeasure : REAL
     {

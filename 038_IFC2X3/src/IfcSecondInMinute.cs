@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcSecondInMinute = REAL: written as the bare value, and as IFCSECONDINMINUTE(value) where a select
-    /// holds it.
+    /// Defined type IfcSecondInMinute = REAL: written as the bare value, and as
+    /// IFCSECONDINMINUTE(value) where a select holds it.
     /// </summary>
     public class IfcSecondInMinute : REAL
     {

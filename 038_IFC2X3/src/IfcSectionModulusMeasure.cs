@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcSectionModulusMeasure = REAL: written as the bare value, and as IFCSECTIONMODULUSMEASURE(value) where a select
-    /// holds it.
+    /// Defined type IfcSectionModulusMeasure = REAL: written as the bare value, and as
+    /// IFCSECTIONMODULUSMEASURE(value) where a select holds it.
     /// </summary>
     public class IfcSectionModulusMeasure : REAL
     {

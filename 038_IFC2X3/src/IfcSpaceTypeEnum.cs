@@ -5,13 +5,13 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Enumeration IfcSpaceTypeEnum: each value is one shared instance, written as .VALUE. and read back by
-    /// that name.
+    /// Enumeration IfcSpaceTypeEnum: each value is one shared instance, written as .VALUE. and read
+    /// back by that name.
     /// </summary>
     public sealed class IfcSpaceTypeEnum : ENUMERATION
     {
-        public static readonly IfcSpaceTypeEnum USERDEFINED = new IfcSpaceTypeEnum("USERDEFINED");
-        public static readonly IfcSpaceTypeEnum NOTDEFINED = new IfcSpaceTypeEnum("NOTDEFINED");
+        public static readonly IfcSpaceTypeEnum USERDEFINED = new("USERDEFINED");
+        public static readonly IfcSpaceTypeEnum NOTDEFINED = new("NOTDEFINED");
 
         private IfcSpaceTypeEnum(string value) : base(value) { }
     }

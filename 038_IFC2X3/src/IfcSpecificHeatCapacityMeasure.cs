@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcSpecificHeatCapacityMeasure = REAL: written as the bare value, and as IFCSPECIFICHEATCAPACITYMEASURE(value) where a select
-    /// holds it.
+    /// Defined type IfcSpecificHeatCapacityMeasure = REAL: written as the bare value, and as
+    /// IFCSPECIFICHEATCAPACITYMEASURE(value) where a select holds it.
     /// </summary>
     public class IfcSpecificHeatCapacityMeasure : REAL
     {

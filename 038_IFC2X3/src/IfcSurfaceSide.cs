@@ -5,14 +5,14 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Enumeration IfcSurfaceSide: each value is one shared instance, written as .VALUE. and read back by
-    /// that name.
+    /// Enumeration IfcSurfaceSide: each value is one shared instance, written as .VALUE. and read
+    /// back by that name.
     /// </summary>
     public sealed class IfcSurfaceSide : ENUMERATION
     {
-        public static readonly IfcSurfaceSide POSITIVE = new IfcSurfaceSide("POSITIVE");
-        public static readonly IfcSurfaceSide NEGATIVE = new IfcSurfaceSide("NEGATIVE");
-        public static readonly IfcSurfaceSide BOTH = new IfcSurfaceSide("BOTH");
+        public static readonly IfcSurfaceSide POSITIVE = new("POSITIVE");
+        public static readonly IfcSurfaceSide NEGATIVE = new("NEGATIVE");
+        public static readonly IfcSurfaceSide BOTH = new("BOTH");
 
         private IfcSurfaceSide(string value) : base(value) { }
     }

@@ -7,8 +7,8 @@ namespace IFC2X3
 {
     
     /// <summary>
-    /// Select IfcSurfaceStyleElementSelect: every field shares offset 0, so Value and the typed fields are views of the one
-    /// chosen alternative.
+    /// Select IfcSurfaceStyleElementSelect: every field shares offset 0, so Value and the typed
+    /// fields are views of the one chosen alternative.
     /// </summary>
     [StructLayout(LayoutKind.Explicit)]
     public struct IfcSurfaceStyleElementSelect 

@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcText = STRING: written as the bare value, and as IFCTEXT(value) where a select
-    /// holds it.
+    /// Defined type IfcText = STRING: written as the bare value, and as IFCTEXT(value) where a
+    /// select holds it.
     /// </summary>
     public class IfcText : STRING
     {

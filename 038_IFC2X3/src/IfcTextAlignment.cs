@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcTextAlignment = STRING: written as the bare value, and as IFCTEXTALIGNMENT(value) where a select
-    /// holds it.
+    /// Defined type IfcTextAlignment = STRING: written as the bare value, and as
+    /// IFCTEXTALIGNMENT(value) where a select holds it.
     /// </summary>
     public class IfcTextAlignment : STRING
     {

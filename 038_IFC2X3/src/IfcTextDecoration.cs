@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcTextDecoration = STRING: written as the bare value, and as IFCTEXTDECORATION(value) where a select
-    /// holds it.
+    /// Defined type IfcTextDecoration = STRING: written as the bare value, and as
+    /// IFCTEXTDECORATION(value) where a select holds it.
     /// </summary>
     public class IfcTextDecoration : STRING
     {

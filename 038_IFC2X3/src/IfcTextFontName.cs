@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcTextFontName = STRING: written as the bare value, and as IFCTEXTFONTNAME(value) where a select
-    /// holds it.
+    /// Defined type IfcTextFontName = STRING: written as the bare value, and as
+    /// IFCTEXTFONTNAME(value) where a select holds it.
     /// </summary>
     public class IfcTextFontName : STRING
     {

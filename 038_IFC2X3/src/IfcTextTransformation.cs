@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcTextTransformation = STRING: written as the bare value, and as IFCTEXTTRANSFORMATION(value) where a select
-    /// holds it.
+    /// Defined type IfcTextTransformation = STRING: written as the bare value, and as
+    /// IFCTEXTTRANSFORMATION(value) where a select holds it.
     /// </summary>
     public class IfcTextTransformation : STRING
     {

@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcThermalConductivityMeasure = REAL: written as the bare value, and as IFCTHERMALCONDUCTIVITYMEASURE(value) where a select
-    /// holds it.
+    /// Defined type IfcThermalConductivityMeasure = REAL: written as the bare value, and as
+    /// IFCTHERMALCONDUCTIVITYMEASURE(value) where a select holds it.
     /// </summary>
     public class IfcThermalConductivityMeasure : REAL
     {

@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcThermalExpansionCoefficientMeasure = REAL: written as the bare value, and as IFCTHERMALEXPANSIONCOEFFICIENTMEASURE(value) where a select
-    /// holds it.
+    /// Defined type IfcThermalExpansionCoefficientMeasure = REAL: written as the bare value, and as
+    /// IFCTHERMALEXPANSIONCOEFFICIENTMEASURE(value) where a select holds it.
     /// </summary>
     public class IfcThermalExpansionCoefficientMeasure : REAL
     {

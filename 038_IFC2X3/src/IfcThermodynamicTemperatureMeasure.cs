@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcThermodynamicTemperatureMeasure = REAL: written as the bare value, and as IFCTHERMODYNAMICTEMPERATUREMEASURE(value) where a select
-    /// holds it.
+    /// Defined type IfcThermodynamicTemperatureMeasure = REAL: written as the bare value, and as
+    /// IFCTHERMODYNAMICTEMPERATUREMEASURE(value) where a select holds it.
     /// </summary>
     public class IfcThermodynamicTemperatureMeasure : REAL
     {

@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcTimeMeasure = REAL: written as the bare value, and as IFCTIMEMEASURE(value) where a select
-    /// holds it.
+    /// Defined type IfcTimeMeasure = REAL: written as the bare value, and as IFCTIMEMEASURE(value)
+    /// where a select holds it.
     /// </summary>
     public class IfcTimeMeasure : REAL
     {

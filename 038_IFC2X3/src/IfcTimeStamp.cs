@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcTimeStamp = INTEGER, seconds since 1970-01-01 UTC: written as the bare value, and as IFCTIMESTAMP(value) where a select
-    /// holds it.
+    /// Defined type IfcTimeStamp = INTEGER, seconds since 1970-01-01 UTC: written as the bare
+    /// value, and as IFCTIMESTAMP(value) where a select holds it.
     /// </summary>
     public class IfcTimeStamp : INTEGER
     {

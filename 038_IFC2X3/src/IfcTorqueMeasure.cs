@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcTorqueMeasure = REAL: written as the bare value, and as IFCTORQUEMEASURE(value) where a select
-    /// holds it.
+    /// Defined type IfcTorqueMeasure = REAL: written as the bare value, and as
+    /// IFCTORQUEMEASURE(value) where a select holds it.
     /// </summary>
     public class IfcTorqueMeasure : REAL
     {

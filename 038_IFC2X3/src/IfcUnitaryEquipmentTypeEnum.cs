@@ -5,17 +5,17 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Enumeration IfcUnitaryEquipmentTypeEnum: each value is one shared instance, written as .VALUE. and read back by
-    /// that name.
+    /// Enumeration IfcUnitaryEquipmentTypeEnum: each value is one shared instance, written as
+    /// .VALUE. and read back by that name.
     /// </summary>
     public sealed class IfcUnitaryEquipmentTypeEnum : ENUMERATION
     {
-        public static readonly IfcUnitaryEquipmentTypeEnum AIRHANDLER = new IfcUnitaryEquipmentTypeEnum("AIRHANDLER");
-        public static readonly IfcUnitaryEquipmentTypeEnum AIRCONDITIONINGUNIT = new IfcUnitaryEquipmentTypeEnum("AIRCONDITIONINGUNIT");
-        public static readonly IfcUnitaryEquipmentTypeEnum SPLITSYSTEM = new IfcUnitaryEquipmentTypeEnum("SPLITSYSTEM");
-        public static readonly IfcUnitaryEquipmentTypeEnum ROOFTOPUNIT = new IfcUnitaryEquipmentTypeEnum("ROOFTOPUNIT");
-        public static readonly IfcUnitaryEquipmentTypeEnum USERDEFINED = new IfcUnitaryEquipmentTypeEnum("USERDEFINED");
-        public static readonly IfcUnitaryEquipmentTypeEnum NOTDEFINED = new IfcUnitaryEquipmentTypeEnum("NOTDEFINED");
+        public static readonly IfcUnitaryEquipmentTypeEnum AIRHANDLER = new("AIRHANDLER");
+        public static readonly IfcUnitaryEquipmentTypeEnum AIRCONDITIONINGUNIT = new("AIRCONDITIONINGUNIT");
+        public static readonly IfcUnitaryEquipmentTypeEnum SPLITSYSTEM = new("SPLITSYSTEM");
+        public static readonly IfcUnitaryEquipmentTypeEnum ROOFTOPUNIT = new("ROOFTOPUNIT");
+        public static readonly IfcUnitaryEquipmentTypeEnum USERDEFINED = new("USERDEFINED");
+        public static readonly IfcUnitaryEquipmentTypeEnum NOTDEFINED = new("NOTDEFINED");
 
         private IfcUnitaryEquipmentTypeEnum(string value) : base(value) { }
     }

@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcVaporPermeabilityMeasure = REAL: written as the bare value, and as IFCVAPORPERMEABILITYMEASURE(value) where a select
-    /// holds it.
+    /// Defined type IfcVaporPermeabilityMeasure = REAL: written as the bare value, and as
+    /// IFCVAPORPERMEABILITYMEASURE(value) where a select holds it.
     /// </summary>
     public class IfcVaporPermeabilityMeasure : REAL
     {

@@ -5,15 +5,15 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Enumeration IfcVibrationIsolatorTypeEnum: each value is one shared instance, written as .VALUE. and read back by
-    /// that name.
+    /// Enumeration IfcVibrationIsolatorTypeEnum: each value is one shared instance, written as
+    /// .VALUE. and read back by that name.
     /// </summary>
     public sealed class IfcVibrationIsolatorTypeEnum : ENUMERATION
     {
-        public static readonly IfcVibrationIsolatorTypeEnum COMPRESSION = new IfcVibrationIsolatorTypeEnum("COMPRESSION");
-        public static readonly IfcVibrationIsolatorTypeEnum SPRING = new IfcVibrationIsolatorTypeEnum("SPRING");
-        public static readonly IfcVibrationIsolatorTypeEnum USERDEFINED = new IfcVibrationIsolatorTypeEnum("USERDEFINED");
-        public static readonly IfcVibrationIsolatorTypeEnum NOTDEFINED = new IfcVibrationIsolatorTypeEnum("NOTDEFINED");
+        public static readonly IfcVibrationIsolatorTypeEnum COMPRESSION = new("COMPRESSION");
+        public static readonly IfcVibrationIsolatorTypeEnum SPRING = new("SPRING");
+        public static readonly IfcVibrationIsolatorTypeEnum USERDEFINED = new("USERDEFINED");
+        public static readonly IfcVibrationIsolatorTypeEnum NOTDEFINED = new("NOTDEFINED");
 
         private IfcVibrationIsolatorTypeEnum(string value) : base(value) { }
     }

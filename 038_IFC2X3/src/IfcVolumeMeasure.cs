@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcVolumeMeasure = REAL: written as the bare value, and as IFCVOLUMEMEASURE(value) where a select
-    /// holds it.
+    /// Defined type IfcVolumeMeasure = REAL: written as the bare value, and as
+    /// IFCVOLUMEMEASURE(value) where a select holds it.
     /// </summary>
     public class IfcVolumeMeasure : REAL
     {

@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcWarpingConstantMeasure = REAL: written as the bare value, and as IFCWARPINGCONSTANTMEASURE(value) where a select
-    /// holds it.
+    /// Defined type IfcWarpingConstantMeasure = REAL: written as the bare value, and as
+    /// IFCWARPINGCONSTANTMEASURE(value) where a select holds it.
     /// </summary>
     public class IfcWarpingConstantMeasure : REAL
     {

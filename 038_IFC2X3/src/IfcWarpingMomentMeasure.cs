@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcWarpingMomentMeasure = REAL: written as the bare value, and as IFCWARPINGMOMENTMEASURE(value) where a select
-    /// holds it.
+    /// Defined type IfcWarpingMomentMeasure = REAL: written as the bare value, and as
+    /// IFCWARPINGMOMENTMEASURE(value) where a select holds it.
     /// </summary>
     public class IfcWarpingMomentMeasure : REAL
     {

@@ -5,8 +5,8 @@ using EbInstanceModel;
 namespace IFC2X3
 {
     /// <summary>
-    /// Defined type IfcYearNumber = INTEGER: written as the bare value, and as IFCYEARNUMBER(value) where a select
-    /// holds it.
+    /// Defined type IfcYearNumber = INTEGER: written as the bare value, and as IFCYEARNUMBER(value)
+    /// where a select holds it.
     /// </summary>
     public class IfcYearNumber : INTEGER
     {

@@ -111,9 +111,9 @@ namespace EbInstanceModel
     /// <summary>The header written with the model and filled again when a file is read.</summary>
     public static class HeaderSection
     {
-        public static FILE_DESCRIPTION FileDescription = new FILE_DESCRIPTION();
+        internal static FILE_DESCRIPTION FileDescription = new FILE_DESCRIPTION();
         public static FILE_NAME FileName = new FILE_NAME();
-        public static FILE_SCHEMA FileSchema = new FILE_SCHEMA();
+        internal static FILE_SCHEMA FileSchema = new FILE_SCHEMA();
 
         public static List<HeaderInstance> HeaderInstances
         {

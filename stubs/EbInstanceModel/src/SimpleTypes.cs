@@ -54,7 +54,6 @@ namespace EbInstanceModel
         public REAL(double value) { Value = value; }
         public static implicit operator REAL(double value) { return new REAL(value); }
         public static implicit operator double(REAL value) { return value.Value; }
-        public override string ToString() { return Value.ToString(CultureInfo.InvariantCulture); }
 
         public override void WriteToP21(StreamWriter p21File)
         {
@@ -78,7 +77,6 @@ namespace EbInstanceModel
         public INTEGER(int value) { Value = value; }
         public static implicit operator INTEGER(int value) { return new INTEGER(value); }
         public static implicit operator int(INTEGER value) { return value.Value; }
-        public override string ToString() { return Value.ToString(CultureInfo.InvariantCulture); }
 
         public override void WriteToP21(StreamWriter p21File)
         {
@@ -109,7 +107,6 @@ namespace EbInstanceModel
         public static LOGICAL dbFalse { get { return new LOGICAL(false); } }
         public static LOGICAL dbTrue { get { return new LOGICAL(true); } }
         public static LOGICAL dbUnknown { get { return new LOGICAL(null); } }
-        public static implicit operator LOGICAL(bool value) { return new LOGICAL(value); }
 
         public override void WriteToP21(StreamWriter p21File)
         {
@@ -123,7 +120,6 @@ namespace EbInstanceModel
         public byte[] Value;
         public BINARY() { }
         public BINARY(byte[] value) { Value = value; }
-        public static implicit operator BINARY(byte[] value) { return new BINARY(value); }
 
         public override void WriteToP21(StreamWriter p21File)
         {
