@@ -105,7 +105,6 @@ namespace LightboxCore.Model
     /// <summary>The changes of a reference not yet acknowledged, by kind.</summary>
     public class ChangesStatus
     {
-        public int ReferenceId { get; set; }
         public List<ChangeInfo> Added { get; } = new List<ChangeInfo>();
         public List<ChangeInfo> Modified { get; } = new List<ChangeInfo>();
         public List<ChangeInfo> Deleted { get; } = new List<ChangeInfo>();

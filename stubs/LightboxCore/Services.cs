@@ -43,7 +43,7 @@ namespace LightboxCore.Services
         {
             IChangesRepository repo = Engine.GetChangesRepository(projectId)
                 ?? throw new InvalidOperationException("Unable to access changes repository");
-            var status = new ChangesStatus { ReferenceId = referenceId };
+            var status = new ChangesStatus();
             foreach (ChangeInfo change in repo.FindByReferenceId(referenceId).Where(x => filter == null || filter.Accept(x)))
             {
                 switch (change.ChangeType)

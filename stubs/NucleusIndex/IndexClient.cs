@@ -14,12 +14,7 @@ namespace Autodesk.Nucleus.Index.Client.V2
     /// <summary>The service answered with an error status.</summary>
     public class IndexException : Exception
     {
-        public int StatusCode { get; }
-
-        public IndexException(string message, int statusCode) : base(message)
-        {
-            StatusCode = statusCode;
-        }
+        public IndexException(string message) : base(message) { }
     }
 
     public class IndexClient
@@ -84,7 +79,7 @@ namespace Autodesk.Nucleus.Index.Client.V2
             string text = await resp.Content.ReadAsStringAsync().ConfigureAwait(false);
             if (!resp.IsSuccessStatusCode)
             {
-                throw new IndexException($"{(int)resp.StatusCode} {resp.ReasonPhrase}: {text}", (int)resp.StatusCode);
+                throw new IndexException($"{(int)resp.StatusCode} {resp.ReasonPhrase}: {text}");
             }
             return text;
         }
