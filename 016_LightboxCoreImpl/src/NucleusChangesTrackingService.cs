@@ -681,7 +681,7 @@ namespace LightboxCoreImpl
                 }
             }
 
-            if (associated != null) assoc.Update(associated);
+            assoc.Update(associated);
 
             return retVal;
         }

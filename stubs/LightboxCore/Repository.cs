@@ -97,7 +97,7 @@ namespace LightboxCore.Repository
         {
             if (association == null)
             {
-                throw new ArgumentNullException(nameof(association));
+                return; // nothing found to update
             }
             lock (_assocs)
             {
