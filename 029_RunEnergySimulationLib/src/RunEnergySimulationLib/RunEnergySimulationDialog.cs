@@ -1225,7 +1225,7 @@ namespace RunEnergySimulationLib
             {
                 RunEnergySimulationDialogXml doc;
                 if (ParseServerDocumentResponse(response, out doc))
-                    if (Document == null) Document = doc; else RunEnergySimulationDialogXml.Merge(Document, doc);
+                    if (Document == null) Document = doc; else XRunEnergySimulationDialogXml.Merge(Document, doc);
             }
 
             // Stops here when neither the fresh response nor a previously merged document holds
