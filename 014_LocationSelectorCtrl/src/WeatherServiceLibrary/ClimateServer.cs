@@ -55,8 +55,8 @@ namespace WeatherServiceLibrary
 
     public class WeatherService
     {
-        // The url for the climate server.
-        private static Uri m_climateServerUrl = new Uri("http://climate-server.example/");
+        // The url for the climate server: the appSettings key "ClimateServerUrl", else the address below.
+        private static Uri m_climateServerUrl = new Uri(System.Configuration.ConfigurationManager.AppSettings["ClimateServerUrl"] ?? "http://climate-server.example/");
 
         public static void DownloadWeatherFiles(string targetPath, string latitude, string longitude)
         {
