@@ -143,6 +143,20 @@ namespace IFC2X3.Tests
             Assert.Equal(3000, (double)relTo.RelativePlacement.AIfcAxis2Placement3D.Location.Coordinates[2]);
         }
 
+        [Fact]
+        public void FileWithCommentsSplitRecordsAndTypedListValuesIsRead()
+        {
+            File.WriteAllText(path, "ISO-10303-21;\nHEADER;\nFILE_DESCRIPTION(('x'),'2;1');\nFILE_NAME('','',(''),(''),'','','');\n"
+                + "FILE_SCHEMA(('ifc2x3'));\nENDSEC;\nDATA;\n/* a property with two typed values */\n"
+                + "#7=ifcPropertyEnumeratedValue('Grade',$,\n  (IFCLABEL('S\\X2\\00E9\\X0\\'),IFCREAL(2.5E1)),$);\nENDSEC;\nEND-ISO-10303-21;\n");
+
+            EarlyBindingInstanceModel.Read(path);
+
+            var value = (IfcPropertyEnumeratedValue)EarlyBindingInstanceModel.GetDataByType("IfcPropertyEnumeratedValue")[7];
+            Assert.Equal("S\u00e9", (string)value.EnumerationValues[0].AIfcSimpleValue.AIfcLabel);
+            Assert.Equal(25.0, (double)value.EnumerationValues[1].AIfcSimpleValue.AIfcReal);
+        }
+
         const string Head = "ISO-10303-21;\nHEADER;\nFILE_DESCRIPTION((''),'2;1');\nFILE_NAME('','',(''),(''),'','','');\nFILE_SCHEMA(('IFC2X3'));\nENDSEC;\nDATA;\n#1=IFCCARTESIANPOINT((0.,0.,0.));\n";
         const string Tail = "ENDSEC;\nEND-ISO-10303-21;\n";
 
