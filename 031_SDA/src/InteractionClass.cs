@@ -31,7 +31,8 @@ namespace SDA
         #region private parts
         private MSBuildBasedProject project;
         private ProjectInfo projectInfo;
-        private AutoResetEvent autoEvent = null;
+        // Created up front: the workbench may be created before WaitForWorkbenchCreate is called.
+        private AutoResetEvent autoEvent = new AutoResetEvent(false);
         private Dictionary<string, BreakpointBookmark> breakPoints = new Dictionary<string, BreakpointBookmark>();
         
         #endregion
@@ -65,7 +66,6 @@ namespace SDA
 
         public void WaitForWorkbenchCreate()
         {
-            autoEvent = new AutoResetEvent(false);
             autoEvent.WaitOne();
         }
 

@@ -37,6 +37,9 @@ namespace SDA
 
     class SDAApplication : ApplicationContext
     {
+        // The factory's closed event comes on a workbench thread; the loop is ended on its own thread.
+        readonly System.Threading.SynchronizationContext loop = new WindowsFormsSynchronizationContext();
+
         public SDAApplication()
         {
             SDAHostFactory.SDAHostFactoryClosed += new SDAHostFactoryClosedEventHandler(SDAHostFactory_Closed);
@@ -44,7 +47,7 @@ namespace SDA
 
         void SDAHostFactory_Closed()
         {
-            ExitThread();
+            loop.Post(delegate { ExitThread(); }, null);
         }
     }
 }
