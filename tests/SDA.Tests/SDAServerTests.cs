@@ -78,6 +78,7 @@ namespace SDA.Tests
         public void ClientCreatesProjectAddsMethodBuildsAndCloses()
         {
             Process sda = StartSDA();
+            ProjectInfo info = NewProjectInfo("Class Library");
             try {
                 ISharpDeveopIDEFactory factory;
                 ISharpDeveopIDE ide = FirstIDE(out factory);
@@ -86,7 +87,6 @@ namespace SDA.Tests
                 ide.BuildFinished += sink.BuildFinished;
                 ide.IDEClosed += sink.IDEClosed;
 
-                ProjectInfo info = NewProjectInfo("Class Library");
                 Assert.True(ide.NewProject(info));
                 Assert.True(ide.NewMethod("Hello"));
                 ide.BuildProject();
@@ -101,6 +101,8 @@ namespace SDA.Tests
             } finally {
                 if (!sda.HasExited)
                     sda.Kill();
+                if (Directory.Exists(info.SolutionPath))
+                    Directory.Delete(info.SolutionPath, true);
             }
         }
 
