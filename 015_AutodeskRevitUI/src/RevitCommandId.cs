@@ -6,7 +6,7 @@ namespace Autodesk.Revit.UI
     /// <summary>
     /// Represents a Revit command id.
     /// </summary>
-    public class RevitCommandId : IDisposable
+    public partial class RevitCommandId : IDisposable
     {
         /// <summary>
         /// Constructor    	 	

@@ -1,0 +1,9 @@
+// Stand-in for the host's ribbon library: RibbonButton.
+
+namespace Autodesk.Windows
+{
+    public class RibbonButton : RibbonItem
+    {
+        public object CommandParameter { get; set; }
+    }
+}

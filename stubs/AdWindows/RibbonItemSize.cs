@@ -1,0 +1,6 @@
+// Stand-in for the host's ribbon library: RibbonItemSize.
+
+namespace Autodesk.Windows
+{
+    public enum RibbonItemSize { Standard, Large }
+}

@@ -1,0 +1,10 @@
+// Stand-in for the host's ribbon library: RibbonTextBox.
+
+namespace Autodesk.Windows
+{
+    public class RibbonTextBox : RibbonItem
+    {
+        public object Value { get; set; }
+        public string Prompt { get; set; }
+    }
+}

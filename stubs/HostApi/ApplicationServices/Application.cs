@@ -1,0 +1,95 @@
+// Stand-in for the host's database-level Application: its open documents, the document events,
+// the version it reports and the journal the add-ins write to.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Events;
+using Autodesk.Revit.HostStandIn;
+using Autodesk.Revit.Proxy;
+
+namespace Autodesk.Revit.ApplicationServices
+{
+    public partial class Application : IDisposable
+    {
+        private readonly List<Document> m_documents = new List<Document>();
+
+        internal Application() { }
+
+        public event EventHandler<ApplicationInitializedEventArgs> ApplicationInitialized;
+        public event EventHandler<DocumentCreatedEventArgs> DocumentCreated;
+        public event EventHandler<DocumentOpenedEventArgs> DocumentOpened;
+        public event EventHandler<DocumentClosingEventArgs> DocumentClosing;
+        public event EventHandler<DocumentClosedEventArgs> DocumentClosed;
+        public event EventHandler<DocumentSavedEventArgs> DocumentSaved;
+        public event EventHandler<DocumentSavedAsEventArgs> DocumentSavedAs;
+        public event EventHandler<DocumentChangedEventArgs> DocumentChanged;
+
+        public string VersionNumber => "2024";
+        public string VersionName => "2024";
+        public string VersionBuild => "24.3.5";
+        public string SubVersionNumber => "2024.3";
+        public LanguageType Language => LanguageType.English_USA;
+        public string Username => Environment.UserName;
+        public bool IsValidObject => true;
+        public DocumentSet Documents => new DocumentSet(m_documents);
+
+        public Document NewProjectDocument(string templateFileName)
+        {
+            if (!string.IsNullOrEmpty(templateFileName) && !File.Exists(templateFileName))
+                throw new Exceptions.FileNotFoundException("The template file does not exist: " + templateFileName);
+            Document doc = string.IsNullOrEmpty(templateFileName) ? new Document(this, "") : Document.Read(this, templateFileName);
+            doc.ClearPath();
+            if (doc.ActiveView == null)
+                doc.ActiveView = doc.AddWithoutTransaction(View.New("Level 1", ViewType.FloorPlan));
+            m_documents.Add(doc);
+            DocumentCreated?.Invoke(this, new DocumentCreatedEventArgs(new EventArgsProxy { Document = doc }));
+            return doc;
+        }
+
+        public Document NewProjectDocument(UnitSystem unitSystem) => NewProjectDocument((string)null);
+
+        public Document OpenDocumentFile(string modelPath)
+        {
+            if (!File.Exists(modelPath))
+                throw new Exceptions.FileNotFoundException("The model file does not exist: " + modelPath);
+            Document doc = Document.Read(this, Path.GetFullPath(modelPath));
+            m_documents.Add(doc);
+            DocumentOpened?.Invoke(this, new DocumentOpenedEventArgs(new EventArgsProxy { Document = doc }));
+            return doc;
+        }
+
+        public void WriteJournalComment(string comment, bool timeStamp) =>
+            HostUser.WriteJournal(timeStamp ? DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss ") + comment : comment);
+
+        internal void RaiseApplicationInitialized() =>
+            ApplicationInitialized?.Invoke(this, new ApplicationInitializedEventArgs(new EventArgsProxy()));
+
+        internal void RaiseDocumentSaved(Document doc) =>
+            DocumentSaved?.Invoke(this, new DocumentSavedEventArgs(new EventArgsProxy { Document = doc }));
+
+        internal void RaiseDocumentSavedAs(Document doc, string originalPath) =>
+            DocumentSavedAs?.Invoke(this, new DocumentSavedAsEventArgs(new EventArgsProxy { Document = doc }) { OriginalPath = originalPath });
+
+        internal void RaiseDocumentChanged(Document doc, DocumentState state, IList<string> names) =>
+            DocumentChanged?.Invoke(this, new DocumentChangedEventArgs(new EventArgsProxy { Document = doc }, state.Added, state.Modified, state.Deleted, names));
+
+        /// <summary>Raises DocumentClosing; false when a handler cancelled the close.</summary>
+        internal bool RaiseDocumentClosing(Document doc)
+        {
+            var data = new EventArgsProxy { Document = doc, Cancellable = true };
+            DocumentClosing?.Invoke(this, new DocumentClosingEventArgs(data));
+            return !data.Cancelled;
+        }
+
+        internal void RemoveDocument(Document doc)
+        {
+            int id = doc.GetHashCode();
+            m_documents.Remove(doc);
+            DocumentClosed?.Invoke(this, new DocumentClosedEventArgs(new EventArgsProxy()) { DocumentId = id });
+        }
+
+        public void Dispose() { }
+    }
+}

@@ -1,0 +1,13 @@
+// Stand-in for the host's BuiltInCategory: the categories the callers name.
+namespace Autodesk.Revit.DB
+{
+    public enum BuiltInCategory
+    {
+        INVALID = -1,
+        OST_AlignmentElementSupport = -2000001,
+        OST_Walls = -2000002,
+        OST_Levels = -2000003,
+        OST_Views = -2000004,
+        OST_GenericModel = -2000005,
+    }
+}

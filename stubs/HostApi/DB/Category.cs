@@ -1,0 +1,39 @@
+// Stand-in for the host's Category: named after its built-in category.
+using System;
+
+namespace Autodesk.Revit.DB
+{
+    public class Category
+    {
+        private Category(BuiltInCategory builtIn, string name)
+        {
+            BuiltInCategory = builtIn;
+            Name = name;
+            Id = new ElementId(builtIn);
+        }
+
+        public ElementId Id { get; }
+        public string Name { get; }
+        public BuiltInCategory BuiltInCategory { get; }
+        public CategoryType CategoryType => CategoryType.Model;
+
+        public static Category GetCategory(Document document, BuiltInCategory builtIn) => For(builtIn);
+
+        public static Category GetCategory(Document document, ElementId categoryId) =>
+            Enum.IsDefined(typeof(BuiltInCategory), (int)categoryId.Value) ? For((BuiltInCategory)(int)categoryId.Value) : null;
+
+        internal static Category For(BuiltInCategory builtIn) =>
+            builtIn == BuiltInCategory.INVALID ? null : new Category(builtIn, builtIn.ToString().Replace("OST_", ""));
+
+        internal static Category ByName(string name)
+        {
+            foreach (BuiltInCategory b in Enum.GetValues(typeof(BuiltInCategory)))
+                if (b.ToString() == "OST_" + name || b.ToString() == name)
+                    return For(b);
+            return null;
+        }
+
+        public override bool Equals(object obj) => obj is Category c && c.Id == Id;
+        public override int GetHashCode() => Id.GetHashCode();
+    }
+}

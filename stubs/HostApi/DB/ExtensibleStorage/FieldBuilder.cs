@@ -1,0 +1,25 @@
+// Stand-in for the host's extensible-storage FieldBuilder.
+using System;
+
+namespace Autodesk.Revit.DB.ExtensibleStorage
+{
+    public class FieldBuilder : IDisposable
+    {
+        internal FieldBuilder(string name, ContainerType container, Type valueType, Type keyType)
+        {
+            Name = name; Container = container; ValueType = valueType; KeyType = keyType;
+        }
+
+        internal string Name { get; }
+        internal ContainerType Container { get; }
+        internal Type ValueType { get; }
+        internal Type KeyType { get; }
+        internal string Documentation { get; private set; }
+        internal ForgeTypeId Spec { get; private set; }
+
+        public FieldBuilder SetDocumentation(string documentation) { Documentation = documentation; return this; }
+        public FieldBuilder SetSpec(ForgeTypeId specTypeId) { Spec = specTypeId; return this; }
+        public bool NeedsUnits() => ValueType == typeof(double) || ValueType == typeof(float) || ValueType == typeof(XYZ) || ValueType == typeof(UV);
+        public void Dispose() { }
+    }
+}

@@ -1,0 +1,5 @@
+// Stand-in for the host's IExternalDataTypeServer: a server of an external data type.
+namespace Autodesk.Revit.DB
+{
+    public interface IExternalDataTypeServer : Autodesk.Revit.DB.ExternalService.IExternalServer { }
+}

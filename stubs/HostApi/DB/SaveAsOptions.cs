@@ -1,0 +1,8 @@
+// Stand-in for the host's SaveAsOptions.
+namespace Autodesk.Revit.DB
+{
+    public class SaveAsOptions : APIObject
+    {
+        public bool OverwriteExistingFile { get; set; }
+    }
+}

@@ -1,0 +1,24 @@
+// Stand-in for the host's View: a named view of the model.
+namespace Autodesk.Revit.DB
+{
+    public class View : Element
+    {
+        protected View() { Category = Category.For(BuiltInCategory.OST_Views); }
+
+        public ViewType ViewType
+        {
+            get => (ViewType)(LookupParameter("ViewType")?.AsInteger() ?? 0);
+            internal set => AddParameter("ViewType", StorageType.Integer).Load((int)value);
+        }
+
+        public bool IsTemplate => false;
+
+        internal static View New(string name, ViewType viewType)
+        {
+            var view = new View();
+            view.LoadName(name);
+            view.ViewType = viewType;
+            return view;
+        }
+    }
+}

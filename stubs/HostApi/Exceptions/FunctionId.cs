@@ -1,0 +1,11 @@
+// Stand-in for the host's FunctionId: where in the host an API exception was raised.
+namespace Autodesk.Revit.Exceptions
+{
+    public class FunctionId
+    {
+        public FunctionId(string file, int line, string function) { File = file; Line = line; Function = function; }
+        public string File { get; }
+        public int Line { get; }
+        public string Function { get; }
+    }
+}

@@ -1,0 +1,5 @@
+// Stand-in for host namespaces that the project's files import but whose types nothing calls:
+// each needs one type to exist.
+namespace Autodesk.Revit.DB.Parameters { internal static class NamespaceAnchor { } }
+namespace Autodesk.Revit.DB.Structure.StructuralSections { internal static class NamespaceAnchor { } }
+namespace Autodesk.Revit.DB.Structure { internal static class NamespaceAnchor { } }

@@ -1,0 +1,9 @@
+// Stand-in for the host's command-id proxy: the command's name and number.
+namespace Autodesk.Revit.Proxy.UI
+{
+    public partial class RevitCommandIdProxy
+    {
+        public string Name { get; set; }
+        public uint Id { get; set; }
+    }
+}

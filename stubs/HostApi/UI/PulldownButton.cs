@@ -1,0 +1,27 @@
+// Stand-in for the host's PulldownButton.
+using System;
+using System.Collections.Generic;
+
+namespace Autodesk.Revit.UI
+{
+    public class PulldownButton : RibbonButton
+    {
+        private readonly List<PushButton> m_items = new List<PushButton>();
+
+        internal PulldownButton(Autodesk.Windows.RibbonSplitButton item) : base(item) { }
+
+        public override RibbonItemType ItemType => RibbonItemType.PulldownButton;
+
+        public PushButton AddPushButton(PushButtonData buttonData)
+        {
+            PushButton button = PushButtonData.createPushButton(buttonData, false, getRibbonItem().Id);
+            ((Autodesk.Windows.RibbonSplitButton)getRibbonItem()).Items.Add(button.getRibbonItem());
+            m_items.Add(button);
+            return button;
+        }
+
+        public void AddSeparator() => ((Autodesk.Windows.RibbonSplitButton)getRibbonItem()).Items.Add(new Autodesk.Windows.RibbonSeparator());
+
+        public IList<PushButton> GetItems() => m_items.ToArray();
+    }
+}

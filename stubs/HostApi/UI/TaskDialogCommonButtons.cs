@@ -1,0 +1,6 @@
+// Stand-in for the host's TaskDialogCommonButtons.
+namespace Autodesk.Revit.UI
+{
+    [System.Flags]
+    public enum TaskDialogCommonButtons { None = 0, Ok = 1, Yes = 2, No = 4, Cancel = 8, Retry = 16, Close = 32 }
+}

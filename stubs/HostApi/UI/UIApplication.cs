@@ -1,0 +1,141 @@
+// Stand-in for the host's UIApplication: the application with its user interface: the active
+// document, the UI events, the ribbon, and host commands posted through command bindings.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Autodesk.Revit.ApplicationServices;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.Proxy;
+using Autodesk.Revit.Proxy.UI.Events;
+using Autodesk.Revit.UI.Events;
+
+namespace Autodesk.Revit.UI
+{
+    public partial class UIApplication : IDisposable
+    {
+        private readonly Dictionary<string, AddInCommandBinding> m_bindings = new Dictionary<string, AddInCommandBinding>();
+        private readonly Queue<RevitCommandId> m_posted = new Queue<RevitCommandId>();
+        private readonly List<string> m_tabs = new List<string>();
+        private readonly Dictionary<string, List<RibbonPanel>> m_panels = new Dictionary<string, List<RibbonPanel>>();
+        private Document m_active;
+
+        public UIApplication(Application application)
+        {
+            Application = application ?? throw new Exceptions.ArgumentNullException("application", "application");
+            application.DocumentCreated += (s, e) => m_active = e.Document;
+            application.DocumentOpened += (s, e) => m_active = e.Document;
+            application.DocumentClosed += (s, e) => m_active = application.Documents.LastOrDefault();
+        }
+
+        public Application Application { get; }
+        public UIDocument ActiveUIDocument => m_active == null ? null : new UIDocument(m_active, this);
+        public IntPtr MainWindowHandle => IntPtr.Zero;
+        public bool IsValidObject => true;
+
+        public event EventHandler<IdlingEventArgs> Idling;
+        public event EventHandler<ViewActivatingEventArgs> ViewActivating;
+        public event EventHandler<ViewActivatedEventArgs> ViewActivated;
+        public event EventHandler<ApplicationClosingEventArgs> ApplicationClosing;
+
+        public UIDocument OpenAndActivateDocument(string fileName)
+        {
+            m_active = Application.OpenDocumentFile(fileName);
+            return ActiveUIDocument;
+        }
+
+        public AddInCommandBinding CreateAddInCommandBinding(RevitCommandId revitCommandId)
+        {
+            if (revitCommandId == null)
+                throw new Exceptions.ArgumentNullException("revitCommandId", "revitCommandId");
+            if (m_bindings.ContainsKey(revitCommandId.Name))
+                throw new Exceptions.InvalidOperationException("The command " + revitCommandId.Name + " is already bound.");
+            return m_bindings[revitCommandId.Name] = new AddInCommandBinding(revitCommandId);
+        }
+
+        public void RemoveAddInCommandBinding(RevitCommandId revitCommandId) => m_bindings.Remove(revitCommandId.Name);
+
+        internal bool HasBinding(RevitCommandId id) => m_bindings.ContainsKey(id.Name);
+
+        public bool CanPostCommand(RevitCommandId commandId) => commandId != null && m_posted.Count == 0;
+
+        /// <summary>Posts a host command; it runs when the current command has ended (RunPostedCommands).</summary>
+        public void PostCommand(RevitCommandId commandId)
+        {
+            if (!CanPostCommand(commandId))
+                throw new Exceptions.InvalidOperationException("A command is already posted.");
+            m_posted.Enqueue(commandId);
+        }
+
+        internal IList<string> RunPostedCommands()
+        {
+            var done = new List<string>();
+            while (m_posted.Count > 0)
+            {
+                RevitCommandId id = m_posted.Dequeue();
+                if (!m_bindings.TryGetValue(id.Name, out AddInCommandBinding binding))
+                {
+                    done.Add(id.Name + ": run by the host");
+                    continue;
+                }
+                done.Add(id.Name + ": " + binding.Run(m_active));
+            }
+            return done;
+        }
+
+        internal void RaiseIdling() => Idling?.Invoke(this, new IdlingEventArgs(new IdlingEventArgsProxy { Document = m_active }));
+
+        /// <summary>Raises ApplicationClosing; false when a handler cancelled it.</summary>
+        internal bool RaiseApplicationClosing()
+        {
+            var data = new EventArgsProxy { Cancellable = true };
+            ApplicationClosing?.Invoke(this, new ApplicationClosingEventArgs(data));
+            return !data.Cancelled;
+        }
+
+        /// <summary>Activates a view of a document: ViewActivating (which may cancel), then ViewActivated.</summary>
+        internal bool ActivateView(Document document, View view)
+        {
+            View previous = document.ActiveView;
+            var activating = new ViewActivatingEventArgsProxy { Document = document, Cancellable = true, CurrentActiveView = previous, NewActiveView = view };
+            ViewActivating?.Invoke(this, new ViewActivatingEventArgs(activating));
+            if (activating.Cancelled)
+                return false;
+            document.ActiveView = view;
+            m_active = document;
+            ViewActivated?.Invoke(this, new ViewActivatedEventArgs(new ViewActivatedEventArgsProxy { Document = document, PreviousActiveView = previous, CurrentActiveView = view }));
+            return true;
+        }
+
+        public void CreateRibbonTab(string tabName)
+        {
+            APIUtils.verifyNameValid(tabName, "tabName");
+            if (m_tabs.Contains(tabName))
+                throw new Exceptions.ArgumentException("The tab " + tabName + " already exists.", "tabName");
+            m_tabs.Add(tabName);
+        }
+
+        public RibbonPanel CreateRibbonPanel(string panelName) => CreateRibbonPanel("Add-Ins", panelName);
+
+        public RibbonPanel CreateRibbonPanel(string tabName, string panelName)
+        {
+            if (tabName != "Add-Ins" && !m_tabs.Contains(tabName))
+                throw new Exceptions.ArgumentException("The tab " + tabName + " does not exist.", "tabName");
+            APIUtils.verifyNameValid(panelName, "panelName");
+            if (!m_panels.TryGetValue(tabName, out var panels))
+                m_panels[tabName] = panels = new List<RibbonPanel>();
+            if (panels.Any(p => p.Name == panelName))
+                throw new Exceptions.ArgumentException("The panel " + panelName + " already exists.", "panelName");
+            var source = new Autodesk.Windows.RibbonPanelSource { Name = panelName, Title = panelName, Id = RibbonItem.generateId(tabName, panelName) };
+            var panel = new RibbonPanel(new Autodesk.Windows.RibbonPanel { Source = source }, source.Id);
+            panels.Add(panel);
+            return panel;
+        }
+
+        public List<RibbonPanel> GetRibbonPanels() => GetRibbonPanels("Add-Ins");
+
+        public List<RibbonPanel> GetRibbonPanels(string tabName) =>
+            m_panels.TryGetValue(tabName, out var panels) ? panels.ToList() : new List<RibbonPanel>();
+
+        public void Dispose() { }
+    }
+}
