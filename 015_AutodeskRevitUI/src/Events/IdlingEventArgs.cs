@@ -24,5 +24,13 @@ namespace Autodesk.Revit.UI.Events
         {
             return this.getProxy() as IdlingEventArgsProxy;
         }
+
+        /// <summary>
+        /// Asks the host to raise the next Idling event without waiting for user activity.
+        /// </summary>
+        public void SetRaiseWithoutDelay()
+        {
+            getProxyAsIdlingEventArgsProxy().RaiseWithoutDelay = true;
+        }
     }
 }

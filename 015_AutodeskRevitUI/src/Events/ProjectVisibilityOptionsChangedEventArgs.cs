@@ -7,7 +7,7 @@ namespace Autodesk.Revit.UI.Events
     /// <summary>
     /// Provides data for the ProjectVisibilityOptionsChanged event.
     /// </summary>
-    internal class ProjectVisibilityOptionsChangedEventArgs : Autodesk.Revit.DB.Events.RevitAPISingleEventArgs
+    public class ProjectVisibilityOptionsChangedEventArgs : Autodesk.Revit.DB.Events.RevitAPISingleEventArgs
     {
         /// <summary>
         /// The as-cast passes null to the base when proxy is not the matching proxy type.

@@ -8,7 +8,7 @@ namespace Autodesk.Revit.UI.Events
     /// <summary>
     /// Provides data for the PinStatusChanged event.
     /// </summary>
-    internal class RecentPinStatusChangedEventArgs : Autodesk.Revit.DB.Events.RevitAPISingleEventArgs
+    public class RecentPinStatusChangedEventArgs : Autodesk.Revit.DB.Events.RevitAPISingleEventArgs
     {
         /// <summary>
         /// A proxy of any other type becomes null through the as-cast.

@@ -25,5 +25,15 @@ namespace Autodesk.Revit.UI.Events
         {
             return this.getProxy() as ViewActivatedEventArgsProxy;
         }
+
+        /// <summary>
+        /// The view active before this one; null when no view was active.
+        /// </summary>
+        public View PreviousActiveView => getProxyAsViewActivatedEventArgsProxy().PreviousActiveView;
+
+        /// <summary>
+        /// The view that has just become active.
+        /// </summary>
+        public View CurrentActiveView => getProxyAsViewActivatedEventArgsProxy().CurrentActiveView;
     }
 }

@@ -25,5 +25,15 @@ namespace Autodesk.Revit.UI.Events
         {
             return this.getProxy() as ViewActivatingEventArgsProxy;
         }
+
+        /// <summary>
+        /// The view active now, before the change.
+        /// </summary>
+        public View CurrentActiveView => getProxyAsViewActivatingEventArgsProxy().CurrentActiveView;
+
+        /// <summary>
+        /// The view about to become active.
+        /// </summary>
+        public View NewActiveView => getProxyAsViewActivatingEventArgsProxy().NewActiveView;
     }
 }

@@ -17,6 +17,9 @@ namespace Autodesk.Revit.ApplicationServices
 
         internal Application() { }
 
+        /// <summary>The UI application over this application, once there is one.</summary>
+        internal Autodesk.Revit.UI.UIApplication UI { get; set; }
+
         public event EventHandler<ApplicationInitializedEventArgs> ApplicationInitialized;
         public event EventHandler<DocumentCreatedEventArgs> DocumentCreated;
         public event EventHandler<DocumentOpenedEventArgs> DocumentOpened;

@@ -22,6 +22,7 @@ namespace Autodesk.Revit.UI
         public UIApplication(Application application)
         {
             Application = application ?? throw new Exceptions.ArgumentNullException("application", "application");
+            if (application.UI == null) application.UI = this;
             application.DocumentCreated += (s, e) => m_active = e.Document;
             application.DocumentOpened += (s, e) => m_active = e.Document;
             application.DocumentClosed += (s, e) => m_active = application.Documents.LastOrDefault();

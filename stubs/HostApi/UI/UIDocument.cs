@@ -19,7 +19,7 @@ namespace Autodesk.Revit.UI
         }
 
         public Document Document { get; }
-        public UIApplication Application => m_uiapp ?? new UIApplication(Document.Application);
+        public UIApplication Application => m_uiapp ?? Document.Application.UI ?? new UIApplication(Document.Application);
         public bool IsValidObject => Document.IsValidObject;
 
         /// <summary>The selection of a document is one for all its UIDocuments.</summary>
