@@ -2,4 +2,3 @@
 // each needs one type to exist.
 namespace Autodesk.Revit.DB.Parameters { internal static class NamespaceAnchor { } }
 namespace Autodesk.Revit.DB.Structure.StructuralSections { internal static class NamespaceAnchor { } }
-namespace Autodesk.Revit.DB.Structure { internal static class NamespaceAnchor { } }

@@ -1,0 +1,6 @@
+// Stand-in for the host's JournalingMode.
+
+namespace Autodesk.Revit.Attributes
+{
+    public enum JournalingMode { UsingCommandData, NoCommandData }
+}

@@ -1,0 +1,6 @@
+// Stand-in for the host's TransactionMode.
+
+namespace Autodesk.Revit.Attributes
+{
+    public enum TransactionMode { Automatic, Manual, ReadOnly }
+}

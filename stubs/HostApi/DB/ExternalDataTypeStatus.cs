@@ -1,0 +1,6 @@
+// Stand-in for the host's ExternalDataTypeStatus.
+
+namespace Autodesk.Revit.DB
+{
+    public enum ExternalDataTypeStatus { NotLoaded, Loaded, NotFound, Unloaded }
+}

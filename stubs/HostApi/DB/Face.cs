@@ -1,0 +1,15 @@
+// Stand-in for the host's Face.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Autodesk.Revit.DB
+{
+    public class Face : GeometryObject
+    {
+        internal Face(double area, IEnumerable<Edge> edges) { Area = area; EdgeLoops = edges.ToList(); }
+        public double Area { get; }
+        internal List<Edge> EdgeLoops { get; }
+        public Reference Reference { get; internal set; }
+    }
+}

@@ -1,0 +1,31 @@
+// Stand-in for the host's FamilyInstance.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Autodesk.Revit.DB
+{
+    public class FamilyInstance : Element
+    {
+        internal FamilyInstance() { }
+
+        public FamilySymbol Symbol => Document?.GetElement(GetTypeId()) as FamilySymbol;
+        public Element Host { get; internal set; }
+        public XYZ HandOrientation { get; internal set; } = XYZ.BasisX;
+        public XYZ FacingOrientation { get; internal set; } = XYZ.BasisY;
+        public bool Mirrored => false;
+        public ElementId SuperComponentId => ElementId.InvalidElementId;
+
+        public Transform GetTransform()
+        {
+            var t = Transform.Identity;
+            t.Origin = (Location as LocationPoint)?.Point ?? XYZ.Zero;
+            t.BasisX = HandOrientation;
+            t.BasisY = FacingOrientation;
+            t.BasisZ = HandOrientation.CrossProduct(FacingOrientation);
+            return t;
+        }
+
+        public ICollection<ElementId> GetSubComponentIds() => new List<ElementId>();
+    }
+}

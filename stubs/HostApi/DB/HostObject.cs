@@ -1,0 +1,9 @@
+// Stand-in for the host's HostObject.
+
+namespace Autodesk.Revit.DB
+{
+    public class HostObject : Element
+    {
+        internal HostObject() { }
+    }
+}

@@ -1,0 +1,14 @@
+// Stand-in for the host's ModelPath.
+
+namespace Autodesk.Revit.DB
+{
+    public class ModelPath : System.IDisposable
+    {
+        internal ModelPath(string path) { Path = path; }
+        internal string Path { get; }
+        public bool Empty => string.IsNullOrEmpty(Path);
+        public bool ServerPath => false;
+        public bool CloudPath => false;
+        public void Dispose() { }
+    }
+}

@@ -1,0 +1,13 @@
+// Stand-in for the host's OpenOptions.
+
+namespace Autodesk.Revit.DB
+{
+    public class OpenOptions : System.IDisposable
+    {
+        public bool Audit { get; set; }
+        public bool AllowOpeningLocalByWrongUser { get; set; }
+        public DetachFromCentralOption DetachFromCentralOption { get; set; }
+        public bool IgnoreExtensibleStorageSchemaConflict { get; set; }
+        public void Dispose() { }
+    }
+}

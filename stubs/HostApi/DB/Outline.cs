@@ -1,0 +1,28 @@
+// Stand-in for the host's Outline.
+using System;
+
+namespace Autodesk.Revit.DB
+{
+    public class Outline : APIObject
+    {
+        public Outline(XYZ minimumPoint, XYZ maximumPoint) { MinimumPoint = minimumPoint; MaximumPoint = maximumPoint; }
+        public XYZ MinimumPoint { get; set; }
+        public XYZ MaximumPoint { get; set; }
+        public bool IsEmpty => MinimumPoint.X > MaximumPoint.X || MinimumPoint.Y > MaximumPoint.Y || MinimumPoint.Z > MaximumPoint.Z;
+
+        public bool Contains(XYZ point, double tolerance) =>
+            point.X >= MinimumPoint.X - tolerance && point.Y >= MinimumPoint.Y - tolerance && point.Z >= MinimumPoint.Z - tolerance &&
+            point.X <= MaximumPoint.X + tolerance && point.Y <= MaximumPoint.Y + tolerance && point.Z <= MaximumPoint.Z + tolerance;
+
+        public bool Intersects(Outline other, double tolerance) =>
+            !(other.MinimumPoint.X > MaximumPoint.X + tolerance || other.MaximumPoint.X < MinimumPoint.X - tolerance ||
+              other.MinimumPoint.Y > MaximumPoint.Y + tolerance || other.MaximumPoint.Y < MinimumPoint.Y - tolerance ||
+              other.MinimumPoint.Z > MaximumPoint.Z + tolerance || other.MaximumPoint.Z < MinimumPoint.Z - tolerance);
+
+        public void AddPoint(XYZ p)
+        {
+            MinimumPoint = new XYZ(Math.Min(MinimumPoint.X, p.X), Math.Min(MinimumPoint.Y, p.Y), Math.Min(MinimumPoint.Z, p.Z));
+            MaximumPoint = new XYZ(Math.Max(MaximumPoint.X, p.X), Math.Max(MaximumPoint.Y, p.Y), Math.Max(MaximumPoint.Z, p.Z));
+        }
+    }
+}

@@ -1,0 +1,15 @@
+// Stand-in for the host's Part.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Autodesk.Revit.DB
+{
+    public class Part : Element
+    {
+        internal Part() { }
+
+        public ICollection<LinkElementId> GetSourceElementIds() => m_sources.ToList();
+        internal readonly List<LinkElementId> m_sources = new List<LinkElementId>();
+    }
+}

@@ -1,0 +1,11 @@
+// Stand-in for the host's AnalyticalElement.
+
+using Autodesk.Revit.DB;
+
+namespace Autodesk.Revit.DB.Structure
+{
+    public class AnalyticalElement : Element
+    {
+        internal AnalyticalElement() { }
+    }
+}

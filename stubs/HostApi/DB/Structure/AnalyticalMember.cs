@@ -1,0 +1,11 @@
+// Stand-in for the host's AnalyticalMember.
+
+using Autodesk.Revit.DB;
+
+namespace Autodesk.Revit.DB.Structure
+{
+    public class AnalyticalMember : AnalyticalElement
+    {
+        internal AnalyticalMember() { }
+    }
+}

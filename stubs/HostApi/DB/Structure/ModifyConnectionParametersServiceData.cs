@@ -1,0 +1,11 @@
+// Stand-in for the host's ModifyConnectionParametersServiceData.
+using Autodesk.Revit.DB;
+
+namespace Autodesk.Revit.DB.Structure
+{
+    public class ModifyConnectionParametersServiceData : System.IDisposable
+    {
+        internal ModifyConnectionParametersServiceData() { }
+        public void Dispose() { }
+    }
+}

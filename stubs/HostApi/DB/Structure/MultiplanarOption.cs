@@ -1,0 +1,6 @@
+// Stand-in for the host's MultiplanarOption.
+
+namespace Autodesk.Revit.DB.Structure
+{
+    public enum MultiplanarOption { IncludeOnlyPlanarCurves, IncludeAllMultiplanarCurves }
+}

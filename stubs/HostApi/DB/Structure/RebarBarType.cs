@@ -1,0 +1,10 @@
+// Stand-in for the host's RebarBarType.
+using Autodesk.Revit.DB;
+
+namespace Autodesk.Revit.DB.Structure
+{
+    public class RebarBarType : ElementType
+    {
+        internal RebarBarType() { }
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for the host's RebarInSystem.
+using Autodesk.Revit.DB;
+
+namespace Autodesk.Revit.DB.Structure
+{
+    public class RebarInSystem : Element
+    {
+        internal RebarInSystem() { }
+    }
+}

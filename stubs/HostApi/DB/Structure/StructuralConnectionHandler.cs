@@ -1,0 +1,10 @@
+// Stand-in for the host's StructuralConnectionHandler.
+using Autodesk.Revit.DB;
+
+namespace Autodesk.Revit.DB.Structure
+{
+    public class StructuralConnectionHandler : Element
+    {
+        internal StructuralConnectionHandler() { }
+    }
+}

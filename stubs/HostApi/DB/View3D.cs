@@ -1,0 +1,11 @@
+// Stand-in for the host's View3D.
+
+namespace Autodesk.Revit.DB
+{
+    public class View3D : View
+    {
+        internal View3D() { ViewType = ViewType.ThreeD; }
+        public bool IsPerspective => false;
+        public bool IsLocked => false;
+    }
+}
