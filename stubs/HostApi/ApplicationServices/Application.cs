@@ -28,6 +28,7 @@ namespace Autodesk.Revit.ApplicationServices
         public event EventHandler<DocumentSavedEventArgs> DocumentSaved;
         public event EventHandler<DocumentSavedAsEventArgs> DocumentSavedAs;
         public event EventHandler<DocumentChangedEventArgs> DocumentChanged;
+        public event EventHandler<ProjectBrowserDataChangedEventArgs> ProjectBrowserDataChanged;
 
         public string VersionNumber => "2024";
         public string VersionName => "2024";

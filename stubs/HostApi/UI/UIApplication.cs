@@ -37,6 +37,7 @@ namespace Autodesk.Revit.UI
         public event EventHandler<ViewActivatingEventArgs> ViewActivating;
         public event EventHandler<ViewActivatedEventArgs> ViewActivated;
         public event EventHandler<ApplicationClosingEventArgs> ApplicationClosing;
+        public event EventHandler<DockableFrameFocusChangedEventArgs> DockableFrameFocusChanged;
 
         public UIDocument OpenAndActivateDocument(string fileName)
         {
@@ -83,7 +84,11 @@ namespace Autodesk.Revit.UI
             return done;
         }
 
-        internal void RaiseIdling() => Idling?.Invoke(this, new IdlingEventArgs(new IdlingEventArgsProxy { Document = m_active }));
+        internal void RaiseIdling()
+        {
+            ExternalEvent.RunPending(this);
+            Idling?.Invoke(this, new IdlingEventArgs(new IdlingEventArgsProxy { Document = m_active }));
+        }
 
         /// <summary>Raises ApplicationClosing; false when a handler cancelled it.</summary>
         internal bool RaiseApplicationClosing()

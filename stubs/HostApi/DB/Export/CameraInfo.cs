@@ -1,0 +1,14 @@
+// Stand-in for the host's CameraInfo.
+
+namespace Autodesk.Revit.DB
+{
+    public class CameraInfo : APIObject
+    {
+        public bool IsPerspective { get; internal set; }
+        public double HorizontalExtent { get; internal set; }
+        public double VerticalExtent { get; internal set; }
+        public double TargetDistance { get; internal set; }
+        public double NearDistance { get; internal set; }
+        public double FarDistance { get; internal set; }
+    }
+}

@@ -1,0 +1,6 @@
+// Stand-in for the host's DistributionOfNormals.
+
+namespace Autodesk.Revit.DB
+{
+    public enum DistributionOfNormals { AtEachPoint, OnEachFacet, OnePerFace }
+}

@@ -1,0 +1,14 @@
+// Stand-in for the host's ScheduleField.
+
+namespace Autodesk.Revit.DB
+{
+    public class ScheduleField : APIObject
+    {
+        internal ScheduleField(ViewSchedule schedule) { Schedule = schedule; }
+        public ViewSchedule Schedule { get; }
+        public string ColumnHeading { get; set; }
+        public ScheduleFieldMultipleValuesDisplayType MultipleValuesDisplayType { get; set; }
+        public string MultipleValuesText { get; set; } = "<varies>";
+        public string MultipleValuesCustomText { get; set; }
+    }
+}

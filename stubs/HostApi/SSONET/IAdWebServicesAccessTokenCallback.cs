@@ -1,0 +1,9 @@
+// Stand-in for the host's IAdWebServicesAccessTokenCallback.
+
+namespace Autodesk.Revit.SSONET
+{
+    public interface IAdWebServicesAccessTokenCallback
+    {
+        string GetAccessToken();
+    }
+}

@@ -1,0 +1,6 @@
+// Stand-in for the host's DockPosition.
+
+namespace Autodesk.Revit.UI
+{
+    public enum DockPosition { Floating, Left, Right, Top, Bottom, Tabbed }
+}

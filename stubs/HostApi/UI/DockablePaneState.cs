@@ -1,0 +1,10 @@
+// Stand-in for the host's DockablePaneState.
+
+namespace Autodesk.Revit.UI
+{
+    public class DockablePaneState
+    {
+        public DockPosition DockPosition { get; set; } = DockPosition.Tabbed;
+        public DockablePaneId TabBehind { get; set; }
+    }
+}
