@@ -161,13 +161,14 @@ namespace Revit.PrintHarness
             {
                 m_closeRevitDialogTimer.Stop();
             }
-            string currentDirectory = new FileInfo(Assembly.GetEntryAssembly().Location).DirectoryName;
+            // The harness's own assembly: another program hosting it leaves no entry assembly.
+            string currentDirectory = new FileInfo(Assembly.GetExecutingAssembly().Location).DirectoryName;
             string initalFileName = currentDirectory + Path.DirectorySeparatorChar + PHAppInfo.InitialFileName;
 
             ProcessStartInfo processStartInfo = new ProcessStartInfo();
             
-            // The path is quoted so that a path containing spaces stays one file name.
-            processStartInfo.FileName = "\"" + m_viewInfo.RevitPath + "\"";
+            // FileName is one file name as it stands, spaces and all; a quoted one is not found under Mono.
+            processStartInfo.FileName = m_viewInfo.RevitPath;
             
             // Revit is started for progress indicator use, so hide its window
             processStartInfo.Arguments += " -runhidden -novsta -nosplash";
