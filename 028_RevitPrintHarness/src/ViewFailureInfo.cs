@@ -8,45 +8,24 @@ namespace Revit.PrintHarness
     /// </summary>
     public class ViewFailureInfo
     {
-        private string m_UniqueId;
-        private DateTime m_dateTime;
-        private long m_availableMemory;
+        public string UniqueId { get; set; }
+
+        public DateTime DateTime { get; set; }
+
+        public long AvailableMemory { get; set; }
+
         // A record is made by a failure.
-        private int m_failedTimes = 1;
-
-        public string UniqueId
-        {
-            get { return m_UniqueId; }
-            set { m_UniqueId = value; }
-        }
-
-        public DateTime DateTime
-        {
-            get { return m_dateTime; }
-            set { m_dateTime = value; }
-        }
-
-        public long AvailableMemory
-        {
-            get { return m_availableMemory; }
-            set { m_availableMemory = value; }
-        }
-
-        public int FailedTimes
-        {
-            get { return m_failedTimes; }
-            set { m_failedTimes = value; }
-        }
+        public int FailedTimes { get; set; } = 1;
 
         public override bool Equals(object obj)
         {
             ViewFailureInfo other = obj as ViewFailureInfo;
-            return other != null && other.m_UniqueId == m_UniqueId;
+            return other != null && other.UniqueId == UniqueId;
         }
 
         public override int GetHashCode()
         {
-            return m_UniqueId == null ? 0 : m_UniqueId.GetHashCode();
+            return UniqueId == null ? 0 : UniqueId.GetHashCode();
         }
     }
 }

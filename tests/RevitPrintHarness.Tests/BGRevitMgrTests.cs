@@ -10,11 +10,11 @@ namespace RevitPrintHarness.Tests
 {
     public class BGRevitMgrTests
     {
-        // A host that is gone a second after it started.
-        private static string ShortLivedHost()
+        // A host that is gone the given number of seconds after it started.
+        private static string HostLiving(int seconds)
         {
-            string path = Path.Combine(Path.GetTempPath(), "short-lived-host-" + Guid.NewGuid().ToString("N") + ".sh");
-            File.WriteAllText(path, "#!/bin/sh\nsleep 1\n");
+            string path = Path.Combine(Path.GetTempPath(), "host-" + Guid.NewGuid().ToString("N") + ".sh");
+            File.WriteAllText(path, "#!/bin/sh\nexec sleep " + seconds + "\n");
             Process.Start("chmod", "+x " + path).WaitForExit();
             return path;
         }
@@ -22,7 +22,7 @@ namespace RevitPrintHarness.Tests
         [Fact]
         public void TheWatchdogRestartsTheHostWhenItHasExited()
         {
-            string host = ShortLivedHost();
+            string host = HostLiving(1);
             BGRevitMgr revitMgr = new BGRevitMgr(new ViewDataMgr(new PrintHarnessList(host, new string[0])));
             List<BGRvtStatus> statuses = new List<BGRvtStatus>();
             ManualResetEvent restarted = new ManualResetEvent(false);
@@ -49,6 +49,39 @@ namespace RevitPrintHarness.Tests
                 lock (statuses)
                 {
                     Assert.Equal(new[] { BGRvtStatus.Starting, BGRvtStatus.Crashed, BGRvtStatus.Restarting }, statuses.ToArray());
+                }
+            }
+            finally
+            {
+                revitMgr.KillRevitApplication();
+                File.Delete(host);
+            }
+        }
+
+        [Fact]
+        public void AHostKilledOnPurposeIsNotRestarted()
+        {
+            string host = HostLiving(60);
+            BGRevitMgr revitMgr = new BGRevitMgr(new ViewDataMgr(new PrintHarnessList(host, new string[0])));
+            List<BGRvtStatus> statuses = new List<BGRvtStatus>();
+            revitMgr.OnBGRvtStatusChanged += status =>
+            {
+                lock (statuses)
+                {
+                    statuses.Add(status);
+                }
+                return status == BGRvtStatus.Crashed;
+            };
+            try
+            {
+                revitMgr.Start();
+                revitMgr.KillRevitApplication();
+
+                // Past the first crash check.
+                Thread.Sleep(12000);
+                lock (statuses)
+                {
+                    Assert.Equal(new[] { BGRvtStatus.Starting, BGRvtStatus.Closed }, statuses.ToArray());
                 }
             }
             finally
