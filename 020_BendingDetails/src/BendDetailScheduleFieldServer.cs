@@ -409,13 +409,13 @@ namespace BendingDetails
             bool segmentLengthDimensionsEnabled = properties.SegmentLengthDimensionsEnabled;
             bool angularDimensionsEnabled = properties.AngularDimensionsEnabled;
             bool bendDiameterDimensionsEnabled = properties.BendDiameterDimensionsEnabled;
-            bool showParameters = properties.ParametersDisplayOption == BendingDetailDisplayParametersOptions.Visible;
+            bool showParameters = properties.ParametersDisplayOption == BendingDetailDisplayParametersOptions.ByParameterName;
 
-            bool showIn3D = properties.RepresentaionOf3DShapes == BendingDetailFor3DShapesOptions.ShowIn3D;
+            bool showIn3D = properties.RepresentaionOf3DShapes == BendingDetailFor3DShapesOptions.Isometric;
             bool showMultipleValsIndicators = properties.MultipleValuesIndicatorOption == BendingDetailCustomFieldMultipleValuesIndicatorOptions.Visible;
 
             // 3D bars are never unfolded or offset, whatever the chosen representation.
-            bool unfoldReality = properties.SegmentsRepresentation == BendingDetailSegmentsRepresentation.UnfoldedToReality
+            bool unfoldReality = properties.SegmentsRepresentation == BendingDetailSegmentsRepresentation.Unfolded
                                 && !RebarUtils.Is3DBar(reinforcementElement, RebarUtils.getValidSubelementKey(items[0].SubelementKey, reinforcementElement));
             bool offset = properties.SegmentsRepresentation == BendingDetailSegmentsRepresentation.LocationLinesCentered
                                 && !RebarUtils.Is3DBar(reinforcementElement, RebarUtils.getValidSubelementKey(items[0].SubelementKey, reinforcementElement));
@@ -595,7 +595,7 @@ namespace BendingDetails
                                     properties.AngularDimensionsOffset,
                                     properties.AngularDimensionTextPosition == BendingDetailDimensionTextPosition.AboveLine,
                                     properties.AngularDimensionsMeasurementOptions == BendingDetailAngularDimensionsMeasurementOptions.AcuteAngle ||
-                                    properties.ParametersDisplayOption == BendingDetailDisplayParametersOptions.Visible,
+                                    properties.ParametersDisplayOption == BendingDetailDisplayParametersOptions.ByParameterName,
                                     indexForLabel);
 
                     IList<GeometryObject> dimensionsGraphics = TextUtils.ComputeAngularDimensions(convertScheduleItemsToReinfSubelements(items),
@@ -616,7 +616,7 @@ namespace BendingDetails
                     bool unfoldAlgHasBeenApplied = properties.SegmentLengthDimensionsEnabled && properties.OrthogonalAndOverallDimesionsEnabled && RebarUtils.isArcBar(currentRebarShape);
 
                     TextUtils.BendingDiameterDimOptions bendDiamOpt = new TextUtils.BendingDiameterDimOptions(
-                                        properties.BendDiameterDimensionType == BendingDetailBendDiameterDimensionType.RadialDimensionType,
+                                        properties.BendDiameterDimensionType == BendingDetailBendDiameterDimensionType.RadialDimension,
                                         properties.BendDiameterDimensionsForHooksEnabled, properties.BendDiameterDimensionsForSegmentsEnabled,
                                          properties.RadialDimensionTypeId, properties.DiameterDimensionTypeId, true, unfoldAlgHasBeenApplied);
 

@@ -167,15 +167,15 @@ namespace BendingDetails
     }
 
     /// <summary>
-    /// The returned set is the numbered label and dimension tags plus the body tag "0". Union
-    /// removes any value that appears in more than one range.
+    /// The returned set is the numbered label and dimension tags plus the body tag "0". Each
+    /// range runs from its minimum up to, not including, its maximum.
     /// </summary>
     IList<ExternalGeometryId> IGeometryAugmentationServer.GetAllUsableReferences(Document document,
       ElementId target)
     {
-      return Enumerable.Range(SegmentLabelsExternalTagMin, SegmentLabelsExternalTagMax)
-        .Union(Enumerable.Range(AngularDimsExternalTagMin, AngularDimsExternalTagMax))
-        .Union(Enumerable.Range(DiameterDimsExternalTagMin, DiameterDimsExternalTagMax))
+      return Enumerable.Range(SegmentLabelsExternalTagMin, SegmentLabelsExternalTagMax - SegmentLabelsExternalTagMin)
+        .Union(Enumerable.Range(AngularDimsExternalTagMin, AngularDimsExternalTagMax - AngularDimsExternalTagMin))
+        .Union(Enumerable.Range(DiameterDimsExternalTagMin, DiameterDimsExternalTagMax - DiameterDimsExternalTagMin))
         .Select(i => new ExternalGeometryId(i.ToString()))
         .Append(BodyExternalTag)
         .ToArray();

@@ -101,7 +101,7 @@ namespace BendingDetails
       IList<GeometryObject> graphics,out Outline outline)
     {
       // The outline is returned through the out parameter even when the graphics do not fit.
-      outline = graphics.GetNodesOutline();
+      outline = graphics.GetNodesOutline(null);
       // Uses a strict comparison on each side. Graphics exactly as tall or wide as the cell still
       // count as fitting.
       if (MathUtils.isStrictlyGreatherThan(outline.getHeightInXY(), oneRowData.CellHeight) ||

@@ -483,7 +483,7 @@ namespace BendingDetails
         /// is read only once. Unlike the overload above, the length and angle types are not
         /// pre-seeded, and an empty input returns an empty array.
         /// </summary>
-        internal static IList<ForgeTypeId> getSpecTypeIdsFromRebarShapes(Document document, IList<ReinfSubelement> reinfSubelements)
+        internal static IList<ForgeTypeId> getSpecTypeIdsFromRebarShapes(this Document document, IList<ReinfSubelement> reinfSubelements)
         {
             if (reinfSubelements.Count == 0)
                 return Array.Empty<ForgeTypeId>();

@@ -4,8 +4,8 @@ using System.Collections.Generic;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Structure;
 using ReinforcementUtilities;
-using ReinfSubelement = ReinforcementUtilities.BendingDetailInternals.ReinfSubelement;
-using RebarUtils = ReinforcementUtilities.BendingDetailInternals.RebarUtils;
+using ReinfSubelement = BendingDetails.ReinfSubelement;
+using RebarUtils = BendingDetails.RebarUtils;
 using Autodesk.Revit.DB.Mechanical;
 
 namespace BendingDetails

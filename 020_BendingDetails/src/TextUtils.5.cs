@@ -321,7 +321,7 @@ namespace BendingDetails
         {
             // Start hooks count as out of plane only when the hook line is perpendicular to the
             // centerline plane.
-            bool outOfPlaneSegment = currentSeg.type == SegmentType.multiplanarStart || (currentSeg.type == SegmentType.hook && isHookLinePerpendicularToCenterlinesPlane(true));
+            bool outOfPlaneSegment = currentSeg.type == SegmentType.multiplanarStart || (currentSeg.type == SegmentType.hookAtStart && isHookLinePerpendicularToCenterlinesPlane(true));
 
             // When 3D bars are not drawn isometrically, an out-of-plane segment cannot be
             // dimensioned in the view, so only a text label is placed.
@@ -333,7 +333,7 @@ namespace BendingDetails
 
             // A start hook is always curve 0. Otherwise the dimension starts from the segment's
             // own curve.
-            int baseCurveIdx = currentSeg.type == SegmentType.hook ? 0 : currentSeg.curveIdx;
+            int baseCurveIdx = currentSeg.type == SegmentType.hookAtStart ? 0 : currentSeg.curveIdx;
 
             //First, build a curve sequence, that our API methods undestand, i.e. three segments on the same plane with divergence between the plane of the first curve
             //and the second

@@ -308,7 +308,7 @@ namespace BendingDetails.Utils
     /// Order matters: centerlines and barData are built first because every dimension pass measures
     /// against them, and the body geometry is added last under BodyExternalTag.
     /// </summary>
-    internal static ExternallyTaggedNonBReps ComputeBendingDetailGeometry( IndependentTag bendingDetail )
+    internal static ExternallyTaggedNonBReps ComputeBendingDetailGeometry( this IndependentTag bendingDetail )
     {
       ExternallyTaggedNonBReps r = new ExternallyTaggedNonBReps();
       var reinforcements = new List<ReinfSubelement>();
@@ -563,7 +563,7 @@ namespace BendingDetails.Utils
       almostClosedContour = BendingDetailsUtils.HasAlmostClosedContour( reinforcementElement, subElemKey );
       // Unfolding applies only to almost closed planar shapes defined by segments with no
       // multiplanar definition.
-      if (rebarBendingDetailsType.SegmentsRepresentation == BendingDetailSegmentsRepresentation.RebarElevationUnfolding &&
+      if (rebarBendingDetailsType.SegmentsRepresentation == BendingDetailSegmentsRepresentation.Unfolded &&
         !RebarUtils.Is3DBar( reinforcementElement, subElemKey ) && rebarShape.GetRebarShapeDefinition() is RebarShapeDefinitionBySegments
         && rebarShape.GetMultiplanarDefinition() == null && almostClosedContour)
       {
@@ -573,7 +573,7 @@ namespace BendingDetails.Utils
       }
 
       // Offset Repetition of Rebars with Segments
-      if (rebarBendingDetailsType.SegmentsRepresentation == BendingDetailSegmentsRepresentation.OffsetRepetition &&
+      if (rebarBendingDetailsType.SegmentsRepresentation == BendingDetailSegmentsRepresentation.Offset &&
         !RebarUtils.Is3DBar( reinforcementElement, subElemKey ) && rebarShape.GetRebarShapeDefinition() is RebarShapeDefinitionBySegments
         && rebarShape.GetMultiplanarDefinition() == null)
       {
@@ -778,7 +778,7 @@ namespace BendingDetails.Utils
         type.AngularDimensionsDisplayOption == BendingDetailAngularDimensionsDisplayOptions.ShowOnlyFullAxis,
         type.AngularDimensionsOffset * view.Scale,
         type.AngularDimensionTextPosition == BendingDetailDimensionTextPosition.OutsideDimensionLines,
-        type.AngularDimensionsMeasurementOptions == BendingDetailAngularDimensionsMeasurementOptions.Inner,
+        type.AngularDimensionsMeasurementOptions == BendingDetailAngularDimensionsMeasurementOptions.Inside,
         idxUnfolded
         );
 

@@ -3,7 +3,7 @@ using System;
 
 namespace Autodesk.Revit.DB
 {
-    public class Arc : Curve
+    public partial class Arc : Curve
     {
         private readonly double m_start, m_end;
 
@@ -35,10 +35,10 @@ namespace Autodesk.Revit.DB
             return new Arc(center, center.DistanceTo(end0), 0, end, x, y);
         }
 
-        public XYZ Center { get; }
+        public XYZ Center { get; private set; }
         public double Radius { get; }
-        public XYZ XDirection { get; }
-        public XYZ YDirection { get; }
+        public XYZ XDirection { get; private set; }
+        public XYZ YDirection { get; private set; }
         public XYZ Normal => XDirection.CrossProduct(YDirection);
         public override double Length => Radius * Math.Abs(m_end - m_start);
 
@@ -46,5 +46,6 @@ namespace Autodesk.Revit.DB
         internal override double StartParameter => m_start;
         internal override double EndParameter => m_end;
         internal override Curve Transformed(Transform t) => new Arc(t.OfPoint(Center), Radius, m_start, m_end, t.OfVector(XDirection), t.OfVector(YDirection));
+        internal override void TransformInPlace(Transform t) { Center = t.OfPoint(Center); XDirection = t.OfVector(XDirection).Normalize(); YDirection = t.OfVector(YDirection).Normalize(); }
     }
 }

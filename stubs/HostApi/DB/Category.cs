@@ -3,7 +3,7 @@ using System;
 
 namespace Autodesk.Revit.DB
 {
-    public class Category
+    public partial class Category
     {
         private Category(BuiltInCategory builtIn, string name)
         {

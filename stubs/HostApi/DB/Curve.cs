@@ -3,7 +3,7 @@ using System;
 
 namespace Autodesk.Revit.DB
 {
-    public abstract class Curve : GeometryObject
+    public abstract partial class Curve : GeometryObject
     {
         public bool IsBound { get; protected set; } = true;
         public bool IsCyclic => false;

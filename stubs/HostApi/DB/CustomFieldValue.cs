@@ -2,7 +2,7 @@
 
 namespace Autodesk.Revit.DB
 {
-    public class CustomFieldValue : APIObject
+    public partial class CustomFieldValue : APIObject
     {
         public double Value { get; set; }
         public string StringValue { get; set; }

@@ -2,7 +2,7 @@
 
 namespace Autodesk.Revit.DB
 {
-    public class DimensionType : ElementType
+    public partial class DimensionType : ElementType
     {
         internal DimensionType() { }
         public DimensionStyleType StyleType { get; internal set; }

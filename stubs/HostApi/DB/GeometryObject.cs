@@ -1,9 +1,9 @@
 // Stand-in for the host's GeometryObject.
 namespace Autodesk.Revit.DB
 {
-    public abstract class GeometryObject : APIObject
+    public abstract partial class GeometryObject : APIObject
     {
         public ElementId GraphicsStyleId { get; set; } = ElementId.InvalidElementId;
-        public Visibility Visibility => Visibility.Visible;
+        public Visibility Visibility { get; set; } = Visibility.Visible;
     }
 }

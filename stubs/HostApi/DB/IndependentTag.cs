@@ -2,7 +2,7 @@
 
 namespace Autodesk.Revit.DB
 {
-    public class IndependentTag : Element
+    public partial class IndependentTag : Element
     {
         internal IndependentTag() { }
         public string TagText => Name;

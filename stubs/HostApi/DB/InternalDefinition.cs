@@ -1,7 +1,7 @@
 // Stand-in for the host's InternalDefinition: the definition of a parameter held by an element.
 namespace Autodesk.Revit.DB
 {
-    public class InternalDefinition : Definition
+    public partial class InternalDefinition : Definition
     {
         internal InternalDefinition(string name) : base(name) { }
     }

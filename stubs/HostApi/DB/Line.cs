@@ -1,9 +1,9 @@
 // Stand-in for the host's Line.
 namespace Autodesk.Revit.DB
 {
-    public class Line : Curve
+    public partial class Line : Curve
     {
-        private readonly XYZ m_start, m_end;
+        private XYZ m_start, m_end;
 
         private Line(XYZ start, XYZ end, bool bound) { m_start = start; m_end = end; IsBound = bound; }
 
@@ -24,5 +24,6 @@ namespace Autodesk.Revit.DB
         internal override double StartParameter => 0;
         internal override double EndParameter => Length;
         internal override Curve Transformed(Transform t) => new Line(t.OfPoint(m_start), t.OfPoint(m_end), IsBound);
+        internal override void TransformInPlace(Transform t) { m_start = t.OfPoint(m_start); m_end = t.OfPoint(m_end); }
     }
 }

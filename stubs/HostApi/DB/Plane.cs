@@ -1,7 +1,7 @@
 // Stand-in for the host's Plane.
 namespace Autodesk.Revit.DB
 {
-    public class Plane : GeometryObject
+    public partial class Plane : GeometryObject
     {
         private Plane(XYZ origin, XYZ x, XYZ y) { Origin = origin; XVec = x.Normalize(); YVec = y.Normalize(); }
 

@@ -3,7 +3,7 @@ using System;
 
 namespace Autodesk.Revit.DB
 {
-    public class Transform : APIObject
+    public partial class Transform : APIObject
     {
         public Transform(Transform source)
         {

@@ -2,9 +2,9 @@
 
 namespace Autodesk.Revit.DB.ExternalService
 {
-    public static class ExternalServices
+    public static partial class ExternalServices
     {
-        public static class BuiltInExternalServices
+        public static partial class BuiltInExternalServices
         {
         }
     }

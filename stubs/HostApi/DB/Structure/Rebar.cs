@@ -3,7 +3,7 @@ using Autodesk.Revit.DB;
 
 namespace Autodesk.Revit.DB.Structure
 {
-    public class Rebar : Element
+    public partial class Rebar : Element
     {
         internal Rebar() { }
     }

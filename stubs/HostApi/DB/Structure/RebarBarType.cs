@@ -3,7 +3,7 @@ using Autodesk.Revit.DB;
 
 namespace Autodesk.Revit.DB.Structure
 {
-    public class RebarBarType : ElementType
+    public partial class RebarBarType : ElementType
     {
         internal RebarBarType() { }
     }

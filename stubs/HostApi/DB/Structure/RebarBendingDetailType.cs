@@ -3,7 +3,7 @@ using Autodesk.Revit.DB;
 
 namespace Autodesk.Revit.DB.Structure
 {
-    public class RebarBendingDetailType : ElementType
+    public partial class RebarBendingDetailType : ElementType
     {
         internal RebarBendingDetailType() { }
     }

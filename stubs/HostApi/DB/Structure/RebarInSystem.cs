@@ -3,7 +3,7 @@ using Autodesk.Revit.DB;
 
 namespace Autodesk.Revit.DB.Structure
 {
-    public class RebarInSystem : Element
+    public partial class RebarInSystem : Element
     {
         internal RebarInSystem() { }
     }

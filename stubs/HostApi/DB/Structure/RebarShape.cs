@@ -3,7 +3,7 @@ using Autodesk.Revit.DB;
 
 namespace Autodesk.Revit.DB.Structure
 {
-    public class RebarShape : Element
+    public partial class RebarShape : Element
     {
         internal RebarShape() { }
     }

@@ -3,7 +3,7 @@ using Autodesk.Revit.DB;
 
 namespace Autodesk.Revit.DB.Structure
 {
-    public class RebarShapeConstraint : System.IDisposable
+    public partial class RebarShapeConstraint : System.IDisposable
     {
         internal RebarShapeConstraint() { }
         public void Dispose() { }

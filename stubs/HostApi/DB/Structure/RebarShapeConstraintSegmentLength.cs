@@ -3,7 +3,7 @@ using Autodesk.Revit.DB;
 
 namespace Autodesk.Revit.DB.Structure
 {
-    public class RebarShapeConstraintSegmentLength : System.IDisposable
+    public partial class RebarShapeConstraintSegmentLength : System.IDisposable
     {
         internal RebarShapeConstraintSegmentLength() { }
         public void Dispose() { }

@@ -3,7 +3,7 @@ using Autodesk.Revit.DB;
 
 namespace Autodesk.Revit.DB.Structure
 {
-    public class RebarShapeMultiplanarDefinition : System.IDisposable
+    public partial class RebarShapeMultiplanarDefinition : System.IDisposable
     {
         internal RebarShapeMultiplanarDefinition() { }
         public void Dispose() { }

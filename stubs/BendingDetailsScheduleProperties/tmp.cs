@@ -1,0 +1,1 @@
+namespace BendingDetailsScheduleProperties { public class BendingDetailCustomFieldProperties : Autodesk.Revit.DB.ICustomFieldProperties {} }

@@ -1,0 +1,9 @@
+// Stand-in for the host's RebarShapeConstraintChordLength.
+
+namespace Autodesk.Revit.DB.Structure
+{
+    public class RebarShapeConstraintChordLength : RebarShapeConstraint
+    {
+        internal RebarShapeConstraintChordLength(ElementId paramId) : base(paramId) { }
+    }
+}
