@@ -35,6 +35,11 @@ namespace Autodesk.Revit.DB
 
         public void SetGraphicsStyleId(ElementId id) => GraphicsStyleId = id;
 
+        public Curve CreateReversed() =>
+            this is Line ? Line.CreateBound(GetEndPoint(1), GetEndPoint(0))
+            : this is Arc ? (Curve)Arc.Create(GetEndPoint(1), GetEndPoint(0), Evaluate(0.5, true))
+            : throw new Exceptions.InvalidOperationException("This curve cannot be reversed.");
+
         public void MakeUnbound() => IsBound = false;
 
         /// <summary>Intersections of lines and arcs (unbound ones taken whole).</summary>

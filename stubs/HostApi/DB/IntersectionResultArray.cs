@@ -8,6 +8,8 @@ namespace Autodesk.Revit.DB
         private readonly List<IntersectionResult> m_items = new List<IntersectionResult>();
         public int Size => m_items.Count;
         public IntersectionResult get_Item(int index) => m_items[index];
+        [System.Runtime.CompilerServices.IndexerName("Items")]
+        public IntersectionResult this[int index] => m_items[index];
         public void Append(IntersectionResult item) => m_items.Add(item);
     }
 }

@@ -9,6 +9,8 @@ namespace Autodesk.Revit.DB.Structure
         public static bool IsBendingDetail(Element element) =>
             element is IndependentTag tag && tag.Document?.GetElement(tag.GetTypeId()) is RebarBendingDetailType;
 
+        public static XYZ GetPosition(Element bendingDetail) => ((IndependentTag)bendingDetail).TagHeadPosition;
+
         public static Element Create(Document doc, ElementId viewId, ElementId reinforcementElementId, int subelementKey,
             RebarBendingDetailType bendingDetailType, XYZ position, double rotation)
         {

@@ -1,1 +1,0 @@
-namespace BendingDetailsScheduleProperties { public class BendingDetailCustomFieldProperties : Autodesk.Revit.DB.ICustomFieldProperties {} }

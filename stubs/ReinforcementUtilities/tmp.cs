@@ -1,2 +1,0 @@
-namespace ReinforcementUtilities { public class ReinfUtilitiesWrapper {} public class ListeningDimensionInfo {} public class BendingDetailInternals { public class RebarUtils {} public class ReinfSubelement {} } }
-namespace Autodesk.Reinforcement.Utilities { class X {} }
