@@ -12,6 +12,7 @@ using System.Windows.Input;
 using System.Windows.Interop;
 using BendingDetailsUI.Properties;
 using BendingDetails;
+using Visibility = System.Windows.Visibility;
 
 namespace BendingDetailsUI.Dialog
 {
@@ -809,6 +810,14 @@ namespace BendingDetailsUI.Dialog
             this.m_offsetValid = new OffsetValidationClass(m_doc, this.textBoxDimOffset.Text, this.textBoxAngularDimOffset.Text);
             this.grid_BendingDetailOption.DataContext = this.m_offsetValid;
             e.Handled = true;
+        }
+
+        /// <summary>
+        /// The Help link says what the dialog sets.
+        /// </summary>
+        private void OnHelpClick(object sender, RoutedEventArgs e)
+        {
+            TaskDialog.Show(this.Title, "Sets how the Bending Detail schedule field draws its bars: representation, segment lengths, angles and bend diameters.");
         }
 
         /// <summary>
