@@ -76,7 +76,7 @@ namespace Autodesk.RevitExtractor
             {
               // Runs the refresh in the background without awaiting it. Its exceptions are not
               // caught here, and the log line below can report the old token.
-              Task.Run(() => RefreshToken());
+              System.Threading.Tasks.Task.Run(() => RefreshToken());
             }
             catch(AggregateException e)
             {

@@ -170,7 +170,7 @@ namespace Autodesk.RevitExtractor
       var uniqueId = RevitIdUtils.GenerateGlobalUniqueId(link, elem);
       if (uniqueId == null)
       {
-        _log.Error(string.Format("Cannot get element {0} (for link instance {1}) in the document.", elemId.Value(), linkInstanceId?.Value()));
+        _log.Error(string.Format("Cannot get element {0} (for link instance {1}) in the document.", elemId.Value, linkInstanceId?.Value));
         return null;
       }
 
@@ -199,7 +199,7 @@ namespace Autodesk.RevitExtractor
         return new PDFParameter(entityId.ToString(), null);
       }
 
-      _log.Error($"Can not find an entity with key {uniqueId}, element:{elemId.Value()}, linkInstanceId:{linkInstanceId?.Value()}!");
+      _log.Error($"Can not find an entity with key {uniqueId}, element:{elemId.Value}, linkInstanceId:{linkInstanceId?.Value}!");
       return null;
     }
   }

@@ -32,7 +32,7 @@ namespace Autodesk.ExtractorUtility
         {
             // A null index is replaced with an empty one so IsEnabled can always call into it; no
             // null checks are needed later.
-            this.Index = index ?? new IndexJson(null);
+            this.Index = index ?? new IndexJson((string)null);
             this.ExportToType = exportToType;
         }
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Autodesk.ExtractorUtility.Extensions;
 using Autodesk.Revit.DB;
 
 namespace Autodesk.RevitExtractor.Task
@@ -123,7 +122,7 @@ namespace Autodesk.RevitExtractor.Task
 
 			// A level with no plan view has no entry in the map and reports -1 as its number,
 			// although the name is still returned.
-			return new KeyValuePair<int, string>(LevelMap.Value.ContainsKey(level.Id.Value()) ? LevelMap.Value[level.Id.Value()] : -1, level.Name);
+			return new KeyValuePair<int, string>(LevelMap.Value.ContainsKey(level.Id.Value) ? LevelMap.Value[level.Id.Value] : -1, level.Name);
 		}
 
 		private double[] GetTransformMatrix(View view)
@@ -236,7 +235,7 @@ namespace Autodesk.RevitExtractor.Task
 			}
 			var index = 0;
 			// Levels are numbered from 1 upward by elevation, so the lowest level gets 1.
-			return levels.OrderBy(level => level.Elevation).Select(level => level.Id.Value()).ToDictionary(id => id, id => ++index);
+			return levels.OrderBy(level => level.Elevation).Select(level => level.Id.Value).ToDictionary(id => id, id => ++index);
 		}
 
 		private double GetProjectBasePointElevationHeight()

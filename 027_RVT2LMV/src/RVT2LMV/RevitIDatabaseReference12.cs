@@ -3,7 +3,6 @@ using System.Linq;
 
 using Autodesk.ExtractorUtility;
 using Autodesk.RevitExtractor.Data;
-using Autodesk.RevitExtractor.Data.Baking;
 
 using Autodesk.Revit.DB;
 
@@ -97,6 +96,11 @@ namespace RVT2LMV
     /// </summary>
     public interface IDbManagerBase
     {
+        /// <summary>
+        /// What FindEntityId gives for a key it does not know (where 0 is a valid entity id).
+        /// </summary>
+        const long InvalidEntityId = -1;
+
         /// <summary>
         /// Find the corresponding entity id of a given key.
         /// </summary>

@@ -1,0 +1,25 @@
+// Stand-in for the host's web-services entry: the add-in registers the callback that supplies access
+// tokens, and the user the calls are made for.
+using Autodesk.Revit.SSONET;
+
+namespace Autodesk.Revit
+{
+    public class AdWebServicesBase
+    {
+        private static readonly AdWebServicesBase Instance = new AdWebServicesBase();
+        private IAdWebServicesAccessTokenCallback m_callback;
+
+        public static AdWebServicesBase GetInstance() => Instance;
+
+        public string UserId { get; private set; }
+
+        public void RegisterAccessTokenCallback(IAdWebServicesAccessTokenCallback callback) { m_callback = callback; }
+
+        public void SetUser(string userId, string userName) { UserId = userId; }
+
+        /// <summary>
+        /// The token of the registered callback; null (not signed in) when none is registered.
+        /// </summary>
+        public string GetAccessToken() => m_callback?.GetOAuth2AccessToken();
+    }
+}
