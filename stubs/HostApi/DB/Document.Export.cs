@@ -1,5 +1,5 @@
 // Stand-in for the host's Document: its property export to the cloud data-exchange service and its
-// display unit system.
+// display unit system and project location.
 using System;
 using System.Linq;
 using System.Net.Http;
@@ -16,6 +16,11 @@ namespace Autodesk.Revit.DB
     public partial class Document
     {
         public DisplayUnit DisplayUnitSystem { get; set; } = DisplayUnit.IMPERIAL;
+
+        /// <summary>
+        /// The model's project location, when it has one.
+        /// </summary>
+        public ProjectLocation ActiveProjectLocation => new FilteredElementCollector(this).OfClass(typeof(ProjectLocation)).FirstElement() as ProjectLocation;
 
         /// <summary>
         /// Asks the exchange query url, with the token of the registered access-token callback, whether
