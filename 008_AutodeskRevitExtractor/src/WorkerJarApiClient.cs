@@ -25,12 +25,13 @@ namespace Autodesk.RevitExtractor
     }
 
     /// <summary>
-    /// Queries every endpoint at the same time. It returns the success response, or null when none
-    /// succeeds, and throws when more than one endpoint succeeds.
+    /// Queries every endpoint at the same time. It returns the success response, or else a failed one
+    /// (null when no endpoint answers), and throws when more than one endpoint succeeds.
     /// </summary>
     public HttpResponseMessage GetSuccessResponse()
     {
       HttpResponseMessage successResponse = null;
+      HttpResponseMessage failedResponse = null;
       //_credentialUrl stores a string as the following"http://127.0.0.1:12345;http://127.0.0.1:10002"
       var allUrl = _credentialUrl.Split(';');
       int successCount = 0;
@@ -46,6 +47,10 @@ namespace Autodesk.RevitExtractor
             successResponse = response;
             Interlocked.Increment(ref successCount);
           }
+          else
+          {
+            failedResponse = response;
+          }
         }
         catch(Exception e)
         {
@@ -56,7 +61,7 @@ namespace Autodesk.RevitExtractor
       {
         throw new InvalidOperationException("Fail to get credential, There are more than one channel can provide the credential.");
       }
-      return successResponse;
+      return successResponse ?? failedResponse;
     }
 
     public Credential GetCredential(bool enableRetry)
@@ -65,7 +70,7 @@ namespace Autodesk.RevitExtractor
       if (response?.IsSuccessStatusCode != true)
       {
         int? statusCode = (int?)response?.StatusCode;
-        // A 5xx response is retried once. When no endpoint succeeds, statusCode is null and the
+        // A 5xx response is retried once. When no endpoint answers, statusCode is null and the
         // call throws with no retry.
         if (enableRetry && statusCode >= 500 && statusCode < 600)
         {

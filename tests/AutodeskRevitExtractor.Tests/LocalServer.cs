@@ -5,6 +5,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using System.Xml.Linq;
 
 namespace AutodeskRevitExtractor.Tests
 {
@@ -42,15 +43,28 @@ namespace AutodeskRevitExtractor.Tests
 				s_listener.Prefixes.Add( BaseUrl + "/" );
 				s_listener.Start();
 				new Thread( Serve ) { IsBackground = true }.Start();
+				AppDomain.CurrentDomain.ProcessExit += ( sender, e ) => s_listener.Close();
 				WriteExtractorSettings();
 			}
 		}
 
 		private static void Serve()
 		{
-			while ( true )
+			while ( s_listener.IsListening )
 			{
-				var context = s_listener.GetContext();
+				HttpListenerContext context;
+				try
+				{
+					context = s_listener.GetContext();
+				}
+				catch ( HttpListenerException )
+				{
+					return;
+				}
+				catch ( ObjectDisposedException )
+				{
+					return;
+				}
 				Func<HttpListenerRequest, Tuple<int, string>> answer;
 				lock ( Routes )
 					Routes.TryGetValue( context.Request.Url.AbsolutePath, out answer );
@@ -69,14 +83,17 @@ namespace AutodeskRevitExtractor.Tests
 		{
 			var exe = typeof( Autodesk.RevitExtractor.Program ).Assembly.Location;
 			Autodesk.ExtractorUtility.Config.ExecutorAssembly = typeof( Autodesk.RevitExtractor.Program ).Assembly;
-			File.WriteAllText( exe + ".config", $@"<?xml version=""1.0"" encoding=""utf-8""?>
-<configuration>
-  <appSettings>
-    <add key=""ForgeOAuthBaseUrl.jalranix.wipqa"" value=""{BaseUrl}/oauth/"" />
-    <add key=""FdxExchangeBaseUrl.jalranix.wipqa"" value=""{BaseUrl}/fdx"" />
-    <add key=""CredentialUrl.jalranix.wipqa"" value=""{BaseUrl}/credential"" />
-  </appSettings>
-</configuration>" );
+			var path = exe + ".config";
+			var config = File.Exists( path ) ? XDocument.Load( path ) : new XDocument( new XElement( "configuration" ) );
+			config.Root.Element( "appSettings" )?.Remove();
+			config.Root.AddFirst( new XElement( "appSettings",
+				Setting( "ForgeOAuthBaseUrl.jalranix.wipqa", BaseUrl + "/oauth/" ),
+				Setting( "FdxExchangeBaseUrl.jalranix.wipqa", BaseUrl + "/fdx" ),
+				Setting( "CredentialUrl.jalranix.wipqa", BaseUrl + "/credential" ) ) );
+			config.Save( path );
 		}
+
+		private static XElement Setting( string key, string value ) =>
+			new XElement( "add", new XAttribute( "key", key ), new XAttribute( "value", value ) );
 	}
 }

@@ -48,7 +48,7 @@ namespace Autodesk.RevitExtractor.Task
     {
       var selected = IndexJSON.Selected2DViewIdsToExport?.Select(id => id.Id.ToString()).ToList();
       return new FilteredElementCollector(Document).OfClass(typeof(View)).Cast<View>()
-        .Where(v => !v.IsTemplate && (v is ViewSheet || v is ViewPlan || v is ViewSection || v is ViewDrafting))
+        .Where(v => !v.IsTemplate && (v is ViewSheet || v is ViewPlan || v is ViewDrafting || v.ViewType == ViewType.Section || v.ViewType == ViewType.Elevation))
         .Where(v => selected == null || selected.Contains(v.UniqueId) || selected.Contains(v.Id.Value.ToString()))
         .OrderBy(v => v.Id.Value)
         .Select(v => new KeyValuePair<ElementId, string>(v.Id, v.Name))

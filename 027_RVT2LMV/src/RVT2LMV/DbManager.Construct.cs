@@ -76,8 +76,12 @@ namespace RVT2LMV
             m_savedFiles = m_pDB->Save(m_dbPath);
         }
 
+        /// <summary>
+        /// Saves the tables as they are now and adds them to the package.
+        /// </summary>
         public virtual unsafe void AddPropertyResourcesToPackage(Package* package)
         {
+            SaveProperties(false);
             foreach (var file in m_savedFiles)
                 package->AddResource(file);
         }

@@ -109,7 +109,7 @@ namespace RVT2LMV
         private void CacheCurve(Curve curve)
         {
             if (curve != null)
-                m_currentInstanceGeometry.CurvesList.Add(curve.Tessellate());
+                m_currentInstanceGeometry.CurvesList.Add(Enumerable.Range(0, 9).Select(i => curve.Evaluate(i / 8.0, true)).ToList());
         }
 
         /// <summary>

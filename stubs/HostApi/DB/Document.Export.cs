@@ -2,8 +2,7 @@
 // display unit system and project location.
 using System;
 using System.Linq;
-using System.Net.Http;
-using System.Net.Http.Headers;
+using System.Net;
 
 namespace Autodesk.Revit.DB
 {
@@ -34,15 +33,17 @@ namespace Autodesk.Revit.DB
             var token = AdWebServicesBase.GetInstance().GetAccessToken();
             if (string.IsNullOrEmpty(token))
                 return false;
-            using (var client = new HttpClient())
-            using (var request = new HttpRequestMessage(HttpMethod.Get, exchangeQueryUrl))
+            var request = WebRequest.CreateHttp(exchangeQueryUrl);
+            request.Headers[HttpRequestHeader.Authorization] = "Bearer " + token;
+            try
             {
-                request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
-                using (var response = client.SendAsync(request).Result)
+                using (request.GetResponse())
                 {
-                    if (!response.IsSuccessStatusCode)
-                        return false;
                 }
+            }
+            catch (WebException)
+            {
+                return false;
             }
             if (!string.IsNullOrEmpty(options?.LogOutputPath))
             {

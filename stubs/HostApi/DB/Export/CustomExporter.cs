@@ -1,5 +1,5 @@
 // Stand-in for the host's CustomExporter: walks the elements of a 3D view, and of the documents its
-// links show, and hands each element's bounding box to the export context as a box mesh.
+// links show (no types, views or levels), and hands each element's bounding box to the export context as a box mesh.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -23,7 +23,7 @@ namespace Autodesk.Revit.DB
                 return;
             try
             {
-                var boxes = m_document.GetElements().Select(e => e.get_BoundingBox(null)).Where(b => b != null).ToList();
+                var boxes = new FilteredElementCollector(m_document).Select(e => e.get_BoundingBox(null)).Where(b => b != null).ToList();
                 double width = boxes.Count == 0 ? 1 : boxes.Max(b => b.Max.X) - boxes.Min(b => b.Min.X);
                 double height = boxes.Count == 0 ? 1 : boxes.Max(b => b.Max.Y) - boxes.Min(b => b.Min.Y);
                 var camera = new CameraInfo { TargetDistance = Math.Max(width, height), HorizontalExtent = Math.Max(width, 1), VerticalExtent = Math.Max(height, 1) };
@@ -39,7 +39,7 @@ namespace Autodesk.Revit.DB
 
         private void ExportElements(Document document, View view)
         {
-            foreach (var element in document.GetElements().Where(e => !(e is ElementType) && !(e is View)).ToList())
+            foreach (var element in new FilteredElementCollector(document).Where(e => !(e is ElementType) && !(e is View) && !(e is Level)).ToList())
             {
                 if (m_context.IsCanceled())
                     return;

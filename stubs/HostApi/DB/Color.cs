@@ -1,0 +1,17 @@
+// Stand-in for the host's Color: red, green and blue bytes.
+namespace Autodesk.Revit.DB
+{
+    public class Color
+    {
+        public Color(byte red, byte green, byte blue)
+        {
+            Red = red;
+            Green = green;
+            Blue = blue;
+        }
+
+        public byte Red { get; set; }
+        public byte Green { get; set; }
+        public byte Blue { get; set; }
+    }
+}
