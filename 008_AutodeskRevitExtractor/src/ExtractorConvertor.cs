@@ -90,7 +90,7 @@ namespace Autodesk.RevitExtractor
       if (dbManager != null)
       {
         dbManager.SaveProperties(false);
-        ReportPartComplete(Path.Combine(dbFolder, ExtractorConstants.ObjectIdsJsonGz), new KeyValuePair<string, string>("role", "Autodesk.CloudPlatform.PropertyDatabase"));
+        ReportPartComplete(Path.Combine(dbFolder, ExtractorConstants.ObjectIdsJsonGz), new KeyValuePair<string, string>("role", "PropertyDatabase"));
       }
       if (_options.dwfx && context.ViewsInformation.Count > 0)
       {

@@ -4,7 +4,7 @@ using Autodesk.ExtractorUtility;
 namespace Autodesk.RevitExtractor
 {
   /// <summary>
-  /// The extractor's start: RevitExtractor.exe -RvtPath=model -indexJsonFile=index.json [-outdir=folder] [-svf=false] [-dwfx=false] ...
+  /// The extractor's start: Autodesk.RevitExtractor.exe -RvtPath=model -indexJsonFile=index.json [-outdir=folder] [-svf=false] [-dwfx=false] ...
   /// Prints each part's status as a JSON line; exits 0 when no part failed.
   /// </summary>
   public static class Program
@@ -14,7 +14,7 @@ namespace Autodesk.RevitExtractor
       var options = ConvertionOptions.BuildFrom(args);
       if (options == null)
       {
-        Console.Error.WriteLine("usage: RevitExtractor.exe -RvtPath=<model> -indexJsonFile=<index.json> [-outdir=<folder>] [-svf=false] [-dwfx=false] [-ProcessNum=<n>]");
+        Console.Error.WriteLine("usage: Autodesk.RevitExtractor.exe -RvtPath=<model> -indexJsonFile=<index.json> [-outdir=<folder>] [-svf=false] [-dwfx=false] [-ProcessNum=<n>]");
         return 2;
       }
       if (options.ProcessNum == 0)

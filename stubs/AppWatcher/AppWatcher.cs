@@ -8,12 +8,6 @@ namespace Autodesk.BlueGlue.SystemRecovery
     public class TimeBomb
     {
         internal Timer Timer;
-
-        public string Name { get; internal set; }
-
-        public string Description { get; internal set; }
-
-        public bool Exploded { get; internal set; }
     }
 
     public class AppWatcher
@@ -22,20 +16,10 @@ namespace Autodesk.BlueGlue.SystemRecovery
 
         public static AppWatcher GetInstance() => Instance;
 
-        /// <summary>
-        /// Raised when a bomb's deadline passes before it was stopped.
-        /// </summary>
-        public event EventHandler<TimeBomb> BombExploded;
-
         public TimeBomb NewBomb(string name, int timeoutSeconds, string description)
         {
-            var bomb = new TimeBomb { Name = name, Description = description };
-            bomb.Timer = new Timer(_ =>
-            {
-                bomb.Exploded = true;
-                Console.Error.WriteLine($"Timed out: {name}: {description}");
-                BombExploded?.Invoke(this, bomb);
-            }, null, TimeSpan.FromSeconds(timeoutSeconds), Timeout.InfiniteTimeSpan);
+            var bomb = new TimeBomb();
+            bomb.Timer = new Timer(_ => Console.Error.WriteLine($"Timed out: {name}: {description}"), null, TimeSpan.FromSeconds(timeoutSeconds), Timeout.InfiniteTimeSpan);
             return bomb;
         }
 

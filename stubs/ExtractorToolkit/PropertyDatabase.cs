@@ -82,8 +82,6 @@ namespace pdb
             s.Avs[(int)entity].Add(valueId);
         }
 
-        public int EntityCount => State.Ids.Count - 1;
-
         /// <summary>
         /// Writes the tables into folder and returns the paths written.
         /// </summary>

@@ -13,16 +13,12 @@ namespace pdb
     public struct PropertyTable
     {
         private int m_handle;
-        public static unsafe PropertyTable* Create() => KeyTable.New<PropertyTable>();
         public void Clean() => KeyTable.Of(m_handle).Clear();
     }
 
     public struct ElementCategoryTable
     {
         private int m_handle;
-        public static unsafe ElementCategoryTable* Create() => KeyTable.New<ElementCategoryTable>();
-        public bool TryGet(string key, out long value) => KeyTable.Of(m_handle).TryGetValue(key, out value);
-        public void Set(string key, long value) => KeyTable.Of(m_handle)[key] = value;
         public void ClearMem() => KeyTable.Of(m_handle).Clear();
         public void Clean() => KeyTable.Of(m_handle).Clear();
     }
@@ -30,9 +26,6 @@ namespace pdb
     public struct PropertyKeyTable
     {
         private int m_handle;
-        public static unsafe PropertyKeyTable* Create() => KeyTable.New<PropertyKeyTable>();
-        public bool TryGet(string key, out long value) => KeyTable.Of(m_handle).TryGetValue(key, out value);
-        public void Set(string key, long value) => KeyTable.Of(m_handle)[key] = value;
         public void ClearMem() => KeyTable.Of(m_handle).Clear();
         public void Clean() => KeyTable.Of(m_handle).Clear();
     }
@@ -59,6 +52,5 @@ namespace pdb
     public struct TypeFilePairTable
     {
         private int m_handle;
-        public static unsafe TypeFilePairTable* Create() => KeyTable.New<TypeFilePairTable>();
     }
 }

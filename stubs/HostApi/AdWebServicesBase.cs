@@ -11,11 +11,11 @@ namespace Autodesk.Revit
 
         public static AdWebServicesBase GetInstance() => Instance;
 
-        public string UserId { get; private set; }
+        private string m_userId;
 
         public void RegisterAccessTokenCallback(IAdWebServicesAccessTokenCallback callback) { m_callback = callback; }
 
-        public void SetUser(string userId, string userName) { UserId = userId; }
+        public void SetUser(string userId, string userName) { m_userId = userId; }
 
         /// <summary>
         /// The token of the registered callback; null (not signed in) when none is registered.

@@ -5,13 +5,14 @@ using System.Diagnostics;
 namespace Autodesk.ExtractorUtility.Log
 {
     /// <summary>
-    /// Adds up the time spent in each named section of the export.
+    /// Adds up the time spent in each named section of the export and logs the running total.
     /// </summary>
     public static class AccumulativeLogTimer
     {
+        private static readonly log4net.ILog Log = log4net.LogManager.GetLogger(typeof(AccumulativeLogTimer));
         private static readonly Dictionary<string, TimeSpan> Totals = new Dictionary<string, TimeSpan>();
 
-        public static TimeSpan Total(string name)
+        private static TimeSpan Total(string name)
         {
             lock (Totals)
                 return Totals.TryGetValue(name, out var t) ? t : TimeSpan.Zero;
@@ -33,26 +34,25 @@ namespace Autodesk.ExtractorUtility.Log
             public void Dispose()
             {
                 m_watch.Stop();
+                TimeSpan total;
                 lock (Totals)
-                    Totals[m_name] = Total(m_name) + m_watch.Elapsed;
+                    Totals[m_name] = total = Total(m_name) + m_watch.Elapsed;
+                Log.DebugFormat("{0}: {1} in all", m_name, total);
             }
         }
     }
 
     /// <summary>
-    /// Keeps the errors met during the export so the run can report them at its end.
+    /// Reports an error met during the export to the log, with the hash that groups errors thrown
+    /// from the same place.
     /// </summary>
     public static class ExceptionReporter
     {
         private static readonly log4net.ILog Log = log4net.LogManager.GetLogger(typeof(ExceptionReporter));
 
-        public static List<string> Reports { get; } = new List<string>();
-
         public static void Report(string message, Exception ex)
         {
-            lock (Reports)
-                Reports.Add($"{message} ({ex?.GetType().Name}: {ex?.Message}, hash {ex?.GetStackTraceHashCode()})");
-            Log.Error(message, ex);
+            Log.Error($"{message} (hash {ex?.GetStackTraceHashCode()})", ex);
         }
     }
 }

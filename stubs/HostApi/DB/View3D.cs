@@ -10,8 +10,6 @@ namespace Autodesk.Revit.DB
     {
         protected View3D() { }
 
-        public bool IsPerspective => false;
-
         public bool IsSectionBoxActive => (LookupParameter("IsSectionBoxActive")?.AsInteger() ?? 0) != 0;
 
         public BoundingBoxXYZ GetSectionBox() => new BoundingBoxXYZ { Min = Point("SectionBoxMin"), Max = Point("SectionBoxMax") };
