@@ -6,5 +6,8 @@ namespace Autodesk.Revit.DB
         INVALID = -1,
         ELEM_TYPE_PARAM = -1000001,
         ALL_MODEL_MARK = -1000002,
+        VIEW_PHASE = -1000003,
+        SPACE_ASSOC_PHASE_CALC = -1000004,
+        BASEPOINT_ELEVATION_PARAM = -1000005,
     }
 }

@@ -1,7 +1,7 @@
 // Stand-in for the host's View: a named view of the model.
 namespace Autodesk.Revit.DB
 {
-    public class View : Element
+    public partial class View : Element
     {
         protected View() { Category = Category.For(BuiltInCategory.OST_Views); }
 
