@@ -7,6 +7,10 @@ using System.Text;
 using System.Threading;
 using System.Xml.Linq;
 
+// Mono 6.8 can crash loading classes on several threads at once (seen here at the start of a parallel
+// run), so the tests of this assembly run one after another.
+[assembly: Xunit.CollectionBehavior( DisableTestParallelization = true )]
+
 namespace AutodeskRevitExtractor.Tests
 {
 	/// <summary>
