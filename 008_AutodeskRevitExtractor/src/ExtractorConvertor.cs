@@ -91,6 +91,7 @@ namespace Autodesk.RevitExtractor
       {
         dbManager.SaveProperties(false);
         ReportPartComplete(Path.Combine(dbFolder, ExtractorConstants.ObjectIdsJsonGz), new KeyValuePair<string, string>("role", "PropertyDatabase"));
+        dbManager.Dispose();
       }
       if (_options.dwfx && context.ViewsInformation.Count > 0)
       {
