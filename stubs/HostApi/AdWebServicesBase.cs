@@ -20,6 +20,6 @@ namespace Autodesk.Revit
         /// <summary>
         /// The token of the registered callback; null (not signed in) when none is registered.
         /// </summary>
-        public string GetAccessToken() => m_callback?.GetOAuth2AccessToken();
+        public string GetAccessToken() => m_callback?.GetAccessToken();
     }
 }

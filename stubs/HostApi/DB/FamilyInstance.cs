@@ -1,18 +1,32 @@
-// Stand-in for the host's FamilyInstance: a placed family; the model file nests one in another with the
-// ElementId parameter "SuperComponent".
+// Stand-in for the host's FamilyInstance.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 
 namespace Autodesk.Revit.DB
 {
-    public class FamilyInstance : Element
+    public partial class FamilyInstance : Element
     {
-        protected FamilyInstance() { }
+        internal FamilyInstance() { }
 
-        public Element SuperComponent => Document?.GetElement(LookupParameter("SuperComponent")?.AsElementId());
+        public FamilySymbol Symbol => Document?.GetElement(GetTypeId()) as FamilySymbol;
+        public Element Host { get; internal set; }
+        public XYZ HandOrientation { get; internal set; } = XYZ.BasisX;
+        public XYZ FacingOrientation { get; internal set; } = XYZ.BasisY;
+        public bool Mirrored => false;
+        public ElementId SuperComponentId => LookupParameter("SuperComponent")?.AsElementId() ?? ElementId.InvalidElementId;
+
+        public Transform GetTransform()
+        {
+            var t = Transform.Identity;
+            t.Origin = (Location as LocationPoint)?.Point ?? XYZ.Zero;
+            t.BasisX = HandOrientation;
+            t.BasisY = FacingOrientation;
+            t.BasisZ = HandOrientation.CrossProduct(FacingOrientation);
+            return t;
+        }
 
         public ICollection<ElementId> GetSubComponentIds() =>
-            new FilteredElementCollector(Document).OfClass(typeof(FamilyInstance)).Cast<FamilyInstance>()
-                .Where(f => f.SuperComponent?.Id == Id).Select(f => f.Id).ToList();
+            new FilteredElementCollector(Document).OfClass(typeof(FamilyInstance)).Cast<FamilyInstance>().Where(f => f.SuperComponentId == Id).Select(f => f.Id).ToList();
     }
 }

@@ -1,18 +1,25 @@
-// Stand-in for the host's Level: a named height (the Double parameter "Elevation").
-using System.Linq;
+// Stand-in for the host's Level.
 
 namespace Autodesk.Revit.DB
 {
-    public class Level : Element
+    public partial class Level : Element
     {
-        protected Level() { Category = Category.For(BuiltInCategory.OST_Levels); }
+        internal Level() { Category = Category.For(BuiltInCategory.OST_Levels); }
 
-        public double Elevation => LookupParameter("Elevation")?.AsDouble() ?? 0.0;
+        public double Elevation
+        {
+            get => LookupParameter("Elevation")?.AsDouble() ?? 0;
+            set => AddParameter("Elevation", StorageType.Double).Set(value);
+        }
 
-        /// <summary>
-        /// The first plan view of this level, or the invalid id.
-        /// </summary>
-        public ElementId FindAssociatedPlanViewId() =>
-            new FilteredElementCollector(Document).OfClass(typeof(ViewPlan)).Cast<ViewPlan>().FirstOrDefault(v => v.GenLevel?.Id == Id)?.Id ?? ElementId.InvalidElementId;
+        public double ProjectElevation => Elevation;
+
+        public static Level Create(Document document, double elevation)
+        {
+            var level = document.AddElement(new Level());
+            level.LoadName("Level " + level.Id);
+            level.Elevation = elevation;
+            return level;
+        }
     }
 }

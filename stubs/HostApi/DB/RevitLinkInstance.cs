@@ -1,30 +1,13 @@
-// Stand-in for the host's RevitLinkInstance: a placed link to another model file (the String parameter
-// "LinkPath", relative to the host model), moved by its location point.
-using System.IO;
+// Stand-in for the host's RevitLinkInstance.
 
 namespace Autodesk.Revit.DB
 {
-    public class RevitLinkInstance : Element
+    public partial class RevitLinkInstance : Element
     {
-        private Document m_linkDocument;
-
-        protected RevitLinkInstance() { }
-
-        /// <summary>
-        /// The linked model, read on first use; null when its file is not found.
-        /// </summary>
-        public Document GetLinkDocument()
-        {
-            var path = LookupParameter("LinkPath")?.AsString();
-            if (m_linkDocument == null && !string.IsNullOrEmpty(path))
-            {
-                var full = Path.Combine(Path.GetDirectoryName(Document.PathName) ?? "", path);
-                if (File.Exists(full))
-                    m_linkDocument = Document.Read(Document.Application, Path.GetFullPath(full));
-            }
-            return m_linkDocument;
-        }
-
-        public Transform GetTotalTransform() => Transform.CreateTranslation((Location as LocationPoint)?.Point ?? XYZ.Zero);
+        internal RevitLinkInstance() { }
+        public Document GetLinkDocument() => LinkDocument ?? (LinkDocument = ReadLinkPath());
+        internal Document LinkDocument { get; set; }
+        public Transform GetTotalTransform() => Transform.Identity;
+        public Transform GetTransform() => Transform.Identity;
     }
 }

@@ -1,8 +1,9 @@
-// Stand-in for the host's ViewSchedule: a schedule view.
+// Stand-in for the host's ViewSchedule.
+
 namespace Autodesk.Revit.DB
 {
     public class ViewSchedule : View
     {
-        protected ViewSchedule() { }
+        internal ViewSchedule() { ViewType = ViewType.Schedule; }
     }
 }

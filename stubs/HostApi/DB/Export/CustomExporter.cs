@@ -81,7 +81,7 @@ namespace Autodesk.Revit.DB
             };
             var facets = Faces.Select(f => new PolymeshFacet(f[0], f[1], f[2])).ToList();
             var normals = facets.Select(f => (points[f.V2] - points[f.V1]).CrossProduct(points[f.V3] - points[f.V1])).ToList();
-            return new PolymeshTopology(points, facets, normals);
+            return new PolymeshTopology(points, facets, normals, new List<UV>(), DistributionOfNormals.OnEachFacet);
         }
 
         public void Dispose()

@@ -1,27 +1,19 @@
-// Stand-in for the host's export context: the callbacks a CustomExporter makes while it walks a view.
+// Stand-in for the host's IModelExportContext.
+
 namespace Autodesk.Revit.DB
 {
-    public enum RenderNodeAction
-    {
-        Proceed = 0,
-        Skip = 1,
-    }
-
-    public interface IModelExportContext
+    public partial interface IModelExportContext
     {
         bool Start();
-        void Finish();
         bool IsCanceled();
-        RenderNodeAction OnViewBegin(ViewNode node);
         void OnViewEnd(ElementId elementId);
         RenderNodeAction OnElementBegin(ElementId elementId);
         void OnElementEnd(ElementId elementId);
-        RenderNodeAction OnInstanceBegin(InstanceNode node);
-        void OnInstanceEnd(InstanceNode node);
-        RenderNodeAction OnLinkBegin(LinkNode node);
-        void OnLinkEnd(LinkNode node);
         RenderNodeAction OnFaceBegin(FaceNode node);
         void OnFaceEnd(FaceNode node);
+        RenderNodeAction OnInstanceBegin(InstanceNode node);
+        void OnInstanceEnd(InstanceNode node);
+        void OnLinkEnd(LinkNode node);
         void OnLight(LightNode node);
         void OnRPC(RPCNode node);
         void OnMaterial(MaterialNode node);

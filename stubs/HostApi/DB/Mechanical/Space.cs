@@ -1,8 +1,10 @@
 // Stand-in for the host's Space.
+using Autodesk.Revit.DB;
+
 namespace Autodesk.Revit.DB.Mechanical
 {
     public class Space : SpatialElement
     {
-        protected Space() { }
+        internal Space() { }
     }
 }
