@@ -2,7 +2,7 @@
 
 namespace Autodesk.Revit.DB
 {
-    public class Level : Element
+    public partial class Level : Element
     {
         internal Level() { Category = Category.For(BuiltInCategory.OST_Levels); }
 
