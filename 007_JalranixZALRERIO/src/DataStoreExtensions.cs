@@ -330,7 +330,7 @@ namespace Jalranix.ZALRERIO
         #region Guid
 
         /// <summary>
-        /// Looks for a public static property named guid declared on the type itself, walking up
+        /// Looks for a public static field named guid declared on the type itself, walking up
         /// the base types until a non-empty GUID is found. Returns Guid.Empty when no type in the
         /// chain declares one.
         /// </summary>
@@ -341,11 +341,11 @@ namespace Jalranix.ZALRERIO
                 return Guid.Empty;
             }
 
-            PropertyInfo guidProperty = type.GetProperty("guid", BindingFlags.Public | BindingFlags.Static | BindingFlags.DeclaredOnly);
+            FieldInfo guidField = type.GetField("guid", BindingFlags.Public | BindingFlags.Static | BindingFlags.DeclaredOnly);
             Guid guid = Guid.Empty;
-            if (guidProperty != null)
+            if (guidField != null)
             {
-                guid = (Guid)guidProperty.GetValue(null, null);
+                guid = (Guid)guidField.GetValue(null);
             }
 
             if (guid == Guid.Empty)

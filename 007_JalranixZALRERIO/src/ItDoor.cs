@@ -40,8 +40,8 @@ namespace Jalranix.ZALRERIO
       // Other product types leave ddss null, so the existing reinfTypeOpening is kept.
       switch ( prodGrp )
       {
-        case ProductType.SD:
-          var projDataSD = projectData.getProjData( ProductType.SD ) as ProjectData.ItProjDataWallSD;
+        case ProductType.SDW:
+          var projDataSD = projectData.getProjData( ProductType.SDW ) as ProjectData.ItProjDataWallSD;
           if ( projDataSD != null )
           {
             // Door reinforcement is chosen by wall thickness, lintel reinforcement by opening
@@ -50,16 +50,16 @@ namespace Jalranix.ZALRERIO
             projDataSD.getLintelReinfType( width, this );
           }
           break;
-        case ProductType.SW:
-          var projDataSW = projectData.getProjData( ProductType.SW ) as ProjectData.ItProjDataWallSW;
+        case ProductType.SWW:
+          var projDataSW = projectData.getProjData( ProductType.SWW ) as ProjectData.ItProjDataWallSW;
           if ( projDataSW != null )
           {
             projDataSW.getDoorReinfType( wall.Width, out ddss );
             projDataSW.getLintelReinfType( width, this );
           }
           break;
-        case ProductType.DB:
-          var projDataDB = projectData.getProjData( ProductType.DB ) as ProjectData.ItProjDataWallDB;
+        case ProductType.DBW:
+          var projDataDB = projectData.getProjData( ProductType.DBW ) as ProjectData.ItProjDataWallDB;
           if ( projDataDB != null )
           {
             projDataDB.getDoorReinfType( wall.Width, out ddss );

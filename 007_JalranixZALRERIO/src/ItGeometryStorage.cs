@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;
 using Jalranix.ZALRERIO.Geometry;
+using Jalranix.ZALRERIO.RevitGeometry;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Structure;
 

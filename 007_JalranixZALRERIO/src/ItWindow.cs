@@ -2,8 +2,8 @@ using Autodesk.Revit.DB;
 using Jalranix.ZALRERIO.ProjectData;
 using Jalranix.ZALRERIO.ProjectData.Wall;
 using Jalranix.ZALRERIO.Reinforcement;
-using Autodesk.Precast.Geometry;
-using Autodesk.Precast.RevitGeometry;
+using Jalranix.ZALRERIO.Geometry;
+using Jalranix.ZALRERIO.RevitGeometry;
 
 namespace Jalranix.ZALRERIO
 {
@@ -61,9 +61,9 @@ namespace Jalranix.ZALRERIO
       // the lintel is not updated.
       switch (wall.getProductType())
       {
-      case ProductType.ePRODUCT_WALLSTANDARD:
+      case ProductType.SDW:
         ItProjDataWallSD del = projectData.getProjData(
-          ProductType.ePRODUCT_WALLSTANDARD) as ItProjDataWallSD;
+          ProductType.SDW) as ItProjDataWallSD;
         if (del != null)
         {
           // Opening reinforcement is chosen by the wall's width, and the lintel by the window's
@@ -74,9 +74,9 @@ namespace Jalranix.ZALRERIO
           del.getLintelReinfType(elemWidth, this);
         }
         break;
-      case ProductType.ePRODUCT_WALLSTANDARDWALLCAST:
+      case ProductType.SWW:
         ItProjDataWallSW swDel = projectData.getProjData(
-          ProductType.ePRODUCT_WALLSTANDARDWALLCAST) as ItProjDataWallSW;
+          ProductType.SWW) as ItProjDataWallSW;
         if (swDel != null)
         {
           swDel.getWindowOpeningReinfType(wall.Width, out reinfTypeOpening);
@@ -84,8 +84,8 @@ namespace Jalranix.ZALRERIO
           swDel.getLintelReinfType(elemWidth, this);
         }
         break;
-      case ProductType.ePRODUCT_WALLDOUBLE:
-        ItProjDataWallDB dbDel = projectData.getProjData(ProductType.ePRODUCT_WALLDOUBLE) 
+      case ProductType.DBW:
+        ItProjDataWallDB dbDel = projectData.getProjData(ProductType.DBW) 
                      as ItProjDataWallDB;
         if (dbDel != null)
         {

@@ -1,4 +1,5 @@
 using Jalranix.ZALRERIO.Geometry;
+using Jalranix.ZALRERIO.RevitGeometry;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Structure;
 using System;

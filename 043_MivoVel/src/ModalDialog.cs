@@ -37,13 +37,13 @@ namespace MivoVel
         }
         public ModalDialogButtons CommonButtons
         {
-            get { return _internalTaskDialog.CommonButtons; }
-            set { _internalTaskDialog.CommonButtons = value; }
+            get { return (ModalDialogButtons)_internalTaskDialog.CommonButtons; }
+            set { _internalTaskDialog.CommonButtons = (TaskDialogCommonButtons)value; }
         }
         public ModalDialogResult DefaultButton
         {
-            get { return _internalTaskDialog.DefaultButton; }
-            set { _internalTaskDialog.DefaultButton = value; }
+            get { return (ModalDialogResult)_internalTaskDialog.DefaultButton; }
+            set { _internalTaskDialog.DefaultButton = (TaskDialogResult)value; }
         }
         public string Id
         {
@@ -65,7 +65,7 @@ namespace MivoVel
         public ModalDialogResult Show()
         {
             var dlgResult = _internalTaskDialog?.Show();
-            return dlgResult.Value;
+            return (ModalDialogResult)dlgResult.Value;
         }
 
         TaskDialog _internalTaskDialog;
@@ -76,7 +76,7 @@ namespace MivoVel
         /// </summary>
         public static ModalDialogResult Show(string title, string mainInstruction, ModalDialogButtons buttons = ModalDialogButtons.Ok, ModalDialogResult defaultButton = ModalDialogResult.Ok)
         {
-            return TaskDialog.Show(title, mainInstruction, buttons, defaultButton);
+            return (ModalDialogResult)TaskDialog.Show(title, mainInstruction, (TaskDialogCommonButtons)buttons, (TaskDialogResult)defaultButton);
         }
 
         /// <summary>
@@ -85,7 +85,7 @@ namespace MivoVel
         /// </summary>
         public void AddCommandLink(ModalDialogCommandLinkId id, string mainContent)
         {
-            _internalTaskDialog?.AddCommandLink(id,mainContent);
+            _internalTaskDialog?.AddCommandLink((TaskDialogCommandLinkId)id,mainContent);
         }
     }
 }

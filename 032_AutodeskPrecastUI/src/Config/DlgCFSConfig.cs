@@ -298,8 +298,8 @@ namespace Autodesk.Precast.UI.Config
                     }
                     else
                     {
-                        ModalDialog.Show(ErrErrorTitle, ErrDiameterParsing, ModalDialogButtons.OK,
-                            ModalDialogResult.OK);
+                        ModalDialog.Show(ErrErrorTitle, ErrDiameterParsing, ModalDialogButtons.Ok,
+                            ModalDialogResult.Ok);
                     }
                 }
             }
