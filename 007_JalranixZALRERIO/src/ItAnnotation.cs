@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using System;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Structure;
+using Autodesk.Revit.UI;
 
 using Jalranix.ZALRERIO.ProjectData;
 using static Jalranix.ZALRERIO.ItGlobals;

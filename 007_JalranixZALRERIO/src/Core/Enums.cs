@@ -63,3 +63,13 @@ namespace Jalranix.ZALRERIO
     Wall,
   }
 }
+
+namespace Jalranix.ZALRERIO
+{
+  /// <summary>The kinds of precast element: walls and slabs.</summary>
+  public enum ElementType
+  {
+    Wall = 0,
+    Slab,
+  }
+}

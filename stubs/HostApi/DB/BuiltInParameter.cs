@@ -6,5 +6,6 @@ namespace Autodesk.Revit.DB
         INVALID = -1,
         ELEM_TYPE_PARAM = -1000001,
         ALL_MODEL_MARK = -1000002,
+        REBAR_MATERIAL_PARAM = -1000003,
     }
 }

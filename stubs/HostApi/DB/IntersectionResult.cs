@@ -1,7 +1,7 @@
 // Stand-in for the host's IntersectionResult: a point found on a curve.
 namespace Autodesk.Revit.DB
 {
-    public class IntersectionResult : APIObject
+    public partial class IntersectionResult : APIObject
     {
         public IntersectionResult() { }
         internal IntersectionResult(XYZ point, double parameter, double distance) { XYZPoint = point; Parameter = parameter; Distance = distance; }

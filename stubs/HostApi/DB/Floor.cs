@@ -1,0 +1,36 @@
+// Stand-in for the host's Floor: a slab over the box of its outline, "Thickness" deep below the
+// outline.
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Autodesk.Revit.DB
+{
+    public class Floor : Element
+    {
+        internal const double DefaultThickness = 0.5;
+        private List<XYZ> m_outline = new List<XYZ>();
+
+        protected Floor() { Category = Category.For(BuiltInCategory.OST_Floors); }
+
+        public static Floor Create(Document document, IList<CurveLoop> profile, ElementId floorTypeId, ElementId levelId)
+        {
+            var floor = document.AddElement(new Floor());
+            floor.m_outline = profile.SelectMany(loop => loop).Select(c => c.GetEndPoint(0)).ToList();
+            floor.LevelId = levelId;
+            floor.ChangeTypeId(floorTypeId);
+            return floor;
+        }
+
+        internal override IEnumerable<Solid> GetSolids()
+        {
+            if (m_outline.Count == 0)
+                yield break;
+            double thickness = LookupParameter("Thickness")?.AsDouble() ?? DefaultThickness;
+            double minX = m_outline.Min(p => p.X), minY = m_outline.Min(p => p.Y), maxX = m_outline.Max(p => p.X), maxY = m_outline.Max(p => p.Y);
+            double top = m_outline.Max(p => p.Z);
+            yield return Solid.Box(new XYZ(minX, minY, top - thickness), XYZ.BasisX * (maxX - minX), XYZ.BasisY * (maxY - minY), XYZ.BasisZ * thickness);
+        }
+
+        public override BoundingBoxXYZ get_BoundingBox(View view) => SolidBox.Of(this) ?? base.get_BoundingBox(view);
+    }
+}

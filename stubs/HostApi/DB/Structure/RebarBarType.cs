@@ -1,0 +1,23 @@
+// Stand-in for the host's RebarBarType: a bar type with its model diameter and material.
+namespace Autodesk.Revit.DB.Structure
+{
+    public class RebarBarType : ElementType
+    {
+        protected RebarBarType() { }
+
+        public static RebarBarType Create(Document document) => document.AddElement(new RebarBarType());
+
+        public double BarModelDiameter
+        {
+            get => LookupParameter("Model Bar Diameter")?.AsDouble() ?? 0.0;
+            set => AddParameter("Model Bar Diameter", StorageType.Double).Set(value);
+        }
+
+        /// <summary>The material is kept in the REBAR_MATERIAL_PARAM parameter.</summary>
+        public ElementId MaterialId
+        {
+            get => get_Parameter(BuiltInParameter.REBAR_MATERIAL_PARAM)?.AsElementId() ?? ElementId.InvalidElementId;
+            set => AddParameter(BuiltInParameter.REBAR_MATERIAL_PARAM, StorageType.ElementId).Set(value);
+        }
+    }
+}
