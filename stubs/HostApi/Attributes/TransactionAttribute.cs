@@ -1,12 +1,9 @@
-// Stand-in for the host's command attributes: how the host opens transactions around a command.
-using System;
+// Stand-in for the host's TransactionAttribute.
 
 namespace Autodesk.Revit.Attributes
 {
-    public enum TransactionMode { Manual = 1, ReadOnly = 2 }
-
-    [AttributeUsage(AttributeTargets.Class, Inherited = false)]
-    public class TransactionAttribute : Attribute
+    [System.AttributeUsage(System.AttributeTargets.Class)]
+    public class TransactionAttribute : System.Attribute
     {
         public TransactionAttribute(TransactionMode mode) { Mode = mode; }
         public TransactionMode Mode { get; }

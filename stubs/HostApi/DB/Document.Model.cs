@@ -25,7 +25,7 @@ namespace Autodesk.Revit.DB
             Category category = lines.Length > 0 && lines[0].StartsWith("Category=") ? Category.ByName(lines[0].Substring(9)) : null;
             foreach (string typeName in lines.Skip(category == null ? 0 : 1))
                 if (!m_elements.Values.OfType<FamilySymbol>().Any(s => s.Name == typeName.Trim()))
-                    FamilySymbol.Create(this, typeName.Trim(), category);
+                    AddElement(new FamilySymbol(), category).LoadName(typeName.Trim());
             return true;
         }
     }

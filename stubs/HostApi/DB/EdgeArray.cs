@@ -1,16 +1,13 @@
-// Stand-in for the host's EdgeArray: the edges of a solid.
-using System.Collections;
+// Stand-in for the host's EdgeArray.
 using System.Collections.Generic;
 
 namespace Autodesk.Revit.DB
 {
-    public class EdgeArray : APIObject, IEnumerable
+    public class EdgeArray : List<Edge>
     {
-        private readonly List<Edge> m_edges;
-
-        internal EdgeArray(IEnumerable<Edge> edges) { m_edges = new List<Edge>(edges); }
-
-        public int Size => m_edges.Count;
-        public IEnumerator GetEnumerator() => m_edges.GetEnumerator();
+        internal EdgeArray(IEnumerable<Edge> edges) : base(edges) { }
+        public int Size => Count;
+        public bool IsEmpty => Count == 0;
+        public Edge get_Item(int index) => this[index];
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for the host's Element, its geometry and assembly: an element's solids (none unless
-// the element kind makes them) and the assembly it belongs to.
+// the element kind makes them) and the assembly that holds it.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -7,7 +7,8 @@ namespace Autodesk.Revit.DB
 {
     public partial class Element
     {
-        public ElementId AssemblyInstanceId { get; internal set; } = ElementId.InvalidElementId;
+        public ElementId AssemblyInstanceId =>
+            Document?.m_elements.Values.OfType<AssemblyInstance>().FirstOrDefault(a => a.m_members.Contains(Id))?.Id ?? ElementId.InvalidElementId;
 
         public GeometryElement get_Geometry(Options options) => new GeometryElement(GetSolids());
 

@@ -1,4 +1,4 @@
-// Stand-in for the host's Ellipse: an elliptical arc by centre, radii, axes and angle range.
+// Stand-in for the host's Ellipse.
 using System;
 
 namespace Autodesk.Revit.DB
@@ -7,15 +7,13 @@ namespace Autodesk.Revit.DB
     {
         private readonly double m_start, m_end;
 
-        private Ellipse(XYZ center, double radiusX, double radiusY, XYZ xDirection, XYZ yDirection, double start, double end)
+        private Ellipse(XYZ center, double rx, double ry, XYZ x, XYZ y, double start, double end)
         {
-            Center = center; RadiusX = radiusX; RadiusY = radiusY;
-            XDirection = xDirection.Normalize(); YDirection = yDirection.Normalize();
-            m_start = start; m_end = end;
+            Center = center; RadiusX = rx; RadiusY = ry; XDirection = x.Normalize(); YDirection = y.Normalize(); m_start = start; m_end = end;
         }
 
-        public static Ellipse CreateCurve(XYZ center, double xRadius, double yRadius, XYZ xAxis, XYZ yAxis, double startParameter, double endParameter) =>
-            new Ellipse(center, xRadius, yRadius, xAxis, yAxis, startParameter, endParameter);
+        public static Curve CreateCurve(XYZ center, double radiusX, double radiusY, XYZ xDirection, XYZ yDirection, double startParameter, double endParameter) =>
+            new Ellipse(center, radiusX, radiusY, xDirection, yDirection, startParameter, endParameter);
 
         public XYZ Center { get; }
         public double RadiusX { get; }
@@ -24,23 +22,19 @@ namespace Autodesk.Revit.DB
         public XYZ YDirection { get; }
         public XYZ Normal => XDirection.CrossProduct(YDirection);
 
-        /// <summary>The length, summed over short chords.</summary>
         public override double Length
         {
             get
             {
-                const int n = 256;
-                double length = 0;
-                for (int i = 0; i < n; i++)
-                    length += PointAt(m_start + (m_end - m_start) * i / n).DistanceTo(PointAt(m_start + (m_end - m_start) * (i + 1) / n));
-                return length;
+                double len = 0; XYZ prev = PointAt(m_start);
+                for (int i = 1; i <= 256; i++) { XYZ p = PointAt(m_start + (m_end - m_start) * i / 256); len += prev.DistanceTo(p); prev = p; }
+                return len;
             }
         }
 
         internal override XYZ PointAt(double t) => Center + XDirection * (RadiusX * Math.Cos(t)) + YDirection * (RadiusY * Math.Sin(t));
         internal override double StartParameter => m_start;
         internal override double EndParameter => m_end;
-        internal override Curve Transformed(Transform t) =>
-            new Ellipse(t.OfPoint(Center), RadiusX, RadiusY, t.OfVector(XDirection), t.OfVector(YDirection), m_start, m_end);
+        internal override Curve Transformed(Transform t) => new Ellipse(t.OfPoint(Center), RadiusX, RadiusY, t.OfVector(XDirection), t.OfVector(YDirection), m_start, m_end);
     }
 }

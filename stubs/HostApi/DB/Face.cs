@@ -1,9 +1,15 @@
-// Stand-in for the host's Face: a face of a solid with its area.
+// Stand-in for the host's Face.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
 namespace Autodesk.Revit.DB
 {
-    public abstract class Face : GeometryObject
+    public class Face : GeometryObject
     {
-        public abstract double Area { get; }
-        internal abstract Face Transformed(Transform t);
+        internal Face(double area, IEnumerable<Edge> edges) { Area = area; EdgeLoops = edges.ToList(); }
+        public double Area { get; }
+        internal List<Edge> EdgeLoops { get; }
+        public Reference Reference { get; internal set; }
     }
 }

@@ -1,16 +1,13 @@
-// Stand-in for the host's FaceArray: the faces of a solid.
-using System.Collections;
+// Stand-in for the host's FaceArray.
 using System.Collections.Generic;
 
 namespace Autodesk.Revit.DB
 {
-    public class FaceArray : APIObject, IEnumerable
+    public class FaceArray : List<Face>
     {
-        private readonly List<Face> m_faces;
-
-        internal FaceArray(IEnumerable<Face> faces) { m_faces = new List<Face>(faces); }
-
-        public int Size => m_faces.Count;
-        public IEnumerator GetEnumerator() => m_faces.GetEnumerator();
+        internal FaceArray(IEnumerable<Face> faces) : base(faces) { }
+        public int Size => Count;
+        public bool IsEmpty => Count == 0;
+        public Face get_Item(int index) => this[index];
     }
 }

@@ -1,15 +1,15 @@
-// Stand-in for the host's FamilySymbol: a type of a loaded family.
+// Stand-in for the host's FamilySymbol.
+
 namespace Autodesk.Revit.DB
 {
     public class FamilySymbol : ElementType
     {
-        protected FamilySymbol() { }
+        internal FamilySymbol() { }
 
-        internal static FamilySymbol Create(Document document, string name, Category category)
-        {
-            var symbol = document.AddElement(new FamilySymbol(), category);
-            symbol.LoadName(name);
-            return symbol;
-        }
+        public Family Family => Document?.GetElement(FamilyId) as Family;
+        internal ElementId FamilyId { get; set; } = ElementId.InvalidElementId;
+        public bool IsActive { get; private set; }
+
+        public void Activate() { Document?.CheckModifiable(); IsActive = true; }
     }
 }

@@ -1,5 +1,6 @@
 // Stand-in for the host's MultiplanarOption.
+
 namespace Autodesk.Revit.DB.Structure
 {
-    public enum MultiplanarOption { IncludeOnlyPlanarCurves = 0, IncludeAllMultiplanarCurves = 1 }
+    public enum MultiplanarOption { IncludeOnlyPlanarCurves, IncludeAllMultiplanarCurves }
 }
