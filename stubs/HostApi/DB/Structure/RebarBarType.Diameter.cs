@@ -3,7 +3,13 @@ namespace Autodesk.Revit.DB.Structure
 {
     public partial class RebarBarType
     {
-        public static RebarBarType Create(Document document) => document.AddElement(new RebarBarType());
+        /// <summary>A new bar type; like every bar type it has a material parameter, empty at first.</summary>
+        public static RebarBarType Create(Document document)
+        {
+            var type = document.AddElement(new RebarBarType());
+            type.AddParameter(BuiltInParameter.REBAR_MATERIAL_PARAM, StorageType.ElementId);
+            return type;
+        }
 
         public double BarModelDiameter
         {
