@@ -28,7 +28,8 @@ namespace Autodesk.Revit.UI.Selection
             foreach (Element e in AskElements(scope, multiple ? HostQuestionKind.PickObjects : HostQuestionKind.PickObject, filter, prompt))
             {
                 var reference = new Reference(e.Id, (e.Location as LocationPoint)?.Point);
-                if (filter == null || filter.AllowReference(reference, reference.GlobalPoint))
+                // A whole element is picked on AllowElement alone; AllowReference judges sub-element references.
+                if (filter == null || objectType == ObjectType.Element || filter.AllowReference(reference, reference.GlobalPoint))
                     picked.Add(reference);
             }
             return multiple ? picked : picked.Take(1).ToList();
