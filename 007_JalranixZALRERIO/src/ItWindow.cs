@@ -1,6 +1,5 @@
 using Autodesk.Revit.DB;
 using Jalranix.ZALRERIO.ProjectData;
-using Jalranix.ZALRERIO.ProjectData.Wall;
 using Jalranix.ZALRERIO.Reinforcement;
 using Jalranix.ZALRERIO.Geometry;
 using Jalranix.ZALRERIO.RevitGeometry;

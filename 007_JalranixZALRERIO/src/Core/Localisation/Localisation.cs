@@ -36,8 +36,7 @@ namespace JalranixLocalisation
     /// </summary>
     public static void Localise(Control control)
     {
-      Control top = control;
-      localise(top.Name, control);
+      localise(control.Name, control);
     }
 
     static void localise(string prefix, Control control)

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Runtime.Serialization;
 using Jalranix.ZALRERIO.Reinforcement;
 
-namespace Jalranix.ZALRERIO.ProjectData.Wall
+namespace Jalranix.ZALRERIO.ProjectData
 {
   /// <summary>
   /// Project data of a wall product: the opening reinforcement types by wall thickness and the
@@ -35,24 +35,21 @@ namespace Jalranix.ZALRERIO.ProjectData.Wall
       opening.lintel = lintelTypes?.FirstOrDefault(l => openingWidth >= l.minWidth - ItConstants.Epsilon && openingWidth < l.maxWidth);
     }
   }
-}
 
-namespace Jalranix.ZALRERIO.ProjectData
-{
   [DataContract]
-  public class ItProjDataWallSD : Wall.ItProjDataWall
+  public class ItProjDataWallSD : ItProjDataWall
   {
     public ItProjDataWallSD() { productType = ProductType.SDW; }
   }
 
   [DataContract]
-  public class ItProjDataWallSW : Wall.ItProjDataWall
+  public class ItProjDataWallSW : ItProjDataWall
   {
     public ItProjDataWallSW() { productType = ProductType.SWW; }
   }
 
   [DataContract]
-  public class ItProjDataWallDB : Wall.ItProjDataWall
+  public class ItProjDataWallDB : ItProjDataWall
   {
     public ItProjDataWallDB() { productType = ProductType.DBW; }
   }

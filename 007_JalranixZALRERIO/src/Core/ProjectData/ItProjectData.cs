@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;
 using Autodesk.Revit.DB;
-using Jalranix.ZALRERIO.ProjectData.Wall;
 
 namespace Jalranix.ZALRERIO.ProjectData
 {
