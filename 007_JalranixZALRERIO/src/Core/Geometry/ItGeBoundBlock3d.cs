@@ -13,16 +13,11 @@ namespace Jalranix.ZALRERIO.Geometry
     [DataMember] public ItGePoint3d minPoint { get; private set; }
     [DataMember] public ItGePoint3d maxPoint { get; private set; }
 
-    public ItGeBoundBlock3d(ItGePoint3d p1, ItGePoint3d p2)
+    /// <summary>The block from its minimum to its maximum corner, taken as given.</summary>
+    public ItGeBoundBlock3d(ItGePoint3d minPoint, ItGePoint3d maxPoint)
     {
-      minPoint = new ItGePoint3d(Math.Min(p1.x, p2.x), Math.Min(p1.y, p2.y), Math.Min(p1.z, p2.z));
-      maxPoint = new ItGePoint3d(Math.Max(p1.x, p2.x), Math.Max(p1.y, p2.y), Math.Max(p1.z, p2.z));
-      // A block made from an inverted pair (min above max, as an empty capture gives) keeps it.
-      if (p1.x > p2.x && p1.y > p2.y && p1.z > p2.z)
-      {
-        minPoint = new ItGePoint3d(p1);
-        maxPoint = new ItGePoint3d(p2);
-      }
+      this.minPoint = new ItGePoint3d(minPoint);
+      this.maxPoint = new ItGePoint3d(maxPoint);
     }
 
     public ItGeBoundBlock3d(ItGeBoundBlock3d other)

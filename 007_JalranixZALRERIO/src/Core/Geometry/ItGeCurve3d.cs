@@ -32,7 +32,7 @@ namespace Jalranix.ZALRERIO.Geometry
 
     public override ItGeBoundBlock3d boundBlock()
     {
-      return new ItGeBoundBlock3d(m_start, m_end);
+      return new ItGeBoundBlock3d(m_start, m_start).extend(m_end);
     }
   }
 
