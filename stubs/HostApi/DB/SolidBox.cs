@@ -1,4 +1,4 @@
-// Stand-in helper of the host's elements: the bounding box of an element's solids.
+// Stand-in for the host's element boxes, a helper: the bounding box of an element's solids.
 using System;
 using System.Linq;
 

@@ -1,4 +1,4 @@
-// Stand-in helper of the host's rebar: the centreline curves of the first bar and the layout
+// Stand-in for the host's rebar layouts, a helper: the centreline curves of the first bar and the layout
 // that copies them along the distribution direction.
 using System.Collections.Generic;
 using System.Linq;
