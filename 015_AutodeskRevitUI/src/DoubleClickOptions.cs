@@ -49,5 +49,19 @@ namespace Autodesk.Revit.UI
 			}
 			GC.KeepAlive(this);
 		}
+		/// <summary>
+		/// The double-click options of the current user.
+		/// </summary>
+		public static DoubleClickOptions GetDoubleClickOptions()
+		{
+			return new DoubleClickOptions(new DoubleClickOptionsProxy());
+		}
+		/// <summary>
+		/// Whether a slow double click on a project browser item renames it.
+		/// </summary>
+		public bool GetRenameOnSlowDoubleClickInProjectBrowser()
+		{
+			return getProxyAsDoubleClickOptionsProxy().RenameOnSlowDoubleClickInProjectBrowser;
+		}
 	}
 }

@@ -39,6 +39,13 @@ namespace Autodesk.Revit.ApplicationServices
         public bool IsValidObject => true;
         public DocumentSet Documents => new DocumentSet(m_documents);
 
+        private static readonly HashSet<string> s_debugModes = new HashSet<string>();
+
+        /// <summary>Whether a debug mode of the host is on; the host program sets them.</summary>
+        public static bool IsDebugModeSet(string name) => s_debugModes.Contains(name);
+
+        public static void SetDebugMode(string name, bool on) { if (on) s_debugModes.Add(name); else s_debugModes.Remove(name); }
+
         public Document NewProjectDocument(string templateFileName)
         {
             if (!string.IsNullOrEmpty(templateFileName) && !File.Exists(templateFileName))

@@ -23,6 +23,10 @@ namespace Autodesk.Revit.ApplicationServices
         public event EventHandler<DocumentSavedAsEventArgs> DocumentSavedAs { add => m_app.DocumentSavedAs += value; remove => m_app.DocumentSavedAs -= value; }
         public event EventHandler<DocumentChangedEventArgs> DocumentChanged { add => m_app.DocumentChanged += value; remove => m_app.DocumentChanged -= value; }
 
+        public event EventHandler<ProjectBrowserDataChangedEventArgs> ProjectBrowserDataChanged { add => m_app.ProjectBrowserDataChanged += value; remove => m_app.ProjectBrowserDataChanged -= value; }
+
+        public AddInId ActiveAddInId { get; internal set; }
+
         public string VersionNumber => m_app.VersionNumber;
         public string VersionName => m_app.VersionName;
         public string VersionBuild => m_app.VersionBuild;

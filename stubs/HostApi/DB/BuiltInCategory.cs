@@ -9,5 +9,6 @@ namespace Autodesk.Revit.DB
         OST_Levels = -2000003,
         OST_Views = -2000004,
         OST_GenericModel = -2000005,
+        OST_Lines = -2000006,
     }
 }

@@ -16,14 +16,24 @@ namespace Autodesk.Revit.DB
         public string Name { get; }
         public BuiltInCategory BuiltInCategory { get; }
         public CategoryType CategoryType => CategoryType.Model;
+        public CategoryNameMap SubCategories { get; } = new CategoryNameMap();
+        public Category Parent { get; internal set; }
 
         public static Category GetCategory(Document document, BuiltInCategory builtIn) => For(builtIn);
 
         public static Category GetCategory(Document document, ElementId categoryId) =>
             Enum.IsDefined(typeof(BuiltInCategory), (int)categoryId.Value) ? For((BuiltInCategory)(int)categoryId.Value) : null;
 
-        internal static Category For(BuiltInCategory builtIn) =>
-            builtIn == BuiltInCategory.INVALID ? null : new Category(builtIn, builtIn.ToString().Replace("OST_", ""));
+        private static readonly System.Collections.Generic.Dictionary<BuiltInCategory, Category> s_categories = new System.Collections.Generic.Dictionary<BuiltInCategory, Category>();
+
+        /// <summary>One category object per built-in category, so that its subcategories stay.</summary>
+        internal static Category For(BuiltInCategory builtIn)
+        {
+            if (builtIn == BuiltInCategory.INVALID) return null;
+            if (!s_categories.TryGetValue(builtIn, out Category c))
+                s_categories[builtIn] = c = new Category(builtIn, builtIn.ToString().Replace("OST_", ""));
+            return c;
+        }
 
         internal static Category ByName(string name)
         {

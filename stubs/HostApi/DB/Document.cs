@@ -34,6 +34,12 @@ namespace Autodesk.Revit.DB
         public bool IsValidObject => !m_closed;
         public View ActiveView { get; internal set; }
 
+        private Units m_units = new Units(UnitSystem.Imperial);
+
+        public Units GetUnits() => m_units;
+
+        public void SetUnits(Units units) { CheckModifiable(); m_units = units; }
+
         public Element GetElement(ElementId id) => id != null && m_elements.TryGetValue(id.Value, out var e) ? e : null;
 
         public Element GetElement(string uniqueId) => m_elements.Values.FirstOrDefault(e => e.UniqueId == uniqueId);

@@ -63,6 +63,12 @@ namespace Autodesk.Revit.DB
             return p;
         }
 
+        public static ChangeType GetChangeTypeElementDeletion() => ChangeType.GetChangeTypeElementDeletion();
+        public static ChangeType GetChangeTypeElementAddition() => ChangeType.GetChangeTypeElementAddition();
+        public static ChangeType GetChangeTypeAny() => ChangeType.GetChangeTypeAny();
+        public static ChangeType GetChangeTypeGeometry() => ChangeType.GetChangeTypeGeometry();
+        public static ChangeType GetChangeTypeParameter(ElementId parameterId) => ChangeType.GetChangeTypeParameter(parameterId);
+
         public ElementId GetTypeId() => m_typeId;
 
         public Element ChangeTypeId(ElementId typeId)

@@ -9,6 +9,7 @@ namespace Autodesk.Revit.DB
     {
         internal Face(double area, IEnumerable<Edge> edges) { Area = area; EdgeLoops = edges.ToList(); }
         public double Area { get; }
+        public IList<CurveLoop> GetEdgesAsCurveLoops() => new List<CurveLoop> { CurveLoop.Create(EdgeLoops.Select(e => e.AsCurve()).ToList()) };
         internal List<Edge> EdgeLoops { get; }
         public Reference Reference { get; internal set; }
     }

@@ -38,6 +38,21 @@ namespace Autodesk.Revit.UI
         public event EventHandler<ViewActivatedEventArgs> ViewActivated;
         public event EventHandler<ApplicationClosingEventArgs> ApplicationClosing;
         public event EventHandler<DockableFrameFocusChangedEventArgs> DockableFrameFocusChanged;
+        public event EventHandler<ThemeChangedEventArgs> ThemeChanged;
+
+        private readonly Dictionary<DockablePaneId, DockablePaneProviderData> m_panes = new Dictionary<DockablePaneId, DockablePaneProviderData>();
+
+        /// <summary>Registers a dockable pane: the provider sets up its data once, as the host does.</summary>
+        public void RegisterDockablePane(DockablePaneId id, string title, IDockablePaneProvider provider)
+        {
+            if (m_panes.ContainsKey(id))
+                throw new Exceptions.ArgumentException("The pane " + title + " is already registered.", "id");
+            var data = new DockablePaneProviderData();
+            provider.SetupDockablePane(data);
+            m_panes[id] = data;
+        }
+
+        public bool IsDockablePaneRegistered(DockablePaneId id) => m_panes.ContainsKey(id);
 
         public UIDocument OpenAndActivateDocument(string fileName)
         {

@@ -26,6 +26,18 @@ namespace Autodesk.Revit.UI
         public event EventHandler<ViewActivatedEventArgs> ViewActivated { add => m_uiapp.ViewActivated += value; remove => m_uiapp.ViewActivated -= value; }
         public event EventHandler<ApplicationClosingEventArgs> ApplicationClosing { add => m_uiapp.ApplicationClosing += value; remove => m_uiapp.ApplicationClosing -= value; }
 
+        public event EventHandler<ThemeChangedEventArgs> ThemeChanged { add => m_uiapp.ThemeChanged += value; remove => m_uiapp.ThemeChanged -= value; }
+        public event EventHandler<DockableFrameFocusChangedEventArgs> DockableFrameFocusChanged { add => m_uiapp.DockableFrameFocusChanged += value; remove => m_uiapp.DockableFrameFocusChanged -= value; }
+
+        public Autodesk.Revit.DB.AddInId ActiveAddInId { get; internal set; }
+
+        /// <summary>The UI application behind this one.</summary>
+        public UIApplication getUIApplication() => m_uiapp;
+
+        public AddInCommandBinding CreateAddInCommandBinding(RevitCommandId revitCommandId) => m_uiapp.CreateAddInCommandBinding(revitCommandId);
+
+        public void RegisterDockablePane(DockablePaneId id, string title, IDockablePaneProvider provider) => m_uiapp.RegisterDockablePane(id, title, provider);
+
         public void CreateRibbonTab(string tabName) => m_uiapp.CreateRibbonTab(tabName);
         public RibbonPanel CreateRibbonPanel(string panelName) => m_uiapp.CreateRibbonPanel(panelName);
         public RibbonPanel CreateRibbonPanel(string tabName, string panelName) => m_uiapp.CreateRibbonPanel(tabName, panelName);

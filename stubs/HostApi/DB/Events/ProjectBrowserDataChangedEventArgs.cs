@@ -6,5 +6,7 @@ namespace Autodesk.Revit.DB.Events
     {
         internal ProjectBrowserDataChangedEventArgs(Autodesk.Revit.Proxy.EventArgsProxy proxy) : base(proxy) { }
         public Document Document => Data.Document;
+        public bool ShouldScroll { get; internal set; }
+        public bool IsStatusChanged { get; internal set; }
     }
 }

@@ -7,3 +7,12 @@ namespace Autodesk.Revit.Proxy.UI
         public uint Id { get; set; }
     }
 }
+
+namespace Autodesk.Revit.Proxy.UI
+{
+    /// <summary>Stand-in for the host's double-click options of the user.</summary>
+    public partial class DoubleClickOptionsProxy
+    {
+        public bool RenameOnSlowDoubleClickInProjectBrowser { get; set; } = true;
+    }
+}

@@ -1,0 +1,11 @@
+// Stand-in for the host's ExporterIFCUtils.
+using Autodesk.Revit.DB;
+
+namespace Autodesk.Revit.DB.IFC
+{
+    public static class ExporterIFCUtils
+    {
+        /// <summary>Whether a wall has an edited elevation profile: the stand-in's walls keep none.</summary>
+        public static bool HasElevationProfile(Wall wall) => false;
+    }
+}
