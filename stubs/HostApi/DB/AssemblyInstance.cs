@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace Autodesk.Revit.DB
 {
-    public class AssemblyInstance : Element
+    public partial class AssemblyInstance : Element
     {
         internal readonly List<ElementId> m_members = new List<ElementId>();
 

@@ -9,5 +9,6 @@ namespace Autodesk.Revit.DB
         VIEW_PHASE = -1000003,
         SPACE_ASSOC_PHASE_CALC = -1000004,
         BASEPOINT_ELEVATION_PARAM = -1000005,
+        REBAR_MATERIAL_PARAM = -1000006,
     }
 }

@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace Autodesk.Revit.DB
 {
-    public class CurveLoop : IEnumerable<Curve>, IDisposable
+    public partial class CurveLoop : IEnumerable<Curve>, IDisposable
     {
         private readonly List<Curve> m_curves = new List<Curve>();
 

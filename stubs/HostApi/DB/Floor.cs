@@ -2,7 +2,7 @@
 
 namespace Autodesk.Revit.DB
 {
-    public class Floor : HostObject
+    public partial class Floor : HostObject
     {
         internal Floor() { }
     }

@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace Autodesk.Revit.DB
 {
-    public class Part : Element
+    public partial class Part : Element
     {
         internal Part() { }
 

@@ -2,7 +2,7 @@
 
 namespace Autodesk.Revit.DB
 {
-    public class Wall : HostObject
+    public partial class Wall : HostObject
     {
         internal Wall() { Category = Category.For(BuiltInCategory.OST_Walls); }
 
