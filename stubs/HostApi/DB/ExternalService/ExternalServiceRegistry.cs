@@ -9,6 +9,10 @@ namespace Autodesk.Revit.DB.ExternalService
     {
         private static readonly Dictionary<ExternalServiceId, ExternalService> s_services = new Dictionary<ExternalServiceId, ExternalService>();
 
+        /// <summary>The host's own services are there from the start.</summary>
+        static ExternalServiceRegistry() =>
+            RegisterService(ExternalServices.BuiltInExternalServices.ATFTranslationService, typeof(IATFTranslationServer), false, "ATF translation service");
+
         public static ExternalService GetService(ExternalServiceId serviceId) =>
             serviceId != null && s_services.TryGetValue(serviceId, out var s) ? s : null;
 
