@@ -26,7 +26,7 @@ namespace Autodesk.Revit.HostStandIn
 
         public void RaiseIdling() => UIApplication.RaiseIdling();
 
-        public void RaiseApplicationClosing() => UIApplication.RaiseApplicationClosing();
+        public bool RaiseApplicationClosing() => UIApplication.RaiseApplicationClosing();
 
         /// <summary>Runs the commands posted since the last call; returns what each did.</summary>
         public IList<string> RunPostedCommands() => UIApplication.RunPostedCommands();
