@@ -1,0 +1,63 @@
+using System.IO;
+using Xunit;
+
+namespace Host.Tests
+{
+    public class HostTests
+    {
+        private const string Atf = "ATFTranslationServer.ATFTranslationServerRegister";
+
+        [Fact]
+        public void Script_StartsTheAddInAndShutsItDown()
+        {
+            string output = HostRun.RunScript("open model.txt", "idle", "quit", "idle");
+            Assert.Contains("started " + Atf + ": Succeeded", output);
+            Assert.Contains("opened model: 6 elements, active view Level 1", output);
+            Assert.Contains("Idling raised", output);
+            Assert.EndsWith("shut down " + Atf + ": Succeeded", output.TrimEnd());
+        }
+
+        [Fact]
+        public void Export_GoesThroughTheRegisteredServer_AndWritesTheFile()
+        {
+            string file = HostRun.Temp("export.txt");
+            string output = HostRun.Run("-nosplash", "open model.txt", "export " + file);
+            Assert.Contains("by ATFTranslationServer", output);
+            Assert.Equal("4\tWall\tWall A\tWalls", File.ReadAllLines(file)[3]);
+            Assert.Contains("shut down " + Atf, output);
+        }
+
+        [Fact]
+        public void Export_ToAMissingFolder_FailsInTheServer()
+        {
+            string output = HostRun.RunScript("open model.txt", "export " + Path.Combine(HostRun.Temp("none"), "export.txt"));
+            Assert.Contains("failed in ATFTranslationServer", output);
+        }
+
+        [Fact]
+        public void Export_WithoutADocument_IsReported()
+        {
+            Assert.Contains("export failed: System.InvalidOperationException: No document is open.", HostRun.RunScript("export x.txt"));
+        }
+
+        [Fact]
+        public void HostQuestion_IsAnsweredFromTheInput()
+        {
+            string output = HostRun.RunScript("open model.txt", "run PickCommand", "4");
+            Assert.Contains("? PickObject: Pick a wall", output);
+            Assert.Contains("ran Host.Tests.PickCommand: Succeeded (Wall A)", output);
+        }
+
+        [Fact]
+        public void AddInsThatThrow_AreReported_AndTheHostGoesOn()
+        {
+            string output = HostRun.RunScript("run ThrowingCommand", "new", "addins");
+            Assert.Contains("started Host.Tests.ThrowingAddIn: Failed (System.InvalidOperationException: no start today)", output);
+            Assert.Contains("started Host.Tests.WpfAddIn: Failed (", output);
+            Assert.Contains("run failed: System.ArgumentException: bad command", output);
+            Assert.Contains("new document Project1", output);
+            Assert.Contains(Atf + " (ATFTranslationServer.dll): Succeeded", output);
+            Assert.DoesNotContain("shut down Host.Tests.ThrowingAddIn", output);
+        }
+    }
+}
