@@ -223,9 +223,9 @@ namespace Autodesk.Revit.DB.Infrastructure
             // With a view id, only shapes visible in that view are collected. Without one, the
             // whole document is searched.
             FilteredElementCollector collector = viewId == null ? new FilteredElementCollector(document) : new FilteredElementCollector(document, viewId);
-            // Centrelines are taken to be DirectShape elements in the elevation-lines category;
-            // any other DirectShape is excluded.
-            return collector.OfClass(typeof(DirectShape))?.WherePasses(new ElementCategoryFilter(BuiltInCategory.OST_ElevationLines)) as FilteredElementCollector;
+            // Alignments are DirectShape elements in the alignment category, the category they are
+            // created in and that Alignment.IsValid asks for; any other DirectShape is excluded.
+            return collector.OfClass(typeof(DirectShape))?.WherePasses(new ElementCategoryFilter(BuiltInCategory.OST_AlignmentElementSupport)) as FilteredElementCollector;
         }
 
         internal static bool Succeeded(StatusCode sc, string tag)

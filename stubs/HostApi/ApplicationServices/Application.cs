@@ -37,6 +37,7 @@ namespace Autodesk.Revit.ApplicationServices
         public LanguageType Language => LanguageType.English_USA;
         public string Username => Environment.UserName;
         public bool IsValidObject => true;
+        public Autodesk.Revit.Creation.Application Create { get; } = new Autodesk.Revit.Creation.Application();
         public DocumentSet Documents => new DocumentSet(m_documents);
 
         private static readonly HashSet<string> s_debugModes = new HashSet<string>();

@@ -10,5 +10,6 @@ namespace Autodesk.Revit.DB
         OST_Views = -2000004,
         OST_GenericModel = -2000005,
         OST_Lines = -2000006,
+        OST_ElevationLines = -2000007,
     }
 }

@@ -34,6 +34,14 @@ namespace Autodesk.Revit.DB
         public bool IsValidObject => !m_closed;
         public View ActiveView { get; internal set; }
 
+        private ProjectLocation m_location;
+        private BasePoint m_survey, m_projectBase;
+
+        /// <summary>The document's project location, survey point and project base point, made on first use.</summary>
+        public ProjectLocation ActiveProjectLocation => m_location ?? (m_location = AddWithoutTransaction(new ProjectLocation()));
+        internal BasePoint SurveyPoint => m_survey ?? (m_survey = AddWithoutTransaction(new BasePoint { IsShared = true }));
+        internal BasePoint ProjectBasePoint => m_projectBase ?? (m_projectBase = AddWithoutTransaction(new BasePoint()));
+
         private Units m_units = new Units(UnitSystem.Imperial);
 
         public Units GetUnits() => m_units;

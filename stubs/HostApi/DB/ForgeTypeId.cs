@@ -9,6 +9,10 @@ namespace Autodesk.Revit.DB
         public ForgeTypeId(string typeId) { TypeId = typeId ?? ""; }
         public string TypeId { get; }
         public bool Empty() => TypeId.Length == 0;
+        /// <summary>Same type name, whatever the version suffix ("name-1.0.0").</summary>
+        public bool NameEquals(ForgeTypeId other) => other != null && Unversioned(TypeId) == Unversioned(other.TypeId);
+
+        private static string Unversioned(string id) => System.Text.RegularExpressions.Regex.Replace(id, @"-\d+(\.\d+)*$", "");
         public bool Equals(ForgeTypeId other) => other != null && other.TypeId == TypeId;
         public override bool Equals(object obj) => Equals(obj as ForgeTypeId);
         public override int GetHashCode() => TypeId.GetHashCode();

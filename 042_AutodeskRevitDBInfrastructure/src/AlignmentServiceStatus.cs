@@ -1,0 +1,9 @@
+namespace Autodesk.Revit.DB.Infrastructure
+{
+    internal enum AlignmentServiceStatus
+    {
+        Succeeded,
+        OutOfRange,
+        Failed
+    }
+}

@@ -1,0 +1,16 @@
+// Stand-in for the host's ProjectPosition.
+
+namespace Autodesk.Revit.DB
+{
+    public class ProjectPosition : APIObject
+    {
+        public ProjectPosition(double eastWest, double northSouth, double elevation, double angle)
+        {
+            EastWest = eastWest; NorthSouth = northSouth; Elevation = elevation; Angle = angle;
+        }
+        public double EastWest { get; set; }
+        public double NorthSouth { get; set; }
+        public double Elevation { get; set; }
+        public double Angle { get; set; }
+    }
+}

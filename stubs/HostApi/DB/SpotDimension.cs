@@ -1,0 +1,9 @@
+// Stand-in for the host's SpotDimension.
+
+namespace Autodesk.Revit.DB
+{
+    public class SpotDimension : Dimension
+    {
+        internal SpotDimension() { }
+    }
+}
