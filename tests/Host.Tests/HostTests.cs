@@ -41,10 +41,11 @@ namespace Host.Tests
         }
 
         [Fact]
-        public void HostQuestion_IsAnsweredFromTheInput()
+        public void HostQuestion_IsAnsweredFromTheInput_AndTheJournalPrinted()
         {
             string output = HostRun.RunScript("open model.txt", "run PickCommand", "4");
             Assert.Contains("? PickObject: Pick a wall", output);
+            Assert.Contains("journal: picked Wall A", output);
             Assert.Contains("ran Host.Tests.PickCommand: Succeeded (Wall A)", output);
         }
 
