@@ -74,7 +74,7 @@ namespace Host
                         Report("loading classes of " + Path.GetFileName(path), loaderException);
                     types = e.Types.Where(t => t != null).ToArray();
                 }
-                foreach (Type type in types.Where(t => t.IsClass && !t.IsAbstract))
+                foreach (Type type in types.Where(t => t.IsClass && !t.IsAbstract && !t.ContainsGenericParameters))
                 {
                     if (typeof(IExternalApplication).IsAssignableFrom(type) || typeof(IExternalDBApplication).IsAssignableFrom(type))
                         Start(type);
