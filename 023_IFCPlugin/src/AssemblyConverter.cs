@@ -1,4 +1,3 @@
-using Autodesk.AdvanceSteel.Arrangement;
 using Autodesk.AdvanceSteel.CADAccess;
 using Autodesk.AdvanceSteel.CADLink.Database;
 using Autodesk.AdvanceSteel.ConstructionTypes;
@@ -123,6 +122,20 @@ namespace IFCPlugin
             AddProperties(ifcAssemblyProduct as IfcProduct);
 
             return ifcAssemblyProduct;
+        }
+
+        /// <summary>
+        /// The assembly gets a GUID of its own, because its main part already carries the object's
+        /// GUID; it is named and typed after the main part's role.
+        /// </summary>
+        protected override IfcProduct CreateIfcProduct()
+        {
+            MainAlias mainObj = ASObject as MainAlias;
+            IfcElementAssembly assembly = new IfcRootElementFactory<IfcElementAssembly>().MakeElement(mainObj.Role, null, ContextIFC.Instance.GetIfcGloballyUniqueId());
+            assembly.ObjectType = mainObj.Role;
+            assembly.AssemblyPlace = IfcAssemblyPlaceEnum.FACTORY;
+            assembly.PredefinedType = IfcElementAssemblyTypeEnum.USERDEFINED;
+            return assembly;
         }
 
         protected override void AddProperties(IfcProduct ifcElementAssembly)

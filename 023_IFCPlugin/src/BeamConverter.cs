@@ -1,3 +1,4 @@
+using Autodesk.AdvanceSteel.CADAccess;
 using Autodesk.AdvanceSteel.DocumentManagement;
 using Autodesk.AdvanceSteel.Modelling;
 using Autodesk.AdvanceSteel.Profiles;
@@ -223,6 +224,47 @@ namespace IFCPlugin
                     RelDefinesByPropertiesIFC.SetRelDefinesByProperties(null, null, new List<IfcObject>() { ifcElem }, ifcPsetElement);
                 }
             }
+        }
+
+        /// <summary>
+        /// The IFC parameterized profile of the section class (centred on the section, as the
+        /// profile outline is); sections without one get an arbitrary profile from their outline.
+        /// </summary>
+        public static IfcProfileDef GetProfileDefinition(ProfileType profType)
+        {
+            IfcParameterizedProfileDef ifcProfile;
+            switch (profType.ProfileClass)
+            {
+                case ProfileType.eProfileClass.kI:
+                    ifcProfile = new IfcIShapeProfileDef { OverallWidth = profType.Width, OverallDepth = profType.Height, WebThickness = profType.WebThickness, FlangeThickness = profType.FlangeThickness, FilletRadius = profType.RootRadius };
+                    break;
+                case ProfileType.eProfileClass.kU:
+                    ifcProfile = new IfcUShapeProfileDef { Depth = profType.Height, FlangeWidth = profType.Width, WebThickness = profType.WebThickness, FlangeThickness = profType.FlangeThickness, FilletRadius = profType.RootRadius };
+                    break;
+                case ProfileType.eProfileClass.kL:
+                    ifcProfile = new IfcLShapeProfileDef { Depth = profType.Height, Width = profType.Width, Thickness = profType.FlangeThickness, FilletRadius = profType.RootRadius };
+                    break;
+                case ProfileType.eProfileClass.kT:
+                    ifcProfile = new IfcTShapeProfileDef { Depth = profType.Height, FlangeWidth = profType.Width, WebThickness = profType.WebThickness, FlangeThickness = profType.FlangeThickness, FilletRadius = profType.RootRadius };
+                    break;
+                case ProfileType.eProfileClass.kRectangle:
+                    ifcProfile = new IfcRectangleProfileDef { XDim = profType.Width, YDim = profType.Height };
+                    break;
+                case ProfileType.eProfileClass.kRectangleHollow:
+                    ifcProfile = new IfcRectangleHollowProfileDef { XDim = profType.Width, YDim = profType.Height, WallThickness = profType.WebThickness };
+                    break;
+                case ProfileType.eProfileClass.kCircle:
+                    ifcProfile = new IfcCircleProfileDef { Radius = profType.Width / 2 };
+                    break;
+                case ProfileType.eProfileClass.kCircleHollow:
+                    ifcProfile = new IfcCircleHollowProfileDef { Radius = profType.Width / 2, WallThickness = profType.WebThickness };
+                    break;
+                default:
+                    return GetCustomProfileDef(profType);
+            }
+            ifcProfile.ProfileType = IfcProfileTypeEnum.AREA;
+            ifcProfile.Position = new IfcAxis2Placement2D { Location = new IfcCartesianPoint(0, 0) };
+            return ifcProfile;
         }
 
         /// <summary>

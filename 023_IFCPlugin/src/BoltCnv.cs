@@ -1,24 +1,13 @@
 using System;
-using EbInstanceModel = EbInstanceModel.EarlyBindingInstanceModel;
+using EbInstanceModel;
 using EBIMColl = System.Collections.Generic;
 using System.Linq;
-using IFC = IFC2X3;
-using ASOM = Autodesk.AdvanceSteel.ObjectManager;
-using ASTD = Autodesk.AdvanceSteel.ModelDocumentation;
-using ASAD = Autodesk.AdvanceSteel.Arrangement;
 using ASCT = Autodesk.AdvanceSteel.ConstructionTypes;
-using ASLD = Autodesk.AdvanceSteel.LookupDatabase;
-using ASAM = Autodesk.AdvanceSteel.AnalyticalModel;
 using ASGE = Autodesk.AdvanceSteel.Geometry;
-using ASGT = Autodesk.AdvanceSteel.Geometry.Topology;
 using ASMB = Autodesk.AdvanceSteel.Modelling;
 using ASME = Autodesk.AdvanceSteel.Modeler;
 using ASCR = Autodesk.AdvanceSteel.CADAccess;
-using ASCN = Autodesk.AdvanceSteel.Contour;
 using ASCD = Autodesk.AdvanceSteel.CADLink.Database;
-using ASAE = Autodesk.AdvanceSteel.Applications;
-using ASAR = Autodesk.AdvanceSteel.Arrangement;
-using ASRP = Autodesk.AdvanceSteel.Profiles;
 
 using ASAL = ASRepository;
 using ASDO = ASDataObjects.AstorBase;
@@ -27,10 +16,9 @@ using System.Collections.Generic;
 namespace IFCPlugin
 {
     using ASDataObjects.AstorBase;
-    using static EbInstanceModel;
 
     /// <summary>
-    /// AS <see cref="ASMB.ScrewBoltPattern"/> to IFC <see cref="IFC.IfcMechanicalFastener"/> converter.
+    /// AS <see cref="ASMB.ScrewBoltPattern"/> to IFC <see cref="IFC2X3.IfcMechanicalFastener"/> converter.
     /// </summary>
     internal abstract class BoltConverter : ObjectConverter
     {
@@ -51,9 +39,9 @@ namespace IFCPlugin
         /// Starts a fastener with empty name and no description; Convert fills in id, type,
         /// placement and sizes afterwards. Also used for each nut, washer or peg component.
         /// </summary>
-        protected override IFC.IfcProduct CreateIfcProduct()
+        protected override IFC2X3.IfcProduct CreateIfcProduct()
         {
-            var ifcBolt = new IFC.IfcMechanicalFastener();
+            var ifcBolt = new IFC2X3.IfcMechanicalFastener();
 
             ifcBolt.OwnerHistory = ContextIFC.Instance.IfcOwnerHistory;
             ifcBolt.Name = "";
@@ -62,7 +50,7 @@ namespace IFCPlugin
             return ifcBolt;
         }
 
-        public override IFC.IfcProduct Convert()
+        public override IFC2X3.IfcProduct Convert()
         {
             var bolt = ASObject as ASMB.ScrewBoltPattern;
             var ifcObj = CreateIfcProduct();
@@ -85,10 +73,10 @@ namespace IFCPlugin
                     ContextIFC.AddRepresentationToLayerMap(bolt.Layer, rep);
                 }
 
-                (ifcObj as IFC.IfcElement).Tag = null;
+                (ifcObj as IFC2X3.IfcElement).Tag = null;
 
-                ((IFC.IfcMechanicalFastener)ifcObj).NominalDiameter = (IFC.IfcPositiveLengthMeasure)bolt.ScrewDiameter;
-                ((IFC.IfcMechanicalFastener)ifcObj).NominalLength = (IFC.IfcPositiveLengthMeasure)bolt.ScrewLength;
+                ((IFC2X3.IfcMechanicalFastener)ifcObj).NominalDiameter = (IFC2X3.IfcPositiveLengthMeasure)bolt.ScrewDiameter;
+                ((IFC2X3.IfcMechanicalFastener)ifcObj).NominalLength = (IFC2X3.IfcPositiveLengthMeasure)bolt.ScrewLength;
 
                 // Registered under the bolt's long id so later converters can look up this
                 // fastener; a second conversion of the same bolt throws on the duplicate key.
@@ -108,13 +96,13 @@ namespace IFCPlugin
             {
                 for (int currIndex = 1; currIndex < numElements; ++currIndex)
                 {
-                    IFC.IfcProduct prevConnectedIfcProd = ContextIFC.Instance.GetIFCProduct(connectedElemIdsList.ElementAt(currIndex - 1));
-                    IFC.IfcProduct currConnectedIfcProd = ContextIFC.Instance.GetIFCProduct(connectedElemIdsList.ElementAt(currIndex));
+                    IFC2X3.IfcProduct prevConnectedIfcProd = ContextIFC.Instance.GetIFCProduct(connectedElemIdsList.ElementAt(currIndex - 1));
+                    IFC2X3.IfcProduct currConnectedIfcProd = ContextIFC.Instance.GetIFCProduct(connectedElemIdsList.ElementAt(currIndex));
 
                     // Parts not yet converted have no IFC product and their pair is skipped, so
                     // the result depends on conversion order.
                     if (prevConnectedIfcProd != null && currConnectedIfcProd != null)
-                        RelConnectsWithRealizingElementsIFC.SetRelConnectsWithRealizingElements(null, null, (IFC.IfcElement)prevConnectedIfcProd, (IFC.IfcElement)currConnectedIfcProd, new EBIMColl.List<IFC.IfcElement> { ifcObj as IFC.IfcElement });
+                        RelConnectsWithRealizingElementsIFC.SetRelConnectsWithRealizingElements(null, null, (IFC2X3.IfcElement)prevConnectedIfcProd, (IFC2X3.IfcElement)currConnectedIfcProd, new EBIMColl.List<IFC2X3.IfcElement> { ifcObj as IFC2X3.IfcElement });
                 }
             }
 
@@ -191,7 +179,7 @@ namespace IFCPlugin
                                                     else if (kType == 3)
                                                         type = "Peg";
                                                 }
-                                                IFC.IfcProduct ifcComponent = CreateIfcProduct();
+                                                IFC2X3.IfcProduct ifcComponent = CreateIfcProduct();
                                                 // Components have no model object of their own, so a
                                                 // new id is generated rather than derived.
                                                 ifcComponent.GlobalId = ContextIFC.Instance.GetIfcGloballyUniqueId(null);
@@ -199,17 +187,17 @@ namespace IFCPlugin
 
                                                 ifcComponent.ObjectPlacement = ASGE.Matrix3d.kIdentity.ToIfcObjectPlacement();
 
-                                                ((IFC.IfcLocalPlacement)ifcComponent.ObjectPlacement).PlacementRelTo = ifcObj.ObjectPlacement;
+                                                ((IFC2X3.IfcLocalPlacement)ifcComponent.ObjectPlacement).PlacementRelTo = ifcObj.ObjectPlacement;
 
                                                 EarlyBindingInstanceModel.Add(ifcComponent);
 
                                                 // Each component gets its own aggregation relation
                                                 // with the bolt as the whole.
-                                                RelAggregatesIFC.AddRelAggregates(ifcObj, new System.Collections.Generic.List<IFC.IfcObjectDefinition> { ifcComponent });
+                                                RelAggregatesIFC.AddRelAggregates(ifcObj, new System.Collections.Generic.List<IFC2X3.IfcObjectDefinition> { ifcComponent });
 
                                                 // The slot position is passed along because the
                                                 // fabrication property sets need it.
-                                                AddPropertiesForComponent(ifcComponent as IFC.IfcElement, new SetNutsBoltWithPosition(setNutsBolt, position));
+                                                AddPropertiesForComponent(ifcComponent as IFC2X3.IfcElement, new SetNutsBoltWithPosition(setNutsBolt, position));
                                             }
                                         }
                                     }
@@ -239,9 +227,9 @@ namespace IFCPlugin
             }
         }
 
-        protected abstract IFC.IfcProductRepresentation BuildRepresentation(ASCT.AtomicElement atomicElem);
+        protected abstract IFC2X3.IfcProductRepresentation BuildRepresentation(ASCT.AtomicElement atomicElem);
 
-        protected abstract void AddPropertiesForComponent(IFC.IfcElement ifcElem, SetNutsBoltWithPosition setNutsBolt);
+        protected abstract void AddPropertiesForComponent(IFC2X3.IfcElement ifcElem, SetNutsBoltWithPosition setNutsBolt);
     }
 
 
@@ -254,20 +242,20 @@ namespace IFCPlugin
         {
         }
 
-        protected override void AddProperties(IFC.IfcProduct ifcElem) { }
+        protected override void AddProperties(IFC2X3.IfcProduct ifcElem) { }
 
-        protected override void AddPropertiesForComponent(IFC.IfcElement ifcElem, SetNutsBoltWithPosition boltComp) { }
+        protected override void AddPropertiesForComponent(IFC2X3.IfcElement ifcElem, SetNutsBoltWithPosition boltComp) { }
 
-        protected override IFC.IfcProductRepresentation BuildRepresentation(ASCT.AtomicElement atomicElem)
+        protected override IFC2X3.IfcProductRepresentation BuildRepresentation(ASCT.AtomicElement atomicElem)
         {
-            var boltShape = new IFC.IfcProductDefinitionShape();
-            var bodyRep = new IFC.IfcShapeRepresentation();
-            boltShape.Representations = new EBIMColl.List<IFC.IfcRepresentation> { bodyRep };
+            var boltShape = new IFC2X3.IfcProductDefinitionShape();
+            var bodyRep = new IFC2X3.IfcShapeRepresentation();
+            boltShape.Representations = new EBIMColl.List<IFC2X3.IfcRepresentation> { bodyRep };
 
             bodyRep.ContextOfItems = ContextIFC.Instance.IfcGeometricRepresentationContext;
             bodyRep.RepresentationIdentifier = "Body";
             bodyRep.RepresentationType = "Brep";
-            bodyRep.Items = new EBIMColl.List<IFC.IfcRepresentationItem>();
+            bodyRep.Items = new EBIMColl.List<IFC2X3.IfcRepresentationItem>();
 
             // One Brep item per modeler body of the actual model; no bodies gives an empty Body
             // representation.
@@ -296,57 +284,57 @@ namespace IFCPlugin
         /// Attaches AISC EM11 construction-element and surface-treatment property sets to the
         /// fastener.
         /// </summary>
-        protected override void AddProperties(IFC.IfcProduct ifcElem)
+        protected override void AddProperties(IFC2X3.IfcProduct ifcElem)
         {
             var bolt = ASObject as ASMB.ScrewBoltPattern;
 
             // One shared unit object is passed to every property set built here.
-            IFC.IfcUnit unit = new IFC.IfcUnit();
+            IFC2X3.IfcUnit unit = new IFC2X3.IfcUnit();
 
             // Pset_AISC_EM11_ConstructionElement for IfcMechanicalFastener:
-            RelDefinesByPropertiesIFC.SetRelDefinesByProperties(null, null, new System.Collections.Generic.List<IFC.IfcObject> { ifcElem }, AISC_EM11_Psets.Bolt(bolt, unit));
+            RelDefinesByPropertiesIFC.SetRelDefinesByProperties(null, null, new System.Collections.Generic.List<IFC2X3.IfcObject> { ifcElem }, AISC_EM11_Psets.Bolt(bolt, unit));
 
             // Pset_AISC_EM11_SurfaceTreatmentForSteel for IfcMechanicalFastener:
-            RelDefinesByPropertiesIFC.SetRelDefinesByProperties(null, null, new System.Collections.Generic.List<IFC.IfcObject> { ifcElem }, AISC_EM11_Psets.SurfaceTreatment(bolt, unit));
+            RelDefinesByPropertiesIFC.SetRelDefinesByProperties(null, null, new System.Collections.Generic.List<IFC2X3.IfcObject> { ifcElem }, AISC_EM11_Psets.SurfaceTreatment(bolt, unit));
         }
 
-        protected override void AddPropertiesForComponent(IFC.IfcElement ifcElem, SetNutsBoltWithPosition item)
+        protected override void AddPropertiesForComponent(IFC2X3.IfcElement ifcElem, SetNutsBoltWithPosition item)
         {
             int position = item.Position;
             var bolt = ASObject as ASMB.ScrewBoltPattern;
 
-            IFC.IfcUnit unit = new IFC.IfcUnit();
+            IFC2X3.IfcUnit unit = new IFC2X3.IfcUnit();
 
             // Only components named exactly "Nut" or "Washer" get a part-specific set; a name
             // taken from the screw type table that differs gets only surface treatment.
             switch ((string)ifcElem.ObjectType)
             {
                 case "Nut":
-                    RelDefinesByPropertiesIFC.SetRelDefinesByProperties(null, null, new System.Collections.Generic.List<IFC.IfcObject> { ifcElem }, AISC_EM11_Psets.Nut(item.SetNutsBolt, position, unit));
+                    RelDefinesByPropertiesIFC.SetRelDefinesByProperties(null, null, new System.Collections.Generic.List<IFC2X3.IfcObject> { ifcElem }, AISC_EM11_Psets.Nut(item.SetNutsBolt, position, unit));
                     break;
 
                 case "Washer":
-                    RelDefinesByPropertiesIFC.SetRelDefinesByProperties(null, null, new System.Collections.Generic.List<IFC.IfcObject> { ifcElem }, AISC_EM11_Psets.Washer(item.SetNutsBolt, position, unit));
+                    RelDefinesByPropertiesIFC.SetRelDefinesByProperties(null, null, new System.Collections.Generic.List<IFC2X3.IfcObject> { ifcElem }, AISC_EM11_Psets.Washer(item.SetNutsBolt, position, unit));
                     break;
             }
 
             // Pset_AISC_EM11_SurfaceTreatmentForSteel for bolt with same values
-            RelDefinesByPropertiesIFC.SetRelDefinesByProperties(null, null, new System.Collections.Generic.List<IFC.IfcObject> { ifcElem }, AISC_EM11_Psets.SurfaceTreatment(bolt, unit));
+            RelDefinesByPropertiesIFC.SetRelDefinesByProperties(null, null, new System.Collections.Generic.List<IFC2X3.IfcObject> { ifcElem }, AISC_EM11_Psets.SurfaceTreatment(bolt, unit));
         }
 
         /// <summary>
         /// Fabrication view: one line per bolt along its axis instead of solid geometry.
         /// </summary>
-        protected override IFC.IfcProductRepresentation BuildRepresentation(ASCT.AtomicElement atomicElem)
+        protected override IFC2X3.IfcProductRepresentation BuildRepresentation(ASCT.AtomicElement atomicElem)
         {
-            var boltShape = new IFC.IfcProductDefinitionShape();
-            var axisLine = new IFC.IfcShapeRepresentation();
-            boltShape.Representations = new EBIMColl.List<IFC.IfcRepresentation> { axisLine };
+            var boltShape = new IFC2X3.IfcProductDefinitionShape();
+            var axisLine = new IFC2X3.IfcShapeRepresentation();
+            boltShape.Representations = new EBIMColl.List<IFC2X3.IfcRepresentation> { axisLine };
 
             axisLine.ContextOfItems = ContextIFC.Instance.IfcGeometricRepresentationContext;
             axisLine.RepresentationIdentifier = "Body";
             axisLine.RepresentationType = "GeometricCurveSet";
-            axisLine.Items = new EBIMColl.List<IFC.IfcRepresentationItem>();
+            axisLine.Items = new EBIMColl.List<IFC2X3.IfcRepresentationItem>();
 
             var bolt = atomicElem as ASMB.ScrewBoltPattern;
             bolt.GetMidpoints(out ASGE.Point3d[] points);
@@ -357,8 +345,8 @@ namespace IFCPlugin
                 // The line runs from the bolt midpoint, opposite the normal, for the screw length.
                 // For a midpoint at z 100, normal +Z and length 60, the tip lands at z 40.
                 var screwTip = refPt - bolt.Normal * bolt.ScrewLength;
-                var curve = new IFC.IfcPolyline();
-                curve.Points = new EBIMColl.List<IFC.IfcCartesianPoint> { refPt.ToIfcCartesianPoint(), screwTip.ToIfcCartesianPoint() };
+                var curve = new IFC2X3.IfcPolyline();
+                curve.Points = new EBIMColl.List<IFC2X3.IfcCartesianPoint> { refPt.ToIfcCartesianPoint(), screwTip.ToIfcCartesianPoint() };
                 axisLine.Items.Add(curve);
             }
 

@@ -35,9 +35,9 @@ namespace IFCPlugin
 
         /// <summary>
         /// Elevation is stored as an IfcLengthMeasure with no unit conversion here, so the caller
-        /// must pass it in model length units.
+        /// must pass it in model length units; default storeys are created at 0.
         /// </summary>
-        public static IfcBuildingStorey CreateBuildingStory(FilerObject fObj, string name, IfcObjectPlacement objectPlacement, double elevation)
+        public static IfcBuildingStorey CreateBuildingStory(FilerObject fObj, string name, IfcObjectPlacement objectPlacement, double elevation = 0.0)
         {
             IfcBuildingStorey storey = new IfcBuildingStorey();
             storey.GlobalId = (IFC2X3.IfcGloballyUniqueId)ContextIFC.Instance.GetIfcGloballyUniqueId(fObj);

@@ -1,11 +1,8 @@
 using Autodesk.AdvanceSteel.CADAccess;
-using Autodesk.AdvanceSteel.CADLink;
-using Autodesk.AdvanceSteel.CADLink.Authentication;
 using Autodesk.AdvanceSteel.CADLink.Database;
 using Autodesk.AdvanceSteel.Modelling;
 using Autodesk.AdvanceSteel.Runtime;
 using System;
-using Autodesk.AdvanceSteel.DotNetRoots.Units;
 
 namespace IFCPlugin
 {

@@ -1,4 +1,5 @@
 using Autodesk.AdvanceSteel.CADAccess;
+using Autodesk.AdvanceSteel.ConstructionTypes;
 using Autodesk.AdvanceSteel.Modelling;
 using Autodesk.AdvanceSteel.Modeler;
 using Autodesk.AdvanceSteel.Geometry;

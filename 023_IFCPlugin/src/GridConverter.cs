@@ -1,27 +1,16 @@
 using System;
-using EbInstanceModel = EbInstanceModel.EarlyBindingInstanceModel;
-using IFC = IFC2X3;
-using ASOM = Autodesk.AdvanceSteel.ObjectManager;
-using ASTD = Autodesk.AdvanceSteel.ModelDocumentation;
-using ASAD = Autodesk.AdvanceSteel.Arrangement;
+using EbInstanceModel;
 using ASCT = Autodesk.AdvanceSteel.ConstructionTypes;
-using ASLD = Autodesk.AdvanceSteel.LookupDatabase;
-using ASAM = Autodesk.AdvanceSteel.AnalyticalModel;
 using ASGE = Autodesk.AdvanceSteel.Geometry;
-using ASGT = Autodesk.AdvanceSteel.Geometry.Topology;
 using ASMB = Autodesk.AdvanceSteel.Modelling;
 using ASCR = Autodesk.AdvanceSteel.CADAccess;
-using ASCN = Autodesk.AdvanceSteel.Contour;
-using ASAE = Autodesk.AdvanceSteel.Applications;
-using ASAR = Autodesk.AdvanceSteel.Arrangement;
-using ASRP = Autodesk.AdvanceSteel.Profiles;
 using ASME = Autodesk.AdvanceSteel.Modeler;
 using System.Collections.Generic;
 
 namespace IFCPlugin
 {
     /// <summary>
-    /// AS <see cref="ASMB.Grid"/> to IFC <see cref="IFC.IfcGrid"/> converter.
+    /// AS <see cref="ASMB.Grid"/> to IFC <see cref="IFC2X3.IfcGrid"/> converter.
     /// </summary>
     internal abstract class GridConverter : ObjectConverter
     {
@@ -40,18 +29,18 @@ namespace IFCPlugin
         /// All grid lines become U axes with a single curve-set Axis representation; no V axes are
         /// written.
         /// </summary>
-        public override IFC.IfcProduct Convert()
+        public override IFC2X3.IfcProduct Convert()
         {
             var grid = ASObject as ASMB.Grid;
 
-            IFC.IfcGrid ifcGrid = new IFC.IfcGrid
+            IFC2X3.IfcGrid ifcGrid = new IFC2X3.IfcGrid
             {
                 GlobalId = ContextIFC.Instance.GetIfcGloballyUniqueId(grid),
                 OwnerHistory = ContextIFC.Instance.IfcOwnerHistory
             };
             // The grid placement comes from its coordinate system, while the axis curves below are
             // taken with an identity transform.
-            IFC.IfcObjectPlacement ifcGridPlacement = ((ASGE.Matrix3d)grid.CS).ToIfcObjectPlacement();
+            IFC2X3.IfcObjectPlacement ifcGridPlacement = ((ASGE.Matrix3d)grid.CS).ToIfcObjectPlacement();
             ifcGrid.ObjectPlacement = ifcGridPlacement;
 
             ASMB.GridElement[] gridElements = null;
@@ -77,9 +66,9 @@ namespace IFCPlugin
         /// Each element becomes one axis tagged with its top text and linked back to the owning
         /// grid through PartOfU. Any earlier UAxes list is replaced.
         /// </summary>
-        public static void CreateGridAxes(ASMB.GridElement[] gridElements, IFC.IfcGrid owningGrid)
+        public static void CreateGridAxes(ASMB.GridElement[] gridElements, IFC2X3.IfcGrid owningGrid)
         {
-            owningGrid.UAxes = new System.Collections.Generic.List<IFC.IfcGridAxis>();
+            owningGrid.UAxes = new System.Collections.Generic.List<IFC2X3.IfcGridAxis>();
 
             foreach (ASMB.GridElement gridElem in gridElements)
             {
@@ -89,11 +78,11 @@ namespace IFCPlugin
                 // point sequences.
                 var ifcCurve = curve3d.GetPolyline3d().GetIfcCurve(false);
 
-                var ifcGridAxis = new IFC.IfcGridAxis();
+                var ifcGridAxis = new IFC2X3.IfcGridAxis();
 
                 ifcGridAxis.SameSense = true;
                 ifcGridAxis.AxisCurve = ifcCurve;
-                ifcGridAxis.PartOfU = new System.Collections.Generic.List<IFC.IfcGrid>();
+                ifcGridAxis.PartOfU = new System.Collections.Generic.List<IFC2X3.IfcGrid>();
                 ifcGridAxis.PartOfU.Add(owningGrid);
                 ifcGridAxis.AxisTag = gridElem.GetTextAt(ASMB.GridElement.eLocation.kTop);
                 owningGrid.UAxes.Add(ifcGridAxis);
@@ -104,25 +93,25 @@ namespace IFCPlugin
         /// Collects every axis curve into one curve set. With no axes it still returns a
         /// representation holding an empty set.
         /// </summary>
-        public static IFC.IfcProductDefinitionShape CreateGridProdDefShape(System.Collections.Generic.List<IFC.IfcGridAxis> gridAxes)
+        public static IFC2X3.IfcProductDefinitionShape CreateGridProdDefShape(System.Collections.Generic.List<IFC2X3.IfcGridAxis> gridAxes)
         {
-            var gridProdDefShape = new IFC.IfcProductDefinitionShape();
-            gridProdDefShape.Representations = new System.Collections.Generic.List<IFC.IfcRepresentation>();
-            var gridGeometricCurveSet = new IFC.IfcGeometricCurveSet();
-            gridGeometricCurveSet.Elements = new System.Collections.Generic.List<IFC.IfcGeometricSetSelect>();
+            var gridProdDefShape = new IFC2X3.IfcProductDefinitionShape();
+            gridProdDefShape.Representations = new System.Collections.Generic.List<IFC2X3.IfcRepresentation>();
+            var gridGeometricCurveSet = new IFC2X3.IfcGeometricCurveSet();
+            gridGeometricCurveSet.Elements = new System.Collections.Generic.List<IFC2X3.IfcGeometricSetSelect>();
 
-            foreach (IFC.IfcGridAxis gridAxis in gridAxes)
+            foreach (IFC2X3.IfcGridAxis gridAxis in gridAxes)
             {
-                var ifcGeomSetSelect = new IFC.IfcGeometricSetSelect();
+                var ifcGeomSetSelect = new IFC2X3.IfcGeometricSetSelect();
                 ifcGeomSetSelect.AIfcCurve = gridAxis.AxisCurve;
                 gridGeometricCurveSet.Elements.Add(ifcGeomSetSelect);
             }
 
-            var gridAxisRep = new IFC.IfcShapeRepresentation();
+            var gridAxisRep = new IFC2X3.IfcShapeRepresentation();
             gridAxisRep.RepresentationType = "GeometricCurveSet";
             gridAxisRep.RepresentationIdentifier = "Axis";
             gridAxisRep.ContextOfItems = ContextIFC.Instance.IfcGeometricRepresentationContext;
-            gridAxisRep.Items = new System.Collections.Generic.List<IFC.IfcRepresentationItem>();
+            gridAxisRep.Items = new System.Collections.Generic.List<IFC2X3.IfcRepresentationItem>();
             gridAxisRep.Items.Add(gridGeometricCurveSet);
 
             gridProdDefShape.Representations.Add(gridAxisRep);
@@ -135,7 +124,7 @@ namespace IFCPlugin
             return ASCR.FilerObject.eObjectType.kGrid;
         }
 
-        protected override void AddProperties(IFC.IfcProduct ifcElem)
+        protected override void AddProperties(IFC2X3.IfcProduct ifcElem)
         {
         }
     }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Autodesk.AdvanceSteel.CADAccess;
 using Autodesk.AdvanceSteel.CADLink.Database;
+using Autodesk.AdvanceSteel.Export.IFC;
 
 namespace IFCPlugin
 {
@@ -82,7 +83,7 @@ namespace IFCPlugin
                     ObjectExport objectExport = null;
                     ObjectConverterFactory objectConverterFactory = null;
 
-                    if (viewType == ViewType.Fabrication)
+                    if (viewType == ViewType.kFabrication)
                     {
                         objectExport = new ObjectExportFabricationView();
                         objectConverterFactory = new ObjectConverterFabricationViewFactory();
@@ -143,7 +144,9 @@ namespace IFCPlugin
                                     m_WriteMessageMethod.Invoke(editorObject, new object[] { createRes.ToString() });
                             }
                             else
-                                System.Windows.MessageBox.Show("Exported items: " + createRes.ToString(), "IFC exported successfuly");
+                                ShowExportedItems();
+                            // A method of its own, so the WPF message box is only loaded when it is shown.
+                            void ShowExportedItems() => System.Windows.MessageBox.Show("Exported items: " + createRes.ToString(), "IFC exported successfuly");
                         }
                     }
                 }
@@ -281,6 +284,9 @@ namespace IFCPlugin
             bool bProceed = true;
             if (selectionSet != null && selectionSet.Count > 0)
             {
+                AskSelectedOnly();
+                // A method of its own, so the WPF message box is only loaded when it is shown.
+                void AskSelectedOnly()
                 {
                     // Yes keeps the selection, No widens the export to the whole model, and Cancel
                     // (or closing the dialog) exports nothing.
@@ -439,15 +445,16 @@ namespace IFCPlugin
         }
 
         /// <summary>
-        /// Finds the editor, GetSystemVariable and PromptKeywordOptions in the accoremgd.dll next
-        /// to the host executable. It returns true only when all of them were found.
+        /// Finds the editor, GetSystemVariable and PromptKeywordOptions in the accoremgd.dll in the
+        /// host program's folder. It returns true only when all of them were found.
         /// </summary>
         private bool SetEditor()
         {
             var acadApp = System.Diagnostics.Process.GetCurrentProcess().MainModule;
             if(acadApp != null)
             {
-                var acadCoreAssembly = System.Reflection.Assembly.LoadFrom(System.IO.Path.GetDirectoryName(acadApp.FileName) + "\\" + "accoremgd.dll");
+                // The host program's folder (the process module can be a runtime rather than the host).
+                var acadCoreAssembly = System.Reflection.Assembly.LoadFrom(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "accoremgd.dll"));
                 acadApplication = acadCoreAssembly.GetType("Autodesk.AutoCAD.ApplicationServices.Core.Application");
                 
 

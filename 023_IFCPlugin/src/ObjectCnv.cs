@@ -1,18 +1,7 @@
-using EbInstanceModel = EbInstanceModel.EarlyBindingInstanceModel;
-using IFC = IFC2X3;
-using ASOM = Autodesk.AdvanceSteel.ObjectManager;
-using ASTD = Autodesk.AdvanceSteel.ModelDocumentation;
-using ASAD = Autodesk.AdvanceSteel.Arrangement;
 using ASCT = Autodesk.AdvanceSteel.ConstructionTypes;
-using ASLD = Autodesk.AdvanceSteel.LookupDatabase;
-using ASAM = Autodesk.AdvanceSteel.AnalyticalModel;
 using ASGE = Autodesk.AdvanceSteel.Geometry;
-using ASGT = Autodesk.AdvanceSteel.Geometry.Topology;
 using ASMB = Autodesk.AdvanceSteel.Modelling;
 using ASCR = Autodesk.AdvanceSteel.CADAccess;
-using ASCN = Autodesk.AdvanceSteel.Contour;
-using ASAE = Autodesk.AdvanceSteel.Applications;
-using ASAR = Autodesk.AdvanceSteel.Arrangement;
 
 namespace IFCPlugin
 {
@@ -21,6 +10,23 @@ namespace IFCPlugin
     /// </summary>
     internal class ObjectConverterCoordinationViewFactory : ObjectConverterFactory
     {
+        /// <summary>
+        /// Concrete beams, bent beams and poly beams have converters of their own; compound beams
+        /// get none (their parts are exported), every other beam the straight-beam converter.
+        /// </summary>
+        protected override ObjectConverter getBeamConverter(ASCR.FilerObject objAS)
+        {
+            if (objAS is ASMB.ConcreteBeam concrete)
+                return new ConcreteBeamConverterCoordinationView(concrete);
+            if (objAS is ASMB.BentBeamBase bent)
+                return new BeamCurvedConverterCoordinationView(bent);
+            if (objAS is ASMB.PolyBeam poly)
+                return new BeamPolyConverterCoordinationView(poly);
+            if (objAS is ASMB.CompoundBeam)
+                return null;
+            return new BeamConverterCoordinationView(objAS as ASMB.Beam);
+        }
+
         /// <summary>
         /// Order matters: the subtypes are tested before Plate, so a folded plate, footing or wall
         /// that is also a plate gets its own converter. Slab is tested last and is reached only

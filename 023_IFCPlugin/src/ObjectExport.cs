@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using EbInstanceModel;
 using Autodesk.AdvanceSteel.CADAccess;
+using Autodesk.AdvanceSteel.Export.IFC;
 
 namespace IFCPlugin
 {

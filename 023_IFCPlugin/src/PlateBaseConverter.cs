@@ -2,13 +2,10 @@ using System;
 using System.Collections.Generic;
 using EbInstanceModel;
 using Autodesk.AdvanceSteel.CADAccess;
-using Autodesk.AdvanceSteel.CADLink.StaticMethods;
 using Autodesk.AdvanceSteel.ConstructionTypes;
-using Autodesk.AdvanceSteel.DotNetRoots.Units;
 using Autodesk.AdvanceSteel.Geometry;
 using Autodesk.AdvanceSteel.Modelling;
 using IFC2X3;
-using Autodesk.AdvanceSteel.Modeler.BodyContext;
 
 namespace IFCPlugin
 {

@@ -1,32 +1,20 @@
 using System;
-using EbInstanceModel = EbInstanceModel.EarlyBindingInstanceModel;
+using EbInstanceModel;
 using EBIMColl = System.Collections.Generic;
-using IFC = IFC2X3;
-using ASOM = Autodesk.AdvanceSteel.ObjectManager;
-using ASTD = Autodesk.AdvanceSteel.ModelDocumentation;
-using ASAD = Autodesk.AdvanceSteel.Arrangement;
 using ASCT = Autodesk.AdvanceSteel.ConstructionTypes;
-using ASLD = Autodesk.AdvanceSteel.LookupDatabase;
-using ASAM = Autodesk.AdvanceSteel.AnalyticalModel;
 using ASGE = Autodesk.AdvanceSteel.Geometry;
-using ASGT = Autodesk.AdvanceSteel.Geometry.Topology;
 using ASMB = Autodesk.AdvanceSteel.Modelling;
 using ASCR = Autodesk.AdvanceSteel.CADAccess;
-using ASCN = Autodesk.AdvanceSteel.Contour;
-using ASAE = Autodesk.AdvanceSteel.Applications;
-using ASAR = Autodesk.AdvanceSteel.Arrangement;
 using ASME = Autodesk.AdvanceSteel.Modeler;
-using ASAPP = Autodesk.AdvanceSteel.Applications;
 
 using System.Windows;
 
 
 namespace IFCPlugin
 {
-    using static EbInstanceModel;
 
     /// <summary>
-    /// <see cref="ASMB.Plate"/> to <see cref="IFC.IfcPlate"/> <see cref="IConverter"/> abstract class.
+    /// <see cref="ASMB.Plate"/> to <see cref="IFC2X3.IfcPlate"/> <see cref="IConverter"/> abstract class.
     /// </summary>
     internal abstract class PlateConverter : PlateBaseConverter
     {
@@ -42,21 +30,21 @@ namespace IFCPlugin
         /// Writes Pset_PlateCommon, and only when the product is an IfcPlate. Only Reference has a
         /// value, the plate's single part position number; the others are listed with null values.
         /// </summary>
-        protected override void AddProperties(IFC.IfcProduct ifcElem)
+        protected override void AddProperties(IFC2X3.IfcProduct ifcElem)
         {
-            IFC.IfcUnit unit = new IFC.IfcUnit();
+            IFC2X3.IfcUnit unit = new IFC2X3.IfcUnit();
 
             var plate = ASObject as ASMB.Plate;
 
-            if (ifcElem is IFC.IfcPlate)
+            if (ifcElem is IFC2X3.IfcPlate)
             {
-                var listProp = new EBIMColl.List<IFC.IfcProperty>();
+                var listProp = new EBIMColl.List<IFC2X3.IfcProperty>();
 
                 // "Reference" IfcIdentifier
                 listProp.Add(PropertiesUtils.CreatePropertySingleValue(
                     "Reference",
                     null,
-                    typeof(IFC.IfcIdentifier),
+                    typeof(IFC2X3.IfcIdentifier),
                     plate.GetSinglePartPositionNumber(),
                     unit));
 
@@ -64,7 +52,7 @@ namespace IFCPlugin
                 listProp.Add(PropertiesUtils.CreatePropertySingleValue(
                     "IsExternal",
                     null,
-                    typeof(IFC.IfcBoolean),
+                    typeof(IFC2X3.IfcBoolean),
                     null,
                     unit));
 
@@ -72,7 +60,7 @@ namespace IFCPlugin
                 listProp.Add(PropertiesUtils.CreatePropertySingleValue(
                     "LoadBearing",
                     null,
-                    typeof(IFC.IfcBoolean),
+                    typeof(IFC2X3.IfcBoolean),
                     null,
                     unit));
 
@@ -80,7 +68,7 @@ namespace IFCPlugin
                 listProp.Add(PropertiesUtils.CreatePropertySingleValue(
                     "AcousticRating",
                     null,
-                    typeof(IFC.IfcLabel),
+                    typeof(IFC2X3.IfcLabel),
                     null,
                     unit));
 
@@ -88,7 +76,7 @@ namespace IFCPlugin
                 listProp.Add(PropertiesUtils.CreatePropertySingleValue(
                     "FireRating",
                     null,
-                    typeof(IFC.IfcLabel),
+                    typeof(IFC2X3.IfcLabel),
                     null,
                     unit));
 
@@ -96,19 +84,19 @@ namespace IFCPlugin
                 listProp.Add(PropertiesUtils.CreatePropertySingleValue(
                     "ThermalTransmittance",
                     null,
-                    typeof(IFC.IfcThermalTransmittanceMeasure),
+                    typeof(IFC2X3.IfcThermalTransmittanceMeasure),
                     null,
                     unit));
 
                 // Pset_PlateCommon pset for IfcPlate
-                var pset = new IFC.IfcPropertySetDefinition();
+                var pset = new IFC2X3.IfcPropertySetDefinition();
                 // The earlier new definition is discarded; only the created set is used.
                 pset = PropertiesUtils.CreatePropertySet("Pset_PlateCommon", null, listProp);
 
                 RelDefinesByPropertiesIFC.SetRelDefinesByProperties(
                     null,
                     null,
-                    new System.Collections.Generic.List<IFC.IfcObject> { ifcElem },
+                    new System.Collections.Generic.List<IFC2X3.IfcObject> { ifcElem },
                     pset);
             }
         }
@@ -124,17 +112,17 @@ namespace IFCPlugin
         public FootingIsolatedConverterCoordinationView(ASMB.FootingIsolated obj) : base(obj)
         {
         }
-        protected override IFC.IfcProduct CreateIfcProduct()
+        protected override IFC2X3.IfcProduct CreateIfcProduct()
         {
             var plate = ASObject as ASMB.FootingIsolated;
-            var ifcFac = new IfcRootElementFactory<IFC.IfcFooting>();
+            var ifcFac = new IfcRootElementFactory<IFC2X3.IfcFooting>();
 
             // The footing's role becomes the element name, with "-" passed alongside it, and the
             // id comes from the footing object.
             return ifcFac.MakeElement(plate.Role, "-", ContextIFC.Instance.GetIfcGloballyUniqueId(plate));
         }
 
-        protected override void AddProperties(IFC.IfcProduct ifcElem)
+        protected override void AddProperties(IFC2X3.IfcProduct ifcElem)
         {
         }
     }
@@ -149,28 +137,28 @@ namespace IFCPlugin
         {
         }
 
-        protected override IFC.IfcProduct CreateIfcProduct()
+        protected override IFC2X3.IfcProduct CreateIfcProduct()
         {
             var wall = ASObject as ASMB.Wall;
-            var ifcFac = new IfcRootElementFactory<IFC.IfcWall>();
+            var ifcFac = new IfcRootElementFactory<IFC2X3.IfcWall>();
             return ifcFac.MakeElement(wall.Role, "-", ContextIFC.Instance.GetIfcGloballyUniqueId(wall));
         }
-        protected override void AddProperties(IFC.IfcProduct ifcElem)
+        protected override void AddProperties(IFC2X3.IfcProduct ifcElem)
         {
-            IFC.IfcUnit unit = new IFC.IfcUnit();
+            IFC2X3.IfcUnit unit = new IFC2X3.IfcUnit();
 
             var wall = ASObject as ASMB.Wall;
 
             // A product created as some other type gets no property set.
-            if (ifcElem is IFC.IfcWall)
+            if (ifcElem is IFC2X3.IfcWall)
             {
-                var listProp = new EBIMColl.List<IFC.IfcProperty>();
+                var listProp = new EBIMColl.List<IFC2X3.IfcProperty>();
 
                 // "Reference" IfcIdentifier
                 listProp.Add(PropertiesUtils.CreatePropertySingleValue(
                     "Reference",
                     null,
-                    typeof(IFC.IfcIdentifier),
+                    typeof(IFC2X3.IfcIdentifier),
                     wall.GetSinglePartPositionNumber(),
                     unit));
 
@@ -178,7 +166,7 @@ namespace IFCPlugin
                 listProp.Add(PropertiesUtils.CreatePropertySingleValue(
                     "AcousticRating",
                     null,
-                    typeof(IFC.IfcLabel),
+                    typeof(IFC2X3.IfcLabel),
                     null,
                     unit));
 
@@ -186,7 +174,7 @@ namespace IFCPlugin
                 listProp.Add(PropertiesUtils.CreatePropertySingleValue(
                     "FireRating",
                     null,
-                    typeof(IFC.IfcLabel),
+                    typeof(IFC2X3.IfcLabel),
                     null,
                     unit));
 
@@ -194,7 +182,7 @@ namespace IFCPlugin
                 listProp.Add(PropertiesUtils.CreatePropertySingleValue(
                     "Combustible",
                     null,
-                    typeof(IFC.IfcBoolean),
+                    typeof(IFC2X3.IfcBoolean),
                     null,
                     unit));
 
@@ -202,7 +190,7 @@ namespace IFCPlugin
                 listProp.Add(PropertiesUtils.CreatePropertySingleValue(
                     "SurfaceSpreadOfFlame",
                     null,
-                    typeof(IFC.IfcLabel),
+                    typeof(IFC2X3.IfcLabel),
                     null,
                     unit));
 
@@ -210,7 +198,7 @@ namespace IFCPlugin
                 listProp.Add(PropertiesUtils.CreatePropertySingleValue(
                     "ThermalTransmittance",
                     null,
-                    typeof(IFC.IfcThermalTransmittanceMeasure),
+                    typeof(IFC2X3.IfcThermalTransmittanceMeasure),
                     null,
                     unit));
 
@@ -218,7 +206,7 @@ namespace IFCPlugin
                 listProp.Add(PropertiesUtils.CreatePropertySingleValue(
                     "IsExternal",
                     null,
-                    typeof(IFC.IfcBoolean),
+                    typeof(IFC2X3.IfcBoolean),
                     null,
                     unit));
 
@@ -226,7 +214,7 @@ namespace IFCPlugin
                 listProp.Add(PropertiesUtils.CreatePropertySingleValue(
                     "ExtendToStructure",
                     null,
-                    typeof(IFC.IfcBoolean),
+                    typeof(IFC2X3.IfcBoolean),
                     null,
                     unit));
 
@@ -234,7 +222,7 @@ namespace IFCPlugin
                 listProp.Add(PropertiesUtils.CreatePropertySingleValue(
                     "LoadBearing",
                     null,
-                    typeof(IFC.IfcBoolean),
+                    typeof(IFC2X3.IfcBoolean),
                     null,
                     unit));
 
@@ -242,19 +230,19 @@ namespace IFCPlugin
                 listProp.Add(PropertiesUtils.CreatePropertySingleValue(
                     "Compartmentation",
                     null,
-                    typeof(IFC.IfcBoolean),
+                    typeof(IFC2X3.IfcBoolean),
                     null,
                     unit));
 
                 // Pset_WallCommon pset for IfcWall
-                var pset = new IFC.IfcPropertySetDefinition();
+                var pset = new IFC2X3.IfcPropertySetDefinition();
                 // The earlier new definition is discarded; only the created set is used.
                 pset = PropertiesUtils.CreatePropertySet("Pset_WallCommon", null, listProp);
 
                 RelDefinesByPropertiesIFC.SetRelDefinesByProperties(
                     null,
                     null,
-                    new System.Collections.Generic.List<IFC.IfcObject> { ifcElem },
+                    new System.Collections.Generic.List<IFC2X3.IfcObject> { ifcElem },
                     pset);
             }
         }

@@ -1,7 +1,6 @@
 using Autodesk.AdvanceSteel.Modelling;
 using IFC2X3;
 using Autodesk.AdvanceSteel.ConstructionTypes;
-using Autodesk.AdvanceSteel.CADLink;
 
 namespace IFCPlugin
 {

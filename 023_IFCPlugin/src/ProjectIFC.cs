@@ -6,10 +6,6 @@ using Autodesk.AdvanceSteel.Modelling;
 using Autodesk.AdvanceSteel.Modeler;
 using Autodesk.AdvanceSteel.Geometry;
 using EbInstanceModel;
-using Autodesk.AdvanceSteel.Arithmetic;
-using ASDataObjects;
-using Autodesk.AdvanceSteel.Exceptions;
-using Autodesk.AdvanceSteel.ConstructionMapping;
 
 namespace IFCPlugin
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Windows.Media.Media3D;
 
 using IFC2X3;
 using Autodesk.AdvanceSteel.Modeler;

@@ -1,9 +1,30 @@
+using System.Collections.Generic;
+using IFC2X3;
+
 namespace IFCPlugin
 {
     /// <summary>
-    /// Currently has no members.
+    /// Links a property set to the objects it describes.
     /// </summary>
     internal class RelDefinesByPropertiesIFC
     {
+        /// <summary>
+        /// A null set (e.g. a material the database does not know) gives no relation.
+        /// </summary>
+        public static void SetRelDefinesByProperties(string name, string description, List<IfcObject> relatedObjects, IfcPropertySetDefinition propertySet)
+        {
+            if (propertySet == null)
+                return;
+            var rel = new IfcRelDefinesByProperties
+            {
+                GlobalId = ContextIFC.Instance.GetIfcGloballyUniqueId(),
+                OwnerHistory = ContextIFC.Instance.IfcOwnerHistory,
+                Name = name,
+                Description = description,
+                RelatedObjects = new List<IfcObject>(relatedObjects),
+                RelatingPropertyDefinition = propertySet
+            };
+            EbInstanceModel.EarlyBindingInstanceModel.Add(rel);
+        }
     }
 }

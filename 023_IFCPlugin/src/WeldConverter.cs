@@ -90,6 +90,29 @@ namespace IFCPlugin
       return ifcElem;
     }
 
+    /// <summary>
+    /// The weld as geometry in model coordinates: its points as one polyline (a weld line), or the
+    /// single point of a weld point, in a "GeometricSet" body representation.
+    /// </summary>
+    protected IfcProductRepresentation BuildRepresentation(WeldPattern weld)
+    {
+      weld.GetWeldPoints(out Point3d[] points);
+      var geomSet = new IfcGeometricSet { Elements = new List<IfcGeometricSetSelect>() };
+      if (points.Length > 1)
+        geomSet.Elements.Add(new IfcGeometricSetSelect { AIfcCurve = new IfcPolyline { Points = points.ToIfcCartesianPoints() } });
+      else if (points.Length == 1)
+        geomSet.Elements.Add(new IfcGeometricSetSelect { AIfcPoint = points[0].ToIfcCartesianPoint() });
+
+      var shape = new IfcShapeRepresentation
+      {
+        ContextOfItems = ContextIFC.Instance.IfcGeometricRepresentationContext,
+        RepresentationIdentifier = "Body",
+        RepresentationType = "GeometricSet",
+        Items = new List<IfcRepresentationItem> { geomSet }
+      };
+      return new IfcProductDefinitionShape { Representations = new List<IfcRepresentation> { shape } };
+    }
+
     public override FilerObject.eObjectType GetElementType()
     {
       return FilerObject.eObjectType.kWeldPattern;

@@ -1,0 +1,174 @@
+// Stand-in for the steel-modelling host's connecting objects (bolt patterns, welds, connectors),
+// grids and special parts.
+using System.Collections.Generic;
+using System.Linq;
+using Autodesk.AdvanceSteel.CADAccess;
+using Autodesk.AdvanceSteel.ConstructionTypes;
+using Autodesk.AdvanceSteel.Geometry;
+using Autodesk.AdvanceSteel.Modeler;
+
+namespace Autodesk.AdvanceSteel.Modelling
+{
+  public abstract class BoltPattern : AtomicElement
+  {
+    protected override IEnumerable<eObjectType> ObjectTypes => base.ObjectTypes.Append(eObjectType.kBoltPattern);
+  }
+
+  public abstract class ScrewBoltPattern : BoltPattern
+  {
+    protected ScrewBoltPattern() { Material = "8.8"; Role = "Bolt"; }
+    public double ScrewDiameter { get; set; } = 20;
+    public double ScrewLength { get; set; } = 60;
+    public string Standard { get; set; } = "DIN 6914";
+    public string BoltAssembly { get; set; } = "Set";
+    /// <summary>The bolts' direction: from the head towards the tip is -Normal.</summary>
+    public Vector3d Normal { get; set; } = Vector3d.kZAxis;
+
+    /// <summary>The bolt midpoints (head side) in world coordinates.</summary>
+    public abstract void GetMidpoints(out Point3d[] points);
+
+    /// <summary>Each bolt as an eight-sided prism of the screw diameter and length.</summary>
+    protected override IEnumerable<ModelerBody> GetBodies()
+    {
+      GetMidpoints(out var pts);
+      var n = new Vector3d(Normal).Normalize();
+      Vector3d u = n.GetPerpVector(), v = n.CrossProduct(u);
+      foreach (var p in pts)
+      {
+        var ring = Enumerable.Range(0, 8).Select(i => p + (u * System.Math.Cos(i * System.Math.PI / 4) + v * System.Math.Sin(i * System.Math.PI / 4)) * (ScrewDiameter / 2)).ToList();
+        yield return ModelerBody.CreatePrism(ring, n * -ScrewLength);
+      }
+    }
+
+    protected override IEnumerable<eObjectType> ObjectTypes => base.ObjectTypes.Append(eObjectType.kScrewBoltPattern);
+  }
+
+  /// <summary>Bolts in a rectangle from the first to the second corner, Nx by Ny of them.</summary>
+  public class FinitRectScrewBoltPattern : ScrewBoltPattern
+  {
+    private readonly Point3d _pt1, _pt2;
+    private readonly Vector3d _vx, _vy;
+    public FinitRectScrewBoltPattern(Point3d pt1, Point3d pt2, Vector3d vx, Vector3d vy)
+    {
+      _pt1 = pt1; _pt2 = pt2; _vx = new Vector3d(vx).Normalize(); _vy = new Vector3d(vy).Normalize();
+      Normal = _vx.CrossProduct(_vy);
+    }
+    public int Nx { get; set; } = 2;
+    public int Ny { get; set; } = 2;
+
+    public override void GetMidpoints(out Point3d[] points)
+    {
+      var d = _pt2 - _pt1;
+      double lx = d.DotProduct(_vx), ly = d.DotProduct(_vy);
+      var list = new List<Point3d>();
+      for (int i = 0; i < Nx; i++)
+        for (int j = 0; j < Ny; j++)
+          list.Add(_pt1 + _vx * (Nx > 1 ? lx * i / (Nx - 1) : 0) + _vy * (Ny > 1 ? ly * j / (Ny - 1) : 0));
+      points = list.ToArray();
+    }
+  }
+
+  public abstract class WeldPattern : AtomicElement
+  {
+    public enum eSeamPosition { kUpperSeam, kLowerSeam }
+    public enum eWeldType { kNone = 0, kFillet = 10, kButt = 20 }
+
+    protected WeldPattern() { Role = "Weld"; }
+    public Matrix3d CS { get; protected set; } = new Matrix3d();
+    public string AdditionalData { get; set; } = "";
+    public double MainEffectiveThroat { get; set; } = 4;
+    public double Thickness { get; set; } = 4;
+    public abstract double Length { get; }
+    public eWeldType UpperWeldType { get; set; } = eWeldType.kFillet;
+    public eWeldType GetWeldType(eSeamPosition position) => position == eSeamPosition.kUpperSeam ? UpperWeldType : eWeldType.kNone;
+
+    /// <summary>The points of the weld in world coordinates: one for a weld point, the path for a weld line.</summary>
+    public abstract void GetWeldPoints(out Point3d[] points);
+
+    protected override IEnumerable<eObjectType> ObjectTypes => base.ObjectTypes.Append(eObjectType.kWeldPattern);
+  }
+
+  public class WeldPoint : WeldPattern
+  {
+    public WeldPoint(Point3d position, Vector3d vx, Vector3d vy)
+    {
+      CS = new Matrix3d().SetCoordSystem(position, vx, vy, vx.CrossProduct(vy));
+    }
+    public override double Length => 0;
+    public override void GetWeldPoints(out Point3d[] points)
+    {
+      CS.GetCoordSystem(out var o, out _, out _, out _);
+      points = new[] { o };
+    }
+  }
+
+  public class WeldLine : WeldPattern
+  {
+    private readonly Point3d[] _path;
+    public WeldLine(Point3d[] path, Vector3d normal)
+    {
+      _path = path;
+      var x = (path[1] - path[0]).Normalize();
+      CS = new Matrix3d().SetCoordSystem(path[0], x, normal.CrossProduct(x), normal);
+    }
+    public override double Length => Enumerable.Range(1, _path.Length - 1).Sum(i => _path[i - 1].DistanceTo(_path[i]));
+    public override void GetWeldPoints(out Point3d[] points) => points = _path.Select(p => new Point3d(p)).ToArray();
+  }
+
+  /// <summary>A stud or similar connector: a cylinder of the given diameter and length.</summary>
+  public class Connector : AtomicElement
+  {
+    private readonly Point3d _position;
+    private readonly Vector3d _direction;
+    public Connector(Point3d position, Vector3d direction, double diameter, double length)
+    {
+      _position = position; _direction = new Vector3d(direction).Normalize(); Diameter = diameter; Length = length; Role = "Connector";
+    }
+    public double Diameter { get; set; }
+    public double Length { get; set; }
+    protected override IEnumerable<ModelerBody> GetBodies()
+    {
+      Vector3d u = _direction.GetPerpVector(), v = _direction.CrossProduct(u);
+      var ring = Enumerable.Range(0, 8).Select(i => _position + (u * System.Math.Cos(i * System.Math.PI / 4) + v * System.Math.Sin(i * System.Math.PI / 4)) * (Diameter / 2)).ToList();
+      yield return ModelerBody.CreatePrism(ring, _direction * Length);
+    }
+    protected override IEnumerable<eObjectType> ObjectTypes => base.ObjectTypes.Append(eObjectType.kConnectorEntity);
+  }
+
+  /// <summary>A box-shaped part of its own geometry, placed by a coordinate system.</summary>
+  public class SpecialPart : AtomicElement
+  {
+    private readonly Matrix3d _cs;
+    private readonly Vector3d _size;
+    public SpecialPart(Matrix3d cs, Vector3d size) { _cs = cs; _size = size; Role = "SpecialPart"; }
+    protected override IEnumerable<ModelerBody> GetBodies()
+    {
+      var corners = new[] { new Point3d(0, 0, 0), new Point3d(_size.x, 0, 0), new Point3d(_size.x, _size.y, 0), new Point3d(0, _size.y, 0) };
+      _cs.GetCoordSystem(out _, out _, out _, out var z);
+      yield return ModelerBody.CreatePrism(corners.Select(p => p.TransformBy(_cs)).ToList(), z.Normalize() * _size.z);
+    }
+    protected override IEnumerable<eObjectType> ObjectTypes => base.ObjectTypes.Append(eObjectType.kSpecialPart);
+  }
+
+  public class GridElement
+  {
+    public enum eLocation { kTop, kBottom }
+    private readonly Point3d _start, _end;
+    private readonly string _text;
+    internal GridElement(string text, Point3d start, Point3d end) { _text = text; _start = start; _end = end; }
+    /// <summary>The axis line, in grid coordinates, transformed by the given matrix.</summary>
+    public void GetCurve(ref Curve3d curve, Matrix3d mat) => curve = new LineSeg3d(new Point3d(_start).TransformBy(mat), new Point3d(_end).TransformBy(mat));
+    public string GetTextAt(eLocation location) => _text;
+  }
+
+  /// <summary>A building grid: named axis lines in the grid's own coordinate system.</summary>
+  public class Grid : FilerObject
+  {
+    private readonly List<GridElement> _elements = new List<GridElement>();
+    public Grid(Matrix3d cs) { CS = cs; }
+    public Matrix3d CS { get; set; }
+    public void AddAxis(string text, Point3d start, Point3d end) => _elements.Add(new GridElement(text, start, end));
+    public void GetAllElements(ref GridElement[] elements) => elements = _elements.ToArray();
+    protected override IEnumerable<eObjectType> ObjectTypes => base.ObjectTypes.Append(eObjectType.kGrid);
+  }
+}

@@ -1,0 +1,105 @@
+// Stand-in for the steel-modelling host's plates and plate-like parts (walls, slabs, footings):
+// a contour in a plane, extruded by the thickness.
+using System.Collections.Generic;
+using System.Linq;
+using Autodesk.AdvanceSteel.CADAccess;
+using Autodesk.AdvanceSteel.ConstructionTypes;
+using Autodesk.AdvanceSteel.Geometry;
+using Autodesk.AdvanceSteel.Modeler;
+
+namespace Autodesk.AdvanceSteel.Modelling
+{
+  public abstract class PlateBase : MainAlias
+  {
+    private Point3d[] _contour;
+
+    /// <summary>A plate of the given contour (points in the plane, world coordinates).</summary>
+    protected PlateBase(Plane plane, Point3d[] contour, double thickness)
+    {
+      CS = plane.GetCoordSystem();
+      _contour = contour.Select(p => new Point3d(p)).ToArray();
+      Thickness = thickness;
+      Role = "Plate";
+    }
+
+    /// <summary>A rectangle of the two side lengths, centred on the given point.</summary>
+    protected PlateBase(Plane plane, Point3d center, double sideX, double sideY)
+      : this(plane, Rectangle(plane, center, sideX, sideY), 0) { }
+
+    private static Point3d[] Rectangle(Plane plane, Point3d c, double sx, double sy)
+    {
+      Vector3d x = plane.XAxis * (sx / 2), y = plane.YAxis * (sy / 2);
+      return new[] { c - x - y, c + x - y, c + x + y, c - x + y };
+    }
+
+    public Matrix3d CS { get; set; }
+    public double Thickness { get; set; }
+    /// <summary>Where the plate lies against its plane: 0 on the positive side, 1 on the negative side.</summary>
+    public double Portioning { get; set; }
+    public bool TopIsZPositive { get; set; } = true;
+
+    public Vector3d PlateNormal
+    {
+      get { CS.GetCoordSystem(out _, out _, out _, out var z); return z; }
+    }
+
+    /// <summary>The outer contour expressed in the given coordinate system.</summary>
+    public Polyline3d GetOuterContour(Matrix3d cs)
+    {
+      var inv = cs.GetInverse();
+      return new Polyline3d(_contour.Select(p => new Point3d(p).TransformBy(inv)).ToArray(), null, true, false);
+    }
+
+    protected override IEnumerable<ModelerBody> GetBodies()
+    {
+      var n = PlateNormal;
+      double bottom = (Portioning - 1) * Thickness * (TopIsZPositive ? 1 : -1);
+      var baseContour = _contour.Select(p => p + n * bottom).ToList();
+      yield return ModelerBody.CreatePrism(baseContour, n * (TopIsZPositive ? Thickness : -Thickness));
+    }
+
+    protected override IEnumerable<eObjectType> ObjectTypes => base.ObjectTypes.Append(eObjectType.eContourPlate);
+  }
+
+  public class Plate : PlateBase
+  {
+    public Plate(Plane plane, Point3d[] contour, double thickness) : base(plane, contour, thickness) { }
+    public Plate(Plane plane, Point3d center, double sideX, double sideY) : base(plane, center, sideX, sideY) { Thickness = 10; }
+    protected override IEnumerable<eObjectType> ObjectTypes => base.ObjectTypes.Append(eObjectType.kPlate);
+  }
+
+  /// <summary>A plate folded along its edges; its geometry is the bodies of its flat segments.</summary>
+  public class FoldedPlate : Plate
+  {
+    private readonly List<Plate> _segments = new List<Plate>();
+    public FoldedPlate(Plane plane, Point3d[] contour, double thickness) : base(plane, contour, thickness) { _segments.Add(new Plate(plane, contour, thickness)); }
+    public void AddSegment(Plane plane, Point3d[] contour) => _segments.Add(new Plate(plane, contour, Thickness));
+    protected override IEnumerable<ModelerBody> GetBodies()
+    {
+      foreach (var s in _segments)
+      {
+        s.GetModelerBodyList(BodyContext.eBodyContext.kModel, out var bodies);
+        foreach (var b in bodies) yield return b;
+      }
+    }
+    protected override IEnumerable<eObjectType> ObjectTypes => base.ObjectTypes.Append(eObjectType.kPlateFolded);
+  }
+
+  public class Wall : Plate
+  {
+    public Wall(Plane plane, Point3d center, double sideX, double sideY) : base(plane, center, sideX, sideY) { Thickness = 200; Material = "Concrete"; Role = "Wall"; }
+    protected override IEnumerable<eObjectType> ObjectTypes => base.ObjectTypes.Append(eObjectType.kWall);
+  }
+
+  public class Slab : PlateBase
+  {
+    public Slab(Plane plane, Point3d center, double sideX, double sideY) : base(plane, center, sideX, sideY) { Thickness = 200; Material = "Concrete"; Role = "Slab"; }
+    protected override IEnumerable<eObjectType> ObjectTypes => base.ObjectTypes.Append(eObjectType.kSlab);
+  }
+
+  public class FootingIsolated : Plate
+  {
+    public FootingIsolated(Plane plane, Point3d center, double sideX, double sideY) : base(plane, center, sideX, sideY) { Thickness = 500; Material = "Concrete"; Role = "Footing"; }
+    protected override IEnumerable<eObjectType> ObjectTypes => base.ObjectTypes.Append(eObjectType.kFootingIsolated);
+  }
+}
