@@ -41,7 +41,8 @@ namespace Autodesk.AdvanceSteel.CADAccess
       kAny, kAnnotativeText, kFeatureLine, kArc, kPolyline, kPolyline2d, kPolyline3d, kLine, kMText, kText,
       kAdWallFoundation, kBeamBaseEntity, kBeamStraight, kBeamBent, kBeamPolyEntity, kBeamCompound, kConcreteBeam,
       eContourPlate, kPlate, kPlateFolded, kWall, kSlab, kFootingIsolated, kWeldPattern, kBoltPattern, kScrewBoltPattern,
-      kConnectorEntity, kGrid, kSpecialPart, kAssemblySubEntity, kFeature, kLevel, kStructure
+      kConnectorEntity, kGrid, kSpecialPart, kAssemblySubEntity, kFeature, kLevel, kStructure,
+      kBeam, kProfile, kDetailIfc, kRebar, kOther
     }
 
     private static readonly Dictionary<long, Guid> _uniqueIds = new Dictionary<long, Guid>();
