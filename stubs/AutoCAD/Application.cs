@@ -13,13 +13,10 @@ namespace Autodesk.AutoCAD.DatabaseServices
   {
     public string Filename { get; internal set; } = "Drawing1.dwg";
 
-    /// <summary>Raised by SaveAs with the new path, so the drawing's owner can write its objects.</summary>
-    public static event Action<Database, string> Saving;
-
+    /// <summary>Saving gives the drawing its new file name (the objects stay with the steel-modelling host).</summary>
     public void SaveAs(string fileName, DwgVersion version)
     {
       Filename = fileName;
-      Saving?.Invoke(this, fileName);
     }
   }
 }
@@ -43,9 +40,6 @@ namespace Autodesk.AutoCAD.ApplicationServices
     private readonly List<Document> _docs = new List<Document>();
     private int _count;
 
-    /// <summary>Raised when a document is opened or created, so the drawing's owner can load it.</summary>
-    public event Action<Document> DocumentOpened;
-
     public Document MdiActiveDocument { get; private set; }
     public Document CurrentDocument => MdiActiveDocument;
 
@@ -65,7 +59,6 @@ namespace Autodesk.AutoCAD.ApplicationServices
     {
       _docs.Add(doc);
       MdiActiveDocument = doc;
-      DocumentOpened?.Invoke(doc);
       return doc;
     }
 

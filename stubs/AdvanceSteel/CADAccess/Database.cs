@@ -81,7 +81,8 @@ namespace Autodesk.AdvanceSteel.CADAccess
     private static readonly SortedDictionary<long, FilerObject> _objects = new SortedDictionary<long, FilerObject>();
     private static long _nextHandle = 0x100;
 
-    internal static IEnumerable<FilerObject> Objects => _objects.Values;
+    /// <summary>Every object of the drawing.</summary>
+    public static IEnumerable<FilerObject> Objects => _objects.Values;
 
     internal static void Write(FilerObject obj)
     {
