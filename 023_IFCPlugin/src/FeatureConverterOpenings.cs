@@ -17,13 +17,22 @@ namespace IFCPlugin
       var openings = new List<IfcOpeningElement>();
       foreach (Polyline3d contour in recipe.Contours)
       {
-        var solid = new IfcExtrudedAreaSolid
-        {
-          SweptArea = new IfcArbitraryClosedProfileDef
+        // A round hole is a circle profile at the hole position; any other contour an arbitrary one.
+        IfcProfileDef profile = contour.IsCircle
+          ? new IfcCircleProfileDef
+          {
+            ProfileType = IfcProfileTypeEnum.AREA,
+            Position = new IfcAxis2Placement2D { Location = contour.VertexInformation[0].Center.ToIfcCartesianPoint2D() },
+            Radius = contour.VertexInformation[0].Radius
+          }
+          : new IfcArbitraryClosedProfileDef
           {
             ProfileType = IfcProfileTypeEnum.AREA,
             OuterCurve = contour.GetIfcCurve()
-          },
+          };
+        var solid = new IfcExtrudedAreaSolid
+        {
+          SweptArea = profile,
           Position = new IfcAxis2Placement3D(new IfcCartesianPoint(0, 0, 0)),
           ExtrudedDirection = new IfcDirection(0, 0, 1),
           Depth = recipe.Depth

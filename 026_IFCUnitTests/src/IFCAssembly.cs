@@ -47,7 +47,7 @@ namespace IFCUnitTests
 		}
 
 		[ClassCleanup]
-		public void ClassCleanup()
+		public static void ClassCleanup()
 		{
 			EbInstanceModel.EarlyBindingInstanceModel.Reset();
 			Utilities.Cleanup();

@@ -1,5 +1,4 @@
 using Autodesk.AdvanceSteel.CADAccess;
-using Autodesk.AdvanceSteel.Core;
 using Autodesk.AdvanceSteel.Geometry;
 using Autodesk.AdvanceSteel.DocumentManagement;
 using Autodesk.AdvanceSteel.Application;
@@ -44,7 +43,7 @@ namespace IFCUnitTests
     }
 
     [ClassCleanup]
-    public void Cleanup()
+    public static void Cleanup()
     {
       Utilities.Cleanup();
 
@@ -68,7 +67,7 @@ namespace IFCUnitTests
 
             InitializeProjectData("MyTestProjectName", "MyTestBuildingName");
 
-            ExportCurrModel(IFCPlugin.ViewType.Coordination);
+            ExportCurrModel(IFCPlugin.ViewType.kCoordination);
           }
           break;
 
@@ -88,7 +87,7 @@ namespace IFCUnitTests
             // other name.
             InitializeProjectData("", "");
 
-            ExportCurrModel(IFCPlugin.ViewType.Coordination);
+            ExportCurrModel(IFCPlugin.ViewType.kCoordination);
           }
           break;
 
@@ -117,14 +116,14 @@ namespace IFCUnitTests
       {
         var projData = ProjectDataManager.GetProjectData();
 
-        projData.SetData(ProjectData.eID.kProjectName, _strProjectName);
-        projData.SetData(ProjectData.eID.kBuildingName, _strBuildingName);
+        projData.SetData(ProjectData.eID.PROJECT_NAME, _strProjectName);
+        projData.SetData(ProjectData.eID.BUILDING_NAME, _strBuildingName);
       }
 
       DocumentManager.UnlockCurrentDocument();
     }
 
-    private void ExportCurrModel(IFCPlugin.ViewType viewType = IFCPlugin.ViewType.DesignTransfer)
+    private void ExportCurrModel(IFCPlugin.ViewType viewType = IFCPlugin.ViewType.kFabrication)
     {
       // The export command works from the saved drawing at this path, so the model is saved before
       // the command runs.
@@ -134,11 +133,11 @@ namespace IFCUnitTests
 
       switch (viewType)
       {
-        case IFCPlugin.ViewType.DesignTransfer:
+        case IFCPlugin.ViewType.kFabrication:
           strCmd = "IFCExport ";
           break;
 
-        case IFCPlugin.ViewType.Coordination:
+        case IFCPlugin.ViewType.kCoordination:
           strCmd = "IFCExportCV ";
           break;
 

@@ -10,20 +10,13 @@ using Autodesk.AdvanceSteel.DocumentManagement;
 using Autodesk.AdvanceSteel.CADAccess;
 using Autodesk.AdvanceSteel.Geometry;
 using Autodesk.AdvanceSteel.Connection;
-using Autodesk.AdvanceSteel.AnalyticalModel;
 using Autodesk.AdvanceSteel.Modelling;
 using Autodesk.AdvanceSteel.ConstructionTypes;
-using Autodesk.AdvanceSteel.ModelDataInterface.Fem;
-using Autodesk.AdvanceSteel.ModelDataInterface.Fem.TypeConversions;
 using Autodesk.AdvanceSteel.Profiles;
-using Autodesk.AdvanceSteel.Stability;
-using Autodesk.AdvanceSteel.Stability.Results;
 using Autodesk.AdvanceSteel.CADLink;
 
 using Autodesk.AdvanceSteel.Application; 
 using Autodesk.AdvanceSteel.CADLink.Database;
-using Autodesk.AdvanceSteel.CADLink.Editor;
-using Autodesk.AdvanceSteel.CADLink.Geometry;
 using AcadApp = Autodesk.AutoCAD.ApplicationServices.Core.Application;
 
 using Autodesk.AdvanceSteel.Utils;
@@ -66,11 +59,11 @@ namespace IFCUnitTests
         private const int plateLength = 300;
         private const int plateWidth = 200;
         private const int beamLength = 1000;
-        private int _nSilent;
-        private int _PostNumberSolution;
-        private int _SinglePartNumberingMethod;
-        private int _MainPartNumberingMethod;
-        private int _EPDMode;
+        private static int _nSilent;
+        private static int _PostNumberSolution;
+        private static int _SinglePartNumberingMethod;
+        private static int _MainPartNumberingMethod;
+        private static int _EPDMode;
 
         /// <summary>
         /// Initialization called before each test
@@ -129,7 +122,7 @@ namespace IFCUnitTests
         /// Cleanup called after Class
         /// </summary>
         [ClassCleanup()]
-        public void Cleanup()
+        public static void Cleanup()
         {
             Utilities.Cleanup();
 
@@ -500,7 +493,7 @@ namespace IFCUnitTests
                 case 2:
                     // Coordination view: the same model as IFC_FV_BeamAndPlates, but it is
                     // expected to export without assemblies or welds.
-                    ExportCurrModel(IFCPlugin.ViewType.kCoordinationView);
+                    ExportCurrModel(IFCPlugin.ViewType.kCoordination);
                     break;
                 case 3:
                     ImportModel();
@@ -546,7 +539,7 @@ namespace IFCUnitTests
             {
                 case 0:
                     CreateAssemblyModelForMVDTests();
-                    ExportCurrModel(IFCPlugin.ViewType.kCoordinationView);
+                    ExportCurrModel(IFCPlugin.ViewType.kCoordination);
                     break;
                 case 1:
                     ImportModel();
@@ -566,7 +559,7 @@ namespace IFCUnitTests
             {
                 case 0:
                     Utilities.CreateSlab();
-                    ExportCurrModel(IFCPlugin.ViewType.kCoordinationView);
+                    ExportCurrModel(IFCPlugin.ViewType.kCoordination);
                     break;
                 case 1:
                     ImportModel();
@@ -586,7 +579,7 @@ namespace IFCUnitTests
             {
                 case 0:
                     Utilities.CreateWall();
-                    ExportCurrModel(IFCPlugin.ViewType.kCoordinationView);
+                    ExportCurrModel(IFCPlugin.ViewType.kCoordination);
                     break;
                 case 1:
                     ImportModel();
@@ -606,7 +599,7 @@ namespace IFCUnitTests
             {
                 case 0:
                     Utilities.CreateIsolatedFooting();
-                    ExportCurrModel(IFCPlugin.ViewType.kCoordinationView);
+                    ExportCurrModel(IFCPlugin.ViewType.kCoordination);
                     break;
                 case 1:
                     ImportModel();
@@ -626,7 +619,7 @@ namespace IFCUnitTests
             {
                 case 0:
                     Utilities.CreateConcreteBeam();
-                    ExportCurrModel(IFCPlugin.ViewType.kCoordinationView);
+                    ExportCurrModel(IFCPlugin.ViewType.kCoordination);
                     break;
                 case 1:
                     ImportModel();
@@ -646,7 +639,7 @@ namespace IFCUnitTests
             {
                 case 0:
                     Utilities.CreateContinuousFooting();
-                    ExportCurrModel(IFCPlugin.ViewType.kCoordinationView);
+                    ExportCurrModel(IFCPlugin.ViewType.kCoordination);
                     break;
                 case 1:
                     ImportModel();
@@ -1232,17 +1225,17 @@ namespace IFCUnitTests
         /// trailing space in the command name separates it from the path. The IFC file is then
         /// expected at m_strPath + ".ifc", where ImportModel reads it.
         /// </summary>
-        private void ExportCurrModel(IFCPlugin.ViewType viewType = IFCPlugin.ViewType.kFullView)
+        private void ExportCurrModel(IFCPlugin.ViewType viewType = IFCPlugin.ViewType.kFabrication)
         {
             AcadApp.DocumentManager.MdiActiveDocument.Database.SaveAs(m_strPath, Autodesk.AutoCAD.DatabaseServices.DwgVersion.Current);
 
             string strCmd = "";
             switch (viewType)
             {
-                case IFCPlugin.ViewType.kFullView:
+                case IFCPlugin.ViewType.kFabrication:
                     strCmd = "IFCExport ";
                     break;
-                case IFCPlugin.ViewType.kCoordinationView:
+                case IFCPlugin.ViewType.kCoordination:
                     strCmd = "IFCExportCV ";
                     break;
                 default:

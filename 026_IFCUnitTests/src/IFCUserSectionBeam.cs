@@ -35,7 +35,7 @@ namespace IFCUnitTests
                     Autodesk.AdvanceSteel.DocumentManagement.DocumentManager.UnlockCurrentDocument();
                     // The product view maps to the "IFCExportCV" command. Only that view is
                     // exercised here, even though the method defaults to the manufacture view.
-                    ExportCurrModel(IFCPlugin.ViewType.PRODUCT_VIEW);
+                    ExportCurrModel(IFCPlugin.ViewType.kCoordination);
                 }
                 break;
                 case 1:
@@ -74,7 +74,7 @@ namespace IFCUnitTests
         }
 
         [ClassCleanup]
-        public void Cleanup()
+        public static void Cleanup()
         {
             Utilities.Cleanup();
             // Reset Early Binding Instance Model
@@ -84,7 +84,7 @@ namespace IFCUnitTests
 
         #endregion
         #region Private Methods
-        private void ExportCurrModel(IFCPlugin.ViewType viewType = IFCPlugin.ViewType.MANUFACTURE_VIEW)
+        private void ExportCurrModel(IFCPlugin.ViewType viewType = IFCPlugin.ViewType.kFabrication)
         {
             // Saves the drawing under the temp path first, so the export command writes its ".ifc"
             // file beside it using the same base name.
@@ -92,10 +92,10 @@ namespace IFCUnitTests
             string strCmd = "";
             switch (viewType)
             {
-                case IFCPlugin.ViewType.MANUFACTURE_VIEW:
+                case IFCPlugin.ViewType.kFabrication:
                     strCmd = "IFCExport ";
                     break;
-                case IFCPlugin.ViewType.PRODUCT_VIEW:
+                case IFCPlugin.ViewType.kCoordination:
                     strCmd = "IFCExportCV ";
                     break;
                 default:

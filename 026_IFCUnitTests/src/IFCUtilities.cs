@@ -10,7 +10,6 @@ using Autodesk.AdvanceSteel.ConstructionTypes;
 using Autodesk.AdvanceSteel.DocumentManagement;
 using Autodesk.AdvanceSteel.CADAccess;
 using Autodesk.AdvanceSteel.Connection;
-using Autodesk.AdvanceSteel.Contours;
 using Autodesk.AdvanceSteel.Arrangement;
 
 

@@ -5,13 +5,11 @@ using Application = Autodesk.AutoCAD.ApplicationServices.Application;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AdvanceSteel.CADAccess;
 using Autodesk.AdvanceSteel.CADLink.Database;
-using Autodesk.AdvanceSteel.CADLink.DatabaseServices;
 using Autodesk.AdvanceSteel.Connection;
 using Autodesk.AdvanceSteel.ConstructionTypes;
 using Autodesk.AdvanceSteel.DocumentManagement;
 using Autodesk.AdvanceSteel.Geometry;
 using Autodesk.AdvanceSteel.Modelling;
-using Autodesk.AutoCAD.Runtime;
 using EbInstanceModel;
 using IFC2X3;
 using System.Collections.Generic;
@@ -36,7 +34,7 @@ namespace IFCUnitTests
 
         // InitCleanup is run after all of the tests in the class have run
         [ClassCleanup()]
-        public void ClassCleanup()
+        public static void ClassCleanup()
         {
             EarlyBindingInstanceModel.Reset();
         }

@@ -3,7 +3,6 @@ using Autodesk.AdvanceSteel.CADAccess;
 using Autodesk.AdvanceSteel.Modelling;
 using Autodesk.AdvanceSteel.ConstructionTypes;
 using Autodesk.AdvanceSteel.Geometry;
-using Autodesk.AdvanceSteel.Contours;
 using Autodesk.AdvanceSteel.Connection;
 using Autodesk.AdvanceSteel.Arrangement;
 using Autodesk.AutoCAD.ApplicationServices;
@@ -46,7 +45,7 @@ namespace IFCUnitTests
     }
 
     [ClassCleanup]
-    public void ClassCleanup()
+    public static void ClassCleanup()
     {
       EarlyBindingInstanceModel.Reset();
       Utilities.Cleanup();

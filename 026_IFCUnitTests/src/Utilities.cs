@@ -8,7 +8,6 @@ using Autodesk.AdvanceSteel.DocumentManagement;
 using Autodesk.AdvanceSteel.Modelling;
 using Autodesk.AdvanceSteel.Geometry;
 using Autodesk.AdvanceSteel.CADLink;
-using Autodesk.AdvanceSteel.ApplicationServices;
 using Autodesk.AutoCAD.ApplicationServices;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using TransactionManager = Autodesk.AdvanceSteel.CADAccess.TransactionManager;
@@ -20,7 +19,7 @@ namespace IFCUnitTests
     /// afterwards. Creators that take no lock or transaction of their own rely on the caller to
     /// hold them.
     /// </summary>
-    class Utilities
+    partial class Utilities
     {
         /// <summary>
         /// The ids are kept on a stack, so Cleanup deletes objects in reverse creation order: later

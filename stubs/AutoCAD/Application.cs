@@ -7,7 +7,7 @@ using System.IO;
 
 namespace Autodesk.AutoCAD.DatabaseServices
 {
-  public enum DwgVersion { Current = 0 }
+  public enum DwgVersion { Current = 0, Newest = 0 }
 
   public class Database
   {
@@ -32,6 +32,12 @@ namespace Autodesk.AutoCAD.ApplicationServices
     public Database Database { get; }
     public Editor Editor { get; } = new Editor();
     public string Name => Database.Filename;
+
+    /// <summary>Command lines sent to the document; the host runs them when the current command has ended.</summary>
+    public static Queue<string> PendingCommands { get; } = new Queue<string>();
+
+    public void SendStringToExecute(string command, bool activate, bool wrapUpInactiveDoc, bool echoCommand)
+      => PendingCommands.Enqueue(command);
     public void CloseAndDiscard() { Core.Application.DocumentManager.Close(this); }
   }
 

@@ -27,6 +27,12 @@ namespace Autodesk.AutoCAD.EditorInput
     public string[] Keywords { get; }
   }
 
+  public class PromptSelectionResult
+  {
+    internal PromptSelectionResult(PromptStatus status) { Status = status; }
+    public PromptStatus Status { get; }
+  }
+
   public class Editor
   {
     /// <summary>Answers given with the command line, used before the input is read.</summary>
@@ -62,5 +68,10 @@ namespace Autodesk.AutoCAD.EditorInput
     }
 
     public void WriteMessage(string message) => Output.WriteLine(message);
+
+    /// <summary>The platform's own database holds no entities here (the drawing's objects belong to
+    /// the steel-modelling host), so a window selection finds nothing.</summary>
+    public PromptSelectionResult SelectCrossingWindow(Autodesk.AutoCAD.Geometry.Point3d corner1, Autodesk.AutoCAD.Geometry.Point3d corner2)
+      => new PromptSelectionResult(PromptStatus.Error);
   }
 }

@@ -14,18 +14,18 @@ namespace Autodesk.AdvanceSteel.CADLink.Database
     public long ToInt64() => _value;
   }
 
-  public struct ObjectId : IEquatable<ObjectId>
+  public class ObjectId : IEquatable<ObjectId>
   {
     internal ObjectId(long handle) { Handle = handle; }
     internal long Handle { get; }
-    public static ObjectId kNull => default(ObjectId);
+    public static ObjectId kNull { get; } = new ObjectId(0);
     public bool IsNull() => Handle == 0;
     public OldId AsOldId() => new OldId(Handle);
-    public bool Equals(ObjectId other) => Handle == other.Handle;
+    public bool Equals(ObjectId other) => !(other is null) && Handle == other.Handle;
     public override bool Equals(object obj) => obj is ObjectId o && Equals(o);
     public override int GetHashCode() => Handle.GetHashCode();
-    public static bool operator ==(ObjectId a, ObjectId b) => a.Equals(b);
-    public static bool operator !=(ObjectId a, ObjectId b) => !a.Equals(b);
+    public static bool operator ==(ObjectId a, ObjectId b) => a is null ? b is null : a.Equals(b);
+    public static bool operator !=(ObjectId a, ObjectId b) => !(a == b);
     public override string ToString() => Handle.ToString("X");
   }
 }
@@ -44,6 +44,8 @@ namespace Autodesk.AdvanceSteel.CADAccess
       kConnectorEntity, kGrid, kSpecialPart, kAssemblySubEntity, kFeature, kLevel, kStructure,
       kBeam, kProfile, kDetailIfc, kRebar, kOther
     }
+
+    public enum eFilletTypes { kCircular, kTapered }
 
     private static readonly Dictionary<long, Guid> _uniqueIds = new Dictionary<long, Guid>();
     internal long Handle;
@@ -64,7 +66,7 @@ namespace Autodesk.AdvanceSteel.CADAccess
     }
 
     /// <summary>Adds the object to the drawing (it gets its handle) or stores its changes.</summary>
-    public void WriteToDb() => DatabaseManager.Write(this);
+    public ObjectId WriteToDb() { DatabaseManager.Write(this); return GetObjectId(); }
     public void DelFromDb() => DatabaseManager.Delete(this);
   }
 
@@ -95,7 +97,7 @@ namespace Autodesk.AdvanceSteel.CADAccess
     /// <summary>Empties the drawing (a new drawing was opened).</summary>
     public static void Clear() => _objects.Clear();
 
-    public static FilerObject Open(ObjectId id) => _objects.TryGetValue(id.Handle, out var obj) ? obj : null;
+    public static FilerObject Open(ObjectId id) => id != null && _objects.TryGetValue(id.Handle, out var obj) ? obj : null;
 
     /// <summary>The id of the database object behind an id of the drawing (they are the same here).</summary>
     public static ObjectId GetFilerObjectId(ObjectId id) => id;

@@ -23,9 +23,14 @@ namespace Autodesk.AdvanceSteel.Geometry
       PointOnPlane = point; XAxis = new Vector3d(xAxis).Normalize();
       Normal = xAxis.CrossProduct(yAxis).Normalize(); YAxis = Normal.CrossProduct(XAxis);
     }
+    public static Plane kXYPlane => new Plane(new Point3d(), Vector3d.kXAxis, Vector3d.kYAxis);
     public Point3d PointOnPlane { get; }
+    public Point3d Origin => PointOnPlane;
     public Vector3d Normal { get; }
     public Vector3d XAxis { get; }
+    /// <summary>The same plane: parallel normals and the other plane's point lying on this one.</summary>
+    public bool IsEqualTo(Plane other, Tol tol)
+      => Normal.IsParallelTo(other.Normal, tol) && Math.Abs((other.PointOnPlane - PointOnPlane).DotProduct(Normal)) <= tol.EqualPoint;
     public Vector3d YAxis { get; }
     /// <summary>The plane's own system: origin on the plane, Z along the normal.</summary>
     public Matrix3d GetCoordSystem() => new Matrix3d().SetCoordSystem(PointOnPlane, XAxis, YAxis, Normal);
@@ -92,6 +97,10 @@ namespace Autodesk.AdvanceSteel.Geometry
     private readonly List<Point3d> _vertices;
     private readonly List<VertexInfo> _infos;
 
+    /// <summary>An empty polyline; vertices are appended.</summary>
+    public Polyline3d() : this(false) { }
+    public Polyline3d(bool isClosed) : this(new Point3d[0], null, isClosed, false) { }
+
     public Polyline3d(Point3d[] vertices, VertexInfo[] infos, bool isClosed, bool hasArcs)
     {
       _vertices = new List<Point3d>(vertices);
@@ -100,6 +109,29 @@ namespace Autodesk.AdvanceSteel.Geometry
       IsClosed = isClosed;
     }
     public bool IsClosed { get; }
+
+    public void Append(Point3d vertex)
+    {
+      _vertices.Add(new Point3d(vertex));
+      _infos.Add(new VertexInfo());
+    }
+
+    public void GetVertexAt(int index, out Point3d vertex) => vertex = new Point3d(_vertices[index]);
+
+    /// <summary>The normal of the polyline's plane (Newell's method over its vertices).</summary>
+    public Vector3d Normal
+    {
+      get
+      {
+        var n = new Vector3d();
+        for (int i = 0; i < _vertices.Count; i++)
+        {
+          Point3d a = _vertices[i], b = _vertices[(i + 1) % _vertices.Count];
+          n = n + new Vector3d((a.y - b.y) * (a.z + b.z), (a.z - b.z) * (a.x + b.x), (a.x - b.x) * (a.y + b.y));
+        }
+        return n.Normalize();
+      }
+    }
     public Point3d[] Vertices => _vertices.ToArray();
     public int VertexCount => _vertices.Count;
     public VertexInfo[] VertexInformation => _infos.ToArray();

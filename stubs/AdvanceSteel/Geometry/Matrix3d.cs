@@ -63,6 +63,20 @@ namespace Autodesk.AdvanceSteel.Geometry
       return r;
     }
 
+    /// <summary>Makes this matrix the rotation about an axis through the origin (or center).</summary>
+    public Matrix3d SetToRotation(double angle, Vector3d axis, Point3d center = null)
+    {
+      Array.Copy(GetRotation(angle, axis, center).m, m, 16);
+      return this;
+    }
+
+    /// <summary>this = this * other (other is applied first).</summary>
+    public Matrix3d PostMultBy(Matrix3d other)
+    {
+      Array.Copy((this * other).m, m, 16);
+      return this;
+    }
+
     public double Determinant()
     {
       return m[0, 0] * (m[1, 1] * m[2, 2] - m[1, 2] * m[2, 1])

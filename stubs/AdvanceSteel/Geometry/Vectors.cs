@@ -3,6 +3,11 @@ using System;
 
 namespace Autodesk.AdvanceSteel.Geometry
 {
+  public static class Constants
+  {
+    public const double kPio4 = Math.PI / 4;
+  }
+
   public static class GeometryUtils
   {
     public const double PI = Math.PI;
@@ -24,6 +29,19 @@ namespace Autodesk.AdvanceSteel.Geometry
     public Point2d(double x, double y) { this.x = x; this.y = y; }
   }
 
+  /// <summary>A 2D placement: rotation/scale and translation, p' = M * p.</summary>
+  public class Matrix2d
+  {
+    internal readonly double[,] m = { { 1, 0, 0 }, { 0, 1, 0 } };
+    public static Matrix2d kIdentity => new Matrix2d();
+    public Matrix2d SetToTranslation(Vector2d v)
+    {
+      m[0, 0] = 1; m[0, 1] = 0; m[0, 2] = v.x; m[1, 0] = 0; m[1, 1] = 1; m[1, 2] = v.y;
+      return this;
+    }
+    public Point2d Apply(Point2d p) => new Point2d(m[0, 0] * p.x + m[0, 1] * p.y + m[0, 2], m[1, 0] * p.x + m[1, 1] * p.y + m[1, 2]);
+  }
+
   public class Vector2d
   {
     public double x, y;
@@ -35,8 +53,9 @@ namespace Autodesk.AdvanceSteel.Geometry
   {
     public double x, y, z;
     public Point3d() { }
-    public Point3d(double x, double y, double z) { this.x = x; this.y = y; this.z = z; }
+    public Point3d(double set_x, double set_y, double set_z) { x = set_x; y = set_y; z = set_z; }
     public Point3d(Point3d pt) : this(pt.x, pt.y, pt.z) { }
+    public Point3d Set(double set_x, double set_y, double set_z) { x = set_x; y = set_y; z = set_z; return this; }
     public static Point3d kOrigin => new Point3d();
 
     /// <summary>Transforms this point in place and returns it.</summary>
@@ -99,6 +118,7 @@ namespace Autodesk.AdvanceSteel.Geometry
     }
     public static Vector3d operator *(Vector3d v, double d) => new Vector3d(v.x * d, v.y * d, v.z * d);
     public static Vector3d operator *(double d, Vector3d v) => v * d;
+    public static Vector3d operator /(Vector3d v, double d) => new Vector3d(v.x / d, v.y / d, v.z / d);
     public static Vector3d operator +(Vector3d a, Vector3d b) => new Vector3d(a.x + b.x, a.y + b.y, a.z + b.z);
     public static Vector3d operator -(Vector3d a, Vector3d b) => new Vector3d(a.x - b.x, a.y - b.y, a.z - b.z);
     public static Vector3d operator -(Vector3d v) => new Vector3d(-v.x, -v.y, -v.z);

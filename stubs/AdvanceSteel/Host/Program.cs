@@ -94,14 +94,14 @@ namespace SteelHost
         case "bolts":     // bolts x,y,z x,y,z PART PART...  (a horizontal rectangle of 2 x 2 bolts)
         {
           var bolts = new FinitRectScrewBoltPattern(P(w[1]), P(w[2]), Vector3d.kXAxis, Vector3d.kYAxis);
-          bolts.Connect(w.Skip(3).Select(Obj).ToArray());
+          bolts.Connect(w.Skip(3).Select(Obj).ToArray(), AtomicElement.eAssemblyLocation.kInShop);
           Created(bolts);
           break;
         }
         case "weld":      // weld x,y,z PART PART...
         {
           var weld = new WeldPoint(P(w[1]), Vector3d.kXAxis, Vector3d.kYAxis);
-          weld.Connect(w.Skip(2).Select(Obj).ToArray());
+          weld.Connect(w.Skip(2).Select(Obj).ToArray(), AtomicElement.eAssemblyLocation.kInShop);
           Created(weld);
           break;
         }

@@ -12,12 +12,15 @@ namespace Autodesk.AdvanceSteel.Modelling
 {
   public abstract class Beam : MainAlias
   {
-    public enum eEnd { kUnknown, kStart, kEnd }
+    public enum eEnd { kUnknown, kEnd1_Beam, kEnd2_Beam }
     private readonly ProfileType _profile;
 
     protected Beam(string profName, Point3d start, Point3d end, Vector3d vRef)
+      : this(ProfileType.Find(profName) ?? throw new ArgumentException("Unknown profile: " + profName), profName, start, end, vRef) { }
+
+    protected Beam(ProfileType profile, string profName, Point3d start, Point3d end, Vector3d vRef)
     {
-      _profile = ProfileType.Find(profName) ?? throw new ArgumentException("Unknown profile: " + profName);
+      _profile = profile;
       ProfName = profName;
       StartPoint = start; EndPoint = end; RefVector = vRef;
       Role = "Beam";
@@ -121,6 +124,21 @@ namespace Autodesk.AdvanceSteel.Modelling
     public void Get3dSystemlineArc(ref CircArc3d arc, bool inWCS) => arc = Arc;
 
     protected override IEnumerable<eObjectType> ObjectTypes => base.ObjectTypes.Append(eObjectType.kBeamBent);
+  }
+
+  public class ConcreteBentBeam : BentBeamBase
+  {
+    public ConcreteBentBeam(string profName, Vector3d vRef, Point3d start, Point3d onArc, Point3d end) : base(profName, vRef, start, onArc, end) { Material = "Concrete"; }
+  }
+
+  /// <summary>A beam whose section is a flat outline (an unfolded cold-rolled section), turned about its axis.</summary>
+  public class UnfoldedStraightBeam : Beam
+  {
+    public UnfoldedStraightBeam(Polyline3d flatOutline, Point3d start, Point3d end, Vector3d vRef, double rotationDegrees)
+      : base(ProfileType.FromOutline("Unfolded", flatOutline), "Unfolded", start, end, vRef)
+    {
+      SetXRotation(rotationDegrees);
+    }
   }
 
   public class BentBeam : BentBeamBase

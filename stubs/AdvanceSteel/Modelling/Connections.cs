@@ -43,7 +43,8 @@ namespace Autodesk.AdvanceSteel.Modelling
     protected override IEnumerable<eObjectType> ObjectTypes => base.ObjectTypes.Append(eObjectType.kScrewBoltPattern);
   }
 
-  /// <summary>Bolts in a rectangle from the first to the second corner, Nx by Ny of them.</summary>
+  /// <summary>Bolts in a rectangle from the first to the second corner, Nx by Ny of them (a single
+  /// bolt in a direction sits in the middle).</summary>
   public class FinitRectScrewBoltPattern : ScrewBoltPattern
   {
     private readonly Point3d _pt1, _pt2;
@@ -63,9 +64,15 @@ namespace Autodesk.AdvanceSteel.Modelling
       var list = new List<Point3d>();
       for (int i = 0; i < Nx; i++)
         for (int j = 0; j < Ny; j++)
-          list.Add(_pt1 + _vx * (Nx > 1 ? lx * i / (Nx - 1) : 0) + _vy * (Ny > 1 ? ly * j / (Ny - 1) : 0));
+          list.Add(_pt1 + _vx * (Nx > 1 ? lx * i / (Nx - 1) : lx / 2) + _vy * (Ny > 1 ? ly * j / (Ny - 1) : ly / 2));
       points = list.ToArray();
     }
+  }
+
+  /// <summary>Anchor bolts: a bolt rectangle that fixes a part to its foundation.</summary>
+  public class AnchorPattern : FinitRectScrewBoltPattern
+  {
+    public AnchorPattern(Point3d pt1, Point3d pt2, Vector3d vx, Vector3d vy) : base(pt1, pt2, vx, vy) { Role = "Anchor"; }
   }
 
   public abstract class WeldPattern : AtomicElement

@@ -42,12 +42,14 @@ namespace Autodesk.AdvanceSteel.ConstructionTypes
 
   public abstract class AtomicElement : FilerObject
   {
-    public enum eAssemblyLocation { kUnknown, kInShop, kOnSite, kSiteDrill, kOnSiteInPanel }
+    public enum eAssemblyLocation { kUnknown, kInShop, kOnSite, kSiteDrill, kOnSiteInPanel, kCenterBetweenConnected }
 
     public string Material { get; set; } = "Steel";
     public string Role { get; set; } = "";
     public string Layer { get; set; } = "0";
-    public string CoatingDescription { get; set; } = "";
+    public string Coating { get; set; } = "";
+    /// <summary>The coating as the surface-treatment text (the coating name here).</summary>
+    public string CoatingDescription => Coating;
     public string PreliminaryPartNumber { get; set; } = "";
     public string SinglePartNumber { get; set; } = "";
     public string SinglePartPrefix { get; set; } = "";
@@ -82,10 +84,11 @@ namespace Autodesk.AdvanceSteel.ConstructionTypes
     }
     public List<ObjectId> ConnectedIds { get; } = new List<ObjectId>();
 
-    /// <summary>Records the parts this object connects.</summary>
-    public void Connect(params FilerObject[] parts)
+    /// <summary>Records the parts this object connects and where the connection is made.</summary>
+    public void Connect(FilerObject[] parts, eAssemblyLocation location)
     {
       foreach (var p in parts) ConnectedIds.Add(p.GetObjectId());
+      AssemblyLocation = location;
     }
   }
 

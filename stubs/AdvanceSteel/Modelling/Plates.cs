@@ -32,6 +32,32 @@ namespace Autodesk.AdvanceSteel.Modelling
       return new[] { c - x - y, c + x - y, c + x + y, c - x + y };
     }
 
+    /// <summary>Moves the plate (its system and contour).</summary>
+    public void TransformBy(Matrix3d mat)
+    {
+      CS = mat * CS;
+      foreach (var p in _contour) p.TransformBy(mat);
+    }
+
+    /// <summary>The planes of the top and bottom faces, with the plate's X and Y axes.</summary>
+    public void GetUpperAndLowerPlane(out Plane upper, out Plane lower)
+    {
+      CS.GetCoordSystem(out var o, out var x, out var y, out var z);
+      double sign = TopIsZPositive ? 1 : -1;
+      upper = new Plane(o + z * (Portioning * Thickness * sign), x, y);
+      lower = new Plane(o + z * ((Portioning - 1) * Thickness * sign), x, y);
+    }
+
+    /// <summary>Stretches the contour along the plate's X axis to the given length, about its middle.</summary>
+    public void SetLength(double length, bool keepCenter)
+    {
+      var inv = CS.GetInverse();
+      var local = _contour.Select(p => new Point3d(p).TransformBy(inv)).ToArray();
+      double min = local.Min(p => p.x), max = local.Max(p => p.x), mid = (min + max) / 2;
+      double f = max > min ? length / (max - min) : 1;
+      _contour = local.Select(p => new Point3d(mid + (p.x - mid) * f, p.y, p.z).TransformBy(CS)).ToArray();
+    }
+
     public Matrix3d CS { get; set; }
     public double Thickness { get; set; }
     /// <summary>Where the plate lies against its plane: 0 on the positive side, 1 on the negative side.</summary>
@@ -65,6 +91,8 @@ namespace Autodesk.AdvanceSteel.Modelling
   {
     public Plate(Plane plane, Point3d[] contour, double thickness) : base(plane, contour, thickness) { }
     public Plate(Plane plane, Point3d center, double sideX, double sideY) : base(plane, center, sideX, sideY) { Thickness = 10; }
+    /// <summary>A plate of the host's default size (500 x 500, 10 thick) centred on the point.</summary>
+    public Plate(Plane plane, Point3d center) : this(plane, center, 500, 500) { }
     protected override IEnumerable<eObjectType> ObjectTypes => base.ObjectTypes.Append(eObjectType.kPlate);
   }
 

@@ -8,7 +8,7 @@ namespace Autodesk.AdvanceSteel.Profiles
 {
   public class ProfileType
   {
-    public enum eProfileClass { kI, kU, kL, kT, kRectangle, kRectangleHollow, kCircle, kCircleHollow }
+    public enum eProfileClass { kI, kU, kL, kT, kRectangle, kRectangleHollow, kCircle, kCircleHollow, kOutline }
 
     /// <summary>Separator between section type and section name in a full profile name.</summary>
     public const string Separator = "#@§@#";
@@ -43,6 +43,12 @@ namespace Autodesk.AdvanceSteel.Profiles
       return p;
     }
 
+    private Polyline3d _outline;
+
+    /// <summary>A section given by its outline only (not kept in the library).</summary>
+    public static ProfileType FromOutline(string name, Polyline3d outline)
+      => new ProfileType { SectionType = name, SectionName = name, ProfileClass = eProfileClass.kOutline, _outline = outline };
+
     /// <summary>Finds a section by full name ("type#@§@#name") or by section name; null if unknown.</summary>
     public static ProfileType Find(string profName)
     {
@@ -65,6 +71,8 @@ namespace Autodesk.AdvanceSteel.Profiles
       double h = Height / 2, b = Width / 2, tw = WebThickness / 2, tf = FlangeThickness;
       switch (ProfileClass)
       {
+        case eProfileClass.kOutline:
+          return _outline;
         case eProfileClass.kI:
           return Poly(-b, -h, b, -h, b, -h + tf, tw, -h + tf, tw, h - tf, b, h - tf, b, h, -b, h, -b, h - tf, -tw, h - tf, -tw, -h + tf, -b, -h + tf);
         case eProfileClass.kU:
