@@ -557,15 +557,16 @@ namespace IFCUnitTests
         public static void OpenTestModel(string strModelName)
         {
             // The model is looked up in a TestModels folder beside the current drawing. For
-            // example, C:\Work\Start.dwg and the name Frame give C:\Work\TestModels\Frame.dwg.
-            var bracket = "\\";
+            // example, C:\Work\Start.dwg and the name Frame give C:\Work\TestModels\Frame.dwg
+            // (with the system's own path separator).
+            var bracket = System.IO.Path.DirectorySeparatorChar.ToString();
             //Get the current document's full path
             string finder = Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.CurrentDocument.Name;
             // Construct a path to the Test models directory
             int last = finder.LastIndexOf(bracket);
             string documentFolder = finder.Substring(0, last);
 
-            documentFolder += "\\TestModels\\" + strModelName + ".dwg";
+            documentFolder = System.IO.Path.Combine(documentFolder, "TestModels", strModelName + ".dwg");
 
             // The second argument false opens the drawing for writing, not read-only.
             Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.Open(documentFolder, false);

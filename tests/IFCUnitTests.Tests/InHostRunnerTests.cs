@@ -1,0 +1,84 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Autodesk.AdvanceSteel.Application;
+using Microsoft.VisualStudio.TestTools.UnitTesting;
+using Xunit;
+using CadApp = Autodesk.AutoCAD.ApplicationServices.Core.Application;
+using CadDocument = Autodesk.AutoCAD.ApplicationServices.Document;
+using CadVersion = Autodesk.AutoCAD.DatabaseServices.DwgVersion;
+
+namespace IFCUnitTests.Tests
+{
+    /// <summary>
+    /// Runs 026's step functions the way the host's test runner does: in the steel-modelling host
+    /// stand-in with the IFC add-in loaded, each [TestMethod] called with step 0, 1, ... until it
+    /// reports 0, the commands it sent to the document run after each step, with the class's
+    /// initialize and cleanup methods around it.
+    /// </summary>
+    public class InHostRunnerTests
+    {
+        static readonly Assembly TestAssembly = typeof(IFCUnitTests.IFCTest).Assembly;
+        static bool hostReady;
+
+        /// <summary>Every step function that is not marked [Ignore].</summary>
+        public static IEnumerable<object[]> StepFunctions()
+            => TestAssembly.GetTypes().Where(t => t.GetCustomAttribute<TestClassAttribute>() != null)
+                .SelectMany(t => t.GetMethods().Where(m => m.GetCustomAttribute<TestMethodAttribute>() != null && m.GetCustomAttribute<IgnoreAttribute>() == null)
+                    .Select(m => new object[] { t.Name + "." + m.Name }));
+
+        /// <summary>Each run starts from a saved drawing with the test models folder beside it; the
+        /// IFC add-in is loaded once.</summary>
+        static void StartHost()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "ifc-unit-tests");
+            Directory.CreateDirectory(Path.Combine(folder, "TestModels"));
+            File.WriteAllText(Path.Combine(folder, "TestModels", "model_mm.dwg"), "");
+            CadApp.DocumentManager.MdiActiveDocument.Database.SaveAs(Path.Combine(folder, "Start.dwg"), CadVersion.Current);
+            if (hostReady) return;
+            CastorCommand.LoadExtension(typeof(IFCPlugin.Plugin).Assembly);
+            hostReady = true;
+        }
+
+        static void Invoke<TAttr>(Type type, object instance, params object[] args) where TAttr : Attribute
+        {
+            foreach (var m in type.GetMethods().Where(m => m.GetCustomAttribute<TAttr>() != null))
+                m.Invoke(m.IsStatic ? null : instance, m.GetParameters().Length == args.Length ? args : null);
+        }
+
+        [Theory]
+        [MemberData(nameof(StepFunctions))]
+        public void Step_function_runs_to_its_end(string name)
+        {
+            StartHost();
+            var parts = name.Split('.');
+            Type type = TestAssembly.GetTypes().Single(t => t.Name == parts[0]);
+            MethodInfo step = type.GetMethod(parts[1]);
+            object instance = Activator.CreateInstance(type);
+            try
+            {
+                Invoke<ClassInitializeAttribute>(type, null, new object[] { null });
+                Invoke<TestInitializeAttribute>(type, instance);
+                int nStep = 0, nCalls = 0;
+                do
+                {
+                    nStep = (int)step.Invoke(instance, new object[] { nStep });
+                    while (CadDocument.PendingCommands.Count > 0)
+                        CastorCommand.RunCommand(CadDocument.PendingCommands.Dequeue());
+                    Xunit.Assert.True(++nCalls < 50, "the step function never reported its end");
+                } while (nStep != 0);
+                Invoke<TestCleanupAttribute>(type, instance);
+            }
+            catch (TargetInvocationException e)
+            {
+                throw e.InnerException;
+            }
+            finally
+            {
+                Invoke<ClassCleanupAttribute>(type, null);
+            }
+        }
+    }
+}
