@@ -38,6 +38,18 @@ namespace IFCUnitTests.Tests
             File.WriteAllText(Path.Combine(folder, "TestModels", "model_mm.dwg"), "");
             CadApp.DocumentManager.MdiActiveDocument.Database.SaveAs(Path.Combine(folder, "Start.dwg"), CadVersion.Current);
             if (hostReady) return;
+            // The host's tables hold the grade the tests' parts are made of and the "Mu2S" bolt
+            // set (bolt, nut and two washers) their bolts use.
+            ASRepository.RepositoryFactory.AddRow(new ASDataObjects.AstorBase.Material { Key = "ASTMA992", RunName = "ASTMA992", Group = 1 });
+            ASRepository.RepositoryFactory.AddRow(new ASDataObjects.AstorBase.SetOfBolt
+            {
+                Standard = "14399-4", Set = "Mu2S", Material = "10.9", Diameter = 16, Source = "DIN EN 14399-4", Length = 4,
+                DIN1 = "14399-4", Diameter1 = 16, Material1 = "10", Position1 = -2,
+                DIN2 = "14399-6", Diameter2 = 16, Material2 = "HV", Position2 = -1,
+                DIN3 = "14399-6", Diameter3 = 16, Material3 = "HV", Position3 = 1
+            });
+            ASRepository.RepositoryFactory.AddRow(new ASDataObjects.AstorBase.SetNutsBolt { Standard = "14399-4", Material = "10", Diameter = 16, Type = 1 });
+            ASRepository.RepositoryFactory.AddRow(new ASDataObjects.AstorBase.SetNutsBolt { Standard = "14399-6", Material = "HV", Diameter = 16, Type = 2, Height = 4 });
             CastorCommand.LoadExtension(typeof(IFCPlugin.Plugin).Assembly);
             hostReady = true;
         }
@@ -73,7 +85,7 @@ namespace IFCUnitTests.Tests
             }
             catch (TargetInvocationException e)
             {
-                throw e.InnerException;
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
             }
             finally
             {

@@ -62,16 +62,19 @@ namespace Autodesk.AdvanceSteel.Geometry
       Vector3d n = a.CrossProduct(b);
       double d = 2 * n.DotProduct(n);
       Vector3d c = (b * a.DotProduct(a) - a * b.DotProduct(b)).CrossProduct(n) * (1.0 / d);
-      Center = end + c;
-      Normal = new Vector3d(n).Normalize();
+      _center = end + c;
+      _normal = new Vector3d(n).Normalize();
       Radius = c.GetLength();
       StartPoint = start; EndPoint = end;
-      Vector3d vs = start - Center, ve = end - Center;
-      double ang = Math.Atan2(vs.CrossProduct(ve).DotProduct(Normal), vs.DotProduct(ve));
+      Vector3d vs = start - _center, ve = end - _center;
+      double ang = Math.Atan2(vs.CrossProduct(ve).DotProduct(_normal), vs.DotProduct(ve));
       IncludedAngle = ang < 0 ? ang + 2 * Math.PI : ang;
     }
-    public Point3d Center { get; }
-    public Vector3d Normal { get; }
+    private readonly Point3d _center;
+    private readonly Vector3d _normal;
+    /// <summary>Copies, so a caller that transforms them leaves the arc as it is.</summary>
+    public Point3d Center => new Point3d(_center);
+    public Vector3d Normal => new Vector3d(_normal);
     public double Radius { get; }
     public double IncludedAngle { get; }
     public Point3d StartPoint { get; }
@@ -132,7 +135,7 @@ namespace Autodesk.AdvanceSteel.Geometry
         return n.Normalize();
       }
     }
-    public Point3d[] Vertices => _vertices.ToArray();
+    public Point3d[] Vertices => _vertices.ConvertAll(p => new Point3d(p)).ToArray();
     public int VertexCount => _vertices.Count;
     public VertexInfo[] VertexInformation => _infos.ToArray();
     /// <summary>A single arc vertex making a full turn is a circle.</summary>

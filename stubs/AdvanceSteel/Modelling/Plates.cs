@@ -22,12 +22,19 @@ namespace Autodesk.AdvanceSteel.Modelling
       Role = "Plate";
     }
 
-    /// <summary>A rectangle of the two side lengths, centred on the given point.</summary>
+    /// <summary>A rectangle of the two side lengths, centred on the given point; the plate's
+    /// system sits in its centre.</summary>
     protected PlateBase(Plane plane, Point3d center, double sideX, double sideY)
-      : this(plane, Rectangle(plane, center, sideX, sideY), 0) { }
+      : this(plane, Rectangle(plane, center, sideX, sideY), 0)
+    {
+      CS = new Plane(Project(plane, center), plane.XAxis, plane.YAxis).GetCoordSystem();
+    }
+
+    private static Point3d Project(Plane plane, Point3d p) => p - plane.Normal * (p - plane.PointOnPlane).DotProduct(plane.Normal);
 
     private static Point3d[] Rectangle(Plane plane, Point3d c, double sx, double sy)
     {
+      c = Project(plane, c);
       Vector3d x = plane.XAxis * (sx / 2), y = plane.YAxis * (sy / 2);
       return new[] { c - x - y, c + x - y, c + x + y, c - x + y };
     }
@@ -60,8 +67,8 @@ namespace Autodesk.AdvanceSteel.Modelling
 
     public Matrix3d CS { get; set; }
     public double Thickness { get; set; }
-    /// <summary>Where the plate lies against its plane: 0 on the positive side, 1 on the negative side.</summary>
-    public double Portioning { get; set; }
+    /// <summary>Where the plate lies against its plane: 1 on the positive side, 0 on the negative side.</summary>
+    public double Portioning { get; set; } = 1;
     public bool TopIsZPositive { get; set; } = true;
 
     public Vector3d PlateNormal
@@ -91,8 +98,8 @@ namespace Autodesk.AdvanceSteel.Modelling
   {
     public Plate(Plane plane, Point3d[] contour, double thickness) : base(plane, contour, thickness) { }
     public Plate(Plane plane, Point3d center, double sideX, double sideY) : base(plane, center, sideX, sideY) { Thickness = 10; }
-    /// <summary>A plate of the host's default size (500 x 500, 10 thick) centred on the point.</summary>
-    public Plate(Plane plane, Point3d center) : this(plane, center, 500, 500) { }
+    /// <summary>A plate of the host's default size (200 x 200, 10 thick) with its first corner at the point.</summary>
+    public Plate(Plane plane, Point3d corner) : this(plane, corner + (plane.XAxis + plane.YAxis) * 100, 200, 200) { }
     protected override IEnumerable<eObjectType> ObjectTypes => base.ObjectTypes.Append(eObjectType.kPlate);
   }
 
