@@ -15,7 +15,12 @@ namespace Autodesk.AdvanceSteel.Application
     private static readonly Dictionary<string, MethodInfo> _commands = new Dictionary<string, MethodInfo>(StringComparer.OrdinalIgnoreCase);
     private static readonly List<IExtensionApplication> _extensions = new List<IExtensionApplication>();
 
-    public static IEnumerable<string> CommandNames => _commands.Keys;
+    /// <summary>The host's own commands.</summary>
+    private static readonly Dictionary<string, Action> _hostCommands = new Dictionary<string, Action>(StringComparer.OrdinalIgnoreCase)
+    {
+      ["AstM5equalpartsDetect"] = Autodesk.AdvanceSteel.Modelling.Numbering.DetectEqualParts,
+    };
+
 
     /// <summary>Starts every extension application of the assembly and registers its commands.
     /// Returns the number of commands registered.</summary>
@@ -54,6 +59,11 @@ namespace Autodesk.AdvanceSteel.Application
     public static bool RunCommand(string commandLine)
     {
       var words = (commandLine ?? "").Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+      if (words.Length > 0 && _hostCommands.TryGetValue(words[0], out var hostCommand))
+      {
+        hostCommand();
+        return true;
+      }
       if (words.Length == 0 || !_commands.TryGetValue(words[0], out var method))
       {
         Editor.Output.WriteLine("Unknown command: " + (words.Length > 0 ? words[0] : ""));
