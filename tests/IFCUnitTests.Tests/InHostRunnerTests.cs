@@ -31,7 +31,7 @@ namespace IFCUnitTests.Tests
             ["IFCTest.IFCExpImpMultipleBeamsProfiles"] = "sections not in the stand-in's profile library (AISC)",
             ["IFCTest.IFCTestAssembly"] = "expects the host's assembly rules (which parts become accessories under the main part)",
             ["IFCTest.IFC_FV_TestCoating"] = "expects the host's coating table texts (\"Galvanised\" read as \"Galvanized\", none as \"None\")",
-            ["IfcProperties.PlateMaterial"] = "expects the host's material table texts",
+            ["IfcProperties.PlateMaterial"] = "expects a plain IfcMaterial; 023 gives plates a material layer set of their thickness",
             ["IfcBolt.Ifc_Bolt_Nut_Washer_Properties"] = "expects the host's bolt-length rule (40 for the plate)",
             ["IfcPlateFeaturesTest.IfcHolePositioning"] = "hole cut placement and depth differ from the host's hole rule",
             ["IfcPlateFeaturesTest.IfcSlopedHolePositioning"] = "hole cut placement and depth differ from the host's hole rule",
