@@ -126,13 +126,13 @@ namespace Autodesk.CoordinationModelUI
                 // rely on being able to parse it back into the same ElementId.
                 entity.Set("data_id",row.Key.ToString());
 
-                dataDictionary.TryGetValue(BIM360ExternalDataTypeServer.LinkProperties.Name.ToString(), out propertyValue);
+                dataDictionary.TryGetValue(BIM360ExternalDataTypeServer.LinkProperties.ModelName.ToString(), out propertyValue);
                 entity.Set("name", propertyValue);
 
-                dataDictionary.TryGetValue(BIM360ExternalDataTypeServer.LinkProperties.SavedPath.ToString(), out propertyValue);
+                dataDictionary.TryGetValue(BIM360ExternalDataTypeServer.LinkProperties.Path.ToString(), out propertyValue);
                 entity.Set("savedPath", propertyValue);
 
-                dataDictionary.TryGetValue(BIM360ExternalDataTypeServer.LinkProperties.FileSize.ToString(), out propertyValue);
+                dataDictionary.TryGetValue(BIM360ExternalDataTypeServer.LinkProperties.Size.ToString(), out propertyValue);
                 entity.Set("size", propertyValue);
 
                 // This walks all instances of the type once per row, so refreshing costs grow with
@@ -170,7 +170,7 @@ namespace Autodesk.CoordinationModelUI
                 // If the property is missing, TryGetValue leaves pathType null. Neither branch
                 // below runs then, and path-type changes stay enabled.
                 string pathType;
-                dataDictionary.TryGetValue(BIM360ExternalDataTypeServer.LinkProperties.SavedPathType.ToString(), out pathType);
+                dataDictionary.TryGetValue(BIM360ExternalDataTypeServer.LinkProperties.PathType.ToString(), out pathType);
                 entity.Set("pathType", pathType);
                 // A cloud path has no local root to be made relative against, so switching its
                 // path type is turned off.
@@ -294,27 +294,27 @@ namespace Autodesk.CoordinationModelUI
                         ExternalDataType data;
                         if (dataMap.TryGetValue(id, out data))
                         {
-                            var pathTypeString = data.GetProperty(BIM360ExternalDataTypeServer.LinkProperties.SavedPathType.ToString());
+                            var pathTypeString = data.GetProperty(BIM360ExternalDataTypeServer.LinkProperties.PathType.ToString());
                             // Toggles the type. The path is only rewritten if the conversion
                             // really changed its form: a relative path that cannot be made rooted,
                             // or an absolute path that cannot be made relative (for example, one
                             // on a different drive), is left as it is.
                             if (pathTypeString == "Relative")
                             {
-                                var absolutePath = PathUtilities.MakeAbsolutePathFromDocument(document, data.GetProperty(BIM360ExternalDataTypeServer.LinkProperties.SavedPath.ToString()));
+                                var absolutePath = PathUtilities.MakeAbsolutePathFromDocument(document, data.GetProperty(BIM360ExternalDataTypeServer.LinkProperties.Path.ToString()));
                                 if (Path.IsPathRooted(absolutePath))
                                 {
-                                    data.SetProperty(BIM360ExternalDataTypeServer.LinkProperties.SavedPath.ToString(),absolutePath);
-                                    data.SetProperty(BIM360ExternalDataTypeServer.LinkProperties.SavedPathType.ToString(), "Absolute");
+                                    data.SetProperty(BIM360ExternalDataTypeServer.LinkProperties.Path.ToString(),absolutePath);
+                                    data.SetProperty(BIM360ExternalDataTypeServer.LinkProperties.PathType.ToString(), "Absolute");
                                     
                                 }
                             }
                             else if (pathTypeString == "Absolute")
                             {
-                                var relativePath = PathUtilities.MakeRelativePathToDocument(document, data.GetProperty(BIM360ExternalDataTypeServer.LinkProperties.SavedPath.ToString()));
+                                var relativePath = PathUtilities.MakeRelativePathToDocument(document, data.GetProperty(BIM360ExternalDataTypeServer.LinkProperties.Path.ToString()));
                                 if (!Path.IsPathRooted(relativePath)){
-                                    data.SetProperty(BIM360ExternalDataTypeServer.LinkProperties.SavedPath.ToString(), relativePath);
-                                    data.SetProperty(BIM360ExternalDataTypeServer.LinkProperties.SavedPathType.ToString(), "Relative");
+                                    data.SetProperty(BIM360ExternalDataTypeServer.LinkProperties.Path.ToString(), relativePath);
+                                    data.SetProperty(BIM360ExternalDataTypeServer.LinkProperties.PathType.ToString(), "Relative");
                                 }
                                 
                                
@@ -337,7 +337,7 @@ namespace Autodesk.CoordinationModelUI
                 ExternalDataType data;
                 if (dataMap.TryGetValue(id, out data))
                 {
-                    var pathTypeString = data.GetProperty(BIM360ExternalDataTypeServer.LinkProperties.SavedPathType.ToString());
+                    var pathTypeString = data.GetProperty(BIM360ExternalDataTypeServer.LinkProperties.PathType.ToString());
                     // Rows that already have the chosen type are skipped, so the absolute and
                     // relative conversion is never applied twice to the same path.
                     if (newValue == pathTypeString)
@@ -346,22 +346,22 @@ namespace Autodesk.CoordinationModelUI
                     }
                     if (newValue == "Relative")
                     { // convert from absolute to relative
-                        var relativePath = PathUtilities.MakeRelativePathToDocument(document, data.GetProperty(BIM360ExternalDataTypeServer.LinkProperties.SavedPath.ToString()));
+                        var relativePath = PathUtilities.MakeRelativePathToDocument(document, data.GetProperty(BIM360ExternalDataTypeServer.LinkProperties.Path.ToString()));
                         // If the path cannot be made relative, the stored type stays Absolute, so
                         // the cell reverts to its old value on the next refresh.
                         if (!Path.IsPathRooted(relativePath))
                         {
-                            data.SetProperty(BIM360ExternalDataTypeServer.LinkProperties.SavedPath.ToString(), relativePath);
-                            data.SetProperty(BIM360ExternalDataTypeServer.LinkProperties.SavedPathType.ToString(), "Relative");
+                            data.SetProperty(BIM360ExternalDataTypeServer.LinkProperties.Path.ToString(), relativePath);
+                            data.SetProperty(BIM360ExternalDataTypeServer.LinkProperties.PathType.ToString(), "Relative");
                         }
                     }
                     else if (newValue == "Absolute")
                     {
-                        var absolutePath = PathUtilities.MakeAbsolutePathFromDocument(document, data.GetProperty(BIM360ExternalDataTypeServer.LinkProperties.SavedPath.ToString()));
+                        var absolutePath = PathUtilities.MakeAbsolutePathFromDocument(document, data.GetProperty(BIM360ExternalDataTypeServer.LinkProperties.Path.ToString()));
                         if (Path.IsPathRooted(absolutePath))
                         {
-                            data.SetProperty(BIM360ExternalDataTypeServer.LinkProperties.SavedPath.ToString(), absolutePath);
-                            data.SetProperty(BIM360ExternalDataTypeServer.LinkProperties.SavedPathType.ToString(), "Absolute");
+                            data.SetProperty(BIM360ExternalDataTypeServer.LinkProperties.Path.ToString(), absolutePath);
+                            data.SetProperty(BIM360ExternalDataTypeServer.LinkProperties.PathType.ToString(), "Absolute");
 
                         }
                     }

@@ -4,7 +4,7 @@ using Autodesk.Revit.Proxy.DB;
 
 namespace Autodesk.Revit.DB
 {
-    public class ExternalDataPropertyInfo : IDisposable
+    public partial class ExternalDataPropertyInfo : IDisposable
     {
        
           internal ExternalDataPropertyInfoProxy m_proxy = null;

@@ -6,7 +6,7 @@ using Autodesk.Revit.Proxy.DB;
 
 namespace Autodesk.Revit.DB
 {
-    public class ExternalDataType : IDisposable
+    public partial class ExternalDataType : IDisposable
     {
        
           internal ExternalDataTypeProxy m_proxy = null;

@@ -4,7 +4,7 @@ using Autodesk.Revit.Proxy.DB;
 
 namespace Autodesk.Revit.DB
 {
-    public class ExternalDataTypeManager : IDisposable
+    public partial class ExternalDataTypeManager : IDisposable
     {
        
           internal ExternalDataTypeManagerProxy m_proxy = null;

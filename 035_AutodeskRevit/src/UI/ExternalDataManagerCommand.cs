@@ -4,7 +4,7 @@ using Autodesk.Revit.Proxy.UI;
 
 namespace Autodesk.Revit.UI
 {
-    public class ExternalDataManagerCommand : IDisposable
+    public partial class ExternalDataManagerCommand : IDisposable
     {
        
           internal ExternalDataManagerCommandProxy m_proxy = null;

@@ -10,7 +10,17 @@ namespace Autodesk.Revit.DB.ExternalService
         private static readonly Dictionary<ExternalServiceId, ExternalService> s_services = new Dictionary<ExternalServiceId, ExternalService>();
 
         public static ExternalService GetService(ExternalServiceId serviceId) =>
-            serviceId != null && s_services.TryGetValue(serviceId, out var s) ? s : null;
+            serviceId == null ? null : s_services.TryGetValue(serviceId, out var s) ? s : BuiltIn(serviceId);
+
+        /// <summary>The host's own services are there from the start: registered on first use.</summary>
+        private static ExternalService BuiltIn(ExternalServiceId id)
+        {
+            if (id == ExternalServices.BuiltInExternalServices.ExternalDataManagerService)
+                return RegisterService(id, typeof(Autodesk.Revit.UI.IExternalDataManagerServer), true, "External data manager service");
+            if (id == ExternalServices.BuiltInExternalServices.ExternalDataTypeService)
+                return RegisterService(id, typeof(IExternalDataTypeServer), true, "External data type service");
+            return null;
+        }
 
         public static IList<ExternalService> GetServices() => s_services.Values.ToList();
 

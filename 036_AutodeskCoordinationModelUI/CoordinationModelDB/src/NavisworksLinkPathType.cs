@@ -1,0 +1,4 @@
+namespace Autodesk.CoordinationModelDB
+{
+  public enum NavisworksLinkPathType { Absolute, Relative }
+}

@@ -1,0 +1,4 @@
+namespace Autodesk.CoordinationModelDB
+{
+  public enum NavisworksLinkStatusType { Loaded, Unloaded, NotFound }
+}

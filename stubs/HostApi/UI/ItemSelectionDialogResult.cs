@@ -1,0 +1,5 @@
+// Stand-in for the host's ItemSelectionDialogResult.
+namespace Autodesk.Revit.UI
+{
+    public enum ItemSelectionDialogResult { Confirmed, Canceled, Failed }
+}
