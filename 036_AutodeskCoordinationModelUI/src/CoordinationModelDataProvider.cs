@@ -181,11 +181,11 @@ namespace Autodesk.CoordinationModelUI
                 else if(pathType == "Absolute")
                 {
                     var link = row.Value;
-                    // Path.GetPathRoot returns null for a null path and an empty string for a
-                    // relative path, so the empty checks below are needed for the comparison to
-                    // mean anything.
-                    var solutionRoot = Path.GetPathRoot(link.DataSource);
-                    var documentRoot = Path.GetPathRoot(document.PathName);
+                    // Path.GetPathRoot returns an empty string for a relative path and throws
+                    // for an empty one (an unsaved document), so empty paths are not asked and
+                    // the empty checks below decide.
+                    var solutionRoot = string.IsNullOrEmpty(link.DataSource) ? "" : Path.GetPathRoot(link.DataSource);
+                    var documentRoot = string.IsNullOrEmpty(document.PathName) ? "" : Path.GetPathRoot(document.PathName);
                     // A relative path can only be written between files on the same root. For
                     // example, a link on D:\models and a document on C:\projects share no root, so
                     // Change Path Type is disabled for that row.
