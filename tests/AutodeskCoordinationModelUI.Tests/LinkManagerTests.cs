@@ -109,7 +109,7 @@ namespace AutodeskCoordinationModelUI.Tests
             AddLink("site.nwd");
             Run("Remove");
             Assert.Empty(m_server.GetData(m_doc));
-            Assert.Empty(new FilteredElementCollector(m_doc).OfClass(typeof(ExternalDataLinkInstance)).ToElements());
+            Assert.Empty(new FilteredElementCollector(m_doc).OfClass(typeof(ExternalDataTypeInstance)).ToElements());
         }
 
         [Fact]

@@ -49,14 +49,11 @@ namespace Autodesk.CoordinationModelDB
       [LinkProperties.ProjectLinkFrameId.ToString()] = "",
     };
 
-    /// <summary>Unloaded when the host unloaded it; a broken reference when its file is gone.</summary>
+    /// <summary>The status the host keeps for the link (loaded, unloaded, or a broken reference to a missing file).</summary>
     public ExternalDataTypeStatus GetStatus(Document document, ElementId linkTypeId, ExternalDataType dataType)
     {
-      if (!(document.GetElement(linkTypeId) is ExternalDataLinkType link))
-        return ExternalDataTypeStatus.NotFound;
-      if (!link.IsLoaded)
-        return ExternalDataTypeStatus.Unloaded;
-      return File.Exists(dataType.DataSource) ? ExternalDataTypeStatus.Loaded : ExternalDataTypeStatus.BrokenReference;
+      var link = document.GetElement(linkTypeId) as ExternalDataTypeElement;
+      return link == null ? ExternalDataTypeStatus.NotFound : link.Status;
     }
 
     public static bool IsLinkLoaded(Document document, ElementId linkTypeId)

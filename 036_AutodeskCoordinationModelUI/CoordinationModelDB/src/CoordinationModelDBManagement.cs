@@ -67,8 +67,9 @@ namespace Autodesk.CoordinationModelDB
       properties[LinkProperties.Path.ToString()] = link.SavedPath;
       properties[LinkProperties.PathType.ToString()] = link.SavedPathType.ToString();
       var dataType = new ExternalDataType(link.TypeId, Id, properties) { DataSource = link.AbsolutePath };
-      server = new NavisworksServer(document, ExternalDataTypeManager.AddLinkType(document, dataType));
-      Place(document, dataType, link.Positioning);
+      dataType.SetInitialTransform(link.Positioning == NavisworksLinkPositionType.SharedCoordinates ? GetProjectPositionTransform(document) : Transform.Identity);
+      ElementId instanceId = ExternalDataTypeManager.AddLink(document, dataType);
+      server = new NavisworksServer(document, document.GetElement(instanceId).GetTypeId());
       return IsLinkLoaded(document, server.LinkTypeId);
     }
 

@@ -1,5 +1,4 @@
-// Stand-in for the host's half of ExternalDataManagerCommand: a command a server offers in the
-// host's external-data manager (its name, server, whether it acts on rows, its parent command).
+// Stand-in for the host's half of ExternalDataManagerCommand: the command's values, kept in its proxy.
 using System;
 
 namespace Autodesk.Revit.UI

@@ -1,4 +1,4 @@
-// Stand-in for the host's half of ExternalDataPropertyInfo: a property's key and the name shown for it.
+// Stand-in for the host's half of ExternalDataPropertyInfo: a property's key and shown name, kept in its proxy.
 namespace Autodesk.Revit.DB
 {
     public partial class ExternalDataPropertyInfo
