@@ -1,5 +1,6 @@
 using Autodesk.Revit.DB;
 using Microsoft.Win32;
+using DatasmithRevitExporter;
 
 namespace TwinmotionForRevit
 {

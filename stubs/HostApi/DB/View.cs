@@ -12,6 +12,7 @@ namespace Autodesk.Revit.DB
         }
 
         public bool IsTemplate => false;
+        public bool CanBePrinted => !IsTemplate;
 
         internal static View New(string name, ViewType viewType)
         {

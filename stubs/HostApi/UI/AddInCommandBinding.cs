@@ -16,23 +16,26 @@ namespace Autodesk.Revit.UI
         public event EventHandler<CanExecuteEventArgs> CanExecute;
         public event EventHandler<ExecutedEventArgs> Executed;
 
-        /// <summary>Runs the bound command: BeforeExecuted (which may cancel), CanExecute, then Executed.</summary>
-        internal string Run(Document activeDocument)
+        /// <summary>
+        /// Runs the bound command: BeforeExecuted (which may cancel), CanExecute (available unless a
+        /// handler says otherwise), then Executed; the UI application is the sender of each.
+        /// </summary>
+        internal string Run(UIApplication application, Document activeDocument)
         {
             var before = new EventArgsProxy { Document = activeDocument, Cancellable = true };
-            BeforeExecuted?.Invoke(this, new BeforeExecutedEventArgs(before, RevitCommandId));
+            BeforeExecuted?.Invoke(application, new BeforeExecutedEventArgs(before, RevitCommandId));
             if (before.Cancelled)
                 return "cancelled before it ran";
             if (CanExecute != null)
             {
-                var can = new CanExecuteEventArgs(new EventArgsProxy { Document = activeDocument }, RevitCommandId);
-                CanExecute(this, can);
+                var can = new CanExecuteEventArgs(new EventArgsProxy { Document = activeDocument }, RevitCommandId) { CanExecute = true };
+                CanExecute(application, can);
                 if (!can.CanExecute)
                     return "not available";
             }
             if (Executed == null)
                 return "run by the host";
-            Executed(this, new ExecutedEventArgs(new EventArgsProxy { Document = activeDocument }, RevitCommandId));
+            Executed(application, new ExecutedEventArgs(new EventArgsProxy { Document = activeDocument }, RevitCommandId));
             return "run by the add-in";
         }
     }

@@ -9,7 +9,7 @@ namespace Autodesk.Revit.UI
         private static readonly Dictionary<string, uint> s_commands = new Dictionary<string, uint>();
 
         public string Name => getProxyAsRevitCommandIdProxy().Name;
-        public int Id => (int)getProxyAsRevitCommandIdProxy().Id;
+        public uint Id => getProxyAsRevitCommandIdProxy().Id;
         public bool CanHaveBinding => Name.StartsWith("ID_");
 
         public static RevitCommandId LookupCommandId(string name)

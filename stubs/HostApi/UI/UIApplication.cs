@@ -94,7 +94,7 @@ namespace Autodesk.Revit.UI
                     done.Add(id.Name + ": run by the host");
                     continue;
                 }
-                done.Add(id.Name + ": " + binding.Run(m_active));
+                done.Add(id.Name + ": " + binding.Run(this, m_active));
             }
             return done;
         }
