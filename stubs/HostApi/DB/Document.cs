@@ -91,6 +91,8 @@ namespace Autodesk.Revit.DB
                     throw new Exceptions.ArgumentException("The element " + id + " is not in the document.", "elementId");
                 m_elements.Remove(id.Value);
                 e.MarkDeleted();
+                if (e == ActiveView)
+                    ActiveView = m_elements.Values.OfType<View>().FirstOrDefault();
                 DocumentState state = m_states.Peek();
                 if (!state.Added.Remove(id)) state.Deleted.Add(id);
                 state.Modified.Remove(id);
