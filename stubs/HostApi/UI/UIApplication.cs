@@ -116,7 +116,7 @@ namespace Autodesk.Revit.UI
         /// <summary>Activates a view of a document: ViewActivating (which may cancel), then ViewActivated.</summary>
         internal bool ActivateView(Document document, View view)
         {
-            View previous = document.ActiveView;
+            View previous = m_active?.ActiveView;
             var activating = new ViewActivatingEventArgsProxy { Document = document, Cancellable = true, CurrentActiveView = previous, NewActiveView = view };
             ViewActivating?.Invoke(this, new ViewActivatingEventArgs(activating));
             if (activating.Cancelled)
