@@ -37,6 +37,10 @@ namespace Autodesk.Revit.ApplicationServices
         public LanguageType Language => LanguageType.English_USA;
         public string Username => Environment.UserName;
         public bool IsValidObject => true;
+        /// <summary>The shortest curve the host makes, in feet.</summary>
+        public double ShortCurveTolerance => 1.0 / 256;
+        public double VertexTolerance => 0.0005233832795;
+        public double AngleTolerance => 0.00174532925199433;
         public Autodesk.Revit.Creation.Application Create { get; } = new Autodesk.Revit.Creation.Application();
         public DocumentSet Documents => new DocumentSet(m_documents);
 

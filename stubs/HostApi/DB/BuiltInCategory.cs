@@ -11,5 +11,7 @@ namespace Autodesk.Revit.DB
         OST_GenericModel = -2000005,
         OST_Lines = -2000006,
         OST_ElevationLines = -2000007,
+        OST_Rebar = -2000008,
+        OST_RebarBendingDetails = -2000009,
     }
 }

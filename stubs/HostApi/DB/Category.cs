@@ -17,6 +17,16 @@ namespace Autodesk.Revit.DB
         public BuiltInCategory BuiltInCategory { get; }
         public CategoryType CategoryType => CategoryType.Model;
         public CategoryNameMap SubCategories { get; } = new CategoryNameMap();
+
+        private readonly System.Collections.Generic.Dictionary<GraphicsStyleType, GraphicsStyle> m_styles = new System.Collections.Generic.Dictionary<GraphicsStyleType, GraphicsStyle>();
+
+        /// <summary>The category's graphics style of a kind (one for each kind).</summary>
+        public GraphicsStyle GetGraphicsStyle(GraphicsStyleType type)
+        {
+            if (!m_styles.TryGetValue(type, out GraphicsStyle style))
+                m_styles[type] = style = new GraphicsStyle { GraphicsStyleType = type, GraphicsStyleCategory = this };
+            return style;
+        }
         public Category Parent { get; internal set; }
 
         public static Category GetCategory(Document document, BuiltInCategory builtIn) => For(builtIn);

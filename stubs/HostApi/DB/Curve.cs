@@ -32,6 +32,28 @@ namespace Autodesk.Revit.DB
 
         public Curve Clone() => Transformed(Transform.Identity);
 
+        public void SetGraphicsStyleId(ElementId id) => GraphicsStyleId = id;
+
+        /// <summary>Point and first and second derivatives at a parameter, as a transform (Origin, BasisX, BasisY) with BasisZ the binormal.</summary>
+        public Transform ComputeDerivatives(double parameter, bool normalized)
+        {
+            double t = normalized ? StartParameter + parameter * (EndParameter - StartParameter) : parameter;
+            double h = (EndParameter - StartParameter) * 1e-4;
+            XYZ p = PointAt(t), a = PointAt(t - h), b = PointAt(t + h);
+            XYZ d1 = (b - a) / (2 * h), d2 = (b - p * 2 + a) / (h * h);
+            var result = Transform.Identity;
+            result.Origin = p; result.BasisX = d1; result.BasisY = d2; result.BasisZ = d1.CrossProduct(d2);
+            return result;
+        }
+
+        /// <summary>The curve moved sideways by distance, in the plane normal to referenceVector.</summary>
+        public Curve CreateOffset(double distance, XYZ referenceVector)
+        {
+            XYZ tangent = ComputeDerivatives(0.5, true).BasisX.Normalize();
+            XYZ side = tangent.CrossProduct(referenceVector.Normalize());
+            return CreateTransformed(Transform.CreateTranslation(side * distance));
+        }
+
         public double Distance(XYZ point) => Project(point).Distance;
 
         public IntersectionResult Project(XYZ point)

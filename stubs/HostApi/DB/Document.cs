@@ -23,6 +23,7 @@ namespace Autodesk.Revit.DB
         }
 
         public Application Application { get; }
+        public Autodesk.Revit.Creation.Document Create => new Autodesk.Revit.Creation.Document(this);
         public string PathName { get; private set; }
         public string Title => PathName.Length == 0 ? "Project1" : Path.GetFileNameWithoutExtension(PathName);
         public bool IsModified { get; internal set; }

@@ -17,6 +17,7 @@ namespace Autodesk.Revit.DB
         public static Line CreateUnbound(XYZ origin, XYZ direction) => new Line(origin, origin + direction.Normalize(), false);
 
         public XYZ Origin => m_start;
+        public void MakeUnbound() => IsBound = false;
         public XYZ Direction => (m_end - m_start).Normalize();
         public override double Length => m_start.DistanceTo(m_end);
 

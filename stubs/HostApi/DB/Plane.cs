@@ -18,5 +18,13 @@ namespace Autodesk.Revit.DB
         public XYZ XVec { get; }
         public XYZ YVec { get; }
         public XYZ Normal => XVec.CrossProduct(YVec);
+
+        /// <summary>The point's (u, v) in the plane and its distance from it.</summary>
+        public void Project(XYZ point, out UV uv, out double distance)
+        {
+            XYZ d = point - Origin;
+            uv = new UV(d.DotProduct(XVec), d.DotProduct(YVec));
+            distance = System.Math.Abs(d.DotProduct(Normal));
+        }
     }
 }

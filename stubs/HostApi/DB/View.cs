@@ -13,6 +13,18 @@ namespace Autodesk.Revit.DB
 
         public bool IsTemplate => false;
 
+        public XYZ Origin { get; internal set; } = XYZ.Zero;
+        public XYZ ViewDirection { get; internal set; } = XYZ.BasisZ;
+        public XYZ UpDirection { get; internal set; } = XYZ.BasisY;
+        public XYZ RightDirection => UpDirection.CrossProduct(ViewDirection);
+        public ViewDetailLevel DetailLevel { get; set; } = ViewDetailLevel.Medium;
+
+        public int Scale
+        {
+            get => LookupParameter("Scale")?.AsInteger() ?? 100;
+            set => AddParameter("Scale", StorageType.Integer).Set(value);
+        }
+
         internal static View New(string name, ViewType viewType)
         {
             var view = new View();

@@ -8,6 +8,8 @@ namespace Autodesk.Revit.DB.ExternalService
         public static class BuiltInExternalServices
         {
             public static ExternalServiceId ATFTranslationService { get; } = new ExternalServiceId(new Guid("2f6b6e1e-3c8a-4f56-9e2d-6a1d5b0c7a11"));
+            public static ExternalServiceId GeometryAugmentationService { get; } = new ExternalServiceId(new Guid("4c0a6d8e-1b2f-4e3a-8d5c-7f9e0a1b2c3d"));
+            public static ExternalServiceId CustomFieldService { get; } = new ExternalServiceId(new Guid("9e8d7c6b-5a4f-4e3d-2c1b-0a9f8e7d6c5b"));
         }
     }
 }

@@ -1,0 +1,11 @@
+// Stand-in for the host's ModelCurve.
+
+namespace Autodesk.Revit.DB
+{
+    public class ModelCurve : Element
+    {
+        internal ModelCurve() { }
+        public Curve GeometryCurve => (Location as LocationCurve)?.Curve;
+        public SketchPlane SketchPlane { get; internal set; }
+    }
+}

@@ -1,0 +1,6 @@
+// Stand-in for the host's ViewDetailLevel.
+
+namespace Autodesk.Revit.DB
+{
+    public enum ViewDetailLevel { Undefined = 0, Coarse = 1, Medium = 2, Fine = 3 }
+}
