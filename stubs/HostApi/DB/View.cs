@@ -12,6 +12,7 @@ namespace Autodesk.Revit.DB
         }
 
         public bool IsTemplate => false;
+        public bool CanBePrinted => ViewType != ViewType.ProjectBrowser && ViewType != ViewType.Undefined;
 
         public XYZ Origin { get; internal set; } = XYZ.Zero;
         public XYZ ViewDirection { get; internal set; } = XYZ.BasisZ;

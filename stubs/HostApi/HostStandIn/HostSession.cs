@@ -13,6 +13,7 @@ namespace Autodesk.Revit.HostStandIn
         {
             Application = new Application();
             UIApplication = new UIApplication(Application);
+            Autodesk.Revit.DB.ExternalService.ExternalServiceRegistry.RegisterBuiltInServices();
         }
 
         public Application Application { get; }

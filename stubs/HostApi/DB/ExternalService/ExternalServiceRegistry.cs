@@ -14,6 +14,20 @@ namespace Autodesk.Revit.DB.ExternalService
 
         public static IList<ExternalService> GetServices() => s_services.Values.ToList();
 
+        /// <summary>The host's own services, registered once when the host starts.</summary>
+        internal static void RegisterBuiltInServices()
+        {
+            var builtIn = new[]
+            {
+                Tuple.Create(ExternalServices.BuiltInExternalServices.ATFTranslationService, typeof(IExternalServer), false, "Translation service"),
+                Tuple.Create(ExternalServices.BuiltInExternalServices.GeometryAugmentationService, typeof(IGeometryAugmentationServer), true, "Geometry augmentation service"),
+                Tuple.Create(ExternalServices.BuiltInExternalServices.CustomFieldService, typeof(ICustomFieldServer), true, "Custom field service"),
+            };
+            foreach (var s in builtIn)
+                if (!s_services.ContainsKey(s.Item1))
+                    RegisterService(s.Item1, s.Item2, s.Item3, s.Item4);
+        }
+
         /// <summary>Registers a service of the host (or of an add-in) under its id.</summary>
         public static ExternalService RegisterService(ExternalServiceId serviceId, Type serverInterface, bool multiServer, string name)
         {
