@@ -33,6 +33,9 @@ namespace Autodesk.Revit.ApplicationServices
         public string SubVersionNumber => m_app.SubVersionNumber;
         public LanguageType Language => m_app.Language;
 
+        /// <summary>Usage data for the host's analytics: the stand-in has no analytics service, so it goes to the journal only.</summary>
+        public void SendAdpData(AddInId addInId, object data) => m_app.WriteJournalComment("Usage data of add-in " + addInId?.GUID + ": " + data, false);
+
         public void WriteJournalComment(string comment, bool timeStamp) => m_app.WriteJournalComment(comment, timeStamp);
     }
 }

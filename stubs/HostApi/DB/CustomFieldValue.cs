@@ -7,5 +7,7 @@ namespace Autodesk.Revit.DB
         public double Value { get; set; }
         public string StringValue { get; set; }
         public bool Varies { get; set; }
+        public string StringFieldValue { get => StringValue; set => StringValue = value; }
+        public CustomFieldValueComputationResult ValueComputationResult { get; set; }
     }
 }

@@ -46,6 +46,14 @@ namespace Autodesk.Revit.DB
 
         public Parameter get_Parameter(Guid guid) => m_parameters.Values.FirstOrDefault(p => p.GUID == guid);
 
+        /// <summary>The parameter of a parameter type id: named after the id.</summary>
+        public Parameter GetParameter(ForgeTypeId parameterTypeId) => LookupParameter(parameterTypeId.TypeId);
+
+        public FormatOptions GetParameterFormatOptions(ForgeTypeId parameterTypeId) => new FormatOptions();
+
+        /// <summary>The geometry a reference points at; the stand-in's elements keep no solid geometry, so none.</summary>
+        public GeometryObject GetGeometryObjectFromReference(Reference reference) => null;
+
         public Parameter get_Parameter(Definition definition) => definition == null ? null : LookupParameter(definition.Name);
 
         /// <summary>Adds (or returns) the parameter of the given name; the stand-in's way to give an element its parameters.</summary>

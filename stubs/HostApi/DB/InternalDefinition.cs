@@ -4,5 +4,9 @@ namespace Autodesk.Revit.DB
     public class InternalDefinition : Definition
     {
         internal InternalDefinition(string name) : base(name) { }
+
+        internal ForgeTypeId DataType { get; set; } = new ForgeTypeId();
+
+        public ForgeTypeId GetDataType() => DataType;
     }
 }

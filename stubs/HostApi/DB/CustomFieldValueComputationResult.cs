@@ -1,0 +1,6 @@
+// Stand-in for the host's CustomFieldValueComputationResult.
+
+namespace Autodesk.Revit.DB
+{
+    public enum CustomFieldValueComputationResult { Succeeded, Varies, Failed }
+}
