@@ -19,15 +19,22 @@ namespace Autodesk.Revit.HostStandIn
         public Application Application { get; }
         public UIApplication UIApplication { get; }
 
-        public ControlledApplication CreateControlledApplication() => new ControlledApplication(Application);
+        /// <summary>The application as one add-in sees it at start-up (with the add-in's id, if it has one).</summary>
+        public ControlledApplication CreateControlledApplication(AddInId addInId = null) => new ControlledApplication(Application) { ActiveAddInId = addInId };
 
-        public UIControlledApplication CreateUIControlledApplication() => new UIControlledApplication(UIApplication);
+        public UIControlledApplication CreateUIControlledApplication(AddInId addInId = null)
+        {
+            var app = new UIControlledApplication(UIApplication) { ActiveAddInId = addInId };
+            app.ControlledApplication.ActiveAddInId = addInId;
+            return app;
+        }
 
         public void RaiseApplicationInitialized() => Application.RaiseApplicationInitialized();
 
         public void RaiseIdling() => UIApplication.RaiseIdling();
 
-        public void RaiseApplicationClosing() => UIApplication.RaiseApplicationClosing();
+        /// <summary>Raises ApplicationClosing; false when a handler cancelled the closing.</summary>
+        public bool RaiseApplicationClosing() => UIApplication.RaiseApplicationClosing();
 
         /// <summary>Runs the commands posted since the last call; returns what each did.</summary>
         public IList<string> RunPostedCommands() => UIApplication.RunPostedCommands();
