@@ -8,6 +8,6 @@ namespace Autodesk.Revit.DB
         public string StringValue { get; set; }
         public bool Varies { get; set; }
         public string StringFieldValue { get => StringValue; set => StringValue = value; }
-        public CustomFieldValueComputationResult ValueComputationResult { get; set; }
+        public CustomFieldValueComputaionResult ValueComputationResult { get; set; }
     }
 }

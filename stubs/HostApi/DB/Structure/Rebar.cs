@@ -6,5 +6,19 @@ namespace Autodesk.Revit.DB.Structure
     public class Rebar : Element
     {
         internal Rebar() { }
+
+        internal RebarFreeFormAccessor FreeForm { get; set; }
+
+        public DistributionType DistributionType { get; set; } = DistributionType.UniformSpacing;
+        public int NumberOfBarPositions => LookupParameter("Quantity")?.AsInteger() ?? 1;
+        public bool IsRebarFreeForm() => FreeForm != null;
+        public bool IsRebarShapeDriven() => FreeForm == null;
+        public RebarFreeFormAccessor GetFreeFormAccessor() =>
+            FreeForm ?? throw new Autodesk.Revit.Exceptions.InvalidOperationException("The rebar is not free form.");
+        public ElementId GetShapeId() => LookupParameter("Shape")?.AsElementId() ?? ElementId.InvalidElementId;
+        public RebarBendData GetBendData() => new RebarBendData();
+
+        /// <summary>The bar a reference on this set points at: the stand-in keeps no bar geometry, so the first.</summary>
+        public int GetBarIndexFromReference(Reference reference) => reference?.ElementId == Id ? 0 : -1;
     }
 }

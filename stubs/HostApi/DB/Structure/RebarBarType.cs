@@ -6,5 +6,11 @@ namespace Autodesk.Revit.DB.Structure
     public class RebarBarType : ElementType
     {
         internal RebarBarType() { }
+
+        public double BarModelDiameter
+        {
+            get => LookupParameter("Model Bar Diameter")?.AsDouble() ?? 0;
+            set => AddParameter("Model Bar Diameter", StorageType.Double).Set(value);
+        }
     }
 }

@@ -6,5 +6,7 @@ namespace Autodesk.Revit.DB.Structure
     public class RebarInSystem : Element
     {
         internal RebarInSystem() { }
+
+        public int GetBarIndexFromReference(Reference reference) => reference?.ElementId == Id ? 0 : -1;
     }
 }

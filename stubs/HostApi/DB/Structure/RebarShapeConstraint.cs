@@ -5,7 +5,9 @@ namespace Autodesk.Revit.DB.Structure
 {
     public class RebarShapeConstraint : System.IDisposable
     {
-        internal RebarShapeConstraint() { }
+        internal RebarShapeConstraint(ElementId paramId) { m_paramId = paramId; }
+        private readonly ElementId m_paramId;
+        public ElementId GetParamId() => m_paramId;
         public void Dispose() { }
     }
 }

@@ -3,9 +3,10 @@ using Autodesk.Revit.DB;
 
 namespace Autodesk.Revit.DB.Structure
 {
-    public class RebarShapeConstraintSegmentLength : System.IDisposable
+    public class RebarShapeConstraintSegmentLength : RebarShapeConstraint
     {
-        internal RebarShapeConstraintSegmentLength() { }
-        public void Dispose() { }
+        private readonly RebarShapeSegmentEndReferenceType m_ref0, m_ref1;
+        public RebarShapeConstraintSegmentLength(ElementId paramId, RebarShapeSegmentEndReferenceType ref0, RebarShapeSegmentEndReferenceType ref1) : base(paramId) { m_ref0 = ref0; m_ref1 = ref1; }
+        public RebarShapeSegmentEndReferenceType GetSegmentEndReferenceType(int end) => end == 0 ? m_ref0 : m_ref1;
     }
 }

@@ -1,0 +1,6 @@
+// Stand-in for the host's CustomFieldValueComputaionResult.
+
+namespace Autodesk.Revit.DB
+{
+    public enum CustomFieldValueComputaionResult { Aborted, NotApplicable, Succeeded }
+}

@@ -1,0 +1,10 @@
+// Stand-in for the host's RebarShapeDefinition.
+
+namespace Autodesk.Revit.DB.Structure
+{
+    public abstract class RebarShapeDefinition : System.IDisposable
+    {
+        public bool Complete => true;
+        public void Dispose() { }
+    }
+}

@@ -1,0 +1,14 @@
+// Stand-in for the host's RebarShapeSegment.
+using System.Collections.Generic;
+using System.Linq;
+using Autodesk.Revit.DB;
+
+namespace Autodesk.Revit.DB.Structure
+{
+    public class RebarShapeSegment : System.IDisposable
+    {
+        internal readonly List<RebarShapeConstraint> m_constraints = new List<RebarShapeConstraint>();
+        public IList<RebarShapeConstraint> GetConstraints() => m_constraints.ToList();
+        public void Dispose() { }
+    }
+}

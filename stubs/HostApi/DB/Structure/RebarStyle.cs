@@ -1,0 +1,6 @@
+// Stand-in for the host's RebarStyle.
+
+namespace Autodesk.Revit.DB.Structure
+{
+    public enum RebarStyle { Standard, StirrupTie }
+}
