@@ -70,10 +70,10 @@ namespace ProjectBrowser.Tests
             object[] sent = m_recorder.Events.Single();
             Assert.Equal(EventConstants.dataChanged, sent[0]);
             List<TreeItemData> items = JsonConvert.DeserializeObject<List<TreeItemData>>((string)sent[1]);
-            Assert.Equal(new[] { "Views (all)", "FloorPlan", "Level 1", "ThreeD", "{3D}" }, items.Select(i => i.TreeItemTitle));
-            Assert.Equal(items[3].TreeItemId, items[4].ParentOrOtherData);
+            Assert.Equal(new[] { "Views", "{3D}", "Level 1" }, items.Select(i => i.TreeItemTitle));
+            Assert.Equal(items[0].TreeItemId, items[1].ParentOrOtherData);
             TreeStatus status = JsonConvert.DeserializeObject<TreeStatus>((string)sent[2]);
-            Assert.Equal(new[] { items[4].TreeItemId }, status.ActiveItems);
+            Assert.Equal(new[] { items[1].TreeItemId }, status.ActiveItems);
             Assert.Equal(0, status.FirstVisibleIndex);
             Assert.True((bool)sent[3]);
         }
@@ -86,22 +86,6 @@ namespace ProjectBrowser.Tests
             m_recorder.Events.Clear();
             Activate(document, "Level 1");
             Assert.Empty(m_recorder.Events);
-        }
-
-        [Fact]
-        public void WithTheBuiltInBrowser_NothingIsSent()
-        {
-            Autodesk.Revit.ApplicationServices.Application.SetDebugMode("UseBuiltInProjectBrowser", true);
-            try
-            {
-                Open("first.model");
-                Activate(Open("second.model"), "{3D}");
-                Assert.Empty(m_recorder.Events);
-            }
-            finally
-            {
-                Autodesk.Revit.ApplicationServices.Application.SetDebugMode("UseBuiltInProjectBrowser", false);
-            }
         }
 
         [Fact]

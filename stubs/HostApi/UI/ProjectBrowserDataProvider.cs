@@ -1,147 +1,131 @@
-// Stand-in for the host's project browser data: the browser tree of a document (the document,
-// "Views (all)", one folder per kind of view, the views by name), its status, and what the user
-// does in it (select, expand, double-click, rename, drag, context menu). The add-in browser shows
-// it unless the host's debug mode "UseBuiltInProjectBrowser" is set.
+// Stand-in for the host's project-browser data: the browser tree of a document (its views under
+// one group), with the expanded, selected and edited items, for an add-in that draws the browser.
 using System.Collections.Generic;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using Autodesk.Revit.DB;
-using Autodesk.Revit.HostStandIn;
 
 namespace Autodesk.Revit.UI
 {
     public static class ProjectBrowserDataProvider
     {
-        private static readonly ConditionalWeakTable<Document, ProjectBrowserState> s_states = new ConditionalWeakTable<Document, ProjectBrowserState>();
-        private static Document s_current;
-        private static List<ProjectBrowserItemInfo> s_dragged = new List<ProjectBrowserItemInfo>();
-
-        internal static ProjectBrowserState StateOf(Document document) => s_states.GetOrCreateValue(document);
-
-        private static List<ProjectBrowserItemInfo> Build(Document document)
+        internal class TreeState
         {
-            var items = new List<ProjectBrowserItemInfo>
-            {
-                new ProjectBrowserItemInfo(0, document.Title, ProjectBrowserItemInfo.Root, -1, null),
-                new ProjectBrowserItemInfo(1, "Views (all)", ProjectBrowserItemInfo.Folder, 0, null),
-            };
-            var views = document.m_elements.Values.OfType<View>().Where(v => !v.IsTemplate);
-            foreach (var group in views.GroupBy(v => v.ViewType).OrderBy(g => g.Key.ToString()))
-            {
-                int folder = items.Count;
-                items.Add(new ProjectBrowserItemInfo(folder, group.Key.ToString(), ProjectBrowserItemInfo.Folder, 1, null));
-                foreach (View view in group.OrderBy(v => v.Name))
-                    items.Add(new ProjectBrowserItemInfo(items.Count, view.Name, ProjectBrowserItemInfo.ViewItem, folder, view));
-            }
-            return items;
+            internal List<BrowserItemInfo> Items = new List<BrowserItemInfo>();
+            internal HashSet<int> Expanded = new HashSet<int> { 0, 1 };
+            internal HashSet<int> Selected = new HashSet<int>();
+            internal int FirstVisible;
+            internal int Edited = -1;
+            internal string Signature;
         }
 
-        public static bool IsAddinPBEnable() => !Autodesk.Revit.ApplicationServices.Application.IsDebugModeSet("UseBuiltInProjectBrowser");
+        private static readonly Dictionary<Document, TreeState> s_states = new Dictionary<Document, TreeState>();
+        private static Document s_current;
+        private static int s_dragged = -1;
 
-        /// <summary>No refresh while the user renames an item.</summary>
-        public static bool ShouldRefreshProjectBrowser() => s_current == null || StateOf(s_current).EditedIndex < 0;
+        /// <summary>Whether the add-in's browser replaces the host's own; the stand-in host has no browser of its own.</summary>
+        public static bool IsAddinPBEnable() => true;
 
-        public static bool IsBrowserDataClean(Document document) =>
-            StateOf(document).Items.Select(i => i.Key).SequenceEqual(Build(document).Select(i => i.Key));
+        internal static TreeState StateOf(Document document)
+        {
+            if (!s_states.TryGetValue(document, out TreeState state))
+            {
+                s_states[document] = state = new TreeState();
+                UpdateBrowserData(document);
+            }
+            return state;
+        }
 
-        /// <summary>Rebuilds the document's tree; true when it changed or another document's tree was shown.</summary>
+        private static string Signature(Document document) =>
+            string.Join("|", document.m_elements.Values.OfType<View>().Select(v => v.Id + ":" + v.Name));
+
+        /// <summary>Rebuilds the tree from the document's views; true when it changed or another document's tree was shown.</summary>
         public static bool UpdateBrowserData(Document document)
         {
-            bool changed = !IsBrowserDataClean(document) || s_current != document;
-            StateOf(document).Items = Build(document);
+            bool switched = s_current != document;
             s_current = document;
-            return changed;
+            TreeState state = StateOf(document);
+            string signature = Signature(document);
+            if (signature == state.Signature) return switched;
+            state.Signature = signature;
+            state.Items = new List<BrowserItemInfo>
+            {
+                new BrowserItemInfo(document.Title, 0, -1, 0, ElementId.InvalidElementId),
+                new BrowserItemInfo("Views", 1, 0, 1, ElementId.InvalidElementId),
+            };
+            foreach (View view in document.m_elements.Values.OfType<View>().OrderBy(v => v.Name))
+                state.Items.Add(new BrowserItemInfo(view.Name, state.Items.Count, 1, 2, view.Id));
+            return true;
         }
 
-        public static IList<ProjectBrowserItemInfo> GetAllBrowserItems(Document document) => StateOf(document).Items;
-        public static IList<int> GetAllSelectedItemsIndex(Document document) => StateOf(document).Selected.OrderBy(i => i).ToList();
-        public static IList<int> GetAllExpandedItemsIndex(Document document) => StateOf(document).Expanded.OrderBy(i => i).ToList();
+        public static bool ShouldRefreshProjectBrowser() => s_current != null && Signature(s_current) != StateOf(s_current).Signature;
+        public static bool IsBrowserDataClean(Document document) => Signature(document) == StateOf(document).Signature;
+
+        public static IList<BrowserItemInfo> GetAllBrowserItems(Document document) => StateOf(document).Items.ToList();
+        public static IList<int> GetAllSelectedItemsIndex(Document document) => StateOf(document).Selected.ToList();
+        public static IList<int> GetAllExpandedItemsIndex(Document document) => StateOf(document).Expanded.ToList();
+        public static IList<int> GetAllActiveItemsIndex(Document document) =>
+            StateOf(document).Items.Where(i => i.ViewId == document.ActiveView?.Id).Select(i => i.GetIndex()).ToList();
         public static int GetFirstVisibleItemIndex(Document document) => StateOf(document).FirstVisible;
         public static void SetFirstVisibleItemIndex(Document document, int index) => StateOf(document).FirstVisible = index;
 
-        public static IList<int> GetAllActiveItemsIndex(Document document) =>
-            StateOf(document).Items.Where(i => i.View != null && i.View.Id == document.ActiveView?.Id).Select(i => i.Index).ToList();
-
-        public static void SelectBrowserItems(IList<int> indexes)
+        public static void SelectBrowserItems(IList<int> indices)
         {
-            if (s_current == null)
-                return;
-            ProjectBrowserState state = StateOf(s_current);
-            state.Selected.Clear();
-            state.Selected.UnionWith(indexes.Where(i => i > 0 && i < state.Items.Count));
-            s_current.Application.RaiseProjectBrowserDataChanged(s_current, true, false);
+            if (s_current == null) return;
+            TreeState state = StateOf(s_current);
+            state.Selected = new HashSet<int>(indices);
+            var views = indices.Where(i => i < state.Items.Count).Select(i => state.Items[i].ViewId).Where(id => id != ElementId.InvalidElementId).ToList();
+            new UIDocument(s_current).Selection.SetElementIds(views);
         }
 
-        public static void ExpandOrCollapse(Document document, IList<int> indexes, bool expand)
+        public static void ExpandOrCollapse(Document document, IList<int> indices, bool expand)
         {
-            ProjectBrowserState state = StateOf(document);
-            foreach (int index in indexes)
-                if (expand) state.Expanded.Add(index); else state.Expanded.Remove(index);
-            document.Application.RaiseProjectBrowserDataChanged(document, true, false);
+            TreeState state = StateOf(document);
+            foreach (int i in indices) { if (expand) state.Expanded.Add(i); else state.Expanded.Remove(i); }
         }
 
-        /// <summary>A view opens; a folder opens or closes.</summary>
+        /// <summary>A double click opens the view of a view item, and expands or collapses a group.</summary>
         public static void OnDoubleClick(Document document, int index)
         {
-            ProjectBrowserItemInfo item = Item(document, index);
-            if (item?.View != null)
-                new UIDocument(document).ActiveView = item.View;
-            else if (item != null)
+            BrowserItemInfo item = StateOf(document).Items.ElementAtOrDefault(index);
+            if (item == null) return;
+            if (document.GetElement(item.ViewId) is View view)
+                new UIDocument(document).ActiveView = view;
+            else
                 ExpandOrCollapse(document, new[] { index }, !StateOf(document).Expanded.Contains(index));
         }
 
-        /// <summary>Starts renaming the one selected view.</summary>
+        /// <summary>Starts renaming the selected item.</summary>
         public static void Rename()
         {
-            if (s_current == null)
-                return;
-            ProjectBrowserState state = StateOf(s_current);
-            if (state.Selected.Count == 1 && Item(s_current, state.Selected.Single())?.View != null)
-            {
-                state.EditedIndex = state.Selected.Single();
-                s_current.Application.RaiseProjectBrowserDataChanged(s_current, false, false);
-            }
+            if (s_current == null) return;
+            TreeState state = StateOf(s_current);
+            state.Edited = state.Selected.DefaultIfEmpty(-1).First();
         }
 
-        /// <summary>Ends a rename: the view takes the new name (in a transaction of its own).</summary>
+        /// <summary>Ends renaming: a view item takes the new name as its view's name.</summary>
         public static void EndLabelEdit(Document document, int index, string newLabel)
         {
-            ProjectBrowserState state = StateOf(document);
-            state.EditedIndex = -1;
-            View view = Item(document, index)?.View;
-            if (view == null || string.IsNullOrWhiteSpace(newLabel) || newLabel == view.Name)
+            TreeState state = StateOf(document);
+            state.Edited = -1;
+            if (string.IsNullOrEmpty(newLabel) || !(document.GetElement(state.Items.ElementAtOrDefault(index)?.ViewId) is View view))
                 return;
-            using (var t = new Transaction(document, "Rename View"))
+            using (var t = new Transaction(document, "Rename view"))
             {
                 t.Start();
                 view.Name = newLabel;
                 t.Commit();
             }
+            UpdateBrowserData(document);
         }
+
+        public static void CreateContextMenu(Document document, bool isInSearchMode) { }
 
         public static void BeginDragTreeItem()
         {
-            s_dragged = s_current == null ? new List<ProjectBrowserItemInfo>()
-                : StateOf(s_current).Selected.Select(i => Item(s_current, i)).Where(i => i?.View != null).ToList();
+            if (s_current != null) s_dragged = StateOf(s_current).Selected.DefaultIfEmpty(-1).First();
         }
 
-        public static void DropTreeItem(int dropItemIndex)
-        {
-            if (s_dragged.Count > 0 && s_current != null)
-                HostUser.WriteJournal("Dropped " + string.Join(", ", s_dragged.Select(i => i.Name)) + " on " + Item(s_current, dropItemIndex)?.Name);
-            s_dragged = new List<ProjectBrowserItemInfo>();
-        }
-
-        public static void CreateContextMenu(Document document, bool isInSearchMode)
-        {
-            var names = StateOf(document).Selected.Select(i => Item(document, i)?.Name).Where(n => n != null);
-            HostUser.WriteJournal("Context menu" + (isInSearchMode ? " (search)" : "") + " for: " + string.Join(", ", names));
-        }
-
-        private static ProjectBrowserItemInfo Item(Document document, int index)
-        {
-            IList<ProjectBrowserItemInfo> items = StateOf(document).Items;
-            return index >= 0 && index < items.Count ? items[index] : null;
-        }
+        /// <summary>Dropping ends the drag; views in the stand-in's browser have one group, so nothing moves.</summary>
+        public static void DropTreeItem(int dropItemIndex) => s_dragged = -1;
     }
 }
