@@ -6,5 +6,15 @@ namespace Autodesk.Revit.DB
     {
         internal DimensionType() { }
         public DimensionStyleType StyleType { get; internal set; }
+        public AlternateUnits AlternateUnits { get; set; } = AlternateUnits.None;
+        public string Prefix { get; set; } = "";
+        public string Suffix { get; set; } = "";
+        public string AlternateUnitsPrefix { get; set; } = "";
+        public string AlternateUnitsSuffix { get; set; } = "";
+        private FormatOptions m_units = new FormatOptions(), m_alternateUnits = new FormatOptions();
+        public FormatOptions GetUnitsFormatOptions() => m_units;
+        public void SetUnitsFormatOptions(FormatOptions options) => m_units = options;
+        public FormatOptions GetAlternateUnitsFormatOptions() => m_alternateUnits;
+        public void SetAlternateUnitsFormatOptions(FormatOptions options) => m_alternateUnits = options;
     }
 }

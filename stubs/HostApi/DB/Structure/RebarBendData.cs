@@ -10,6 +10,8 @@ namespace Autodesk.Revit.DB.Structure
         public double BarNominalDiameter { get; set; }
         public double HookAngle0 { get; set; }
         public double HookAngle1 { get; set; }
+        public double HookLength0 { get; set; }
+        public double HookLength1 { get; set; }
         public void Dispose() { }
     }
 }

@@ -8,6 +8,9 @@ namespace Autodesk.Revit.DB.Structure
     {
         internal ReinforcementSettings() { }
 
+        public bool RebarShapeDefinesHooks { get; set; }
+        public bool RebarShapeDefinesEndTreatments { get; set; }
+
         private static readonly Dictionary<Document, ReinforcementSettings> s_settings = new Dictionary<Document, ReinforcementSettings>();
 
         public static ReinforcementSettings GetReinforcementSettings(Document document)
