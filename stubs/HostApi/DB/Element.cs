@@ -57,7 +57,7 @@ namespace Autodesk.Revit.DB
         public Parameter get_Parameter(Definition definition) => definition == null ? null : LookupParameter(definition.Name);
 
         /// <summary>Adds (or returns) the parameter of the given name; the stand-in's way to give an element its parameters.</summary>
-        public Parameter AddParameter(string name, StorageType storageType)
+        internal Parameter AddParameter(string name, StorageType storageType)
         {
             if (!m_parameters.TryGetValue(name, out var p))
                 m_parameters[name] = p = new Parameter(this, name, storageType);
