@@ -49,6 +49,10 @@ namespace Autodesk.Revit.ApplicationServices
         /// <summary>Whether a debug mode of the host is on; the host program sets them.</summary>
         public static bool IsDebugModeSet(string name) => s_debugModes.Contains(name);
 
+        /// <summary>The stand-in host has no subscription: not on subscription, and not a preview release.</summary>
+        public static bool IsOnSubscription() => false;
+        public bool IsPreviewRelease => false;
+
         public static void SetDebugMode(string name, bool on) { if (on) s_debugModes.Add(name); else s_debugModes.Remove(name); }
 
         public Document NewProjectDocument(string templateFileName)

@@ -19,6 +19,7 @@ namespace Autodesk.Revit.DB
         }
 
         public static CurveLoop CreateViaCopy(CurveLoop original) => Create(original.m_curves.ToList());
+        public static CurveLoop CreateViaTransform(CurveLoop loop, Transform transform) => Create(loop.m_curves.Select(c => c.CreateTransformed(transform)).ToList());
 
         public void Append(Curve curve)
         {

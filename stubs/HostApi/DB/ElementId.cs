@@ -13,6 +13,9 @@ namespace Autodesk.Revit.DB
         public ElementId(BuiltInParameter parameter) { Value = (long)parameter; }
 
         public long Value { get; }
+
+        /// <summary>Reads an id written by ToString.</summary>
+        public static ElementId Parse(string value) => new ElementId(long.Parse(value, System.Globalization.CultureInfo.InvariantCulture));
         public int IntegerValue => (int)Value;
 
         public int Compare(ElementId other) => CompareTo(other);

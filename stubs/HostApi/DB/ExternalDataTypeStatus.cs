@@ -2,5 +2,5 @@
 
 namespace Autodesk.Revit.DB
 {
-    public enum ExternalDataTypeStatus { NotLoaded, Loaded, NotFound, Unloaded }
+    public enum ExternalDataTypeStatus { NotLoaded, Loaded, NotFound, Unloaded, BrokenReference, Failed }
 }

@@ -14,6 +14,8 @@ namespace Autodesk.Revit.DB
         public XYZ HandOrientation { get; internal set; } = XYZ.BasisX;
         public XYZ FacingOrientation { get; internal set; } = XYZ.BasisY;
         public bool Mirrored => false;
+        /// <summary>Whether the instance is swept along a profile: the stand-in's instances are placed at a point.</summary>
+        public bool HasSweptProfile() => Location is LocationCurve;
         public ElementId SuperComponentId => ElementId.InvalidElementId;
 
         public Transform GetTransform()

@@ -1,5 +1,4 @@
-// Stand-in for the host's AnalyticalElement.
-
+// Stand-in for the host's AnalyticalElement: an analytical model element with its role, material and section.
 using Autodesk.Revit.DB;
 
 namespace Autodesk.Revit.DB.Structure
@@ -7,5 +6,8 @@ namespace Autodesk.Revit.DB.Structure
     public class AnalyticalElement : Element
     {
         internal AnalyticalElement() { }
+
+        public AnalyticalStructuralRole StructuralRole { get; set; }
+        public ElementId MaterialId { get; set; } = ElementId.InvalidElementId;
     }
 }

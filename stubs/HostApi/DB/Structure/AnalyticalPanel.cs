@@ -1,5 +1,6 @@
-// Stand-in for the host's AnalyticalPanel.
-
+// Stand-in for the host's AnalyticalPanel: an analytical surface bounded by a closed loop, with its openings.
+using System.Collections.Generic;
+using System.Linq;
 using Autodesk.Revit.DB;
 
 namespace Autodesk.Revit.DB.Structure
@@ -7,5 +8,28 @@ namespace Autodesk.Revit.DB.Structure
     public class AnalyticalPanel : AnalyticalElement
     {
         internal AnalyticalPanel() { }
+
+        internal CurveLoop Contour { get; set; }
+
+        public double Thickness { get; set; }
+
+        public static AnalyticalPanel Create(Document document, CurveLoop curveLoop)
+        {
+            if (curveLoop == null || curveLoop.IsOpen())
+                throw new Exceptions.ArgumentException("An analytical panel needs a closed loop.", "curveLoop");
+            return document.AddElement(new AnalyticalPanel { Contour = CurveLoop.CreateViaCopy(curveLoop), StructuralRole = AnalyticalStructuralRole.StructuralRoleFloor });
+        }
+
+        public CurveLoop GetOuterContour() => CurveLoop.CreateViaCopy(Contour);
+
+        public void SetOuterContour(CurveLoop curveLoop)
+        {
+            Document.CheckModifiable();
+            Contour = CurveLoop.CreateViaCopy(curveLoop);
+            Document.MarkModified(Id);
+        }
+
+        public ISet<ElementId> GetAnalyticalOpeningsIds() =>
+            new HashSet<ElementId>(Document.m_elements.Values.OfType<AnalyticalOpening>().Where(o => o.PanelId == Id).Select(o => o.Id));
     }
 }

@@ -2,5 +2,5 @@
 
 namespace Autodesk.Revit.DB.Structure
 {
-    public enum AnalyticalStructuralRole { StructuralRoleUnset, StructuralRoleBeam, StructuralRoleColumn, StructuralRoleMember, StructuralRoleFloor, StructuralRoleWall, StructuralRoleFoundation, StructuralRolePanel }
+    public enum AnalyticalStructuralRole { StructuralRoleUndefined, StructuralRoleNonStructural, StructuralRoleBeam, StructuralRoleColumn, StructuralRoleFloor, StructuralRoleWall, StructuralRoleAutoSlab, StructuralRoleAutoWall }
 }
