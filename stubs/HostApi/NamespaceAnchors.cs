@@ -8,3 +8,4 @@ namespace Autodesk.Revit.DB.Electrical { internal static class NamespaceAnchor {
 namespace Autodesk.Revit.DB.DirectContext3D { internal static class NamespaceAnchor { } }
 namespace Autodesk.Revit.Utility { internal static class NamespaceAnchor { } }
 namespace Autodesk.Revit.Exceptions.ExceptionReason { internal static class NamespaceAnchor { } }
+namespace Autodesk.Revit.DB.Structure.StructuralSettings { internal static class NamespaceAnchor { } }
