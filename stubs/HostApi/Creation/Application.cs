@@ -9,7 +9,5 @@ namespace Autodesk.Revit.Creation
 
         public ProjectPosition NewProjectPosition(double eastWest, double northSouth, double elevation, double angle) =>
             new ProjectPosition(eastWest, northSouth, elevation, angle);
-
-        public XYZ NewXYZ(double x, double y, double z) => new XYZ(x, y, z);
     }
 }

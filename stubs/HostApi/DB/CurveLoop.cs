@@ -37,7 +37,6 @@ namespace Autodesk.Revit.DB
             for (int i = 0; i < m_curves.Count; i++) m_curves[i] = m_curves[i].CreateTransformed(transform);
         }
 
-        public CurveLoopIterator GetCurveLoopIterator() => new CurveLoopIterator(m_curves);
         public IEnumerator<Curve> GetEnumerator() => m_curves.GetEnumerator();
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
         public void Dispose() { }

@@ -47,8 +47,6 @@ namespace Autodesk.Revit.DB
 
         public Units GetUnits() => m_units;
 
-        public void SetUnits(Units units) { CheckModifiable(); m_units = units; }
-
         public Element GetElement(ElementId id) => id != null && m_elements.TryGetValue(id.Value, out var e) ? e : null;
 
         public Element GetElement(string uniqueId) => m_elements.Values.FirstOrDefault(e => e.UniqueId == uniqueId);

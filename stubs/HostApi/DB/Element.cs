@@ -105,8 +105,6 @@ namespace Autodesk.Revit.DB
             return m_entities.Remove(schema.GUID);
         }
 
-        public IList<Guid> GetEntitySchemaGuids() => m_entities.Keys.ToList();
-
         public virtual BoundingBoxXYZ get_BoundingBox(View view)
         {
             if (Location is LocationPoint lp)

@@ -34,7 +34,6 @@ namespace Autodesk.Revit.DB
         public FilteredElementCollector WhereElementIsElementType() => WherePasses(new ElementIsElementTypeFilter(false));
         public FilteredElementCollector WhereElementIsNotElementType() => WherePasses(new ElementIsElementTypeFilter(true));
         public FilteredElementCollector WhereElementIsViewIndependent() { m_tests.Add(e => !e.ViewSpecific); return this; }
-        public FilteredElementCollector OwnedByView(ElementId viewId) { m_tests.Add(e => e.OwnerViewId == viewId); return this; }
         public FilteredElementCollector Excluding(ICollection<ElementId> ids) { var set = new HashSet<ElementId>(ids); m_tests.Add(e => !set.Contains(e.Id)); return this; }
 
         private IEnumerable<Element> Matches() => m_doc.m_elements.Values.Where(e => m_tests.All(t => t(e))).ToList();

@@ -4,6 +4,5 @@ namespace Autodesk.Revit.DB
     public abstract class GeometryObject : APIObject
     {
         public ElementId GraphicsStyleId { get; set; } = ElementId.InvalidElementId;
-        public Visibility Visibility => Visibility.Visible;
     }
 }

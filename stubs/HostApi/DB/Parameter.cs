@@ -47,17 +47,6 @@ namespace Autodesk.Revit.DB
         public bool Set(string value) => Store(StorageType.String, value);
         public bool Set(ElementId value) => Store(StorageType.ElementId, value);
 
-        public bool SetValueString(string text)
-        {
-            switch (StorageType)
-            {
-                case StorageType.Double: return double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out var d) && Set(d);
-                case StorageType.Integer: return int.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out var i) && Set(i);
-                case StorageType.ElementId: return long.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out var l) && Set(new ElementId(l));
-                default: return Set(text);
-            }
-        }
-
         private bool Store(StorageType type, object value)
         {
             if (type != StorageType || IsReadOnly)

@@ -10,12 +10,5 @@ namespace Autodesk.Revit.DB
         public ElementId LinkedElementId => ElementId.InvalidElementId;
         public XYZ GlobalPoint { get; }
         public ElementReferenceType ElementReferenceType => ElementReferenceType.REFERENCE_TYPE_NONE;
-        public string ConvertToStableRepresentation(Document document) => document.GetElement(ElementId)?.UniqueId ?? ElementId.ToString();
-
-        public static Reference ParseFromStableRepresentation(Document document, string representation)
-        {
-            Element e = document.GetElement(representation);
-            return e != null ? new Reference(e) : long.TryParse(representation, out long id) ? new Reference(new ElementId(id), null) : null;
-        }
     }
 }

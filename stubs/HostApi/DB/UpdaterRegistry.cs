@@ -35,15 +35,12 @@ namespace Autodesk.Revit.DB
         public static void UnregisterUpdater(UpdaterId id, Document document) => s_entries.Remove(id);
         public static bool IsUpdaterRegistered(UpdaterId id) => s_entries.ContainsKey(id);
         public static bool IsUpdaterRegistered(UpdaterId id, Document document) => s_entries.ContainsKey(id);
-        public static bool IsUpdaterEnabled(UpdaterId id) => s_entries.TryGetValue(id, out var e) && e.Enabled;
         public static void EnableUpdater(UpdaterId id) => Get(id).Enabled = true;
-        public static void DisableUpdater(UpdaterId id) => Get(id).Enabled = false;
 
         public static void AddTrigger(UpdaterId id, ElementFilter filter, ChangeType change) => Get(id).Triggers.Add(Tuple.Create(filter, change));
         public static void AddTrigger(UpdaterId id, Document document, ElementFilter filter, ChangeType change) => AddTrigger(id, filter, change);
         public static void AddTrigger(UpdaterId id, Document document, ICollection<ElementId> elements, ChangeType change) =>
             AddTrigger(id, new ElementIdSetFilter(elements), change);
-        public static void RemoveAllTriggers(UpdaterId id) => Get(id).Triggers.Clear();
 
         private static Entry Get(UpdaterId id) =>
             s_entries.TryGetValue(id, out var e) ? e : throw new Exceptions.ArgumentException("The updater is not registered.", "id");

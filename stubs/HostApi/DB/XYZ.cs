@@ -28,7 +28,6 @@ namespace Autodesk.Revit.DB
         public XYZ Negate() => new XYZ(-X, -Y, -Z);
         public double DotProduct(XYZ o) => X * o.X + Y * o.Y + Z * o.Z;
         public XYZ CrossProduct(XYZ o) => new XYZ(Y * o.Z - Z * o.Y, Z * o.X - X * o.Z, X * o.Y - Y * o.X);
-        public double TripleProduct(XYZ middle, XYZ right) => DotProduct(middle.CrossProduct(right));
         public double GetLength() => Math.Sqrt(DotProduct(this));
         public double DistanceTo(XYZ o) => Subtract(o).GetLength();
         public XYZ Normalize() { double l = GetLength(); return l < Tolerance ? Zero : Divide(l); }

@@ -58,8 +58,6 @@ namespace Autodesk.Revit.UI
             m_panes[id] = data;
         }
 
-        public bool IsDockablePaneRegistered(DockablePaneId id) => m_panes.ContainsKey(id);
-
         public UIDocument OpenAndActivateDocument(string fileName)
         {
             m_active = Application.OpenDocumentFile(fileName);

@@ -46,8 +46,6 @@ namespace Autodesk.Revit.UI
 
         public View ActiveGraphicalView => Document.ActiveView;
 
-        public void RequestViewChange(View view) => ActiveView = view;
-
         public void ShowElements(ElementId elementId) => ShowElements(new List<ElementId> { elementId });
 
         public void ShowElements(ICollection<ElementId> elementIds) => Selection.SetElementIds(elementIds);

@@ -28,7 +28,6 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
 
         public FieldBuilder AddSimpleField(string name, Type type) => Add(new FieldBuilder(name, ContainerType.Simple, type, null));
         public FieldBuilder AddArrayField(string name, Type type) => Add(new FieldBuilder(name, ContainerType.Array, type, null));
-        public FieldBuilder AddMapField(string name, Type keyType, Type valueType) => Add(new FieldBuilder(name, ContainerType.Map, valueType, keyType));
 
         private FieldBuilder Add(FieldBuilder field)
         {

@@ -36,18 +36,11 @@ namespace Autodesk.Revit.DB.ExternalService
             if (m_active.Count == 0) m_active.Add(server.GetServerId());
         }
 
-        public void RemoveServer(Guid serverId)
-        {
-            m_servers.Remove(serverId);
-            m_active.Remove(serverId);
-        }
-
         public IList<Guid> GetRegisteredServerIds() => m_servers.Keys.ToList();
         public bool IsRegisteredServerId(Guid serverId, Document document) => m_servers.ContainsKey(serverId);
         public IExternalServer GetServer(Guid serverId) => m_servers.TryGetValue(serverId, out var s) ? s : null;
         public Guid GetActiveServerId() => m_active.Count == 0 ? Guid.Empty : m_active[0];
         public IList<Guid> GetActiveServerIds() => m_active.ToList();
-        public Guid GetDefaultServerId() => m_servers.Keys.FirstOrDefault();
         public IList<Guid> GetActiveServerIds(Document document) => GetActiveServerIds();
 
         public void SetActiveServers(IList<Guid> serverIds)
