@@ -12,20 +12,23 @@ namespace Autodesk.CoordinationModelUI
   /// </summary>
   public class CoordinationModelUIApplication : IExternalApplication
   {
-    private readonly CoordinationModelDataProvider m_provider = new CoordinationModelDataProvider();
-
+    /// <summary>The servers stay registered for the host's session, so a second start adds none.</summary>
     public Result OnStartup(UIControlledApplication application)
     {
-      ExternalServiceRegistry.GetService(ExternalServices.BuiltInExternalServices.ExternalDataTypeService)
-        .AddServer(BIM360ExternalDataTypeServer.GetBIM360ExternalDataTypeServer());
-      ExternalServiceRegistry.GetService(ExternalServices.BuiltInExternalServices.ExternalDataManagerService).AddServer(m_provider);
+      Register(ExternalServices.BuiltInExternalServices.ExternalDataTypeService, BIM360ExternalDataTypeServer.GetBIM360ExternalDataTypeServer());
+      Register(ExternalServices.BuiltInExternalServices.ExternalDataManagerService, new CoordinationModelDataProvider());
       return Result.Succeeded;
+    }
+
+    private static void Register(ExternalServiceId serviceId, IExternalServer server)
+    {
+      ExternalService service = ExternalServiceRegistry.GetService(serviceId);
+      if (!service.IsRegisteredServerId(server.GetServerId(), null))
+        service.AddServer(server);
     }
 
     public Result OnShutdown(UIControlledApplication application)
     {
-      ExternalServiceRegistry.GetService(ExternalServices.BuiltInExternalServices.ExternalDataManagerService).RemoveServer(m_provider.GetServerId());
-      ExternalServiceRegistry.GetService(ExternalServices.BuiltInExternalServices.ExternalDataTypeService).RemoveServer(BIM360ExternalDataTypeServer.Id);
       return Result.Succeeded;
     }
 

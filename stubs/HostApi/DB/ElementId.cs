@@ -24,7 +24,6 @@ namespace Autodesk.Revit.DB
         public override bool Equals(object obj) => Equals(obj as ElementId);
         public override int GetHashCode() => Value.GetHashCode();
         public override string ToString() => Value.ToString();
-        public static ElementId Parse(string text) => new ElementId(long.Parse(text, System.Globalization.CultureInfo.InvariantCulture));
 
         public static bool operator ==(ElementId a, ElementId b) => a is null ? b is null : a.Equals(b);
         public static bool operator !=(ElementId a, ElementId b) => !(a == b);
