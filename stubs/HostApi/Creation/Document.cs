@@ -1,4 +1,4 @@
-// Stand-in for the host's creation document: places family instances.
+// Stand-in for the host's creation document: places family instances and model curves.
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Structure;
 
@@ -28,5 +28,8 @@ namespace Autodesk.Revit.Creation
             }
             return instance;
         }
+
+        public ModelCurve NewModelCurve(Curve geometryCurve, SketchPlane sketchPlane) =>
+            m_doc.AddElement(new ModelCurve { Location = new LocationCurve(geometryCurve), SketchPlane = sketchPlane });
     }
 }
