@@ -167,9 +167,13 @@ namespace ReinforcementUtilities
         private static ElementId ArcParam(RebarShape shape, Func<RebarShapeConstraint, bool> which) =>
             (shape.GetRebarShapeDefinition() as RebarShapeDefinitionByArc)?.GetConstraints().FirstOrDefault(which)?.GetParamId() ?? ElementId.InvalidElementId;
 
+        /// <summary>A spiral's length constraints: its height first, then its pitch.</summary>
+        private static ElementId SpiralLengthParam(RebarShape shape, int which) =>
+            (shape.GetRebarShapeDefinition() as RebarShapeDefinitionByArc)?.GetConstraints().OfType<RebarShapeConstraintSegmentLength>().ElementAtOrDefault(which)?.GetParamId() ?? ElementId.InvalidElementId;
+
         public static ElementId GetParamDefinedBySpiralDiameterFormula(RebarShape shape) => ArcParam(shape, c => c is RebarShapeConstraintDiameter);
-        public static ElementId GetParamDefinedBySpiralHeightFormula(RebarShape shape) => ArcParam(shape, c => (c as RebarShapeConstraintSegmentLength)?.Segment == 0);
-        public static ElementId GetParamDefinedBySpiralPitchFormula(RebarShape shape) => ArcParam(shape, c => (c as RebarShapeConstraintSegmentLength)?.Segment == 1);
+        public static ElementId GetParamDefinedBySpiralHeightFormula(RebarShape shape) => SpiralLengthParam(shape, 0);
+        public static ElementId GetParamDefinedBySpiralPitchFormula(RebarShape shape) => SpiralLengthParam(shape, 1);
 
         /// <summary>The stand-in's shapes define their hooks by hook types, not by formulas.</summary>
         public static IList<ElementId> GetParamsDefinedByHookFormulasAtEnd(RebarShape shape, int end) => new List<ElementId>();

@@ -12,25 +12,25 @@ namespace ReinforcementUtilities
     {
         private static Rebar Bar(Element e) => e as Rebar ?? throw new Autodesk.Revit.Exceptions.ArgumentException("The element is not a bar.", "element");
 
-        public static ElementId GetRebarShapeIdAtIndex(Element element, int index) => (element as Rebar)?.m_shapeId ?? ElementId.InvalidElementId;
+        public static ElementId GetRebarShapeIdAtIndex(Element element, int index) => (element as Rebar)?.GetShapeId() ?? ElementId.InvalidElementId;
         public static ElementId GetHookAtIndexAtEnd(Element element, int index, int end) => (element as Rebar)?.m_hooks[end] ?? ElementId.InvalidElementId;
         public static double GetHookRotationAngleAtIndexAtEnd(Element element, int index, int end) => (element as Rebar)?.m_hookRotation[end] ?? 0;
         public static ElementId GetEndTreatmentAtIndexAtEnd(Element element, int index, int end) => ElementId.InvalidElementId;
-        public static int GetNumberOfBarPositions(Element element) => (element as Rebar)?.m_positions ?? 0;
+        public static int GetNumberOfBarPositions(Element element) => (element as Rebar)?.m_bars.Positions ?? 0;
         public static bool DoesBarExistAtPosition(Element element, int index) => index >= 0 && index < GetNumberOfBarPositions(element);
-        public static XYZ GetBarBendingPlaneNormalAtIndex(Element element, int index) => Bar(element).m_normal;
+        public static XYZ GetBarBendingPlaneNormalAtIndex(Element element, int index) => Bar(element).m_bars.Normal;
         public static bool RebarShapeMatchesCurvesOfOneBar(RebarShape shape, Element element, int index) => GetRebarShapeIdAtIndex(element, index) == shape.Id;
         public static IList<ListeningDimensionInfo> GetListeningDimensionInfos(RebarShape shape) => new List<ListeningDimensionInfo>();
 
         public static IList<Curve> GetTransformedCenterlineCurvesAtIndex(Element element, bool adjustForSelfIntersection, bool suppressHooks,
             RVTReinforcementFilletingOptions filleting, MultiplanarOption multiplanarOption, int index) =>
-            element is Rebar r ? r.m_curves.ToList() : new List<Curve>();
+            element is Rebar r ? r.m_bars.Curves.ToList() : new List<Curve>();
 
         /// <summary>The bar's frame: origin at its start, X along its first curve, Z its bending-plane normal.</summary>
         internal static Transform FamilyFrame(Rebar bar)
         {
-            XYZ z = bar.m_normal.Normalize(), start = bar.m_curves[0].GetEndPoint(0);
-            XYZ x = bar.m_curves[0].ComputeDerivatives(0, true).BasisX.Normalize();
+            XYZ z = bar.m_bars.Normal.Normalize(), start = bar.m_bars.Curves[0].GetEndPoint(0);
+            XYZ x = bar.m_bars.Curves[0].ComputeDerivatives(0, true).BasisX.Normalize();
             x = (x - z * x.DotProduct(z)).Normalize();
             if (x.IsZeroLength()) x = (Math.Abs(z.Z) < 0.9 ? XYZ.BasisZ : XYZ.BasisX).CrossProduct(z).Normalize();
             var frame = Transform.Identity;
@@ -41,9 +41,9 @@ namespace ReinforcementUtilities
         public static IList<Curve> GetReinforcementCurvesAsInFamily(Element element, bool adjustForSelfIntersection, RVTReinforcementFilletingOptions filleting,
             MultiplanarOption multiplanarOption, int index)
         {
-            if (!(element is Rebar bar) || bar.m_curves.Count == 0) return new List<Curve>();
+            if (!(element is Rebar bar) || bar.m_bars.Curves.Count == 0) return new List<Curve>();
             Transform toFamily = FamilyFrame(bar).Inverse;
-            return bar.m_curves.Select(c => c.CreateTransformed(toFamily)).ToList();
+            return bar.m_bars.Curves.Select(c => c.CreateTransformed(toFamily)).ToList();
         }
 
         public static RebarBendData GetBendDataAtIndex(Element element, int index)
@@ -156,11 +156,11 @@ namespace ReinforcementUtilities
         public static ParameterValue GetParameterValueAtIndex(Element element, int index, ElementId paramId)
         {
             Rebar bar = Bar(element);
-            var shape = bar.Document.GetElement(bar.m_shapeId) as RebarShape;
+            var shape = bar.Document.GetElement(bar.GetShapeId()) as RebarShape;
             RebarShapeDefinition def = shape?.GetRebarShapeDefinition();
             if (def is RebarShapeDefinitionBySegments bySegments)
             {
-                IList<Line> segs = Segments(bar.m_curves, bar.m_hooks[0] != ElementId.InvalidElementId, bar.m_hooks[1] != ElementId.InvalidElementId);
+                IList<Line> segs = Segments(bar.m_bars.Curves, bar.m_hooks[0] != ElementId.InvalidElementId, bar.m_hooks[1] != ElementId.InvalidElementId);
                 for (int i = 0; i < bySegments.NumberOfSegments && i < segs.Count; i++)
                     if (bySegments.GetSegment(i).GetConstraints().Any(c => c.GetParamId() == paramId))
                         return new DoubleParameterValue(segs[i].Length);
@@ -168,10 +168,10 @@ namespace ReinforcementUtilities
             else if (def is RebarShapeDefinitionByArc byArc)
             {
                 RebarShapeConstraint c = byArc.GetConstraints().FirstOrDefault(x => x.GetParamId() == paramId);
-                if (bar.m_curves[0] is CylindricalHelix h && c != null)
+                if (bar.m_bars.Curves[0] is CylindricalHelix h && c != null)
                     return new DoubleParameterValue(c is RebarShapeConstraintDiameter ? 2 * h.Radius
-                        : ((RebarShapeConstraintSegmentLength)c).Segment == 0 ? h.Height : h.Pitch);
-                if (bar.m_curves[0] is Arc arc && c is RebarShapeConstraintRadius)
+                        : byArc.GetConstraints().OfType<RebarShapeConstraintSegmentLength>().First() == c ? h.Height : h.Pitch);
+                if (bar.m_bars.Curves[0] is Arc arc && c is RebarShapeConstraintRadius)
                     return new DoubleParameterValue(arc.Radius);
             }
             throw new Autodesk.Revit.Exceptions.ArgumentException("The shape has no such parameter.", "paramId");
@@ -179,8 +179,8 @@ namespace ReinforcementUtilities
 
         public static bool HasOnlyPerpendicularSegments(RebarShape shape)
         {
-            Rebar bar = new FilteredElementCollector(shape.Document).OfClass(typeof(Rebar)).Cast<Rebar>().FirstOrDefault(r => r.m_shapeId == shape.Id);
-            var lines = bar?.m_curves.OfType<Line>().ToList() ?? new List<Line>();
+            Rebar bar = new FilteredElementCollector(shape.Document).OfClass(typeof(Rebar)).Cast<Rebar>().FirstOrDefault(r => r.GetShapeId() == shape.Id);
+            var lines = bar?.m_bars.Curves.OfType<Line>().ToList() ?? new List<Line>();
             for (int i = 0; i + 1 < lines.Count; i++)
                 if (Math.Abs(lines[i].Direction.DotProduct(lines[i + 1].Direction)) > 1e-9) return false;
             return lines.Count > 0;

@@ -2,5 +2,5 @@
 
 namespace Autodesk.Revit.DB
 {
-    public enum AlternateUnits { None, Right, Below }
+    public enum AlternateUnits { Below, None, Right }
 }

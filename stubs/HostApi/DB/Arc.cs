@@ -3,7 +3,7 @@ using System;
 
 namespace Autodesk.Revit.DB
 {
-    public partial class Arc : Curve
+    public class Arc : Curve
     {
         private readonly double m_start, m_end;
 

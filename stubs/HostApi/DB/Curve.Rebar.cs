@@ -7,34 +7,6 @@ namespace Autodesk.Revit.DB
 {
     public abstract partial class Curve
     {
-        /// <summary>Frame at the parameter: the point, the first and the second derivative, and their cross product.</summary>
-        public Transform ComputeDerivatives(double parameter, bool normalized)
-        {
-            double range = EndParameter - StartParameter;
-            double t = normalized ? StartParameter + parameter * range : parameter;
-            double h = Math.Max(Math.Abs(range), 1.0) * 1e-5, f = normalized ? range : 1.0;
-            XYZ p0 = PointAt(t - h), p1 = PointAt(t), p2 = PointAt(t + h);
-            XYZ d1 = (p2 - p0) / (2 * h) * f, d2 = (p2 - p1 * 2 + p0) / (h * h) * (f * f);
-            if (d2.GetLength() < 1e-6 * Math.Max(1.0, d1.GetLength())) d2 = XYZ.Zero;
-            var frame = Transform.Identity;
-            frame.Origin = p1; frame.BasisX = d1; frame.BasisY = d2; frame.BasisZ = d1.CrossProduct(d2);
-            return frame;
-        }
-
-        /// <summary>The curve moved by distance along tangent x referenceVector (outwards for an arc about its normal).</summary>
-        public Curve CreateOffset(double distance, XYZ referenceVector)
-        {
-            if (this is Arc arc)
-            {
-                double r = arc.Radius + distance * Math.Sign(arc.Normal.DotProduct(referenceVector));
-                return Arc.Create(arc.Center, r, StartParameter, EndParameter, arc.XDirection, arc.YDirection);
-            }
-            XYZ dir = (GetEndPoint(1) - GetEndPoint(0)).Normalize().CrossProduct(referenceVector).Normalize();
-            return CreateTransformed(Transform.CreateTranslation(dir * distance));
-        }
-
-        public void SetGraphicsStyleId(ElementId id) => GraphicsStyleId = id;
-
         public Curve CreateReversed() =>
             this is Line ? Line.CreateBound(GetEndPoint(1), GetEndPoint(0))
             : this is Arc ? (Curve)Arc.Create(GetEndPoint(1), GetEndPoint(0), Evaluate(0.5, true))
@@ -71,7 +43,7 @@ namespace Autodesk.Revit.DB
                 }
             }
             foreach (XYZ p in points)
-                resultArray.Append(new IntersectionResult(p, Project(p).Parameter, 0));
+                resultArray.Add(new IntersectionResult(p, Project(p).Parameter, 0));
             return points.Count > 0 ? SetComparisonResult.Overlap : SetComparisonResult.Disjoint;
         }
 

@@ -32,6 +32,34 @@ namespace Autodesk.Revit.DB
 
         public Curve Clone() => Transformed(Transform.Identity);
 
+        public void SetGraphicsStyleId(ElementId id) => GraphicsStyleId = id;
+
+        /// <summary>Frame at the parameter: the point, the first and the second derivative, and their cross product.</summary>
+        public Transform ComputeDerivatives(double parameter, bool normalized)
+        {
+            double range = EndParameter - StartParameter;
+            double t = normalized ? StartParameter + parameter * range : parameter;
+            double h = Math.Max(Math.Abs(range), 1.0) * 1e-5, f = normalized ? range : 1.0;
+            XYZ p0 = PointAt(t - h), p1 = PointAt(t), p2 = PointAt(t + h);
+            XYZ d1 = (p2 - p0) / (2 * h) * f, d2 = (p2 - p1 * 2 + p0) / (h * h) * (f * f);
+            if (d2.GetLength() < 1e-6 * Math.Max(1.0, d1.GetLength())) d2 = XYZ.Zero;
+            var frame = Transform.Identity;
+            frame.Origin = p1; frame.BasisX = d1; frame.BasisY = d2; frame.BasisZ = d1.CrossProduct(d2);
+            return frame;
+        }
+
+        /// <summary>The curve moved by distance along tangent x referenceVector (outwards for an arc about its normal).</summary>
+        public Curve CreateOffset(double distance, XYZ referenceVector)
+        {
+            if (this is Arc arc)
+            {
+                double r = arc.Radius + distance * Math.Sign(arc.Normal.DotProduct(referenceVector));
+                return Arc.Create(arc.Center, r, StartParameter, EndParameter, arc.XDirection, arc.YDirection);
+            }
+            XYZ dir = (GetEndPoint(1) - GetEndPoint(0)).Normalize().CrossProduct(referenceVector).Normalize();
+            return CreateTransformed(Transform.CreateTranslation(dir * distance));
+        }
+
         public double Distance(XYZ point) => Project(point).Distance;
 
         public IntersectionResult Project(XYZ point)

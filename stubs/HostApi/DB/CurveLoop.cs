@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace Autodesk.Revit.DB
 {
-    public class CurveLoop : IEnumerable<Curve>, IDisposable
+    public partial class CurveLoop : IEnumerable<Curve>, IDisposable
     {
         private readonly List<Curve> m_curves = new List<Curve>();
 
@@ -19,6 +19,7 @@ namespace Autodesk.Revit.DB
         }
 
         public static CurveLoop CreateViaCopy(CurveLoop original) => Create(original.m_curves.ToList());
+        public static CurveLoop CreateViaTransform(CurveLoop loop, Transform transform) => Create(loop.m_curves.Select(c => c.CreateTransformed(transform)).ToList());
 
         public void Append(Curve curve)
         {
@@ -36,7 +37,6 @@ namespace Autodesk.Revit.DB
             for (int i = 0; i < m_curves.Count; i++) m_curves[i] = m_curves[i].CreateTransformed(transform);
         }
 
-        public CurveLoopIterator GetCurveLoopIterator() => new CurveLoopIterator(m_curves);
         public IEnumerator<Curve> GetEnumerator() => m_curves.GetEnumerator();
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
         public void Dispose() { }

@@ -2,5 +2,5 @@
 
 namespace Autodesk.Revit.DB
 {
-    public enum CustomFieldValueComputaionResult { Succeeded, Aborted, NotApplicable }
+    public enum CustomFieldValueComputaionResult { Aborted, NotApplicable, Succeeded }
 }

@@ -1,13 +1,10 @@
-// Stand-in for the host's DimensionType: its text settings (as parameters), prefixes, suffixes and
-// unit formats.
+// Stand-in for the host's DimensionType: a new type with its text settings as parameters.
 using System;
 
 namespace Autodesk.Revit.DB
 {
     public partial class DimensionType
     {
-        private FormatOptions m_units = new FormatOptions { UseDefault = true }, m_alternate = new FormatOptions { UseDefault = true };
-
         /// <summary>Makes a dimension type of the style, text 2.5 mm high, 1 mm off its line.</summary>
         public static DimensionType Create(Document doc, string name, DimensionStyleType styleType)
         {
@@ -25,14 +22,5 @@ namespace Autodesk.Revit.DB
             type.AddParameter(ParameterTypeId.RadiusSymbolLocation.TypeId, StorageType.Integer).Load(1);
             return doc.AddElement(type);
         }
-
-        public AlternateUnits AlternateUnits { get; set; } = AlternateUnits.None;
-        public string Prefix { get; set; } = "";
-        public string Suffix { get; set; } = "";
-        public string AlternateUnitsPrefix { get; set; } = "";
-        public string AlternateUnitsSuffix { get; set; } = "";
-        public FormatOptions GetUnitsFormatOptions() => m_units;
-        public void SetUnitsFormatOptions(FormatOptions options) => m_units = options;
-        public FormatOptions GetAlternateUnitsFormatOptions() => m_alternate;
     }
 }

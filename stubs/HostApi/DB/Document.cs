@@ -23,6 +23,7 @@ namespace Autodesk.Revit.DB
         }
 
         public Application Application { get; }
+        public Autodesk.Revit.Creation.Document Create => new Autodesk.Revit.Creation.Document(this);
         public string PathName { get; private set; }
         public string Title => PathName.Length == 0 ? "Project1" : Path.GetFileNameWithoutExtension(PathName);
         public bool IsModified { get; internal set; }
@@ -33,6 +34,18 @@ namespace Autodesk.Revit.DB
         public bool IsLinked => false;
         public bool IsValidObject => !m_closed;
         public View ActiveView { get; internal set; }
+
+        private ProjectLocation m_location;
+        private BasePoint m_survey, m_projectBase;
+
+        /// <summary>The document's project location, survey point and project base point, made on first use.</summary>
+        public ProjectLocation ActiveProjectLocation => m_location ?? (m_location = AddWithoutTransaction(new ProjectLocation()));
+        internal BasePoint SurveyPoint => m_survey ?? (m_survey = AddWithoutTransaction(new BasePoint { IsShared = true }));
+        internal BasePoint ProjectBasePoint => m_projectBase ?? (m_projectBase = AddWithoutTransaction(new BasePoint()));
+
+        private Units m_units = new Units(UnitSystem.Imperial);
+
+        public Units GetUnits() => m_units;
 
         public Element GetElement(ElementId id) => id != null && m_elements.TryGetValue(id.Value, out var e) ? e : null;
 
@@ -77,6 +90,8 @@ namespace Autodesk.Revit.DB
                     throw new Exceptions.ArgumentException("The element " + id + " is not in the document.", "elementId");
                 m_elements.Remove(id.Value);
                 e.MarkDeleted();
+                if (e == ActiveView)
+                    ActiveView = m_elements.Values.OfType<View>().FirstOrDefault();
                 DocumentState state = m_states.Peek();
                 if (!state.Added.Remove(id)) state.Deleted.Add(id);
                 state.Modified.Remove(id);

@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace Autodesk.Revit.DB
 {
-    public class FamilyInstance : Element
+    public partial class FamilyInstance : Element
     {
         internal FamilyInstance() { }
 
@@ -14,7 +14,9 @@ namespace Autodesk.Revit.DB
         public XYZ HandOrientation { get; internal set; } = XYZ.BasisX;
         public XYZ FacingOrientation { get; internal set; } = XYZ.BasisY;
         public bool Mirrored => false;
-        public ElementId SuperComponentId => ElementId.InvalidElementId;
+        /// <summary>Whether the instance is swept along a profile: the stand-in's instances are placed at a point.</summary>
+        public bool HasSweptProfile() => Location is LocationCurve;
+        public ElementId SuperComponentId => LookupParameter("SuperComponent")?.AsElementId() ?? ElementId.InvalidElementId;
 
         public Transform GetTransform()
         {
@@ -26,6 +28,7 @@ namespace Autodesk.Revit.DB
             return t;
         }
 
-        public ICollection<ElementId> GetSubComponentIds() => new List<ElementId>();
+        public ICollection<ElementId> GetSubComponentIds() =>
+            new FilteredElementCollector(Document).OfClass(typeof(FamilyInstance)).Cast<FamilyInstance>().Where(f => f.SuperComponentId == Id).Select(f => f.Id).ToList();
     }
 }

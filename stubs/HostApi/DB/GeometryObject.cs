@@ -1,7 +1,7 @@
 // Stand-in for the host's GeometryObject.
 namespace Autodesk.Revit.DB
 {
-    public abstract partial class GeometryObject : APIObject
+    public abstract class GeometryObject : APIObject
     {
         public ElementId GraphicsStyleId { get; set; } = ElementId.InvalidElementId;
         public Visibility Visibility { get; set; } = Visibility.Visible;

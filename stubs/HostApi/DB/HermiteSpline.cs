@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace Autodesk.Revit.DB
 {
-    public class HermiteSpline : PolylineCurve
+    public partial class HermiteSpline : PolylineCurve
     {
         private HermiteSpline(IList<XYZ> points) : base(points) { }
         public IList<XYZ> ControlPoints => m_points.ToList();

@@ -2,5 +2,5 @@
 
 namespace Autodesk.Revit.DB
 {
-    public enum HorizontalTextAlignment { Left, Center, Right }
+    public enum HorizontalTextAlignment { Left, Right, Center }
 }

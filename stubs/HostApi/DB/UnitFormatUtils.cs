@@ -1,44 +1,33 @@
-// Stand-in for the host's UnitFormatUtils: values (internal units: feet, radians) written and read
-// in a unit (millimetres for lengths and degrees for angles unless the options name another) rounded
-// to the options' accuracy.
-using System;
+// Stand-in for the host's UnitFormatUtils.
 using System.Globalization;
 
 namespace Autodesk.Revit.DB
 {
     public static class UnitFormatUtils
     {
-        private static double Factor(ForgeTypeId spec, FormatOptions options)
+        private static ForgeTypeId UnitFor(Units units, ForgeTypeId specTypeId, FormatValueOptions options)
         {
-            string unit = options == null || options.UseDefault ? "" : options.GetUnitTypeId().TypeId;
-            if (spec == SpecTypeId.Angle) return unit.Contains("radians") ? 1 : 180 / Math.PI;
-            if (unit.Contains("feet")) return 1;
-            if (unit.Contains("inches")) return 12;
-            if (unit.Contains("centimeters")) return 30.48;
-            if (unit.Contains("meters") && !unit.Contains("millimeters")) return 0.3048;
-            return 304.8;
+            ForgeTypeId unit = options != null && !options.UseDefault ? options.GetFormatOptions().GetUnitTypeId() : units.GetFormatOptions(specTypeId).GetUnitTypeId();
+            return UnitUtils.IsUnit(unit) ? unit : null;
         }
 
-        private static double Accuracy(ForgeTypeId spec, FormatOptions options) =>
-            options == null || options.UseDefault ? (spec == SpecTypeId.Angle ? 0.01 : 1) : options.Accuracy;
-
-        public static string Format(Units units, ForgeTypeId specTypeId, double value, bool forEditing) =>
-            Format(units, specTypeId, value, forEditing, new FormatValueOptions());
+        /// <summary>Formats a value in internal units with the unit the document's units give its spec.</summary>
+        public static string Format(Units units, ForgeTypeId specTypeId, double value, bool forEditing) => Format(units, specTypeId, value, forEditing, null);
 
         public static string Format(Units units, ForgeTypeId specTypeId, double value, bool forEditing, FormatValueOptions options)
         {
-            FormatOptions fo = options?.GetFormatOptions() ?? units.GetFormatOptions(specTypeId);
-            double accuracy = Accuracy(specTypeId, fo), shown = Math.Round(value * Factor(specTypeId, fo) / accuracy) * accuracy;
-            int decimals = Math.Max(0, (int)Math.Ceiling(-Math.Log10(accuracy) - 1e-9));
-            return shown.ToString("F" + decimals, CultureInfo.InvariantCulture) + (specTypeId == SpecTypeId.Angle ? "°" : "");
+            ForgeTypeId unit = UnitFor(units, specTypeId, options);
+            double shown = unit == null ? value : UnitUtils.ConvertFromInternalUnits(value, unit);
+            return shown.ToString("0.########", CultureInfo.InvariantCulture);
         }
 
-        public static bool TryParse(Units units, ForgeTypeId specTypeId, string stringToParse, out double value)
+        /// <summary>Reads a value typed in the spec's display unit back into internal units.</summary>
+        public static bool TryParse(Units units, ForgeTypeId specTypeId, string text, out double value)
         {
             value = 0;
-            if (!double.TryParse((stringToParse ?? "").Trim().TrimEnd('°'), NumberStyles.Float, CultureInfo.InvariantCulture, out double shown))
-                return false;
-            value = shown / Factor(specTypeId, units.GetFormatOptions(specTypeId));
+            if (!double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out double typed)) return false;
+            ForgeTypeId unit = UnitFor(units, specTypeId, null);
+            value = unit == null ? typed : UnitUtils.ConvertToInternalUnits(typed, unit);
             return true;
         }
     }

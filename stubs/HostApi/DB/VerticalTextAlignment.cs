@@ -2,5 +2,5 @@
 
 namespace Autodesk.Revit.DB
 {
-    public enum VerticalTextAlignment { Top, Middle, Bottom }
+    public enum VerticalTextAlignment { Middle, Top, Bottom }
 }

@@ -2,9 +2,9 @@
 
 namespace Autodesk.Revit.DB
 {
-    public class ViewPlan : View
+    public partial class ViewPlan : View
     {
         internal ViewPlan() { ViewType = ViewType.FloorPlan; }
-        public Level GenLevel => Document?.GetElement(LevelId) as Level;
+        public Level GenLevel => (Document?.GetElement(LevelId) ?? Document?.GetElement(LookupParameter("GenLevel")?.AsElementId())) as Level;
     }
 }

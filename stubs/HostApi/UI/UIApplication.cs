@@ -38,6 +38,25 @@ namespace Autodesk.Revit.UI
         public event EventHandler<ViewActivatedEventArgs> ViewActivated;
         public event EventHandler<ApplicationClosingEventArgs> ApplicationClosing;
         public event EventHandler<DockableFrameFocusChangedEventArgs> DockableFrameFocusChanged;
+        public event EventHandler<ThemeChangedEventArgs> ThemeChanged;
+        public event EventHandler<UserInterfaceOptionsChangedEventArgs> UserInterfaceOptionsChanged;
+        public event EventHandler<RecentPinStatusChangedEventArgs> RecentPinStatusChanged;
+        public event EventHandler<ProjectVisibilityOptionsChangedEventArgs> ProjectVisibilityOptionsChanged;
+
+        /// <summary>The stand-in host edits models; it is never a read-only viewer.</summary>
+        public bool IsViewerModeActive => false;
+
+        private readonly Dictionary<DockablePaneId, DockablePaneProviderData> m_panes = new Dictionary<DockablePaneId, DockablePaneProviderData>();
+
+        /// <summary>Registers a dockable pane: the provider sets up its data once, as the host does.</summary>
+        public void RegisterDockablePane(DockablePaneId id, string title, IDockablePaneProvider provider)
+        {
+            if (m_panes.ContainsKey(id))
+                throw new Exceptions.ArgumentException("The pane " + title + " is already registered.", "id");
+            var data = new DockablePaneProviderData();
+            provider.SetupDockablePane(data);
+            m_panes[id] = data;
+        }
 
         public UIDocument OpenAndActivateDocument(string fileName)
         {
@@ -79,7 +98,7 @@ namespace Autodesk.Revit.UI
                     done.Add(id.Name + ": run by the host");
                     continue;
                 }
-                done.Add(id.Name + ": " + binding.Run(m_active));
+                done.Add(id.Name + ": " + binding.Run(this, m_active));
             }
             return done;
         }
@@ -101,7 +120,7 @@ namespace Autodesk.Revit.UI
         /// <summary>Activates a view of a document: ViewActivating (which may cancel), then ViewActivated.</summary>
         internal bool ActivateView(Document document, View view)
         {
-            View previous = document.ActiveView;
+            View previous = m_active?.ActiveView;
             var activating = new ViewActivatingEventArgsProxy { Document = document, Cancellable = true, CurrentActiveView = previous, NewActiveView = view };
             ViewActivating?.Invoke(this, new ViewActivatingEventArgs(activating));
             if (activating.Cancelled)

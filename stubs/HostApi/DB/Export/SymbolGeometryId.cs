@@ -2,7 +2,7 @@
 
 namespace Autodesk.Revit.DB
 {
-    public class SymbolGeometryId : APIObject
+    public partial class SymbolGeometryId : APIObject
     {
         internal SymbolGeometryId(string id) { m_id = id; }
         private readonly string m_id;

@@ -2,5 +2,5 @@
 
 namespace Autodesk.Revit.DB.Structure
 {
-    public enum BendingDetailAngularDimensionsMeasurementOptions { Inside, Outside, AcuteAngle }
+    public enum BendingDetailAngularDimensionsMeasurementOptions { AcuteAngle, Inner, Inside, Outside }
 }

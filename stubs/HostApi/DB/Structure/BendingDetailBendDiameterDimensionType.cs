@@ -2,5 +2,5 @@
 
 namespace Autodesk.Revit.DB.Structure
 {
-    public enum BendingDetailBendDiameterDimensionType { DiameterDimension, RadialDimension, InternalBarDiameter }
+    public enum BendingDetailBendDiameterDimensionType { DiameterDimension, InternalBarDiameter, RadialDimension, RadialDimensionType }
 }

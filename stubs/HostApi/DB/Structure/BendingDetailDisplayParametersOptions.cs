@@ -2,5 +2,5 @@
 
 namespace Autodesk.Revit.DB.Structure
 {
-    public enum BendingDetailDisplayParametersOptions { ByValue, ByParameterName }
+    public enum BendingDetailDisplayParametersOptions { ByParameterName, ByValue, Visible }
 }

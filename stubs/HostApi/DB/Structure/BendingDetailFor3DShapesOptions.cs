@@ -2,5 +2,5 @@
 
 namespace Autodesk.Revit.DB.Structure
 {
-    public enum BendingDetailFor3DShapesOptions { Isometric, Plan, ProjectedAndPerpendicularSegments }
+    public enum BendingDetailFor3DShapesOptions { Isometric, Plan, ProjectedAndPerpendicularSegments, ShowIn3D }
 }

@@ -2,5 +2,5 @@
 
 namespace Autodesk.Revit.DB.Structure
 {
-    public enum BendingDetailLevelOfDetail { FollowView, Fine }
+    public enum BendingDetailLevelOfDetail { Fine, FollowView }
 }

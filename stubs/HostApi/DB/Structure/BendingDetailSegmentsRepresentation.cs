@@ -2,5 +2,5 @@
 
 namespace Autodesk.Revit.DB.Structure
 {
-    public enum BendingDetailSegmentsRepresentation { Standard, Unfolded, Offset, LocationLinesCentered }
+    public enum BendingDetailSegmentsRepresentation { LocationLinesCentered, Offset, OffsetRepetition, RebarElevationUnfolding, Standard, Unfolded, UnfoldedToReality }
 }

@@ -2,5 +2,5 @@
 
 namespace Autodesk.Revit.DB.Structure
 {
-    public enum BendingDetailTypeMultipleValuesIndicatorOptions { ShowVaries, ShowMinAndMax }
+    public enum BendingDetailTypeMultipleValuesIndicatorOptions { ShowMinAndMax, ShowVaries }
 }

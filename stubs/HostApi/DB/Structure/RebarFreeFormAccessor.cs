@@ -1,8 +1,8 @@
-// Stand-in for the host's RebarFreeFormAccessor: the free-form data of a bar.
+// Stand-in for the host's RebarFreeFormAccessor: the free-form data of a bar; changing it is a change of the bar.
 
 namespace Autodesk.Revit.DB.Structure
 {
-    public class RebarFreeFormAccessor
+    public class RebarFreeFormAccessor : System.IDisposable
     {
         private readonly Rebar m_rebar;
         private RebarWorkInstructions m_instructions = RebarWorkInstructions.Straight;
@@ -14,5 +14,6 @@ namespace Autodesk.Revit.DB.Structure
             get => m_instructions;
             set { m_rebar.Document.CheckModifiable(); m_instructions = value; m_rebar.Document.MarkModified(m_rebar.Id); }
         }
+        public void Dispose() { }
     }
 }

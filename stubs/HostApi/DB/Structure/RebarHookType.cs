@@ -1,15 +1,17 @@
-// Stand-in for the host's RebarHookType: a hook's bend angle and its straight length in bar diameters.
+// Stand-in for the host's RebarHookType.
+using Autodesk.Revit.DB;
 
 namespace Autodesk.Revit.DB.Structure
 {
     public class RebarHookType : ElementType
     {
-        private RebarHookType() { }
+        internal RebarHookType() { }
 
         public static RebarHookType Create(Document doc, double angle, double multiplier) =>
             doc.AddElement(new RebarHookType { HookAngle = angle, StraightLineMultiplier = multiplier });
 
         public double HookAngle { get; set; }
+        /// <summary>The hook's straight length in bar diameters.</summary>
         public double StraightLineMultiplier { get; set; }
     }
 }

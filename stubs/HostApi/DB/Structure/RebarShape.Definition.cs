@@ -1,5 +1,6 @@
-// Stand-in for the host's RebarShape: its definition (segments or an arc), its multiplanar
-// definition and its style; the host makes a shape for the curves of a new bar.
+// Stand-in for the host's RebarShape: the host makes a shape for the curves of a new bar, its
+// parameters being the document's shape parameters (A, B, ... for segments; R for an arc; D, H, P
+// for a spiral), made on first use.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -7,27 +8,41 @@ namespace Autodesk.Revit.DB.Structure
 {
     public partial class RebarShape
     {
-        private RebarShapeDefinition m_definition;
-        private RebarShapeMultiplanarDefinition m_multiplanar;
-
-        public RebarStyle RebarStyle { get; private set; }
-        public bool SimpleLine => m_definition is RebarShapeDefinitionBySegments s && s.NumberOfSegments == 1;
-        public RebarShapeDefinition GetRebarShapeDefinition() => m_definition;
-        public RebarShapeMultiplanarDefinition GetMultiplanarDefinition() => m_multiplanar;
-
         /// <summary>A shape for the curves: segments for a bent bar, an arc for one arc, a spiral for a helix.</summary>
         internal static RebarShape FromCurves(Document doc, RebarStyle style, IList<Curve> curves, XYZ normal)
         {
             RebarShapeDefinition definition;
-            if (curves.Count == 1 && curves[0] is CylindricalHelix)
-                definition = new RebarShapeDefinitionByArc(doc, RebarShapeDefinitionByArcType.Spiral);
-            else if (curves.Count == 1 && curves[0] is Arc)
-                definition = new RebarShapeDefinitionByArc(doc, RebarShapeDefinitionByArcType.Arc);
+            if (curves.Count == 1 && (curves[0] is CylindricalHelix || curves[0] is Arc))
+            {
+                bool spiral = curves[0] is CylindricalHelix;
+                var byArc = new RebarShapeDefinitionByArc(doc, spiral ? RebarShapeDefinitionByArcType.Spiral : RebarShapeDefinitionByArcType.Arc);
+                if (spiral)
+                {
+                    byArc.m_constraints.Add(new RebarShapeConstraintDiameter(ShapeParameter(doc, "D")));
+                    byArc.m_constraints.Add(new RebarShapeConstraintSegmentLength(ShapeParameter(doc, "H"), RebarShapeSegmentEndReferenceType.Straight, RebarShapeSegmentEndReferenceType.Straight));
+                    byArc.m_constraints.Add(new RebarShapeConstraintSegmentLength(ShapeParameter(doc, "P"), RebarShapeSegmentEndReferenceType.Straight, RebarShapeSegmentEndReferenceType.Straight));
+                }
+                else
+                    byArc.m_constraints.Add(new RebarShapeConstraintRadius(ShapeParameter(doc, "R")));
+                definition = byArc;
+            }
             else
-                definition = new RebarShapeDefinitionBySegments(doc, curves.Count(c => c is Line));
-            var shape = new RebarShape { m_definition = definition, RebarStyle = style };
-            shape.LoadName("Shape " + (new FilteredElementCollector(doc).OfClass(typeof(RebarShape)).GetElementCount() + 1));
-            return doc.AddElement(shape);
+            {
+                var bySegments = new RebarShapeDefinitionBySegments(doc, curves.Count(c => c is Line));
+                for (int i = 0; i < bySegments.NumberOfSegments; i++)
+                    bySegments.AddConstraintParallelToSegment(i, ShapeParameter(doc, ((char)('A' + i)).ToString()), false, false);
+                definition = bySegments;
+            }
+            RebarShape shape = Create(doc, definition, null, style);
+            shape.LoadName("Shape " + new FilteredElementCollector(doc).OfClass(typeof(RebarShape)).GetElementCount());
+            return shape;
+        }
+
+        /// <summary>The id of the document's shape parameter of this name.</summary>
+        private static ElementId ShapeParameter(Document doc, string name)
+        {
+            ParameterElement p = new FilteredElementCollector(doc).OfClass(typeof(ParameterElement)).Cast<ParameterElement>().FirstOrDefault(e => e.Name == name);
+            return (p ?? ParameterElement.Create(doc, name, SpecTypeId.ReinforcementLength)).Id;
         }
     }
 }

@@ -3,9 +3,11 @@ using Autodesk.Revit.DB;
 
 namespace Autodesk.Revit.DB.Structure
 {
-    public partial class RebarShapeConstraint : System.IDisposable
+    public class RebarShapeConstraint : System.IDisposable
     {
-        internal RebarShapeConstraint() { }
+        internal RebarShapeConstraint(ElementId paramId) { m_paramId = paramId; }
+        private readonly ElementId m_paramId;
+        public ElementId GetParamId() => m_paramId;
         public void Dispose() { }
     }
 }

@@ -1,9 +1,10 @@
 // Stand-in for the host's RebarShapeConstraintAngleFromFixedDir.
+using Autodesk.Revit.DB;
 
 namespace Autodesk.Revit.DB.Structure
 {
     public class RebarShapeConstraintAngleFromFixedDir : RebarShapeConstraint
     {
-        internal RebarShapeConstraintAngleFromFixedDir(ElementId paramId) : base(paramId) { }
+        public RebarShapeConstraintAngleFromFixedDir(ElementId paramId) : base(paramId) { }
     }
 }

@@ -1,11 +1,11 @@
-// Stand-in for the host's RebarShapeConstraintProjectedSegmentLength: a segment's length measured along a direction.
+// Stand-in for the host's RebarShapeConstraintProjectedSegmentLength.
+using Autodesk.Revit.DB;
 
 namespace Autodesk.Revit.DB.Structure
 {
-    public class RebarShapeConstraintProjectedSegmentLength : RebarShapeConstraint
+    public class RebarShapeConstraintProjectedSegmentLength : RebarShapeConstraintSegmentLength
     {
-        internal RebarShapeConstraintProjectedSegmentLength(ElementId paramId, UV direction) : base(paramId) { Direction = direction; }
+        public RebarShapeConstraintProjectedSegmentLength(ElementId paramId, UV direction, RebarShapeSegmentEndReferenceType ref0, RebarShapeSegmentEndReferenceType ref1) : base(paramId, ref0, ref1) { Direction = direction; }
         public UV Direction { get; }
-        public RebarShapeSegmentEndReferenceType GetSegmentEndReferenceType(int end) => RebarShapeSegmentEndReferenceType.Straight;
     }
 }

@@ -1,9 +1,10 @@
 // Stand-in for the host's RebarShapeConstraintRadius.
+using Autodesk.Revit.DB;
 
 namespace Autodesk.Revit.DB.Structure
 {
     public class RebarShapeConstraintRadius : RebarShapeConstraint
     {
-        internal RebarShapeConstraintRadius(ElementId paramId) : base(paramId) { }
+        public RebarShapeConstraintRadius(ElementId paramId) : base(paramId) { }
     }
 }

@@ -1,9 +1,10 @@
 // Stand-in for the host's RebarShapeConstraintSagittaLength.
+using Autodesk.Revit.DB;
 
 namespace Autodesk.Revit.DB.Structure
 {
     public class RebarShapeConstraintSagittaLength : RebarShapeConstraint
     {
-        internal RebarShapeConstraintSagittaLength(ElementId paramId) : base(paramId) { }
+        public RebarShapeConstraintSagittaLength(ElementId paramId) : base(paramId) { }
     }
 }

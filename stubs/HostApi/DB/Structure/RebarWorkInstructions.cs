@@ -2,5 +2,5 @@
 
 namespace Autodesk.Revit.DB.Structure
 {
-    public enum RebarWorkInstructions { Straight, Bent }
+    public enum RebarWorkInstructions { Bent, Straight }
 }

@@ -1,13 +1,22 @@
-// Stand-in for the host's ReinforcementSettings: one per document.
-using System.Runtime.CompilerServices;
+// Stand-in for the host's ReinforcementSettings.
+using System.Collections.Generic;
+using Autodesk.Revit.DB;
 
 namespace Autodesk.Revit.DB.Structure
 {
-    public class ReinforcementSettings
+    public class ReinforcementSettings : Element
     {
-        private static readonly ConditionalWeakTable<Document, ReinforcementSettings> s_settings = new ConditionalWeakTable<Document, ReinforcementSettings>();
-        public static ReinforcementSettings GetReinforcementSettings(Document doc) => s_settings.GetValue(doc, d => new ReinforcementSettings());
+        internal ReinforcementSettings() { }
+
         public bool RebarShapeDefinesHooks { get; set; }
         public bool RebarShapeDefinesEndTreatments { get; set; }
+
+        private static readonly Dictionary<Document, ReinforcementSettings> s_settings = new Dictionary<Document, ReinforcementSettings>();
+
+        public static ReinforcementSettings GetReinforcementSettings(Document document)
+        {
+            if (!s_settings.TryGetValue(document, out var s)) s_settings[document] = s = document.AddWithoutTransaction(new ReinforcementSettings());
+            return s;
+        }
     }
 }
