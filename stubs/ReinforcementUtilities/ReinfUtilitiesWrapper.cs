@@ -22,9 +22,39 @@ namespace ReinforcementUtilities
         public static bool RebarShapeMatchesCurvesOfOneBar(RebarShape shape, Element element, int index) => GetRebarShapeIdAtIndex(element, index) == shape.Id;
         public static IList<ListeningDimensionInfo> GetListeningDimensionInfos(RebarShape shape) => new List<ListeningDimensionInfo>();
 
+        /// <summary>
+        /// The bar's centerline as the host draws it: its segments with a bend (an arc of the bend
+        /// radius plus half the bar diameter) at each corner, and the hooks unless suppressed. Every
+        /// filleting option keeps the bends.
+        /// </summary>
         public static IList<Curve> GetTransformedCenterlineCurvesAtIndex(Element element, bool adjustForSelfIntersection, bool suppressHooks,
             RVTReinforcementFilletingOptions filleting, MultiplanarOption multiplanarOption, int index) =>
-            element is Rebar r ? r.m_bars.Curves.ToList() : new List<Curve>();
+            element is Rebar r ? Centerlines(r, index, suppressHooks) : new List<Curve>();
+
+        private static IList<Curve> Centerlines(Rebar bar, int index, bool suppressHooks)
+        {
+            List<Curve> curves = bar.m_bars.Curves.ToList();
+            if (curves.Count == 0) return curves;
+            RebarBendData bend = GetBendDataAtIndex(bar, index);
+            double half = bend.BarModelDiameter / 2;
+            if (curves.Count > 1 && curves.All(c => c is Line))
+            {
+                var filleted = new List<Curve>();
+                XYZ start = curves[0].GetEndPoint(0);
+                for (int i = 0; i < curves.Count; i++)
+                {
+                    Curve fillet = i + 1 < curves.Count ? ComputeFilletBetweenCurves(curves[i], curves[i + 1], bend.BendRadius + half) : null;
+                    XYZ end = fillet?.GetEndPoint(0) ?? curves[i].GetEndPoint(1);
+                    filleted.Add(Line.CreateBound(start, end));
+                    if (fillet != null) filleted.Add(fillet);
+                    start = fillet?.GetEndPoint(1) ?? curves[i].GetEndPoint(1);
+                }
+                curves = filleted;
+            }
+            if (suppressHooks) return curves;
+            bend.HookBendRadius += half;
+            return AddHooksToCurves(bar.Document, curves, bend, null);
+        }
 
         /// <summary>The bar's frame: origin at its start, X along its first curve, Z its bending-plane normal.</summary>
         internal static Transform FamilyFrame(Rebar bar)
@@ -140,11 +170,18 @@ namespace ReinforcementUtilities
             return a.Origin + a.Direction * (w.CrossProduct(b.Direction).DotProduct(n) / n.DotProduct(n));
         }
 
-        /// <summary>The line across the end of a segment, at right angles to it in the bar's plane.</summary>
+        /// <summary>
+        /// The line across the end of a segment, at right angles to it in the bar's plane; a start
+        /// hook counts as the first segment, an end hook as the last.
+        /// </summary>
         public static Curve GetReferenceLineForMeasuringSegment(int segmentIndex, bool atStart, IList<Curve> curves, XYZ normal, double barDiameter,
             double outOfPlaneBendDiameter, ElementId hookAtStart, ElementId hookAtEnd)
         {
-            IList<Line> segments = Segments(curves, hookAtStart != ElementId.InvalidElementId, hookAtEnd != ElementId.InvalidElementId);
+            bool startHook = hookAtStart != ElementId.InvalidElementId, endHook = hookAtEnd != ElementId.InvalidElementId;
+            List<Line> segments = Segments(curves, startHook, endHook).ToList();
+            var lines = curves.OfType<Line>().ToList();
+            if (startHook && lines.Count > 1) segments.Insert(0, lines[0]);
+            if (endHook && lines.Count > 1) segments.Add(lines[lines.Count - 1]);
             if (segmentIndex < 0 || segmentIndex >= segments.Count) return null;
             Line seg = segments[segmentIndex];
             XYZ p = seg.GetEndPoint(atStart ? 0 : 1), across = normal.CrossProduct(seg.Direction).Normalize();
@@ -160,7 +197,7 @@ namespace ReinforcementUtilities
             RebarShapeDefinition def = shape?.GetRebarShapeDefinition();
             if (def is RebarShapeDefinitionBySegments bySegments)
             {
-                IList<Line> segs = Segments(bar.m_bars.Curves, bar.m_hooks[0] != ElementId.InvalidElementId, bar.m_hooks[1] != ElementId.InvalidElementId);
+                IList<Line> segs = Segments(Centerlines(bar, index, false), bar.m_hooks[0] != ElementId.InvalidElementId, bar.m_hooks[1] != ElementId.InvalidElementId);
                 for (int i = 0; i < bySegments.NumberOfSegments && i < segs.Count; i++)
                     if (bySegments.GetSegment(i).GetConstraints().Any(c => c.GetParamId() == paramId))
                         return new DoubleParameterValue(segs[i].Length);

@@ -58,6 +58,9 @@ namespace BendingDetails.Tests
             type.AngularDimensionTypeId = DimensionType.Create(doc, "Angular", DimensionStyleType.Angular).Id;
             type.DiameterDimensionTypeId = DimensionType.Create(doc, "Diameter", DimensionStyleType.Diameter).Id;
             type.RadialDimensionTypeId = DimensionType.Create(doc, "Radial", DimensionStyleType.Radial).Id;
+            foreach (ElementId id in new[] { type.SegmentLengthDimensionTypeId, type.AngularDimensionTypeId, type.DiameterDimensionTypeId, type.RadialDimensionTypeId })
+                ((DimensionType)doc.GetElement(id)).SetUnitsFormatOptions(new FormatOptions(UnitTypeId.Millimeters));
+            doc.GetUnits().SetFormatOptions(SpecTypeId.Angle, new FormatOptions(UnitTypeId.Degrees));
             return type;
         }
     }

@@ -25,7 +25,7 @@ namespace Autodesk.Revit.DB
                 if (n.IsZeroLength()) return SetComparisonResult.Disjoint;
                 double s = d2.CrossProduct(w).DotProduct(n) / n.DotProduct(n);
                 XYZ p = l1.Origin + d1 * s;
-                if (l2.Distance(p) < 1e-6 && l1.Distance(p) < 1e-6) points.Add(p);
+                if ((!l2.IsBound || l2.Distance(p) < 1e-6) && (!l1.IsBound || l1.Distance(p) < 1e-6)) points.Add(p);
             }
             else if (this is Line || curve is Line)
             {

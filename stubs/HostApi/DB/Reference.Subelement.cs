@@ -5,6 +5,6 @@ namespace Autodesk.Revit.DB
     public partial class Reference
     {
         internal Reference(ElementId id, int subelementKey) { ElementId = id; SubelementKey = subelementKey; }
-        internal int SubelementKey { get; }
+        internal int SubelementKey { get; } = -1;
     }
 }

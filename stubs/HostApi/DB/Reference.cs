@@ -9,6 +9,7 @@ namespace Autodesk.Revit.DB
         public ElementId ElementId { get; }
         public ElementId LinkedElementId => ElementId.InvalidElementId;
         public XYZ GlobalPoint { get; }
-        public ElementReferenceType ElementReferenceType => ElementReferenceType.REFERENCE_TYPE_NONE;
+        public ElementReferenceType ElementReferenceType =>
+            SubelementKey >= 0 ? ElementReferenceType.REFERENCE_TYPE_SUBELEMENT : ElementReferenceType.REFERENCE_TYPE_NONE;
     }
 }

@@ -17,7 +17,7 @@ namespace Autodesk.Revit.DB.Structure
         public ElementId GetShapeId() => LookupParameter("Shape")?.AsElementId() ?? ElementId.InvalidElementId;
         public RebarBendData GetBendData() => new RebarBendData();
 
-        /// <summary>The bar a reference on this set points at: the stand-in keeps no bar geometry, so the first.</summary>
-        public int GetBarIndexFromReference(Reference reference) => reference?.ElementId == Id ? 0 : -1;
+        /// <summary>The bar a reference on this set points at: its subelement, or the first for the whole set.</summary>
+        public int GetBarIndexFromReference(Reference reference) => reference?.ElementId == Id ? System.Math.Max(reference.SubelementKey, 0) : -1;
     }
 }

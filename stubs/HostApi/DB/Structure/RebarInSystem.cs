@@ -7,6 +7,6 @@ namespace Autodesk.Revit.DB.Structure
     {
         internal RebarInSystem() { }
 
-        public int GetBarIndexFromReference(Reference reference) => reference?.ElementId == Id ? 0 : -1;
+        public int GetBarIndexFromReference(Reference reference) => reference?.ElementId == Id ? System.Math.Max(reference.SubelementKey, 0) : -1;
     }
 }
