@@ -1,5 +1,5 @@
-// Stand-in for the host's Curve: derivatives, offsets, intersections and the graphics style the
-// rebar detailing asks of a curve.
+// Stand-in for the host's Curve: reversing, intersecting and moving in place, as the rebar
+// detailing asks of a curve.
 using System;
 using System.Collections.Generic;
 
@@ -11,8 +11,6 @@ namespace Autodesk.Revit.DB
             this is Line ? Line.CreateBound(GetEndPoint(1), GetEndPoint(0))
             : this is Arc ? (Curve)Arc.Create(GetEndPoint(1), GetEndPoint(0), Evaluate(0.5, true))
             : throw new Exceptions.InvalidOperationException("This curve cannot be reversed.");
-
-        public void MakeUnbound() => IsBound = false;
 
         /// <summary>Intersections of lines and arcs (unbound ones taken whole).</summary>
         public SetComparisonResult Intersect(Curve curve, out IntersectionResultArray resultArray)
