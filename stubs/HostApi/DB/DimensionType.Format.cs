@@ -1,5 +1,4 @@
 // Stand-in for the host's DimensionType: a new type with its text settings as parameters.
-using System;
 
 namespace Autodesk.Revit.DB
 {
