@@ -31,7 +31,7 @@ namespace Autodesk.Revit.ApplicationServices
         public event EventHandler<ProjectBrowserDataChangedEventArgs> ProjectBrowserDataChanged;
         public event EventHandler<DocumentSynchronizedWithCentralEventArgs> DocumentSynchronizedWithCentral;
 
-        public ProductType Product => ProductType.Revit;
+        public ProductType Product => ProductType.Unknown;
 
         public string VersionNumber => "2024";
         public string VersionName => "2024";

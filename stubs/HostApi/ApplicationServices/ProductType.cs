@@ -2,5 +2,5 @@
 
 namespace Autodesk.Revit.ApplicationServices
 {
-    public enum ProductType { Unknown, Revit, MassingAndSite }
+    public enum ProductType { Unknown, MassingAndSite }
 }
