@@ -1,4 +1,5 @@
-// Stand-in for the host's BasePoint.
+// Stand-in for the host's BasePoint: the survey point and the project base point (one read from the model file first).
+using System.Linq;
 
 namespace Autodesk.Revit.DB
 {
@@ -10,6 +11,7 @@ namespace Autodesk.Revit.DB
         public XYZ Position { get; internal set; } = XYZ.Zero;
 
         public static BasePoint GetSurveyPoint(Document document) => document.SurveyPoint;
-        public static BasePoint GetProjectBasePoint(Document document) => document.ProjectBasePoint;
+        public static BasePoint GetProjectBasePoint(Document document) =>
+            new FilteredElementCollector(document).OfClass(typeof(BasePoint)).Cast<BasePoint>().FirstOrDefault(p => !p.IsShared) ?? document.ProjectBasePoint;
     }
 }

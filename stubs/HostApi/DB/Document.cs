@@ -22,9 +22,7 @@ namespace Autodesk.Revit.DB
             PathName = pathName ?? "";
         }
 
-        public Application Application { get; }
-        public Autodesk.Revit.Creation.Document Create => new Autodesk.Revit.Creation.Document(this);
-        public string PathName { get; private set; }
+        public Application Application { get; }        public string PathName { get; private set; }
         public string Title => PathName.Length == 0 ? "Project1" : Path.GetFileNameWithoutExtension(PathName);
         public bool IsModified { get; internal set; }
         public bool IsModifiable => m_transaction != null;

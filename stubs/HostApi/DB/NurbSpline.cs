@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace Autodesk.Revit.DB
 {
-    public class NurbSpline : PolylineCurve
+    public partial class NurbSpline : PolylineCurve
     {
         private NurbSpline(IList<XYZ> controlPoints, IList<double> weights) : base(controlPoints) { Weights = weights?.ToList() ?? new List<double>(); }
         public IList<XYZ> CtrlPoints => m_points.ToList();

@@ -16,6 +16,9 @@ namespace Autodesk.Revit.DB
             m_position = position;
         }
 
+        /// <summary>Project coordinates to shared coordinates: the position's offset after a rotation about Z.</summary>
+        public Transform GetTransform() => GetTotalTransform().Inverse;
+
         /// <summary>Shared coordinates to project coordinates: a rotation about Z and then the position's offset.</summary>
         public Transform GetTotalTransform()
         {

@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace Autodesk.Revit.DB
 {
-    public class Solid : GeometryObject
+    public partial class Solid : GeometryObject
     {
         internal Solid(IEnumerable<Face> faces, double volume) { Faces = new FaceArray(faces); Volume = volume; }
 

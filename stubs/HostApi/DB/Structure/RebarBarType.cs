@@ -3,14 +3,8 @@ using Autodesk.Revit.DB;
 
 namespace Autodesk.Revit.DB.Structure
 {
-    public class RebarBarType : ElementType
+    public partial class RebarBarType : ElementType
     {
         internal RebarBarType() { }
-
-        public double BarModelDiameter
-        {
-            get => LookupParameter("Model Bar Diameter")?.AsDouble() ?? 0;
-            set => AddParameter("Model Bar Diameter", StorageType.Double).Set(value);
-        }
     }
 }

@@ -1,0 +1,32 @@
+using System;
+using System.IO;
+using EbInstanceModel;
+using System.Runtime.InteropServices;
+
+namespace IFC2X3
+{
+    
+    /// <summary>
+    /// Select IfcFillStyleSelect: every field shares offset 0, so Value and the typed fields are
+    /// views of the one chosen alternative.
+    /// </summary>
+    [StructLayout(LayoutKind.Explicit)]
+    public struct IfcFillStyleSelect 
+    { 
+        [FieldOffset(0)] 
+        public EbInstanceModel.P21Base Value; 
+        [FieldOffset(0)] 
+        public IFC2X3.IfcFillAreaStyleHatching AIfcFillAreaStyleHatching; 
+        [FieldOffset(0)] 
+        public IFC2X3.IfcFillAreaStyleTiles AIfcFillAreaStyleTiles; 
+        [FieldOffset(0)] 
+        public IFC2X3.IfcColour AIfcColour; 
+        [FieldOffset(0)] 
+        public IFC2X3.IfcExternallyDefinedHatchStyle AIfcExternallyDefinedHatchStyle; 
+
+        public void WriteToP21(StreamWriter writer) 
+        { 
+            IfcSelect.WriteToP21(Value, writer);
+        } 
+    } 
+} 

@@ -1,0 +1,24 @@
+using System;
+using System.IO;
+using EbInstanceModel;
+using System.Runtime.InteropServices;
+
+namespace IFC2X3
+{
+    
+    /// <summary>
+    /// Select IfcSpecularHighlightSelect: every field shares offset 0, so Value and the typed
+    /// fields are views of the one chosen alternative.
+    /// </summary>
+    [StructLayout(LayoutKind.Explicit)]
+    public struct IfcSpecularHighlightSelect 
+    { 
+        [FieldOffset(0)] 
+        public EbInstanceModel.P21Base Value; 
+
+        public void WriteToP21(StreamWriter writer) 
+        { 
+            IfcSelect.WriteToP21(Value, writer);
+        } 
+    } 
+} 
