@@ -47,6 +47,8 @@ namespace Autodesk.Revit.DB
                     v = new Dictionary<Guid, Entity>(es);
                 else if (v is Location loc)
                     v = Tuple.Create(loc, Capture(loc));
+                else if (v is System.Collections.ICollection && v.GetType().IsGenericType && CollectionCopy.CanCopy(v.GetType()))
+                    v = new CollectionCopy(v);
                 values[f] = v;
             }
             return values;
@@ -69,8 +71,23 @@ namespace Autodesk.Revit.DB
                     Restore(loc.Item1, loc.Item2);
                     v = loc.Item1;
                 }
+                else if (v is CollectionCopy copy)
+                    v = copy.Make();
                 pair.Key.SetValue(o, v);
             }
+        }
+
+        /// <summary>A list, set or dictionary of an element as it was: its items, copied again on each restore.</summary>
+        private class CollectionCopy
+        {
+            private readonly Type m_type;
+            private readonly object m_items;
+            internal CollectionCopy(object collection) { m_type = collection.GetType(); m_items = Activator.CreateInstance(m_type, collection); }
+            internal object Make() => Activator.CreateInstance(m_type, m_items);
+
+            /// <summary>Only a collection that can be made from one of its own kind is copied.</summary>
+            internal static bool CanCopy(Type type) => type.GetConstructors().Any(c =>
+                c.GetParameters().Length == 1 && c.GetParameters()[0].ParameterType.IsAssignableFrom(type));
         }
 
         /// <summary>Puts the document back as it was when this state was taken.</summary>
