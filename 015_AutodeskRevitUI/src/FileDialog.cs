@@ -7,7 +7,7 @@ namespace Autodesk.Revit.UI
 	/// Wraps a proxy that it owns and releases on Dispose. The cast yields null for an object of
 	/// another type, and IsValidObject then throws.
 	/// </summary>
-	public class FileDialog : IDisposable
+	public partial class FileDialog : IDisposable
 	{
 		internal FileDialogProxy m_proxy;
 		public bool IsValidObject => getProxyAsFileDialogProxy().IsValidObject;

@@ -48,7 +48,6 @@ namespace Autodesk.Revit.Proxy.UI
 
     public partial class AddLinkDialogProxy
     {
-        public string Filter { get; set; }
         public string InitialFolder { get; set; }
     }
 }

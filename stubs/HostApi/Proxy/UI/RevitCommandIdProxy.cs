@@ -16,3 +16,16 @@ namespace Autodesk.Revit.Proxy.UI
         public bool RenameOnSlowDoubleClickInProjectBrowser { get; set; } = true;
     }
 }
+
+namespace Autodesk.Revit.Proxy.UI
+{
+    /// <summary>Stand-in for the host's file dialog proxy: the dialog's filter, title, file name and the chosen path.</summary>
+    public partial class FileDialogProxy
+    {
+        public string Filter { get; set; }
+        public string Title { get; set; }
+        public string InitialFileName { get; set; }
+        public bool Save { get; set; }
+        public string SelectedPath { get; set; }
+    }
+}

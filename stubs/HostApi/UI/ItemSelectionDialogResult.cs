@@ -1,0 +1,6 @@
+// Stand-in for the host's ItemSelectionDialogResult.
+
+namespace Autodesk.Revit.UI
+{
+    public enum ItemSelectionDialogResult { Canceled, Confirmed }
+}
