@@ -78,6 +78,7 @@ namespace Autodesk.Revit.ApplicationServices
             if (!File.Exists(modelPath))
                 throw new Exceptions.FileNotFoundException("The model file does not exist: " + modelPath);
             Document doc = Document.Read(this, Path.GetFullPath(modelPath));
+            Autodesk.Revit.UI.RecentFileProvider.Add(doc.PathName);
             m_documents.Add(doc);
             DocumentOpened?.Invoke(this, new DocumentOpenedEventArgs(new EventArgsProxy { Document = doc }));
             return doc;

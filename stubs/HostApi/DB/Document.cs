@@ -120,6 +120,8 @@ namespace Autodesk.Revit.DB
         }
 
         public void SaveAs(string filepath) => SaveAs(filepath, null);
+        public void SaveAs(ModelPath path, SaveAsOptions options) => SaveAs(ModelPathUtils.ConvertModelPathToUserVisiblePath(path), options);
+
 
         public void SaveAs(string filepath, SaveAsOptions options)
         {
@@ -129,6 +131,7 @@ namespace Autodesk.Revit.DB
             Write(filepath);
             PathName = filepath;
             Application.RaiseDocumentSavedAs(this, original);
+            Autodesk.Revit.UI.RecentFileProvider.Add(filepath);
         }
 
         public bool Close() => Close(true);

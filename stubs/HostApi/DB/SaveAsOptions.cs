@@ -4,5 +4,8 @@ namespace Autodesk.Revit.DB
     public class SaveAsOptions : APIObject
     {
         public bool OverwriteExistingFile { get; set; }
+        private WorksharingSaveAsOptions m_worksharing;
+        public void SetWorksharingOptions(WorksharingSaveAsOptions options) => m_worksharing = options;
+        public WorksharingSaveAsOptions GetWorksharingOptions() => m_worksharing;
     }
 }

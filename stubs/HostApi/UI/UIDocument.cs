@@ -46,6 +46,16 @@ namespace Autodesk.Revit.UI
 
         public View ActiveGraphicalView => Document.ActiveView;
 
+        /// <summary>Save As with the host's file dialog: the user gives the path (no answer cancels).</summary>
+        public bool SaveAs(UISaveAsOptions options)
+        {
+            var dialog = new FileSaveDialog("Model files (*.model)|*.model") { InitialFileName = Document.Title };
+            if (dialog.Show() != ItemSelectionDialogResult.Confirmed)
+                throw new Exceptions.OperationCanceledException("The user cancelled Save As.");
+            Document.SaveAs(ModelPathUtils.ConvertModelPathToUserVisiblePath(dialog.GetSelectedModelPath()), new SaveAsOptions { OverwriteExistingFile = !options.ShowOverwriteWarning });
+            return true;
+        }
+
         public void ShowElements(ElementId elementId) => ShowElements(new List<ElementId> { elementId });
 
         public void ShowElements(ICollection<ElementId> elementIds) => Selection.SetElementIds(elementIds);
