@@ -1,0 +1,33 @@
+// Stand-in for the host's SteelElementProperties.
+using System;
+using System.Collections.Generic;
+using Autodesk.Revit.DB;
+
+namespace Autodesk.Revit.DB.Steel
+{
+    public class SteelElementProperties : System.IDisposable
+    {
+        private static readonly Dictionary<Element, SteelElementProperties> s_properties = new Dictionary<Element, SteelElementProperties>();
+        private static readonly Dictionary<(Document, string), ElementId> s_materials = new Dictionary<(Document, string), ElementId>();
+
+        private SteelElementProperties() { UniqueID = Guid.NewGuid(); }
+
+        /// <summary>The steel data of an element, made the first time it is asked for.</summary>
+        public static SteelElementProperties GetSteelElementProperties(Element element)
+        {
+            if (!s_properties.TryGetValue(element, out var p)) s_properties[element] = p = new SteelElementProperties();
+            return p;
+        }
+
+        public Guid UniqueID { get; private set; }
+
+        public void UpdateExternalUniqueIdsAfterPaste() => UniqueID = Guid.NewGuid();
+
+        public static void RegisterMaterial(Document document, ElementId materialId, string uniqueId) => s_materials[(document, uniqueId)] = materialId;
+
+        public static ElementId GetRevitMaterialId(Document document, string uniqueId) =>
+            s_materials.TryGetValue((document, uniqueId), out ElementId id) ? id : ElementId.InvalidElementId;
+
+        public void Dispose() { }
+    }
+}
