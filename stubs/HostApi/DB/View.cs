@@ -14,10 +14,6 @@ namespace Autodesk.Revit.DB
         public bool IsTemplate => false;
         public bool CanBePrinted => ViewType != ViewType.ProjectBrowser && ViewType != ViewType.Undefined;
 
-        public XYZ Origin { get; internal set; } = XYZ.Zero;
-        public XYZ ViewDirection { get; internal set; } = XYZ.BasisZ;
-        public XYZ UpDirection { get; internal set; } = XYZ.BasisY;
-        public XYZ RightDirection => UpDirection.CrossProduct(ViewDirection);
         public ViewDetailLevel DetailLevel { get; set; } = ViewDetailLevel.Medium;
 
         public int Scale

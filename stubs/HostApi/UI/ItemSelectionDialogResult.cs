@@ -1,5 +1,6 @@
 // Stand-in for the host's ItemSelectionDialogResult.
+
 namespace Autodesk.Revit.UI
 {
-    public enum ItemSelectionDialogResult { Confirmed, Canceled, Failed }
+    public enum ItemSelectionDialogResult { Canceled, Confirmed }
 }

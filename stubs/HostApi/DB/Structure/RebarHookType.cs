@@ -1,11 +1,11 @@
-// Stand-in for the host's RebarHookType.
+// Stand-in for the host's RebarHookType: a hook type element with its hook angle.
 using Autodesk.Revit.DB;
 
 namespace Autodesk.Revit.DB.Structure
 {
     public class RebarHookType : ElementType
     {
-        internal RebarHookType() { }
+        protected RebarHookType() { }
         public double HookAngle { get; set; }
     }
 }
