@@ -64,7 +64,7 @@ namespace Host
                 try { assembly = Assembly.LoadFrom(path); }
                 catch (BadImageFormatException) { continue; }
                 catch (Exception e) { Report("loading " + Path.GetFileName(path), e); continue; }
-                if (!assembly.GetReferencedAssemblies().Any(n => n.Name == "RevitAPI"))
+                if (assembly.GetName().Name != "RevitAPI" && !assembly.GetReferencedAssemblies().Any(n => n.Name == "RevitAPI"))
                     continue;
                 Type[] types;
                 try { types = assembly.GetTypes(); }
@@ -74,7 +74,7 @@ namespace Host
                         Report("loading classes of " + Path.GetFileName(path), loaderException);
                     types = e.Types.Where(t => t != null).ToArray();
                 }
-                foreach (Type type in types.Where(t => t.IsClass && !t.IsAbstract && !t.ContainsGenericParameters))
+                foreach (Type type in types.Where(t => t.IsClass && !t.IsAbstract && !t.ContainsGenericParameters && !t.Name.Contains("<")))
                 {
                     // A class with a field of a type that cannot load (WPF under Mono) fails here: reported, skipped.
                     try
@@ -84,7 +84,7 @@ namespace Host
                         else if (typeof(IExternalCommand).IsAssignableFrom(type))
                             m_commands.Add(type);
                     }
-                    catch (TypeLoadException e) { Report("starting " + type.FullName, e); }
+                    catch (TypeLoadException e) { Report("loading class " + type.FullName, e); }
                 }
             }
         }
