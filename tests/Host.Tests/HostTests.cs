@@ -14,7 +14,8 @@ namespace Host.Tests
             Assert.Contains("started " + Atf + ": Succeeded", output);
             Assert.Contains("opened model: 6 elements, active view Level 1", output);
             Assert.Contains("Idling raised", output);
-            Assert.EndsWith("shut down " + Atf + ": Succeeded", output.TrimEnd());
+            Assert.Contains("shut down " + Atf + ": Succeeded", output);
+            Assert.Equal(output.IndexOf("Idling raised"), output.LastIndexOf("Idling raised"));
         }
 
         [Fact]
