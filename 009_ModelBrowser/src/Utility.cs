@@ -28,7 +28,7 @@ namespace ModelBrowser
 {
     //! \class Utility
     //! A set of utility functions used in this application.
-    public class Utility
+    public partial class Utility
     {
         #region Private data members
         private const string urlHowDoIAccessBIM360 = "https://help.example/view/DOCS/ENU/?guid=About_Docs";

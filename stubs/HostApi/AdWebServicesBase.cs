@@ -4,7 +4,7 @@ using Autodesk.Revit.SSONET;
 
 namespace Autodesk.Revit
 {
-    public class AdWebServicesBase
+    public partial class AdWebServicesBase
     {
         private static readonly AdWebServicesBase Instance = new AdWebServicesBase();
         private IAdWebServicesAccessTokenCallback m_callback;

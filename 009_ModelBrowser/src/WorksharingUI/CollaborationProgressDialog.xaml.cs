@@ -47,7 +47,7 @@ namespace ModelBrowser.WorksharingUI
                 // Moving the upload row into the first row's margin keeps it from sitting below an
                 // empty gap once the workshare row collapses.
                 this.UploadingModelPanel.Margin = this.WorksharePanel.Margin;
-                this.WorksharePanel.Visibility = Visibility.Collapsed;
+                this.WorksharePanel.Visibility = System.Windows.Visibility.Collapsed;
             }
 
             if (IsSingleUserCloudModel)
@@ -180,7 +180,7 @@ namespace ModelBrowser.WorksharingUI
                 this.Height = this.Height - this.WorksharePanel.Height;
                 this.ProgressPanel.Children.Remove(this.WorksharePanel);
                 ((Storyboard)this.Resources["Setup"]).Begin();
-                this.UploadingModelPanel.Visibility = Visibility.Visible;
+                this.UploadingModelPanel.Visibility = System.Windows.Visibility.Visible;
                 ((Storyboard)this.Resources["Spin_Cloud"]).Begin();
                 m_externalEventMgr.Raise(ExternalEventTaskType.SaveProjectToA360, eventParams);
             }

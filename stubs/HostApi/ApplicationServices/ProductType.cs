@@ -2,5 +2,5 @@
 
 namespace Autodesk.Revit.ApplicationServices
 {
-    public enum ProductType { Unknown, Revit, MEP, Architecture, Structure, LT }
+    public enum ProductType { Unknown, Revit, MEP, Architecture, Structure, LT, MassingAndSite }
 }

@@ -29,7 +29,7 @@ namespace Autodesk.Revit.DB
         public bool IsModifiable => m_transaction != null;
         public bool IsReadOnly => false;
         public bool IsFamilyDocument => false;
-        public bool IsWorkshared => false;
+        public bool IsWorkshared => m_worksets != null;
         public bool IsLinked => false;
         public bool IsValidObject => !m_closed;
         public View ActiveView { get; internal set; }

@@ -2,7 +2,7 @@
 
 namespace Autodesk.Revit.DB
 {
-    public class ModelPath : System.IDisposable
+    public partial class ModelPath : System.IDisposable
     {
         internal ModelPath(string path) { Path = path; }
         internal string Path { get; }

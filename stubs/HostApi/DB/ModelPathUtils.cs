@@ -2,7 +2,7 @@
 
 namespace Autodesk.Revit.DB
 {
-    public static class ModelPathUtils
+    public static partial class ModelPathUtils
     {
         public static ModelPath ConvertUserVisiblePathToModelPath(string path) => new FilePath(path);
         public static string ConvertModelPathToUserVisiblePath(ModelPath path) => path?.Path ?? "";

@@ -2,7 +2,7 @@
 
 namespace Autodesk.Revit.DB
 {
-    public class OpenOptions : System.IDisposable
+    public partial class OpenOptions : System.IDisposable
     {
         public bool Audit { get; set; }
         public bool AllowOpeningLocalByWrongUser { get; set; }

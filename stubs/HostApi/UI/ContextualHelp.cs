@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace Autodesk.Revit.UI
 {
-    public class ContextualHelp
+    public partial class ContextualHelp
     {
         public ContextualHelp(ContextualHelpType helpType, string helpPath) { HelpType = helpType; HelpPath = helpPath; }
         public ContextualHelpType HelpType { get; set; }

@@ -23,6 +23,7 @@ namespace Autodesk.Revit.UI
         {
             Application = application ?? throw new Exceptions.ArgumentNullException("application", "application");
             if (application.UI == null) application.UI = this;
+            StartSession(application);
             application.DocumentCreated += (s, e) => m_active = e.Document;
             application.DocumentOpened += (s, e) => m_active = e.Document;
             application.DocumentClosed += (s, e) => m_active = application.Documents.LastOrDefault();
@@ -66,7 +67,7 @@ namespace Autodesk.Revit.UI
                 throw new Exceptions.ArgumentNullException("revitCommandId", "revitCommandId");
             if (m_bindings.ContainsKey(revitCommandId.Name))
                 throw new Exceptions.InvalidOperationException("The command " + revitCommandId.Name + " is already bound.");
-            return m_bindings[revitCommandId.Name] = new AddInCommandBinding(revitCommandId);
+            return m_bindings[revitCommandId.Name] = new AddInCommandBinding(revitCommandId) { Application = this };
         }
 
         public void RemoveAddInCommandBinding(RevitCommandId revitCommandId) => m_bindings.Remove(revitCommandId.Name);

@@ -1,0 +1,18 @@
+// Stand-in for the host's one running UI application, as the host's own UI libraries reach it
+// (their services have no application handed to them): the UI application last started. Starting
+// it also starts the recent-file list of the session.
+using Autodesk.Revit.ApplicationServices;
+
+namespace Autodesk.Revit.UI
+{
+    public partial class UIApplication
+    {
+        public static UIApplication Session { get; private set; }
+
+        private void StartSession(Application application)
+        {
+            Session = this;
+            RecentFileProvider.Watch(application);
+        }
+    }
+}
