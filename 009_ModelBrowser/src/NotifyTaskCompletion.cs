@@ -1,12 +1,11 @@
-using System;
 using System.ComponentModel;
 using System.Threading.Tasks;
 
 namespace ModelBrowser
 {
     /// <summary>
-    /// Watches a task and raises PropertyChanged for "Result" (and the status properties) once the
-    /// task has ended, so a window can bind to an answer that is still on its way.
+    /// Watches a task and raises PropertyChanged for "Result" once the task has ended, so a window
+    /// can wait for an answer that is still on its way. A failed task leaves Result at its default.
     /// </summary>
     public sealed class NotifyTaskCompletion<TResult> : INotifyPropertyChanged
     {
@@ -23,12 +22,6 @@ namespace ModelBrowser
 
         public TResult Result => Task.Status == TaskStatus.RanToCompletion ? Task.Result : default(TResult);
 
-        public bool IsCompleted => Task.IsCompleted;
-
-        public bool IsFaulted => Task.IsFaulted;
-
-        public string ErrorMessage => Task.Exception?.InnerException?.Message;
-
         public event PropertyChangedEventHandler PropertyChanged;
 
         private async Task WatchTaskAsync(Task task)
@@ -39,21 +32,10 @@ namespace ModelBrowser
             }
             catch
             {
-                // The failure is read through IsFaulted and ErrorMessage.
+                // A failed task answers the default result.
             }
 
-            PropertyChangedEventHandler handler = PropertyChanged;
-            if (handler == null)
-            {
-                return;
-            }
-
-            handler(this, new PropertyChangedEventArgs(nameof(IsCompleted)));
-            handler(this, new PropertyChangedEventArgs(task.IsFaulted ? nameof(IsFaulted) : nameof(Result)));
-            if (task.IsFaulted)
-            {
-                handler(this, new PropertyChangedEventArgs(nameof(ErrorMessage)));
-            }
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(Result)));
         }
     }
 }

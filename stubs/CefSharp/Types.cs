@@ -16,20 +16,16 @@ namespace CefSharp
         public uint BackgroundColor { get; set; }
     }
 
+    /// <summary>What a JavaScript callback answered.</summary>
     public class JavascriptResponse
     {
         public bool Success { get; set; }
-        public string Message { get; set; }
         public object Result { get; set; }
     }
 
+    /// <summary>A part of the page that drags the window.</summary>
     public class DraggableRegion
     {
-        public int X { get; set; }
-        public int Y { get; set; }
-        public int Width { get; set; }
-        public int Height { get; set; }
-        public bool Draggable { get; set; }
     }
 
     public enum KeyType { RawKeyDown, KeyDown, KeyUp, Char }
@@ -39,10 +35,8 @@ namespace CefSharp
 
     public class FrameLoadEndEventArgs : EventArgs
     {
-        public FrameLoadEndEventArgs(IWebBrowser browser, IFrame frame, int httpStatusCode) { Browser = browser; Frame = frame; HttpStatusCode = httpStatusCode; }
-        public IWebBrowser Browser { get; }
+        public FrameLoadEndEventArgs(IFrame frame) { Frame = frame; }
         public IFrame Frame { get; }
-        public int HttpStatusCode { get; }
     }
 
     public class BindingOptions { }
@@ -59,7 +53,7 @@ namespace CefSharp
 
         public JavascriptBindingSettings Settings { get; } = new JavascriptBindingSettings();
 
-        /// <summary>Raised when the page asks for an object not yet registered ("Legacy" for all of them).</summary>
+        /// <summary>Raised when the page asks for an object not yet registered ("Legacy" for all of them); no page runs here.</summary>
         public event EventHandler<JavascriptBindingEventArgs> ResolveObject;
 
         public void Register(string name, object objectToBind, bool isAsync = false, BindingOptions options = null)
@@ -67,16 +61,6 @@ namespace CefSharp
             if (m_objects.ContainsKey(name))
                 throw new ArgumentException("Object already bound: " + name, nameof(name));
             m_objects[name] = objectToBind;
-        }
-
-        public bool IsBound(string name) => m_objects.ContainsKey(name);
-
-        /// <summary>What the page does when its script asks for an object.</summary>
-        public object Resolve(string name)
-        {
-            if (!m_objects.ContainsKey(name))
-                ResolveObject?.Invoke(this, new JavascriptBindingEventArgs(this, Settings.LegacyBindingEnabled ? "Legacy" : name));
-            return m_objects.TryGetValue(name, out object bound) ? bound : null;
         }
     }
 

@@ -21,8 +21,6 @@ namespace Autodesk.Revit.DB
         public OpenForeignOption OpenForeignOption { get; set; }
 
         public void SetOpenWorksetsConfiguration(WorksetConfiguration config) => m_worksets = config;
-
-        public WorksetConfiguration GetWorksetConfiguration() => m_worksets;
     }
 
     public class WorksharingSaveAsOptions
@@ -36,7 +34,5 @@ namespace Autodesk.Revit.DB
         private WorksharingSaveAsOptions m_worksharing;
 
         public void SetWorksharingOptions(WorksharingSaveAsOptions options) => m_worksharing = options;
-
-        public WorksharingSaveAsOptions GetWorksharingOptions() => m_worksharing;
     }
 }

@@ -20,8 +20,6 @@ namespace CefSharp.Wpf.HwndHost
 
         public event EventHandler<FrameLoadEndEventArgs> FrameLoadEnd;
 
-        protected virtual void OnFrameLoadEnd(FrameLoadEndEventArgs e) => FrameLoadEnd?.Invoke(this, e);
-
         protected override HandleRef BuildWindowCore(HandleRef hwndParent)
         {
             if (hwndHost == IntPtr.Zero)
