@@ -12,7 +12,7 @@ namespace ModelBrowser.Tests
         {
             using (var host = new HostedAddIn())
             {
-                Assert.False(Utility.HandleSubAndEntilementForSaveasCloudModelCommand(IntPtr.Zero, ProductType.Revit, false, false, true));
+                Assert.False(Utility.HandleSubAndEntilementForSaveasCloudModelCommand(IntPtr.Zero, ProductType.Unknown, false, false, true));
                 Assert.Contains("Switch to a subscription", host.Questions.Single());
             }
         }
@@ -22,7 +22,7 @@ namespace ModelBrowser.Tests
         {
             using (var host = new HostedAddIn())
             {
-                Assert.False(Utility.HandleSubAndEntilementForSaveasCloudModelCommand(IntPtr.Zero, ProductType.Revit, true, true, true));
+                Assert.False(Utility.HandleSubAndEntilementForSaveasCloudModelCommand(IntPtr.Zero, ProductType.Unknown, true, true, true));
                 Assert.Contains("You are not entitled to cloud worksharing.", host.Questions.Single());
             }
         }

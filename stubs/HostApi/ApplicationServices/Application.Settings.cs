@@ -1,5 +1,5 @@
 // Stand-in for the host's settings file and session facts as the home screen reads them: settings by
-// section and entry (kept for the session), the product, subscription (none: the product is not on
+// section and entry (kept for the session), subscription (none: the product is not on
 // subscription), preview release, the cloud collaboration module (shipped; its cloud calls need a
 // signed-in, entitled user), cloud model lookup (no cloud service reachable) and the user's settings.
 using System.Collections.Generic;
@@ -17,8 +17,6 @@ namespace Autodesk.Revit.ApplicationServices
             int.TryParse(ReadRevitIniString(section, entry), out int value) ? value : defaultValue;
 
         public static void WriteRevitIniString(string section, string entry, string value) => s_settings[section + "/" + entry] = value;
-
-        public ProductType Product => ProductType.Revit;
 
         public static bool IsOnSubscription() => false;
 

@@ -29,6 +29,9 @@ namespace Autodesk.Revit.ApplicationServices
         public event EventHandler<DocumentSavedAsEventArgs> DocumentSavedAs;
         public event EventHandler<DocumentChangedEventArgs> DocumentChanged;
         public event EventHandler<ProjectBrowserDataChangedEventArgs> ProjectBrowserDataChanged;
+        public event EventHandler<DocumentSynchronizedWithCentralEventArgs> DocumentSynchronizedWithCentral;
+
+        public ProductType Product => ProductType.Unknown;
 
         public string VersionNumber => "2024";
         public string VersionName => "2024";

@@ -25,7 +25,10 @@ namespace Autodesk.Revit.ApplicationServices
 
         public event EventHandler<ProjectBrowserDataChangedEventArgs> ProjectBrowserDataChanged { add => m_app.ProjectBrowserDataChanged += value; remove => m_app.ProjectBrowserDataChanged -= value; }
 
-        public AddInId ActiveAddInId { get; internal set; }
+
+        public event EventHandler<DocumentSynchronizedWithCentralEventArgs> DocumentSynchronizedWithCentral { add => m_app.DocumentSynchronizedWithCentral += value; remove => m_app.DocumentSynchronizedWithCentral -= value; }
+
+        public ProductType Product => m_app.Product;        public AddInId ActiveAddInId { get; internal set; }
 
         public string VersionNumber => m_app.VersionNumber;
         public string VersionName => m_app.VersionName;

@@ -1,6 +1,6 @@
-// Stand-in for the host's ProductType.
+// Stand-in for the host's ProductType: which edition of the host runs.
 
 namespace Autodesk.Revit.ApplicationServices
 {
-    public enum ProductType { Unknown, Revit, MEP, Architecture, Structure, LT, MassingAndSite }
+    public enum ProductType { Unknown, MassingAndSite }
 }

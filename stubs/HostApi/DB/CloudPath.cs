@@ -1,4 +1,4 @@
-// Stand-in for the host's cloud model paths: a region with the project's and the model's guids.
+// Stand-in for the host's cloud model paths: "cloud://<region>/<project guid>/<model guid>".
 using System;
 
 namespace Autodesk.Revit.DB
@@ -8,13 +8,15 @@ namespace Autodesk.Revit.DB
         private readonly Guid m_project;
         private readonly Guid m_model;
 
-        public CloudPath(string region, Guid projectGuid, Guid modelGuid)
-            : base("cloud://" + region + "/{" + projectGuid + "}/{" + modelGuid + "}")
+        internal CloudPath(string path) : base(path)
         {
-            Region = region;
-            m_project = projectGuid;
-            m_model = modelGuid;
+            string[] parts = path.Substring("cloud://".Length).Split('/');
+            Region = parts[0];
+            m_project = new Guid(parts[1]);
+            m_model = new Guid(parts[2]);
         }
+
+        public CloudPath(string region, Guid projectGuid, Guid modelGuid) : this("cloud://" + region + "/" + projectGuid + "/" + modelGuid) { }
 
         public override string Region { get; }
         public override Guid GetProjectGUID() => m_project;
@@ -27,11 +29,6 @@ namespace Autodesk.Revit.DB
         public virtual string Region => "";
         public virtual Guid GetProjectGUID() => Guid.Empty;
         public virtual Guid GetModelGUID() => Guid.Empty;
-    }
-
-    public static partial class ModelPathUtils
-    {
-        public static ModelPath ConvertCloudGUIDsToCloudPath(string region, Guid projectGuid, Guid modelGuid) => new CloudPath(region, projectGuid, modelGuid);
     }
 
     /// <summary>The user working in a single-user cloud model; the stand-in reaches no cloud service, so nobody.</summary>

@@ -57,16 +57,7 @@ namespace Autodesk.Revit.ApplicationServices
 {
     public partial class Application
     {
-        public event System.EventHandler<DB.Events.DocumentSynchronizedWithCentralEventArgs> DocumentSynchronizedWithCentral;
-
         internal void RaiseDocumentSynchronizedWithCentral(DB.Document doc) =>
             DocumentSynchronizedWithCentral?.Invoke(this, new DB.Events.DocumentSynchronizedWithCentralEventArgs(new EventArgsProxy { Document = doc }));
-    }
-
-    public partial class ControlledApplication
-    {
-        public event System.EventHandler<DB.Events.DocumentSynchronizedWithCentralEventArgs> DocumentSynchronizedWithCentral { add => m_app.DocumentSynchronizedWithCentral += value; remove => m_app.DocumentSynchronizedWithCentral -= value; }
-
-        public ProductType Product => m_app.Product;
     }
 }

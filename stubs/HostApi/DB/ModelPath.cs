@@ -8,7 +8,7 @@ namespace Autodesk.Revit.DB
         internal string Path { get; }
         public bool Empty => string.IsNullOrEmpty(Path);
         public bool ServerPath => false;
-        public bool CloudPath => false;
+        public bool CloudPath => this is Autodesk.Revit.DB.CloudPath;
         public void Dispose() { }
     }
 }

@@ -1,5 +1,4 @@
-// Stand-in for the host's home-screen members of UIApplication: viewer mode, the UI-option, pin and
-// project-visibility events, opening models by model path and from the home page, and the content
+// Stand-in for the host's home-screen members of UIApplication: raising the pin event, opening models by model path and from the home page, and the content
 // the home-screen add-in hands over for the model browser.
 using System;
 using Autodesk.Revit.DB;
@@ -9,15 +8,8 @@ namespace Autodesk.Revit.UI
 {
     public partial class UIApplication
     {
-        /// <summary>The stand-in host runs with its licence: never in viewer mode.</summary>
-        public bool IsViewerModeActive => false;
-
         /// <summary>What the home-screen add-in shows as the model browser (a UI control the host hosts).</summary>
         public object ModelBrowserContent { get; internal set; }
-
-        public event EventHandler<UserInterfaceOptionsChangedEventArgs> UserInterfaceOptionsChanged;
-        public event EventHandler<RecentPinStatusChangedEventArgs> RecentPinStatusChanged;
-        public event EventHandler<ProjectVisibilityOptionsChangedEventArgs> ProjectVisibilityOptionsChanged;
 
         internal void RaiseRecentPinStatusChanged() =>
             RecentPinStatusChanged?.Invoke(this, new RecentPinStatusChangedEventArgs(new Proxy.UI.Events.RecentPinStatusChangedEventArgsProxy()));

@@ -40,6 +40,12 @@ namespace Autodesk.Revit.UI
         public event EventHandler<ApplicationClosingEventArgs> ApplicationClosing;
         public event EventHandler<DockableFrameFocusChangedEventArgs> DockableFrameFocusChanged;
         public event EventHandler<ThemeChangedEventArgs> ThemeChanged;
+        public event EventHandler<UserInterfaceOptionsChangedEventArgs> UserInterfaceOptionsChanged;
+        public event EventHandler<RecentPinStatusChangedEventArgs> RecentPinStatusChanged;
+        public event EventHandler<ProjectVisibilityOptionsChangedEventArgs> ProjectVisibilityOptionsChanged;
+
+        /// <summary>The stand-in host edits models; it is never a read-only viewer.</summary>
+        public bool IsViewerModeActive => false;
 
         private readonly Dictionary<DockablePaneId, DockablePaneProviderData> m_panes = new Dictionary<DockablePaneId, DockablePaneProviderData>();
 

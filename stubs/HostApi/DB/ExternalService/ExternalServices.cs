@@ -7,8 +7,8 @@ namespace Autodesk.Revit.DB.ExternalService
     {
         public static class BuiltInExternalServices
         {
-            public static ExternalServiceId ATFTranslationService { get; } = new ExternalServiceId(new Guid("2f6b6e1e-3c8a-4f56-9e2d-6a1d5b0c7a11"));
             public static ExternalServiceId CloudExternalService { get; } = new ExternalServiceId(new Guid("8a3c5d2e-1f47-4b6a-9c0d-3e5f7a9b1c24"));
+            public static ExternalServiceId ATFTranslationService { get; } = new ExternalServiceId(new Guid("2f6b6e1e-3c8a-4f56-9e2d-6a1d5b0c7a11"));
         }
     }
 }
