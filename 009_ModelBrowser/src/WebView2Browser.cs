@@ -4,14 +4,14 @@ using Autodesk.UI.Windows.WebOnDesktop.Controls;
 namespace ModelBrowser
 {
     /// <summary>
-    /// The home page in a WebView2 browser (debug mode SwitchRevitHomeToWebview2): HostApp is the
+    /// The home page in a WebView2 browser (under the WebView2 debug mode): HostApp is the
     /// page's host object and receives the dispatched events, which it posts to the page.
     /// </summary>
     internal static class WebView2Browser
     {
         public static UserControl CreateBrowser()
         {
-            WebBrowserControl control = new WebBrowserControl { Name = "RevitHomeWebView2" };
+            WebBrowserControl control = new WebBrowserControl { Name = "HomeWebView2" };
             HostApp hostApp = new HostApp(control);
             EventDispatcher.Instance.AddObserver(hostApp);
             control.WebView.CoreWebView2InitializationCompleted += (s, e) =>
