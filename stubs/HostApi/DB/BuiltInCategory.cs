@@ -10,6 +10,7 @@ namespace Autodesk.Revit.DB
         OST_Views = -2000004,
         OST_GenericModel = -2000005,
         OST_Lines = -2000006,
+        OST_ElevationLines = -2000007,
         OST_Floors = -2000100,
         OST_Parts = -2000101,
         OST_Assemblies = -2000102,

@@ -19,7 +19,6 @@ namespace Autodesk.Revit.DB
         /// <summary>
         /// The model's project location, when it has one.
         /// </summary>
-        public ProjectLocation ActiveProjectLocation => new FilteredElementCollector(this).OfClass(typeof(ProjectLocation)).FirstElement() as ProjectLocation;
 
         /// <summary>
         /// Asks the exchange query url, with the token of the registered access-token callback, whether

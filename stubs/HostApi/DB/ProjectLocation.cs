@@ -1,19 +1,30 @@
-// Stand-in for the host's ProjectLocation: the shared-site placement of the project (the Double
-// parameters "EastWest", "NorthSouth", "Elevation" and "Angle").
-using System;
+// Stand-in for the host's ProjectLocation.
 
 namespace Autodesk.Revit.DB
 {
     public class ProjectLocation : Element
     {
-        protected ProjectLocation() { }
+        private ProjectPosition m_position = new ProjectPosition(0, 0, 0, 0);
 
-        public Transform GetTransform()
+        internal ProjectLocation() { }
+
+        public ProjectPosition GetProjectPosition(XYZ point) => m_position;
+
+        public void SetProjectPosition(XYZ point, ProjectPosition position)
         {
-            double P(string name) => LookupParameter(name)?.AsDouble() ?? 0.0;
-            var rotation = Transform.CreateRotation(XYZ.BasisZ, P("Angle"));
-            rotation.Origin = new XYZ(P("EastWest"), P("NorthSouth"), P("Elevation"));
-            return rotation;
+            Document?.CheckModifiable();
+            m_position = position;
+        }
+
+        /// <summary>Project coordinates to shared coordinates: the position's offset after a rotation about Z.</summary>
+        public Transform GetTransform() => GetTotalTransform().Inverse;
+
+        /// <summary>Shared coordinates to project coordinates: a rotation about Z and then the position's offset.</summary>
+        public Transform GetTotalTransform()
+        {
+            Transform t = Transform.CreateRotation(XYZ.BasisZ, m_position.Angle);
+            t.Origin = new XYZ(m_position.EastWest, m_position.NorthSouth, m_position.Elevation);
+            return t.Inverse;
         }
     }
 }
