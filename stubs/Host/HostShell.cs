@@ -74,12 +74,18 @@ namespace Host
                         Report("loading classes of " + Path.GetFileName(path), loaderException);
                     types = e.Types.Where(t => t != null).ToArray();
                 }
+                int unloadable = 0;
                 foreach (Type type in types.Where(t => t.IsClass && !t.IsAbstract && !t.ContainsGenericParameters))
                 {
-                    if (typeof(IExternalApplication).IsAssignableFrom(type) || typeof(IExternalDBApplication).IsAssignableFrom(type))
-                        Start(type);
-                    else if (typeof(IExternalCommand).IsAssignableFrom(type))
-                        m_commands.Add(type);
+                    try
+                    {
+                        if (typeof(IExternalApplication).IsAssignableFrom(type) || typeof(IExternalDBApplication).IsAssignableFrom(type))
+                            Start(type);
+                        else if (typeof(IExternalCommand).IsAssignableFrom(type))
+                            m_commands.Add(type);
+                    }
+                    // A class with a field of a type that cannot load (WPF under Mono): the first is reported.
+                    catch (TypeLoadException e) { if (unloadable++ == 0) Report("loading class " + type.FullName, e); }
                 }
             }
         }

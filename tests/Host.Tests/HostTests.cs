@@ -55,6 +55,7 @@ namespace Host.Tests
             string output = HostRun.RunScript("run ThrowingCommand", "new", "addins");
             Assert.Contains("started Host.Tests.ThrowingAddIn: Failed (System.InvalidOperationException: no start today)", output);
             Assert.Contains("started Host.Tests.WpfAddIn: Failed (", output);
+            Assert.Contains("loading class Host.Tests.WpfHolder failed: System.TypeLoadException", output);
             Assert.Contains("run failed: System.ArgumentException: bad command", output);
             Assert.Contains("new document Project1", output);
             Assert.Contains(Atf + " (ATFTranslationServer.dll): Succeeded", output);
