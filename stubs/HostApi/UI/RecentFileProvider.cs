@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Autodesk.Revit.ApplicationServices;
-using Autodesk.Revit.DB;
 
 namespace Autodesk.Revit.UI
 {
@@ -17,17 +16,18 @@ namespace Autodesk.Revit.UI
 
         internal static void Watch(Application application)
         {
-            application.DocumentOpened += (s, e) => Add(e.Document);
-            application.DocumentSaved += (s, e) => Add(e.Document);
-            application.DocumentSavedAs += (s, e) => Add(e.Document);
+            application.DocumentOpened += (s, e) => Add(e.Document.PathName);
+            application.DocumentSaved += (s, e) => Add(e.Document.PathName);
+            application.DocumentSavedAs += (s, e) => Add(e.Document.PathName);
         }
 
-        private static void Add(Document doc)
+        /// <summary>Notes a model file the host opened or saved, newest first.</summary>
+        internal static void Add(string path)
         {
-            if (doc == null || doc.PathName.Length == 0)
+            if (string.IsNullOrEmpty(path))
                 return;
-            s_recent.RemoveAll(p => string.Equals(p, doc.PathName, StringComparison.OrdinalIgnoreCase));
-            s_recent.Insert(0, doc.PathName);
+            s_recent.RemoveAll(p => string.Equals(p, path, StringComparison.OrdinalIgnoreCase));
+            s_recent.Insert(0, path);
         }
 
         public static IList<RevitFileInfo> GetAllRecentFiles(bool masterList) =>
