@@ -28,5 +28,8 @@ namespace Autodesk.Revit.Creation
             }
             return instance;
         }
+
+        public ModelCurve NewModelCurve(Curve geometryCurve, SketchPlane sketchPlane) =>
+            m_doc.AddElement(new ModelCurve { Location = new LocationCurve(geometryCurve), SketchPlane = sketchPlane });
     }
 }

@@ -40,8 +40,6 @@ namespace Autodesk.Revit.DB
             Application.RaiseDocumentSynchronizedWithCentral(this);
         }
 
-        public void SaveAs(ModelPath path, SaveAsOptions options) => SaveAs(path.GetPath(), options);
-
         public void SaveAsCloudModel(string accountId, string projectId, string folderId, string modelName)
         {
             if (!EntitlementExternalServiceUtils.GetEntitlementExternalServer().HasCloudModelEntitlement(false))

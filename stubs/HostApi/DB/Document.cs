@@ -22,8 +22,7 @@ namespace Autodesk.Revit.DB
             PathName = pathName ?? "";
         }
 
-        public Application Application { get; }
-        public string PathName { get; private set; }
+        public Application Application { get; }        public string PathName { get; private set; }
         public string Title => PathName.Length == 0 ? "Project1" : Path.GetFileNameWithoutExtension(PathName);
         public bool IsModified { get; internal set; }
         public bool IsModifiable => m_transaction != null;
@@ -45,8 +44,6 @@ namespace Autodesk.Revit.DB
         private Units m_units = new Units(UnitSystem.Imperial);
 
         public Units GetUnits() => m_units;
-
-        public void SetUnits(Units units) { CheckModifiable(); m_units = units; }
 
         public Element GetElement(ElementId id) => id != null && m_elements.TryGetValue(id.Value, out var e) ? e : null;
 
@@ -123,6 +120,8 @@ namespace Autodesk.Revit.DB
         }
 
         public void SaveAs(string filepath) => SaveAs(filepath, null);
+        public void SaveAs(ModelPath path, SaveAsOptions options) => SaveAs(ModelPathUtils.ConvertModelPathToUserVisiblePath(path), options);
+
 
         public void SaveAs(string filepath, SaveAsOptions options)
         {
@@ -132,6 +131,7 @@ namespace Autodesk.Revit.DB
             Write(filepath);
             PathName = filepath;
             Application.RaiseDocumentSavedAs(this, original);
+            Autodesk.Revit.UI.RecentFileProvider.Add(filepath);
         }
 
         public bool Close() => Close(true);

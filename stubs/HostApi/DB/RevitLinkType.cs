@@ -1,4 +1,4 @@
-// Stand-in for the host's link types: a linked model's type, loaded or unloaded.
+// Stand-in for the host's RevitLinkType.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -6,14 +6,21 @@ namespace Autodesk.Revit.DB
 {
     public class RevitLinkType : ElementType
     {
-        private bool m_loaded = true;
+        internal RevitLinkType() { }
 
-        public static IList<ElementId> GetLinks(Document document, bool includeNested, bool includeUnloaded) =>
-            new FilteredElementCollector(document).OfClass(typeof(RevitLinkType)).Cast<RevitLinkType>()
-                .Where(t => includeUnloaded || t.m_loaded).Select(t => t.Id).ToList();
+        public bool IsLoaded() => LinkedFileStatus == LinkedFileStatus.Loaded;
+        public LinkedFileStatus LinkedFileStatus { get; internal set; } = LinkedFileStatus.Loaded;
 
-        public static bool IsLoaded(Document document, ElementId typeId) => (document.GetElement(typeId) as RevitLinkType)?.m_loaded ?? false;
+        public static bool IsLoaded(Document document, ElementId typeId) => (document.GetElement(typeId) as RevitLinkType)?.IsLoaded() ?? false;
 
-        public void Unload(object saveCoordinatesCallback) => m_loaded = false;
+        /// <summary>The link types of a document (the stand-in's links are all top-level and not nested).</summary>
+        public static IList<ElementId> GetLinks(Document document, bool topLevelOnly, bool includeNested) =>
+            document.m_elements.Values.OfType<RevitLinkType>().Select(t => t.Id).ToList();
+
+        public void Unload(object saveCoordinates)
+        {
+            LinkedFileStatus = LinkedFileStatus.Unloaded;
+            Document.MarkModified(Id);
+        }
     }
 }

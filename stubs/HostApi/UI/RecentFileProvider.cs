@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using Autodesk.Revit.ApplicationServices;
 
 namespace Autodesk.Revit.UI
 {
@@ -13,13 +12,6 @@ namespace Autodesk.Revit.UI
     {
         private static readonly List<string> s_recent = new List<string>();
         private static readonly HashSet<string> s_pinned = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
-
-        internal static void Watch(Application application)
-        {
-            application.DocumentOpened += (s, e) => Add(e.Document.PathName);
-            application.DocumentSaved += (s, e) => Add(e.Document.PathName);
-            application.DocumentSavedAs += (s, e) => Add(e.Document.PathName);
-        }
 
         /// <summary>Notes a model file the host opened or saved, newest first.</summary>
         internal static void Add(string path)
@@ -62,10 +54,10 @@ namespace Autodesk.Revit.UI
         }
 
         /// <summary>The user setting "HideRecentFilesPage" of the host (Misc section).</summary>
-        public static bool IsRecentFilePageDisabled() => Application.ReadRevitIniInteger("Misc", "HideRecentFilesPage", 0) == 1;
+        public static bool IsRecentFilePageDisabled() => ApplicationServices.Application.ReadRevitIniInteger("Misc", "HideRecentFilesPage", 0) == 1;
 
         public static string GetDefaultLocalSavingFolder() =>
-            Application.ReadRevitIniString("Directories", "ProjectPath") ?? Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
+            ApplicationServices.Application.ReadRevitIniString("Directories", "ProjectPath") ?? Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
 
         private static RevitFileInfo Describe(string path)
         {

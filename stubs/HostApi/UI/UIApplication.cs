@@ -23,7 +23,7 @@ namespace Autodesk.Revit.UI
         {
             Application = application ?? throw new Exceptions.ArgumentNullException("application", "application");
             if (application.UI == null) application.UI = this;
-            StartSession(application);
+            Session = this;
             application.DocumentCreated += (s, e) => m_active = e.Document;
             application.DocumentOpened += (s, e) => m_active = e.Document;
             application.DocumentClosed += (s, e) => m_active = application.Documents.LastOrDefault();
@@ -58,8 +58,6 @@ namespace Autodesk.Revit.UI
             provider.SetupDockablePane(data);
             m_panes[id] = data;
         }
-
-        public bool IsDockablePaneRegistered(DockablePaneId id) => m_panes.ContainsKey(id);
 
         public UIDocument OpenAndActivateDocument(string fileName)
         {
