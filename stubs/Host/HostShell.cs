@@ -74,9 +74,9 @@ namespace Host
                         Report("loading classes of " + Path.GetFileName(path), loaderException);
                     types = e.Types.Where(t => t != null).ToArray();
                 }
+                int unloadable = 0;
                 foreach (Type type in types.Where(t => t.IsClass && !t.IsAbstract && !t.ContainsGenericParameters && !t.Name.Contains("<")))
                 {
-                    // A class with a field of a type that cannot load (WPF under Mono) fails here: reported, skipped.
                     try
                     {
                         if (typeof(IExternalApplication).IsAssignableFrom(type) || typeof(IExternalDBApplication).IsAssignableFrom(type))
@@ -84,7 +84,8 @@ namespace Host
                         else if (typeof(IExternalCommand).IsAssignableFrom(type))
                             m_commands.Add(type);
                     }
-                    catch (TypeLoadException e) { Report("loading class " + type.FullName, e); }
+                    // A class with a field of a type that cannot load (WPF under Mono): the first is reported.
+                    catch (TypeLoadException e) { if (unloadable++ == 0) Report("loading class " + type.FullName, e); }
                 }
             }
         }
