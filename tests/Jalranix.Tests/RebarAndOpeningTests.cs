@@ -128,9 +128,9 @@ namespace Jalranix.Tests
             FamilyInstance door = Door(model, 3.0);
             var projectData = ItProjectData.Instance(model.Doc);
             var wallData = (ItProjDataWallSD)projectData.getProjData(ProductType.SDW);
-            wallData.doorReinfTypes.Add(new ItReinfTypeDoor { name = "thin", maxThickness = 0.2 });
-            wallData.doorReinfTypes.Add(new ItReinfTypeDoor { name = "thick", minThickness = 0.2 });
-            wallData.lintelTypes.Add(new ItReinfTypeLintel { name = "L3", minWidth = 2.5, maxWidth = 3.5 });
+            wallData.doorReinfTypes.Add(new ItReinfTypeDoor { nameReinfType = "thin", maxThickness = 0.2 });
+            wallData.doorReinfTypes.Add(new ItReinfTypeDoor { nameReinfType = "thick", minThickness = 0.2 });
+            wallData.lintelTypes.Add(new ItReinfTypeLintel { nameReinfType = "L3", minWidth = 2.5, maxWidth = 3.5 });
             model.Change(() => model.Wall.AddParameter("ProductType", StorageType.String).Set("SDW"));
 
             model.Change(() => new ItDoor(ProductType.SDW).saveData(model.Wall, projectData, door));
@@ -138,9 +138,9 @@ namespace Jalranix.Tests
             var stored = door.load<ItDoor>(ItBase.guid);
 
             Assert.Equal(3.0, stored.getWidth(door), 9);
-            Assert.Equal("thick", stored.reinfTypeOpening.name);
+            Assert.Equal("thick", stored.reinfTypeOpening.nameReinfType);
             Assert.IsType<ItReinfTypeDoor>(stored.reinfTypeOpening);
-            Assert.Equal("L3", stored.lintel.name);
+            Assert.Equal("L3", stored.lintel.nameReinfType);
         }
 
         [Fact]
@@ -149,11 +149,11 @@ namespace Jalranix.Tests
             var model = new PrecastModel();
             FamilyInstance window = Door(model, 1.2);
             var own = new ItWindow(ProductType.DBW);
-            own.reinfTypeOpening.name = "own";
+            own.reinfTypeOpening.nameReinfType = "own";
 
             model.Change(() => own.saveData(model.Wall, ItProjectData.Instance(model.Doc), window));
 
-            Assert.Equal("own", window.load<ItWindow>(ItBase.guid).reinfTypeOpening.name);
+            Assert.Equal("own", window.load<ItWindow>(ItBase.guid).reinfTypeOpening.nameReinfType);
             Assert.Equal(-1.0, own.getWidth(model.Wall));
         }
     }

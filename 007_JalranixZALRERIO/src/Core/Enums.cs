@@ -15,6 +15,16 @@ namespace Jalranix.ZALRERIO
     SDS,
     HCS,
     GDS,
+    // Not wall or slab products, but items the add-in keeps families and templates for:
+    Girder,
+    DowelTube,
+    PrecastComponents,
+    BeamStandard,
+    BeamUser,
+    ColumnUser,
+    WallStandard,
+    WallUserStacked,
+    WallUserInline,
   }
 
   /// <summary>
@@ -71,5 +81,19 @@ namespace Jalranix.ZALRERIO
   {
     Wall = 0,
     Slab,
+  }
+}
+
+namespace Jalranix.ZALRERIO
+{
+  /// <summary>The length units a model shows its lengths in.</summary>
+  public enum UnitLengthType
+  {
+    Other = 0,
+    Millimeters,
+    Centimeters,
+    Meters,
+    Feet,
+    Inches,
   }
 }

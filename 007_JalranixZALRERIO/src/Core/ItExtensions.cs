@@ -31,6 +31,16 @@ namespace Jalranix.ZALRERIO
       return source != null && source.Any();
     }
 
+    public static bool any<T>(this IEnumerable<T> source, Func<T, bool> predicate)
+    {
+      return source != null && source.Any(predicate);
+    }
+
+    public static IEnumerable<T> WhereNot<T>(this IEnumerable<T> source, Func<T, bool> predicate)
+    {
+      return source.Where(x => !predicate(x));
+    }
+
     /// <summary>Marks a value as deliberately not used.</summary>
     public static void unused(this object o)
     {
@@ -46,6 +56,29 @@ namespace Jalranix.ZALRERIO
     {
       return a - b > tolerance;
     }
+
+    /// <summary>Greater, or equal within the tolerance.</summary>
+    public static bool Ge(this double a, double b, double tolerance = ItConstants.Epsilon)
+    {
+      return a - b > -tolerance;
+    }
+
+    /// <summary>Less, or equal within the tolerance.</summary>
+    public static bool Le(this double a, double b, double tolerance = ItConstants.Epsilon)
+    {
+      return b - a > -tolerance;
+    }
+
+    /// <summary>Less by more than the tolerance.</summary>
+    public static bool Lt(this double a, double b, double tolerance = ItConstants.Epsilon)
+    {
+      return b - a > tolerance;
+    }
+
+    public static bool Gt(this int a, int b) => a > b;
+    public static bool Ge(this int a, int b) => a >= b;
+    public static bool Lt(this int a, int b) => a < b;
+    public static bool Le(this int a, int b) => a <= b;
 
     public static double MeterToFeet(this double meters)
     {

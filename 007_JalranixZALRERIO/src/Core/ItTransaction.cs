@@ -16,6 +16,11 @@ namespace Jalranix.ZALRERIO
       m_transaction.Start();
     }
 
+    internal void setFailureHandlingOptions(FailureHandlingOptions options)
+    {
+      m_transaction.SetFailureHandlingOptions(options);
+    }
+
     public bool isActive => m_transaction.HasStarted() && !m_transaction.HasEnded();
 
     public TransactionStatus commit()
@@ -26,6 +31,13 @@ namespace Jalranix.ZALRERIO
     public TransactionStatus rollback()
     {
       return m_transaction.RollBack();
+    }
+
+    /// <summary>Rolls back and writes the reason to the trace.</summary>
+    public TransactionStatus rollback(string reason)
+    {
+      System.Diagnostics.Trace.WriteLine(reason);
+      return rollback();
     }
 
     public void Dispose()
@@ -42,10 +54,13 @@ namespace Jalranix.ZALRERIO
 
     ItTransactionManager() { }
 
-    /// <summary>Starts a transaction on the document.</summary>
-    public ItTransaction start(Document doc, string name)
+    /// <summary>Starts a transaction on the document; with failure options, they are set on it.</summary>
+    public ItTransaction start(Document doc, string name, FailureHandlingOptions options = null)
     {
-      return new ItTransaction(doc, name);
+      var t = new ItTransaction(doc, name);
+      if (options != null)
+        t.setFailureHandlingOptions(options);
+      return t;
     }
   }
 }

@@ -72,7 +72,7 @@ namespace Autodesk.Precast.UI.CNC
             this.Doc = doc;
 
             this.ucProductionTableWidth.ValidatedEventHandler += this.userControl_Validated;
-            this.ucProductionTableWidth.addDoubleValidityCheck(Jalranix.ZALRERIO.ItBaseExtensions.Ge, 0.0, Config.UiValidator.msgMustBeGreaterThenOrEqual);
+            this.ucProductionTableWidth.addDoubleValidityCheck(Jalranix.ZALRERIO.ItExtensions.Ge, 0.0, Config.UiValidator.msgMustBeGreaterThenOrEqual);
 
             if (!Jalranix.ZALRERIO.DbgModesContainer.Instance().CamExportShowElementPropertiesTab)
             {

@@ -96,18 +96,18 @@ namespace Autodesk.Precast.UI.Config
 
         private void AddControlValidators()
         {
-            ucMaxCFSLength.addDoubleValidityCheck(ItBaseExtensions.Gt, 0, UiValidator.msgMustBeGreaterThan);
-            ucMinCFSLength.addDoubleValidityCheck(ItBaseExtensions.Gt, 0, UiValidator.msgMustBeGreaterThan);
-            ucMaxCFSWidth.addDoubleValidityCheck(ItBaseExtensions.Gt, 0, UiValidator.msgMustBeGreaterThan);
-            ucMinCFSWidth.addDoubleValidityCheck(ItBaseExtensions.Gt, 0, UiValidator.msgMustBeGreaterThan);
-            ucMinOverlapping.addDoubleValidityCheck(ItBaseExtensions.Gt, 0, UiValidator.msgMustBeGreaterThan);
-            ucMaxDiamAtWelding.addDoubleValidityCheck(ItBaseExtensions.Gt, 0, UiValidator.msgMustBeGreaterThan);
+            ucMaxCFSLength.addDoubleValidityCheck(ItExtensions.Gt, 0, UiValidator.msgMustBeGreaterThan);
+            ucMinCFSLength.addDoubleValidityCheck(ItExtensions.Gt, 0, UiValidator.msgMustBeGreaterThan);
+            ucMaxCFSWidth.addDoubleValidityCheck(ItExtensions.Gt, 0, UiValidator.msgMustBeGreaterThan);
+            ucMinCFSWidth.addDoubleValidityCheck(ItExtensions.Gt, 0, UiValidator.msgMustBeGreaterThan);
+            ucMinOverlapping.addDoubleValidityCheck(ItExtensions.Gt, 0, UiValidator.msgMustBeGreaterThan);
+            ucMaxDiamAtWelding.addDoubleValidityCheck(ItExtensions.Gt, 0, UiValidator.msgMustBeGreaterThan);
             // Spacing increments may be zero. All other numeric fields must be strictly greater
             // than zero.
-            ucYDirIncrement.addDoubleValidityCheck(ItBaseExtensions.Ge, 0, UiValidator.msgMustBeGreaterThenOrEqual);
-            ucXDirIncrement.addDoubleValidityCheck(ItBaseExtensions.Ge, 0, UiValidator.msgMustBeGreaterThenOrEqual);
-            ucMinWireLength.addDoubleValidityCheck(ItBaseExtensions.Gt, 0, UiValidator.msgMustBeGreaterThan);
-            ucMaxWireLength.addDoubleValidityCheck(ItBaseExtensions.Gt, 0, UiValidator.msgMustBeGreaterThan);
+            ucYDirIncrement.addDoubleValidityCheck(ItExtensions.Ge, 0, UiValidator.msgMustBeGreaterThenOrEqual);
+            ucXDirIncrement.addDoubleValidityCheck(ItExtensions.Ge, 0, UiValidator.msgMustBeGreaterThenOrEqual);
+            ucMinWireLength.addDoubleValidityCheck(ItExtensions.Gt, 0, UiValidator.msgMustBeGreaterThan);
+            ucMaxWireLength.addDoubleValidityCheck(ItExtensions.Gt, 0, UiValidator.msgMustBeGreaterThan);
         }
 
         private void cmdCancel_Click(object sender, EventArgs e)
@@ -331,16 +331,16 @@ namespace Autodesk.Precast.UI.Config
             this.dataGridValidDiameters = new System.Windows.Forms.DataGridView();
             this.lblValidDiameters = new System.Windows.Forms.Label();
             this.ckTwoWeldsPerWire = new System.Windows.Forms.CheckBox();
-            this.ucMinOverlapping = new Autodesk.Precast.UI.ItUserControlLabelTextBox();
-            this.ucMaxDiamAtWelding = new Autodesk.Precast.UI.ItUserControlLabelTextBox();
-            this.ucYDirIncrement = new Autodesk.Precast.UI.ItUserControlLabelTextBox();
-            this.ucXDirIncrement = new Autodesk.Precast.UI.ItUserControlLabelTextBox();
-            this.ucMinWireLength = new Autodesk.Precast.UI.ItUserControlLabelTextBox();
-            this.ucMaxWireLength = new Autodesk.Precast.UI.ItUserControlLabelTextBox();
-            this.ucMinCFSWidth = new Autodesk.Precast.UI.ItUserControlLabelTextBox();
-            this.ucMaxCFSWidth = new Autodesk.Precast.UI.ItUserControlLabelTextBox();
-            this.ucMinCFSLength = new Autodesk.Precast.UI.ItUserControlLabelTextBox();
-            this.ucMaxCFSLength = new Autodesk.Precast.UI.ItUserControlLabelTextBox();
+            this.ucMinOverlapping = new Autodesk.Precast.UI.Config.ItUserControlLabelTextBox();
+            this.ucMaxDiamAtWelding = new Autodesk.Precast.UI.Config.ItUserControlLabelTextBox();
+            this.ucYDirIncrement = new Autodesk.Precast.UI.Config.ItUserControlLabelTextBox();
+            this.ucXDirIncrement = new Autodesk.Precast.UI.Config.ItUserControlLabelTextBox();
+            this.ucMinWireLength = new Autodesk.Precast.UI.Config.ItUserControlLabelTextBox();
+            this.ucMaxWireLength = new Autodesk.Precast.UI.Config.ItUserControlLabelTextBox();
+            this.ucMinCFSWidth = new Autodesk.Precast.UI.Config.ItUserControlLabelTextBox();
+            this.ucMaxCFSWidth = new Autodesk.Precast.UI.Config.ItUserControlLabelTextBox();
+            this.ucMinCFSLength = new Autodesk.Precast.UI.Config.ItUserControlLabelTextBox();
+            this.ucMaxCFSLength = new Autodesk.Precast.UI.Config.ItUserControlLabelTextBox();
             this.cmdOk = new System.Windows.Forms.Button();
             this.cmdCancel = new System.Windows.Forms.Button();
             this.tabSettings.SuspendLayout();
@@ -420,7 +420,7 @@ namespace Autodesk.Precast.UI.Config
             // ucMinOverlapping
             // 
             this.ucMinOverlapping._LabelName = "labelForTextBox";
-            this.ucMinOverlapping._ValueUnitType = Autodesk.Precast.UI.UiValidator.UiUnitType.UT_Length;
+            this.ucMinOverlapping._ValueUnitType = Autodesk.Precast.UI.Config.UiValidator.UiUnitType.UT_Length;
             this.ucMinOverlapping.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.ucMinOverlapping.EnabledTextBox = true;
             this.ucMinOverlapping.ErrorBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(247)))), ((int)(((byte)(130)))), ((int)(((byte)(132)))));
@@ -438,7 +438,7 @@ namespace Autodesk.Precast.UI.Config
             // ucMaxDiamAtWelding
             // 
             this.ucMaxDiamAtWelding._LabelName = "labelForTextBox";
-            this.ucMaxDiamAtWelding._ValueUnitType = Autodesk.Precast.UI.UiValidator.UiUnitType.UT_Length;
+            this.ucMaxDiamAtWelding._ValueUnitType = Autodesk.Precast.UI.Config.UiValidator.UiUnitType.UT_Length;
             this.ucMaxDiamAtWelding.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.ucMaxDiamAtWelding.EnabledTextBox = true;
             this.ucMaxDiamAtWelding.ErrorBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(247)))), ((int)(((byte)(130)))), ((int)(((byte)(132)))));
@@ -456,7 +456,7 @@ namespace Autodesk.Precast.UI.Config
             // ucYDirIncrement
             // 
             this.ucYDirIncrement._LabelName = "labelForTextBox";
-            this.ucYDirIncrement._ValueUnitType = Autodesk.Precast.UI.UiValidator.UiUnitType.UT_Reinforcement_Spacing;
+            this.ucYDirIncrement._ValueUnitType = Autodesk.Precast.UI.Config.UiValidator.UiUnitType.UT_Reinforcement_Spacing;
             this.ucYDirIncrement.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.ucYDirIncrement.EnabledTextBox = true;
             this.ucYDirIncrement.ErrorBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(247)))), ((int)(((byte)(130)))), ((int)(((byte)(132)))));
@@ -474,7 +474,7 @@ namespace Autodesk.Precast.UI.Config
             // ucXDirIncrement
             // 
             this.ucXDirIncrement._LabelName = "labelForTextBox";
-            this.ucXDirIncrement._ValueUnitType = Autodesk.Precast.UI.UiValidator.UiUnitType.UT_Reinforcement_Spacing;
+            this.ucXDirIncrement._ValueUnitType = Autodesk.Precast.UI.Config.UiValidator.UiUnitType.UT_Reinforcement_Spacing;
             this.ucXDirIncrement.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.ucXDirIncrement.EnabledTextBox = true;
             this.ucXDirIncrement.ErrorBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(247)))), ((int)(((byte)(130)))), ((int)(((byte)(132)))));
@@ -492,7 +492,7 @@ namespace Autodesk.Precast.UI.Config
             // ucMinWireLength
             // 
             this.ucMinWireLength._LabelName = "labelForTextBox";
-            this.ucMinWireLength._ValueUnitType = Autodesk.Precast.UI.UiValidator.UiUnitType.UT_Reinforcement_Length;
+            this.ucMinWireLength._ValueUnitType = Autodesk.Precast.UI.Config.UiValidator.UiUnitType.UT_Reinforcement_Length;
             this.ucMinWireLength.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.ucMinWireLength.EnabledTextBox = true;
             this.ucMinWireLength.ErrorBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(247)))), ((int)(((byte)(130)))), ((int)(((byte)(132)))));
@@ -510,7 +510,7 @@ namespace Autodesk.Precast.UI.Config
             // ucMaxWireLength
             // 
             this.ucMaxWireLength._LabelName = "labelForTextBox";
-            this.ucMaxWireLength._ValueUnitType = Autodesk.Precast.UI.UiValidator.UiUnitType.UT_Reinforcement_Length;
+            this.ucMaxWireLength._ValueUnitType = Autodesk.Precast.UI.Config.UiValidator.UiUnitType.UT_Reinforcement_Length;
             this.ucMaxWireLength.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.ucMaxWireLength.EnabledTextBox = true;
             this.ucMaxWireLength.ErrorBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(247)))), ((int)(((byte)(130)))), ((int)(((byte)(132)))));
@@ -528,7 +528,7 @@ namespace Autodesk.Precast.UI.Config
             // ucMinCFSWidth
             // 
             this.ucMinCFSWidth._LabelName = "labelForTextBox";
-            this.ucMinCFSWidth._ValueUnitType = Autodesk.Precast.UI.UiValidator.UiUnitType.UT_Length;
+            this.ucMinCFSWidth._ValueUnitType = Autodesk.Precast.UI.Config.UiValidator.UiUnitType.UT_Length;
             this.ucMinCFSWidth.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.ucMinCFSWidth.EnabledTextBox = true;
             this.ucMinCFSWidth.ErrorBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(247)))), ((int)(((byte)(130)))), ((int)(((byte)(132)))));
@@ -546,7 +546,7 @@ namespace Autodesk.Precast.UI.Config
             // ucMaxCFSWidth
             // 
             this.ucMaxCFSWidth._LabelName = "labelForTextBox";
-            this.ucMaxCFSWidth._ValueUnitType = Autodesk.Precast.UI.UiValidator.UiUnitType.UT_Length;
+            this.ucMaxCFSWidth._ValueUnitType = Autodesk.Precast.UI.Config.UiValidator.UiUnitType.UT_Length;
             this.ucMaxCFSWidth.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.ucMaxCFSWidth.EnabledTextBox = true;
             this.ucMaxCFSWidth.ErrorBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(247)))), ((int)(((byte)(130)))), ((int)(((byte)(132)))));
@@ -564,7 +564,7 @@ namespace Autodesk.Precast.UI.Config
             // ucMinCFSLength
             // 
             this.ucMinCFSLength._LabelName = "labelForTextBox";
-            this.ucMinCFSLength._ValueUnitType = Autodesk.Precast.UI.UiValidator.UiUnitType.UT_Length;
+            this.ucMinCFSLength._ValueUnitType = Autodesk.Precast.UI.Config.UiValidator.UiUnitType.UT_Length;
             this.ucMinCFSLength.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.ucMinCFSLength.EnabledTextBox = true;
             this.ucMinCFSLength.ErrorBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(247)))), ((int)(((byte)(130)))), ((int)(((byte)(132)))));
@@ -582,7 +582,7 @@ namespace Autodesk.Precast.UI.Config
             // ucMaxCFSLength
             // 
             this.ucMaxCFSLength._LabelName = "text";
-            this.ucMaxCFSLength._ValueUnitType = Autodesk.Precast.UI.UiValidator.UiUnitType.UT_Length;
+            this.ucMaxCFSLength._ValueUnitType = Autodesk.Precast.UI.Config.UiValidator.UiUnitType.UT_Length;
             this.ucMaxCFSLength.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.ucMaxCFSLength.EnabledTextBox = true;
             this.ucMaxCFSLength.ErrorBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(247)))), ((int)(((byte)(130)))), ((int)(((byte)(132)))));

@@ -838,13 +838,13 @@ namespace Autodesk.Precast.UI.Config {
 
       switch (productType) {
         case ProductType.SDS: {
-          var nodeReinfTypeArea = nodeReinfType[ItConfig.getSubPathReinfTypes(Jalranix.ZALRERIO.Reinforcement.ReinforcementType.Area)];
-          userControlReinfTypeAreaSDS.initDialog(Doc, nodeReinfTypeArea, Jalranix.ZALRERIO.Reinforcement.ReinforcementType.Area, ProductType.SDS);
+          var nodeReinfTypeArea = nodeReinfType[ItConfig.getSubPathReinfTypes(Jalranix.ZALRERIO.Reinforcement.ReinforcementType.SlabArea)];
+          userControlReinfTypeAreaSDS.initDialog(Doc, nodeReinfTypeArea, Jalranix.ZALRERIO.Reinforcement.ReinforcementType.SlabArea, ProductType.SDS);
           break;
         }
         case ProductType.GDS: {
-          var nodeReinfTypeArea = nodeReinfType[ItConfig.getSubPathReinfTypes(Jalranix.ZALRERIO.Reinforcement.ReinforcementType.Area)];
-          userControlReinfTypesAreaGDS.initDialog(Doc, nodeReinfTypeArea, Jalranix.ZALRERIO.Reinforcement.ReinforcementType.Area, ProductType.GDS);
+          var nodeReinfTypeArea = nodeReinfType[ItConfig.getSubPathReinfTypes(Jalranix.ZALRERIO.Reinforcement.ReinforcementType.SlabArea)];
+          userControlReinfTypesAreaGDS.initDialog(Doc, nodeReinfTypeArea, Jalranix.ZALRERIO.Reinforcement.ReinforcementType.SlabArea, ProductType.GDS);
           break;
         }
         case ProductType.SDW:
@@ -1028,7 +1028,7 @@ namespace Autodesk.Precast.UI.Config {
       foreach (var item in panelsLoaded) {
         //WALL -----------------------------------------
         if (item.panel.Name == "panelGeneralWall") {
-          getGeneralDataFromDlg(ElementType.WALL);
+          getGeneralDataFromDlg(ElementType.Wall);
         }
 
         else if (item.panel.Name == "panelSDWGeneral") {
@@ -1089,7 +1089,7 @@ namespace Autodesk.Precast.UI.Config {
         }
         //SLAB ------------------------------------------------
         else if (item.panel.Name == "panelGeneralSlab") {
-          getGeneralDataFromDlg(ElementType.SLAB);
+          getGeneralDataFromDlg(ElementType.Slab);
         }
         
         else if (item.panel.Name == "panelSDSGeneral") {
@@ -1173,8 +1173,8 @@ namespace Autodesk.Precast.UI.Config {
 
     private void getGeneralDataFromDlg(ElementType type) {
       switch(type) {
-        case ElementType.WALL: { userControlPositioningWall.getDataFromDlg();  break; }
-        case ElementType.SLAB: { userControlPositioningSlab.getDataFromDlg();  break; }
+        case ElementType.Wall: { userControlPositioningWall.getDataFromDlg();  break; }
+        case ElementType.Slab: { userControlPositioningSlab.getDataFromDlg();  break; }
       }
     }
 
@@ -1400,7 +1400,7 @@ namespace Autodesk.Precast.UI.Config {
           return ProductType.SDS;
         }
       }
-      return ProductType.NONE;
+      return ProductType.Unknown;
     }
 
     /// <summary>

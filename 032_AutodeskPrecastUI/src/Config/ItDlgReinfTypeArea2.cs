@@ -102,16 +102,13 @@ namespace Autodesk.Precast.UI.Config
 
         switch (productType)
         {
-          case ProductType.ptSlabInsitu:
-          case ProductType.ptSlabPrecast:
-          case ProductType.ptSurfaceBondedSlab:
-          case ProductType.ptElementBasedSlab:
-          case ProductType.ptHybridSlab:
+          case ProductType.SDS:
+          case ProductType.HCS:
             // Slab products list ReinfType values, and every other product lists ReinfTypeTruss.
-            ListItemHelper<ReinfType>.setItems(ref combo); // this sets 'combo.DataSource' with the enumeration
+            ListItemHelper<ReinfTypeTruss>.setItems(ref combo); // this sets 'combo.DataSource' with the enumeration
             break;
 
-          case ProductType.ptGirderPrecast:
+          case ProductType.GDS:
           default:
             ListItemHelper<ReinfTypeTruss>.setItems(ref combo); // this sets 'combo.DataSource' with the enumeration
             break;
@@ -176,7 +173,7 @@ namespace Autodesk.Precast.UI.Config
         }
 
         // The shell label and combo stay visible only for link double and sandwich walls.
-        if (productType != ProductType.ptLinkDoubleWall && productType != ProductType.ptLinkSandwichWall)
+        if (productType != ProductType.DBW && productType != ProductType.SWW)
         {
           ctrl.processChildControls(delegate (System.Windows.Forms.Control child)
           {
@@ -309,7 +306,7 @@ namespace Autodesk.Precast.UI.Config
       ItReinfLayerMesh reinfLayerFabric = layer as ItReinfLayerMesh;
       // Mesh defaults are taken from the double-wall configuration, so they are applied only for
       // ptLinkDoubleWall.
-      if ((newTab || create) && productType == ProductType.ptLinkDoubleWall)
+      if ((newTab || create) && productType == ProductType.DBW)
       {
         fillMeshLayerWithDefaults(ref reinfLayerFabric);
       }

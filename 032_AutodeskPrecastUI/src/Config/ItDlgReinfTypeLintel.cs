@@ -216,13 +216,13 @@ namespace Autodesk.Precast.UI.Config
 
         private void setValidityChecks()
         {
-            this.itUserControlSupport.addDoubleValidityCheck(ItBaseExtensions.Ge, 0.0, UiValidator.msgMustBeGreaterThenOrEqual);
-            this.itUserControlLintelHeight.addDoubleValidityCheck(ItBaseExtensions.Ge, 0.0, UiValidator.msgMustBeGreaterThenOrEqual);
-            this.itUserControlNumberIronTop.addIntValidityCheck(ItBaseExtensions.Ge, 0, UiValidator.msgMustBeGreaterThenOrEqual);
-            this.itUserControlIronExcessTop.addDoubleValidityCheck(ItBaseExtensions.Ge, 0.0, UiValidator.msgMustBeGreaterThenOrEqual);
-            this.itUserControlNumberIronBottom.addIntValidityCheck(ItBaseExtensions.Ge, 0, UiValidator.msgMustBeGreaterThenOrEqual);
-            this.itUserControlIronExcessBottom.addDoubleValidityCheck(ItBaseExtensions.Ge, 0.0, UiValidator.msgMustBeGreaterThenOrEqual);
-            this.itUserControlDistanceStirrups.addDoubleValidityCheck(ItBaseExtensions.Ge, 0.0, UiValidator.msgMustBeGreaterThenOrEqual);
+            this.itUserControlSupport.addDoubleValidityCheck(ItExtensions.Ge, 0.0, UiValidator.msgMustBeGreaterThenOrEqual);
+            this.itUserControlLintelHeight.addDoubleValidityCheck(ItExtensions.Ge, 0.0, UiValidator.msgMustBeGreaterThenOrEqual);
+            this.itUserControlNumberIronTop.addIntValidityCheck(ItExtensions.Ge, 0, UiValidator.msgMustBeGreaterThenOrEqual);
+            this.itUserControlIronExcessTop.addDoubleValidityCheck(ItExtensions.Ge, 0.0, UiValidator.msgMustBeGreaterThenOrEqual);
+            this.itUserControlNumberIronBottom.addIntValidityCheck(ItExtensions.Ge, 0, UiValidator.msgMustBeGreaterThenOrEqual);
+            this.itUserControlIronExcessBottom.addDoubleValidityCheck(ItExtensions.Ge, 0.0, UiValidator.msgMustBeGreaterThenOrEqual);
+            this.itUserControlDistanceStirrups.addDoubleValidityCheck(ItExtensions.Ge, 0.0, UiValidator.msgMustBeGreaterThenOrEqual);
         }
 
         private void btnOk_Click(object sender, EventArgs e)

@@ -5,11 +5,9 @@ using System.Globalization;
 using System.Windows.Forms;
 using Autodesk.Revit.DB.Structure;
 using Autodesk.Revit.DB;
-using Autodesk.Precast.Base;
 using Jalranix.ZALRERIO;
 using Jalranix.ZALRERIO.Reinforcement;
 using Jalranix.ZALRERIO.FileIO;
-using Jalranix.ZALRERIO.FamilyResolver;
 using JalranixLocalisation;
 
 namespace Autodesk.Precast.UI.Config
@@ -106,8 +104,8 @@ namespace Autodesk.Precast.UI.Config
         private void ItDlgReinfTypeLintelGirder_Load(object sender, System.EventArgs e)
         {
             string productName;
-            List<string> listFamNames = FamiliesProvider.GetFamilyNames(ProductType.ProductTypeGirder, FamilyGroup.FamGrpLintel, out productName, false);
-            setComboBoxGirder(Doc, cboGirder, cboGirderType, listFamNames, ProductType.ProductTypeGirder);
+            List<string> listFamNames = FamiliesProvider.GetFamilyNames(ProductType.Girder, FamilyGroup.FamGrpLintel, out productName, false);
+            setComboBoxGirder(Doc, cboGirder, cboGirderType, listFamNames, ProductType.Girder);
 
             var toolTip = new ToolTip();
             toolTip.SetToolTip(cboGirder, productName);
@@ -129,7 +127,7 @@ namespace Autodesk.Precast.UI.Config
         {
             // Refilling keeps the stored familyType only if the new family offers it; otherwise
             // the combo shows "no selection".
-            this.setComboGirderType(cboGirder.Text, cboGirderType, ProductType.ProductTypeGirder);
+            this.setComboGirderType(cboGirder.Text, cboGirderType, ProductType.Girder);
         }
     }
 }

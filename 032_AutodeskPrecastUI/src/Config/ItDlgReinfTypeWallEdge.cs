@@ -8,6 +8,7 @@ using System.Drawing;
 using Autodesk.Revit.DB.Structure;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
+using ComboBox = System.Windows.Forms.ComboBox;
 using Jalranix.ZALRERIO.Reinforcement;
 using Jalranix.ZALRERIO;
 using Autodesk.Precast.UI.Resources;
@@ -59,12 +60,12 @@ namespace Autodesk.Precast.UI.Config
         {
             // The 0.1 m limit is converted to feet (about 0.328 ft) to match the unit of the value
             // being checked.
-            itUserControOverlappingLength.addDoubleValidityCheck(ItBaseExtensions.Ge, ItBaseExtensions.MeterToFeet(0.1), UiValidator.msgMustBeGreaterThan);
+            itUserControOverlappingLength.addDoubleValidityCheck(ItExtensions.Ge, ItExtensions.MeterToFeet(0.1), UiValidator.msgMustBeGreaterThan);
 
             // Register for the validation event from the user control
             itUserControOverlappingLength.ValidatedEventHandler += userControl_Validated;
 
-            userControlCutOut.addDoubleValidityCheck(ItBaseExtensions.Ge, ItConstants.RebarMinLength, UiValidator.msgMustBeGreaterThan);
+            userControlCutOut.addDoubleValidityCheck(ItExtensions.Ge, ItConstants.RebarMinLength, UiValidator.msgMustBeGreaterThan);
 
             // Register for the validation event from the user control
             userControlCutOut.ValidatedEventHandler += userControl_Validated;

@@ -7,6 +7,7 @@ using Autodesk.Revit.DB.Structure;
 using Autodesk.Precast.UI.Resources;
 using Jalranix.ZALRERIO.Reinforcement;
 using Element = Autodesk.Revit.DB.Element;
+using ElementType = Autodesk.Revit.DB.ElementType;
 using System.Collections.Generic;
 using Jalranix.ZALRERIO;
 

@@ -11,6 +11,7 @@ using Jalranix.ZALRERIO.Config;
 
 namespace Autodesk.Precast.UI.Config
     {
+    using ElementType = Autodesk.Revit.DB.ElementType;
     public class ItUserControlBuiltInPartsAnnotation : UserControl
         {
         Document doc;
@@ -84,7 +85,7 @@ namespace Autodesk.Precast.UI.Config
                     string catName = entryConfig[ItCategoryComboBoxData.categoryNode].value;
                     ElementType elType = null;
                     ElementId cId = null;
-                    ItCategoryComboBoxData categoryData = ItCategoryComboBoxData.createCategoryDataForNode(allCatsList, stypes, entryConfig, this.doc, ref elType, ref cId);
+                    ItCategoryComboBoxData categoryData = ItCategoryComboBoxData.createCategoryDataForNode(allCatsList, stypes, entryConfig, this.doc, out elType, out cId);
                     // A row and its data entry are added together or not at all, which keeps rows
                     // and entries aligned.
                     if (categoryData.isNotNull() && cId.isNotNull())

@@ -13,6 +13,7 @@ using System.Windows.Forms;
 
 namespace Autodesk.Precast.UI.Config
 {
+    using ElementType = Autodesk.Revit.DB.ElementType;
   /// <summary>
   /// Grid of category, family, type and description per part. The entries in data must stay
   /// index-aligned with the grid rows, because every handler looks them up by row index.

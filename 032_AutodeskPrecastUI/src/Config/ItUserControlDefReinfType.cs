@@ -55,7 +55,7 @@ namespace Autodesk.Precast.UI.Config
 
             // Both bounds are Revit lengths and must be zero or more.
             UiValidator val = new UiValidator(() => SpecTypeId.Length, null, doc);
-            val.AddDoubleValidityCheck(ItBaseExtensions.Ge, 0, UiValidator.msgMustBeGreaterThenOrEqual);
+            val.AddDoubleValidityCheck(ItExtensions.Ge, 0, UiValidator.msgMustBeGreaterThenOrEqual);
             RegisterGridViewColumnToValidator(dataGridViewDefReinfTypes.Columns[0] as DataGridViewTextBoxColumn, val);
             RegisterGridViewColumnToValidator(dataGridViewDefReinfTypes.Columns[1] as DataGridViewTextBoxColumn, val);
 
@@ -206,11 +206,11 @@ namespace Autodesk.Precast.UI.Config
 
         /// <summary>
         /// The product type comes from the panel two parents up. Hosted anywhere else, this gives
-        /// PC_T_DOUBLEWALL.
+        /// DBW.
         /// </summary>
         private ProductType getProductType()
         {
-            ProductType productType = ProductType.PC_T_DOUBLEWALL;
+            ProductType productType = ProductType.DBW;
             ItUserControlDefaultReinfTypes defaultReinfTypes = (this.Parent.Parent) as ItUserControlDefaultReinfTypes;
             if (defaultReinfTypes.isNotNull ())
             {
@@ -257,18 +257,18 @@ namespace Autodesk.Precast.UI.Config
                 // opens.
                 switch (this.reinforcementType)
                 {
-                    case Jalranix.ZALRERIO.Reinforcement.ReinforcementType.Area:
+                    case Jalranix.ZALRERIO.Reinforcement.ReinforcementType.WallArea:
                         {
                             reinforcementType = new Jalranix.ZALRERIO.Reinforcement.ItReinfTypeAreaWall(node, this.doc);
                             reinforcementType.readFromConfig(node, Jalranix.ZALRERIO.Reinforcement.ReinforcementType.None);
-                            Dialog = new Autodesk.Precast.UI.ItDlgReinfTypeArea2(reinforcementType as Jalranix.ZALRERIO.Reinforcement.ItReinfTypeAreaWall, this.getProductType());
+                            Dialog = new Autodesk.Precast.UI.Config.ItDlgReinfTypeArea2(reinforcementType as Jalranix.ZALRERIO.Reinforcement.ItReinfTypeAreaWall, this.getProductType());
                         }
                         break;
-                    case Jalranix.ZALRERIO.Reinforcement.ReinforcementType.Edge:
+                    case Jalranix.ZALRERIO.Reinforcement.ReinforcementType.WallEdge:
                         {
                             reinforcementType = new Jalranix.ZALRERIO.Reinforcement.ItReinfTypeWallEdge(node, this.doc);
                             reinforcementType.readFromConfig(node, Jalranix.ZALRERIO.Reinforcement.ReinforcementType.None);
-                            Dialog = new Autodesk.Precast.UI.ItDlgReinfTypeWallEdge(reinforcementType as Jalranix.ZALRERIO.Reinforcement.ItReinfTypeWallEdge);
+                            Dialog = new Autodesk.Precast.UI.Config.ItDlgReinfTypeWallEdge(reinforcementType as Jalranix.ZALRERIO.Reinforcement.ItReinfTypeWallEdge);
                         }
                         break;
                     case Jalranix.ZALRERIO.Reinforcement.ReinforcementType.Door:
@@ -289,17 +289,17 @@ namespace Autodesk.Precast.UI.Config
                         {
                             // Lintels use the girder editor only for insulated girders. Every
                             // other product type gets the plain lintel editor.
-                            if (ProductType.PC_T_INSULATEDGIRDER == this.getProductType())
+                            if (ProductType.DBW == this.getProductType())
                             {
                                 reinforcementType = new Jalranix.ZALRERIO.Reinforcement.ItReinfTypeLintelGirder(node, this.doc);
                                 reinforcementType.readFromConfig(node, Jalranix.ZALRERIO.Reinforcement.ReinforcementType.None);
-                                Dialog = new Autodesk.Precast.UI.ItDlgReinfTypeLintelGirder(reinforcementType as Jalranix.ZALRERIO.Reinforcement.ItReinfTypeLintelGirder);
+                                Dialog = new Autodesk.Precast.UI.Config.ItDlgReinfTypeLintelGirder(reinforcementType as Jalranix.ZALRERIO.Reinforcement.ItReinfTypeLintelGirder);
                             }
                             else
                             {
                                 reinforcementType = new Jalranix.ZALRERIO.Reinforcement.ItReinfTypeLintel(node, this.doc);
                                 reinforcementType.readFromConfig(node, Jalranix.ZALRERIO.Reinforcement.ReinforcementType.None);
-                                Dialog = new Autodesk.Precast.UI.ItDlgReinfTypeLintel(reinforcementType as Jalranix.ZALRERIO.Reinforcement.ItReinfTypeLintel);
+                                Dialog = new Autodesk.Precast.UI.Config.ItDlgReinfTypeLintel(reinforcementType as Jalranix.ZALRERIO.Reinforcement.ItReinfTypeLintel);
                             }
                         }
                         break;

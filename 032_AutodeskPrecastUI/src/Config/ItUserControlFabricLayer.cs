@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Autodesk.Revit.DB.Structure;
+using Jalranix.ZALRERIO;
 
 namespace Autodesk.Precast.UI.Config {
     public partial class ItUserControlFabricLayer : ValidatableUserControl {
@@ -44,7 +45,7 @@ namespace Autodesk.Precast.UI.Config {
             //
             //  Position - Options depend on Wall or Slab
             //
-            var cbo = cboPosition;
+            System.Windows.Forms.ComboBox cbo = cboPosition;
             var elementType = Jalranix.ZALRERIO.ElementType.Wall;
             if (reinfLayerMesh is Jalranix.ZALRERIO.Reinforcement.ItReinfLayerMeshSlab) { // Slab
                 elementType = Jalranix.ZALRERIO.ElementType.Slab;
@@ -83,7 +84,7 @@ namespace Autodesk.Precast.UI.Config {
             //
             //  Populate position of the fabrics layer
             //
-            var comboBox = cboShell;
+            System.Windows.Forms.ComboBox comboBox = cboShell;
             // The flag is true only for walls, so the shell choices differ between wall and slab.
             reinfLayer.PopulatePosLayerCombo(elementType == Jalranix.ZALRERIO.ElementType.Wall ? true : false, ref comboBox);
 
@@ -110,7 +111,7 @@ namespace Autodesk.Precast.UI.Config {
             if (selectedIndex >= 0) {
                 cboFabricType.SelectedIndex = selectedIndex;
             } else {
-                var box = cboFabricType;
+                System.Windows.Forms.ComboBox box = cboFabricType;
                 Jalranix.ZALRERIO.ControlHelper.resetComboIndex(ref box);
             }
 
@@ -123,7 +124,7 @@ namespace Autodesk.Precast.UI.Config {
             itUserControlTop.DoubleValue = reinfLayer.offset[Jalranix.ZALRERIO.Reinforcement.OffsetArea.Top];
             itUserControlSideways.DoubleValue = reinfLayer.offset[Jalranix.ZALRERIO.Reinforcement.OffsetArea.Sideways];
             //  ... horizontal offset of mesh must be positive
-            itUserControlSideways.addDoubleValidityCheck(Jalranix.ZALRERIO.ItBaseExtensions.Ge, Jalranix.ZALRERIO.ItBaseExtensions.MeterToFeet(0), UiValidator.msgMustBeGreaterThenOrEqual);
+            itUserControlSideways.addDoubleValidityCheck(Jalranix.ZALRERIO.ItExtensions.Ge, Jalranix.ZALRERIO.ItExtensions.MeterToFeet(0), UiValidator.msgMustBeGreaterThenOrEqual);
         }
 
         /// <summary>
@@ -170,7 +171,7 @@ namespace Autodesk.Precast.UI.Config {
             //
             //  Position of mesh and bar in wall and slab
             //
-            reinfLayer.locationOfReinfLayer = Jalranix.ZALRERIO.ItBaseExtensions.isNull(cboShell.SelectedValue) ? Jalranix.ZALRERIO.Reinforcement.LocationReinfLayer.Centre : (Jalranix.ZALRERIO.Reinforcement.LocationReinfLayer) cboShell.SelectedValue;
+            reinfLayer.locationOfReinfLayer = Jalranix.ZALRERIO.ItExtensions.isNull(cboShell.SelectedValue) ? Jalranix.ZALRERIO.Reinforcement.LocationReinfLayer.Centre : (Jalranix.ZALRERIO.Reinforcement.LocationReinfLayer) cboShell.SelectedValue;
 
             //
             //  Mesh type

@@ -7,13 +7,13 @@ using Jalranix.ZALRERIO;
 using Jalranix.ZALRERIO.ComboEnumeration;
 using Jalranix.ZALRERIO.FileIO;
 using Jalranix.ZALRERIO.Reinforcement;
+using static Autodesk.Precast.UI.Config.UiValidator;
 
 using JalranixLocalisation;
 
 using Autodesk.Precast.UI;
 using Autodesk.Revit.DB;
 
-using UiValidator;
 
 namespace Autodesk.Precast.UI.Config
 {
@@ -23,8 +23,8 @@ namespace Autodesk.Precast.UI.Config
         /// Limits are kept in feet, the Revit internal length unit. For example, 0.1 m becomes
         /// about 0.328 ft and 0.05 m about 0.164 ft.
         /// </summary>
-        private readonly double _minLength                       = Jalranix.ZALRERIO.ItBaseExtensions.MeterToFeet(0.100000);
-        private readonly double _minDistToOpening                = Jalranix.ZALRERIO.ItBaseExtensions.MeterToFeet(0.050000);
+        private readonly double _minLength                       = Jalranix.ZALRERIO.ItExtensions.MeterToFeet(0.100000);
+        private readonly double _minDistToOpening                = Jalranix.ZALRERIO.ItExtensions.MeterToFeet(0.050000);
         private static           List<RevitFamily> m_FamiliesList = new List<RevitFamily>();
         private static readonly String _lclRebarSlabPos          = Localisation.Localise("RebarSlabPosition.Bottom");
 
@@ -70,7 +70,7 @@ namespace Autodesk.Precast.UI.Config
         public void load( ItReinfLayerGirder reinfLayerGirder, bool bIsWall )
         {
             // Keep reinforcement product type
-            m_productType = bIsWall ? ProductType.RWB : ProductType.RPB;
+            m_productType = bIsWall ? ProductType.DBW : ProductType.GDS;
 
             reinfLayer = reinfLayerGirder;
             // A null layer leaves the controls unfilled. controlLoaded is not set, so btnOk_Click
@@ -106,7 +106,7 @@ namespace Autodesk.Precast.UI.Config
             }
 
             ComboBox cboRebarLoc = cboShell;
-            reinfLayer.PopulatePosLayerCombo( m_productType == ProductType.RWB, ref cboRebarLoc );
+            reinfLayer.PopulatePosLayerCombo( m_productType == ProductType.DBW, ref cboRebarLoc );
 
             string familyFilter;
             List<string> girderComboItems = FamiliesProvider.GetFamilyNames (m_productType, FamilyGroup.GIRDER, out familyFilter, false);
@@ -142,7 +142,7 @@ namespace Autodesk.Precast.UI.Config
 
 
             // RPB only - Opening behavior group box
-            grpOpeningBehavior.Visible = (m_productType == ProductType.RPB);
+            grpOpeningBehavior.Visible = (m_productType == ProductType.GDS);
             if (grpOpeningBehavior.Visible)
             {
                 // Girder passthrough and its offsets - Revit 2020 Wall 
@@ -158,7 +158,7 @@ namespace Autodesk.Precast.UI.Config
                 }
             }
 
-            grpDoubleWallItems.Visible = m_productType == ProductType.RWB;
+            grpDoubleWallItems.Visible = m_productType == ProductType.DBW;
             if (grpDoubleWallItems.Visible)
             {
                 grpDoubleWallItems.Text = String.Empty;
@@ -181,7 +181,7 @@ namespace Autodesk.Precast.UI.Config
             // here.
             Action<ItUserControlLabelTextBox> addValidityCheck = (userCtrl) =>
             {
-                userCtrl.addDoubleValidityCheck(Jalranix.ZALRERIO.ItBaseExtensions.Ge, 0.0, msgMustBeGreaterThenOrEqual);
+                userCtrl.addDoubleValidityCheck(Jalranix.ZALRERIO.ItExtensions.Ge, 0.0, msgMustBeGreaterThenOrEqual);
             };
 
             addValidityCheck(itUserControlStart);
@@ -190,8 +190,8 @@ namespace Autodesk.Precast.UI.Config
             addValidityCheck(userCtrlOpeningOffsetB);
 
 
-            userCtrlDistanceToOpening.addDoubleValidityCheck(Jalranix.ZALRERIO.ItBaseExtensions.Ge, _minDistToOpening, msgMustBeGreaterThenOrEqual);
-            userCtrlMinimumLength.addDoubleValidityCheck(Jalranix.ZALRERIO.ItBaseExtensions.Ge, _minLength, msgMustBeGreaterThenOrEqual);
+            userCtrlDistanceToOpening.addDoubleValidityCheck(Jalranix.ZALRERIO.ItExtensions.Ge, _minDistToOpening, msgMustBeGreaterThenOrEqual);
+            userCtrlMinimumLength.addDoubleValidityCheck(Jalranix.ZALRERIO.ItExtensions.Ge, _minLength, msgMustBeGreaterThenOrEqual);
         }
 
         /// <summary>
@@ -210,7 +210,7 @@ namespace Autodesk.Precast.UI.Config
             {
                 // Slab layers are always saved as Slab, whatever the disabled position combo
                 // shows.
-                reinfLayer.posReinfLayer = PosReinfLayer.Slab;
+                reinfLayer.posReinfLayer = PosReinfLayer.Top;
             }
             else
             {
@@ -231,7 +231,7 @@ namespace Autodesk.Precast.UI.Config
             // If no mode box is checked, numberOrDistance keeps its previous value.
             if (itUserControlReinfCountDistance.chkCount.Checked)
             {
-                reinfLayer.numberOrDistance = NumberOrDistance.NUMBER;
+                reinfLayer.numberOrDistance = NumberOrDistance.Number;
             }
             else if (itUserControlReinfCountDistance.chkDistance.Checked)
             {
@@ -239,7 +239,7 @@ namespace Autodesk.Precast.UI.Config
             }
             else if (itUserControlReinfCountDistance.chkMaxDistance.Checked)
             {
-                reinfLayer.numberOrDistance = NumberOrDistance.MaxDist;
+                reinfLayer.numberOrDistance = NumberOrDistance.MaxDistance;
             }
 
             reinfLayer.offset[OffsetArea.Start] = itUserControlStart.DoubleValue;
@@ -283,7 +283,7 @@ namespace Autodesk.Precast.UI.Config
             FamilyHostingBehavior famType = default(FamilyHostingBehavior);
 
             List<string> listTypes = FamiliesProvider.GetFamilyTypes(doc, m_FamiliesList,
-                comboBoxNames.Text, FamilyGroup.GIRDER, ref famType, ref famFilter);
+                comboBoxNames.Text, FamilyGroup.GIRDER, out famType, out famFilter);
 
             setComboBox(comboBoxTypes, listTypes, reinfLayer.girderType);
 
@@ -314,7 +314,7 @@ namespace Autodesk.Precast.UI.Config
             FamilyHostingBehavior famType = default(FamilyHostingBehavior);
 
             List<string> listTypes = FamiliesProvider.GetFamilyTypes(doc, m_FamiliesList,
-                 cboGirder.Text, FamilyGroup.GIRDER, ref famType, ref famFilter);
+                 cboGirder.Text, FamilyGroup.GIRDER, out famType, out famFilter);
             // The stored type is re-selected only if the newly chosen family offers it, otherwise
             // the first type is used.
             setComboBox(cboGirderType, listTypes, reinfLayer.girderType);

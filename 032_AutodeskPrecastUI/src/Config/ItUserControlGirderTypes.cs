@@ -44,7 +44,7 @@ namespace Autodesk.Precast.UI.Config
             DataGridViewTextBoxColumn girderHeightTextColumn = new DataGridViewTextBoxColumn();
             girderHeightTextColumn.HeaderText = Localisation.Localise("girderHeight");
             UiValidator grdHeightUiVal = new UiValidator(() => SpecTypeId.Length, null, doc);
-            grdHeightUiVal.AddDoubleValidityCheck(ItBaseExtensions.Ge, 0, UiValidator.msgMustBeGreaterThenOrEqual);
+            grdHeightUiVal.AddDoubleValidityCheck(ItExtensions.Ge, 0, UiValidator.msgMustBeGreaterThenOrEqual);
             // The add order fixes the column indices: height is 0, family is 1 and family type is
             // 2. girderHeightColumn, familyColumn and familyTypeColumn must match this order, or
             // rows are filled and read from the wrong cells.

@@ -78,7 +78,7 @@ namespace Autodesk.Precast.UI.Config
             // itUserControlMinDistanceBracingToOpening
             // 
             resources.ApplyResources(this.itUserControlMinDistanceBracingToOpening, "itUserControlMinDistanceBracingToOpening");
-            this.itUserControlMinDistanceBracingToOpening._ValueUnitType = Autodesk.Precast.UiValidator.UiUnitType.UT_Length;
+            this.itUserControlMinDistanceBracingToOpening._ValueUnitType = UiValidator.UiUnitType.UT_Length;
             this.itUserControlMinDistanceBracingToOpening.EnabledTextBox = true;
             this.itUserControlMinDistanceBracingToOpening.ErrorBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(247)))), ((int)(((byte)(130)))), ((int)(((byte)(132)))));
             this.itUserControlMinDistanceBracingToOpening.ErrorForeColor = System.Drawing.Color.Black;
@@ -169,7 +169,7 @@ namespace Autodesk.Precast.UI.Config
             // itUserControlDistBracingInserts
             // 
             resources.ApplyResources(this.itUserControlDistBracingInserts, "itUserControlDistBracingInserts");
-            this.itUserControlDistBracingInserts._ValueUnitType = Autodesk.Precast.UiValidator.UiUnitType.UT_Length;
+            this.itUserControlDistBracingInserts._ValueUnitType = UiValidator.UiUnitType.UT_Length;
             this.itUserControlDistBracingInserts.EnabledTextBox = true;
             this.itUserControlDistBracingInserts.ErrorBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(247)))), ((int)(((byte)(130)))), ((int)(((byte)(132)))));
             this.itUserControlDistBracingInserts.ErrorForeColor = System.Drawing.Color.Black;
@@ -183,7 +183,7 @@ namespace Autodesk.Precast.UI.Config
             // itUserControlMinDistanceBracingGirder
             // 
             resources.ApplyResources(this.itUserControlMinDistanceBracingGirder, "itUserControlMinDistanceBracingGirder");
-            this.itUserControlMinDistanceBracingGirder._ValueUnitType = Autodesk.Precast.UiValidator.UiUnitType.UT_Length;
+            this.itUserControlMinDistanceBracingGirder._ValueUnitType = UiValidator.UiUnitType.UT_Length;
             this.itUserControlMinDistanceBracingGirder.EnabledTextBox = true;
             this.itUserControlMinDistanceBracingGirder.ErrorBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(247)))), ((int)(((byte)(130)))), ((int)(((byte)(132)))));
             this.itUserControlMinDistanceBracingGirder.ErrorForeColor = System.Drawing.Color.Black;
@@ -210,7 +210,7 @@ namespace Autodesk.Precast.UI.Config
             // itUserControlSideLiftersMinHeight
             // 
             resources.ApplyResources(this.itUserControlSideLiftersMinHeight, "itUserControlSideLiftersMinHeight");
-            this.itUserControlSideLiftersMinHeight._ValueUnitType = Autodesk.Precast.UiValidator.UiUnitType.UT_Length;
+            this.itUserControlSideLiftersMinHeight._ValueUnitType = UiValidator.UiUnitType.UT_Length;
             this.itUserControlSideLiftersMinHeight.EnabledTextBox = true;
             this.itUserControlSideLiftersMinHeight.ErrorBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(247)))), ((int)(((byte)(130)))), ((int)(((byte)(132)))));
             this.itUserControlSideLiftersMinHeight.ErrorForeColor = System.Drawing.Color.Black;
@@ -224,7 +224,7 @@ namespace Autodesk.Precast.UI.Config
             // itUserControlMaximumWeightLifter
             // 
             resources.ApplyResources(this.itUserControlMaximumWeightLifter, "itUserControlMaximumWeightLifter");
-            this.itUserControlMaximumWeightLifter._ValueUnitType = Autodesk.Precast.UiValidator.UiUnitType.UT_Mass;
+            this.itUserControlMaximumWeightLifter._ValueUnitType = UiValidator.UiUnitType.UT_Mass;
             this.itUserControlMaximumWeightLifter.EnabledTextBox = true;
             this.itUserControlMaximumWeightLifter.ErrorBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(247)))), ((int)(((byte)(130)))), ((int)(((byte)(132)))));
             this.itUserControlMaximumWeightLifter.ErrorForeColor = System.Drawing.Color.Black;
@@ -238,7 +238,7 @@ namespace Autodesk.Precast.UI.Config
             // itUserControlMinDistanceLifterOpening
             // 
             resources.ApplyResources(this.itUserControlMinDistanceLifterOpening, "itUserControlMinDistanceLifterOpening");
-            this.itUserControlMinDistanceLifterOpening._ValueUnitType = Autodesk.Precast.UiValidator.UiUnitType.UT_Length;
+            this.itUserControlMinDistanceLifterOpening._ValueUnitType = UiValidator.UiUnitType.UT_Length;
             this.itUserControlMinDistanceLifterOpening.EnabledTextBox = true;
             this.itUserControlMinDistanceLifterOpening.ErrorBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(247)))), ((int)(((byte)(130)))), ((int)(((byte)(132)))));
             this.itUserControlMinDistanceLifterOpening.ErrorForeColor = System.Drawing.Color.Black;
@@ -252,7 +252,7 @@ namespace Autodesk.Precast.UI.Config
             // itUserControlMinDistanceLifterEdge
             // 
             resources.ApplyResources(this.itUserControlMinDistanceLifterEdge, "itUserControlMinDistanceLifterEdge");
-            this.itUserControlMinDistanceLifterEdge._ValueUnitType = Autodesk.Precast.UiValidator.UiUnitType.UT_Length;
+            this.itUserControlMinDistanceLifterEdge._ValueUnitType = UiValidator.UiUnitType.UT_Length;
             this.itUserControlMinDistanceLifterEdge.EnabledTextBox = true;
             this.itUserControlMinDistanceLifterEdge.ErrorBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(247)))), ((int)(((byte)(130)))), ((int)(((byte)(132)))));
             this.itUserControlMinDistanceLifterEdge.ErrorForeColor = System.Drawing.Color.Black;

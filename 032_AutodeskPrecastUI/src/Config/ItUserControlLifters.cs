@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 using Jalranix.ZALRERIO;
 using Jalranix.ZALRERIO.Config;
-using Jalranix.ZALRERIO.Messaging;
 using Jalranix.ZALRERIO.UserInterface;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Structure;
@@ -161,13 +160,13 @@ namespace Autodesk.Precast.UI.Config
         {
             // Every numeric field must be strictly greater than zero. The girder check is added
             // even when that row is hidden.
-            this.itUserControlMinDistanceLifterEdge.addDoubleValidityCheck(ItBaseExtensions.Gt, 0, UiValidator.msgMustBeGreaterThan);
-            this.itUserControlMinDistanceLifterOpening.addDoubleValidityCheck(ItBaseExtensions.Gt, 0, UiValidator.msgMustBeGreaterThan);
-            this.itUserControlMaximumWeightLifter.addDoubleValidityCheck(ItBaseExtensions.Gt, 0, UiValidator.msgMustBeGreaterThan);
-            this.itUserControlSideLiftersMinHeight.addDoubleValidityCheck(ItBaseExtensions.Gt, 0, UiValidator.msgMustBeGreaterThan);
-            this.itUserControlMinDistanceBracingToOpening.addDoubleValidityCheck(ItBaseExtensions.Gt, 0, UiValidator.msgMustBeGreaterThan);
-            this.itUserControlMinDistanceBracingGirder.addDoubleValidityCheck(ItBaseExtensions.Gt, 0, UiValidator.msgMustBeGreaterThan);
-            itUserControlDistBracingInserts.addDoubleValidityCheck(ItBaseExtensions.Gt, 0, UiValidator.msgMustBeGreaterThan);
+            this.itUserControlMinDistanceLifterEdge.addDoubleValidityCheck(ItExtensions.Gt, 0, UiValidator.msgMustBeGreaterThan);
+            this.itUserControlMinDistanceLifterOpening.addDoubleValidityCheck(ItExtensions.Gt, 0, UiValidator.msgMustBeGreaterThan);
+            this.itUserControlMaximumWeightLifter.addDoubleValidityCheck(ItExtensions.Gt, 0, UiValidator.msgMustBeGreaterThan);
+            this.itUserControlSideLiftersMinHeight.addDoubleValidityCheck(ItExtensions.Gt, 0, UiValidator.msgMustBeGreaterThan);
+            this.itUserControlMinDistanceBracingToOpening.addDoubleValidityCheck(ItExtensions.Gt, 0, UiValidator.msgMustBeGreaterThan);
+            this.itUserControlMinDistanceBracingGirder.addDoubleValidityCheck(ItExtensions.Gt, 0, UiValidator.msgMustBeGreaterThan);
+            itUserControlDistBracingInserts.addDoubleValidityCheck(ItExtensions.Gt, 0, UiValidator.msgMustBeGreaterThan);
         }
         /// <summary>
         /// gets the data from the ui and writes it to node

@@ -7,6 +7,7 @@ using Jalranix.ZALRERIO.Reinforcement;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Structure;
 using JalranixLocalisation;
+using ComboEnumeration = Jalranix.ZALRERIO.ComboEnumeration;
 
 namespace Autodesk.Precast.UI.Config
 {
@@ -256,10 +257,10 @@ namespace Autodesk.Precast.UI.Config
          
          this.cboIronDirection.SelectedIndex = (int)rebarArea.ironDirection;
          
-         itUserControlStart.DoubleValue = rebarArea.offset[OffsetArea.oaStart];
-         itUserControlEnd.DoubleValue = rebarArea.offset[OffsetArea.oaEnd];
-         itUserControlBottom.DoubleValue = rebarArea.offset[OffsetArea.oaBottom];
-         itUserControlTop.DoubleValue = rebarArea.offset[OffsetArea.oaTop];
+         itUserControlStart.DoubleValue = rebarArea.offset[OffsetArea.Start];
+         itUserControlEnd.DoubleValue = rebarArea.offset[OffsetArea.End];
+         itUserControlBottom.DoubleValue = rebarArea.offset[OffsetArea.Bottom];
+         itUserControlTop.DoubleValue = rebarArea.offset[OffsetArea.Top];
 
          // Called explicitly because SelectedIndexChanged does not fire when the index is left
          // unchanged.
@@ -281,19 +282,19 @@ namespace Autodesk.Precast.UI.Config
       
          // anzahl, abstand oder max-abstand
          if (itUserControlReinfCountDistance.chkCount.Checked)
-            rebarArea.numberOrDistance = NumberOrDistance.noAnzahl;
+            rebarArea.numberOrDistance = NumberOrDistance.Number;
          else if (itUserControlReinfCountDistance.chkDistance.Checked)
-            rebarArea.numberOrDistance = NumberOrDistance.noAbstand;
+            rebarArea.numberOrDistance = NumberOrDistance.Distance;
          else if (itUserControlReinfCountDistance.chkMaxDistance.Checked)
-            rebarArea.numberOrDistance = NumberOrDistance.noMaxAbstand;
+            rebarArea.numberOrDistance = NumberOrDistance.MaxDistance;
 
          // Relies on the combo items being in IronDirection value order.
          rebarArea.ironDirection = (IronDirection)this.cboIronDirection.SelectedIndex;
       
-         rebarArea.offset[OffsetArea.oaStart] = itUserControlStart.DoubleValue;
-         rebarArea.offset[OffsetArea.oaEnd] =itUserControlEnd.DoubleValue;
-         rebarArea.offset[OffsetArea.oaBottom] = itUserControlBottom.DoubleValue;
-         rebarArea.offset[OffsetArea.oaTop] = itUserControlTop.DoubleValue;
+         rebarArea.offset[OffsetArea.Start] = itUserControlStart.DoubleValue;
+         rebarArea.offset[OffsetArea.End] =itUserControlEnd.DoubleValue;
+         rebarArea.offset[OffsetArea.Bottom] = itUserControlBottom.DoubleValue;
+         rebarArea.offset[OffsetArea.Top] = itUserControlTop.DoubleValue;
       }
 
       private void cboIronType_SelectedIndexChanged(object sender, EventArgs e)

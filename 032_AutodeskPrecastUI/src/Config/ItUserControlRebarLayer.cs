@@ -6,7 +6,7 @@ namespace Autodesk.Precast.UI.Config
     using JalranixLocalisation;
     using Jalranix.ZALRERIO;
     using Jalranix.ZALRERIO.Reinforcement;
-    using static Jalranix.ZALRERIO.ItBaseExtensions;
+    using ComboEnumeration = Jalranix.ZALRERIO.ComboEnumeration;
     using static UiValidator;
     using static UiValidator.UiUnitType;
 
@@ -40,12 +40,12 @@ namespace Autodesk.Precast.UI.Config
         {
             this.controlLoaded = true;
             this.reinfLayer = reinfLayerBars;
-            var elementType = reinfLayerBars is ItReinfLayerBarsSlab ? ElementType.ET_Slab : ElementType.ET_Wall;
+            var elementType = reinfLayerBars is ItReinfLayerBarsSlab ? ElementType.Slab : ElementType.Wall;
             // With no layer, the combos stay empty and nothing below is loaded.
-            if (isNull(reinfLayer)) return;
+            if (reinfLayer.isNull()) return;
             var comboBoxPosition = (int)reinfLayerBars.posReinfLayer;
             ComboBox ctrl = cboPosition;
-            if (elementType == ElementType.ET_Slab)
+            if (elementType == ElementType.Slab)
             {
                 ListItemHelper<ComboEnumeration.RebarSlabPosition>.setItems(ref ctrl);
                 // A slab layer must carry a position whose integer value is above 2, and a wall
@@ -62,19 +62,19 @@ namespace Autodesk.Precast.UI.Config
             int item;
             switch (reinfLayer.posReinfLayer)
             {
-                case PosReinfLayer.POS_ROWATREBARSIDE_0:
-                case PosReinfLayer.POS_ROWATREBARSIDE_1:
-                case PosReinfLayer.POS_ROWATREBARSIDE_2:
+                case PosReinfLayer.External:
+                case PosReinfLayer.Centre:
+                case PosReinfLayer.Internal:
                     // Wall positions are used directly as combo indexes. The RebarWallPosition
-                    // list must therefore keep the order OUTSIDE, CENTER, INSIDE, matching
-                    // POS_ROWATREBARSIDE_0 to _2. btnOk_Click maps them back the same way.
+                    // list must therefore keep the order External, Centre, Internal, matching
+                    // External to Internal. btnOk_Click maps them back the same way.
                     item = comboBoxPosition;
                     break;
-                case PosReinfLayer.POS_SLAB:
-                    // The slab combo lists RS_Slab first and RS_PrecastRest second. These indexes
+                case PosReinfLayer.Top:
+                    // The slab combo lists Top first and Bottom second. These indexes
                     // must follow that order.
                     item = 0; break;
-                case PosReinfLayer.POS_PRECASTREST:
+                case PosReinfLayer.Bottom:
                     item = 1; break;
                 default:
                     throw new NotImplementedException();
@@ -82,7 +82,7 @@ namespace Autodesk.Precast.UI.Config
 
             this.cboPosition.SelectedIndex = item;
             ctrl = this.cboShell;
-            reinfLayer.PopulatePosLayerCombo(elementType == ElementType.ET_Wall, ref ctrl);
+            reinfLayer.PopulatePosLayerCombo(elementType == ElementType.Wall, ref ctrl);
 
             this.userControlRebarArea_Outside.groupBoxRebarArea.Text = Localisation.Localise("cfgRebarAreaOutside");
             this.userControlRebarArea_Inside.groupBoxRebarArea.Text = Localisation.Localise("cfgRebarAreaInside");
@@ -94,10 +94,10 @@ namespace Autodesk.Precast.UI.Config
 
             // Only the inside side offset is read. btnOk_Click writes one value to both sides,
             // which keeps them equal.
-            var offsetSide = reinfLayer.ironsInside.offset[OffsetArea.OA_Side]; // Both sides are supposed to be the same, so get it from one of them
+            var offsetSide = reinfLayer.ironsInside.offset[OffsetArea.Sideways]; // Both sides are supposed to be the same, so get it from one of them
             this.itUserControlOffsetSide.DoubleValue = offsetSide;
             // A cover offset of zero is accepted. Only negative values fail.
-            this.itUserControlOffsetSide.addDoubleValidityCheck(Ge, 0.0, msgMustBeGreaterThenOrEqual);
+            this.itUserControlOffsetSide.addDoubleValidityCheck(ItExtensions.Ge, 0.0, msgMustBeGreaterThenOrEqual);
 
             this.userControlRebarArea_Outside.load(new ItRebarArea(reinfLayerBars.ironsOutside), elementType);
             this.userControlRebarArea_Inside.load(new ItRebarArea(reinfLayerBars.ironsInside), elementType);
@@ -119,37 +119,37 @@ namespace Autodesk.Precast.UI.Config
             // If load was never called, the layer is left untouched.
             if (!this.controlLoaded) return;
             // This default is always replaced by a switch branch, or an exception is thrown.
-            var pos = PosReinfLayer.POS_ROWATREBARSIDE_0;
+            var pos = PosReinfLayer.External;
             if (this.reinfLayer is ItReinfLayerBarsSlab)
                 switch (ListItemHelper<ComboEnumeration.RebarSlabPosition>.getValue(this.cboPosition.SelectedItem))
                 {
-                    case ComboEnumeration.RebarSlabPosition.RS_Slab:
-                        pos = PosReinfLayer.POS_SLAB;
+                    case ComboEnumeration.RebarSlabPosition.Top:
+                        pos = PosReinfLayer.Top;
                         break;
-                    case ComboEnumeration.RebarSlabPosition.RS_PrecastRest:
-                        pos = PosReinfLayer.POS_PRECASTREST;
+                    case ComboEnumeration.RebarSlabPosition.Bottom:
+                        pos = PosReinfLayer.Bottom;
                         break;
                     default: throw new InvalidOperationException();
                 }
             else
                 switch (ListItemHelper<ComboEnumeration.RebarWallPosition>.getValue(this.cboPosition.SelectedItem))
                 {
-                    case ComboEnumeration.RebarWallPosition.OUTSIDE:
-                        pos = PosReinfLayer.POS_ROWATREBARSIDE_0;
+                    case ComboEnumeration.RebarWallPosition.External:
+                        pos = PosReinfLayer.External;
                         break;
-                    case ComboEnumeration.RebarWallPosition.CENTER:
-                        pos = PosReinfLayer.POS_ROWATREBARSIDE_1;
+                    case ComboEnumeration.RebarWallPosition.Centre:
+                        pos = PosReinfLayer.Centre;
                         break;
-                    case ComboEnumeration.RebarWallPosition.INSIDE:
-                        pos = PosReinfLayer.POS_ROWATREBARSIDE_2;
+                    case ComboEnumeration.RebarWallPosition.Internal:
+                        pos = PosReinfLayer.Internal;
                         break;
                     default: throw new InvalidOperationException();
                 }
             reinfLayer.posReinfLayer = pos;
 
-            // With no shell selected, the layer falls back to LO_COVERSIDE.
-            reinfLayer.locationOfReinfLayer = isNull(cboShell.SelectedValue) ?
-                LocationReinfLayer.LO_COVERSIDE :
+            // With no shell selected, the layer falls back to OutsideLayer.
+            reinfLayer.locationOfReinfLayer = cboShell.SelectedValue.isNull() ?
+                LocationReinfLayer.OutsideLayer :
                 (LocationReinfLayer)cboShell.SelectedValue;
 
             var cContext = reinfLayer.doc;
@@ -161,8 +161,8 @@ namespace Autodesk.Precast.UI.Config
             this.userControlRebarArea_Inside.btnOk_Click();
             this.reinfLayer.ironsInside.copyFrom(userControlRebarArea_Inside.rebarArea);
 
-            this.reinfLayer.ironsOutside.offset[OffsetArea.OA_Side] = itUserControlOffsetSide.DoubleValue;
-            this.reinfLayer.ironsInside.offset[OffsetArea.OA_Side] = itUserControlOffsetSide.DoubleValue;
+            this.reinfLayer.ironsOutside.offset[OffsetArea.Sideways] = itUserControlOffsetSide.DoubleValue;
+            this.reinfLayer.ironsInside.offset[OffsetArea.Sideways] = itUserControlOffsetSide.DoubleValue;
 
             // A checkbox that was ticked and then disabled still stores false.
             this.reinfLayer.ConvertToCFS = this.chkConvertReinfToCFS.Enabled && this.chkConvertReinfToCFS.Checked;

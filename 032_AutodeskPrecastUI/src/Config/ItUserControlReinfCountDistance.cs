@@ -6,7 +6,6 @@ namespace Autodesk.Precast.UI.Config
     using Jalranix.ZALRERIO;
     using JalranixLocalisation;
     using Jalranix.ZALRERIO.Reinforcement;
-    using static Jalranix.ZALRERIO.ItBaseExtensions;
 
     /// <summary>
     ///     UserControl to enter the bar count, the distance or the maximum distance.
@@ -52,21 +51,21 @@ namespace Autodesk.Precast.UI.Config
 
             // At most one radio button ends up checked. An enum value outside these three leaves
             // none checked, and then all three fields are disabled.
-            this.chkCount.Checked = (numberOrDistance == NumberOrDistance.ND_Number);
-            this.chkDistance.Checked = (numberOrDistance == NumberOrDistance.ND_Distance);
-            this.chkMaxDistance.Checked = (numberOrDistance == NumberOrDistance.ND_MaxDistance);
+            this.chkCount.Checked = (numberOrDistance == NumberOrDistance.Number);
+            this.chkDistance.Checked = (numberOrDistance == NumberOrDistance.Distance);
+            this.chkMaxDistance.Checked = (numberOrDistance == NumberOrDistance.MaxDistance);
 
             this.resetCountDistanceVisibility();
 
             // Valid range has to be defined here, as the userControl does not know what the layer object is.
-            itUserControlNumber.addIntValidityCheck(Gt, 0, UiValidator.msgMustBeGreaterThan);
+            itUserControlNumber.addIntValidityCheck(ItExtensions.Gt, 0, UiValidator.msgMustBeGreaterThan);
             // Together with the check above, this accepts counts from 1 to 1001.
-            itUserControlNumber.addIntValidityCheck(Lt, 1002, UiValidator.msgMustBeLessThan);
+            itUserControlNumber.addIntValidityCheck(ItExtensions.Lt, 1002, UiValidator.msgMustBeLessThan);
 
             // Zero spacing is rejected. Only strictly positive distances pass.
-            itUserControlDistance.addDoubleValidityCheck(Gt, 0.0, UiValidator.msgMustBeGreaterThan);
+            itUserControlDistance.addDoubleValidityCheck(ItExtensions.Gt, 0.0, UiValidator.msgMustBeGreaterThan);
 
-            itUserControlMaxDistance.addDoubleValidityCheck(Gt, 0.0, UiValidator.msgMustBeGreaterThan);
+            itUserControlMaxDistance.addDoubleValidityCheck(ItExtensions.Gt, 0.0, UiValidator.msgMustBeGreaterThan);
         }
 
         /// <summary>
@@ -106,7 +105,7 @@ namespace Autodesk.Precast.UI.Config
 
             // This means the only place that has invalid value is in the textbox, and we can't have
             // an invalid value, or we will throw a logical exception
-            if (isNotNull(_styleRebar) && !allIsValid)
+            if (_styleRebar.isNotNull() && !allIsValid)
             {
                 dynamic loadControl = _styleRebar;
                 // Only fields that fail their check are overwritten from the stored style. Valid

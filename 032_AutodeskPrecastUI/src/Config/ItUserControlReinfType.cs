@@ -95,7 +95,7 @@ namespace Autodesk.Precast.UI.Config
 						break;
 					case ReinforcementType.Lintel:
 
-                        if (productType == ProductType.GirderWall)
+                        if (productType == ProductType.DBW)
                         {
                             reinfType = new ItReinfTypeLintelGirder(nodeReinf, doc);
                         }
@@ -120,13 +120,13 @@ namespace Autodesk.Precast.UI.Config
 				case ReinforcementType.WallArea:
 					switch (productType)
 					{
-						case ProductType.GirderWall:
+						case ProductType.DBW:
 							reinfType = ItConfig.DoubleWallReinforcement.AreaReinfType1(sReinfType, doc);
 							break;
-						case ProductType.SolidWall:
+						case ProductType.SDW:
 							reinfType = ItConfig.SolidWallReinforcement.AreaReinfType1(sReinfType, doc);
 							break;
-						case ProductType.SandwichWall:
+						case ProductType.SWW:
 							reinfType = ItConfig.SandwichWallReinforcement.AreaReinfType1(sReinfType, doc);
 							break;
 					}
@@ -135,10 +135,10 @@ namespace Autodesk.Precast.UI.Config
 				case ReinforcementType.SlabArea:
 					switch (productType)
 					{
-						case ProductType.SolidSlab:
+						case ProductType.SDS:
 							reinfType = ItConfig.SolidSlabReinforcement.AreaReinfType1(sReinfType, doc);
 							break;
-						case ProductType.GirderSlab:
+						case ProductType.GDS:
 							reinfType = ItConfig.GirderSlabReinforcement.AreaReinfType1(sReinfType, doc);
 							break;
 					}
@@ -157,7 +157,7 @@ namespace Autodesk.Precast.UI.Config
 					break;
 
 				case ReinforcementType.Lintel:
-					if (productType == ProductType.GirderWall)
+					if (productType == ProductType.DBW)
 					{
 						reinfType = ItConfig.LintelReinforcement.GirderReinfType1(sReinfType, doc);
 					}
@@ -204,7 +204,7 @@ namespace Autodesk.Precast.UI.Config
 					break;
 
 				case ReinforcementType.Lintel:
-					if (productType == ProductType.GirderWall)
+					if (productType == ProductType.DBW)
 					{
 						dlg = new ItDlgReinfTypeLintelGirder(reinfType as ItReinfTypeLintelGirder);
 					}

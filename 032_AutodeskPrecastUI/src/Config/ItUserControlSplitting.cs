@@ -7,7 +7,6 @@ using JalranixLocalisation;
 using Autodesk.Precast.UI.General;
 using Autodesk.Revit.DB;
 
-using Autodesk.Precast.Base;
 namespace Autodesk.Precast.UI.Config
 {
     public partial class ItUserControlSplitting : ValidatableUserControl
@@ -61,20 +60,20 @@ namespace Autodesk.Precast.UI.Config
         /// </summary>
         private void setValidityChecks()
         {
-            itUserControlMinWallLength.addDoubleValidityCheck(ItBaseExtensions.Gt
+            itUserControlMinWallLength.addDoubleValidityCheck(ItExtensions.Gt
                 , 0, UiValidator.msgMustBeGreaterThan);
-            itUserControlMaxWallLength.addDoubleValidityCheck(ItBaseExtensions.Gt
+            itUserControlMaxWallLength.addDoubleValidityCheck(ItExtensions.Gt
                 , 0, UiValidator.msgMustBeGreaterThan);
-            itUserControlMinWallHeight.addDoubleValidityCheck(ItBaseExtensions.Gt
+            itUserControlMinWallHeight.addDoubleValidityCheck(ItExtensions.Gt
                 , 0, UiValidator.msgMustBeGreaterThan);
-            itUserControlMaxWallHeight.addDoubleValidityCheck(ItBaseExtensions.Gt
+            itUserControlMaxWallHeight.addDoubleValidityCheck(ItExtensions.Gt
                 , 0, UiValidator.msgMustBeGreaterThan);
-            itUserControlMaxWeight.addDoubleValidityCheck(ItBaseExtensions.Gt
+            itUserControlMaxWeight.addDoubleValidityCheck(ItExtensions.Gt
                 , 0, UiValidator.msgMustBeGreaterThan);
 
-            itUserControlGapHeight.addDoubleValidityCheck(ItBaseExtensions.Ge
+            itUserControlGapHeight.addDoubleValidityCheck(ItExtensions.Ge
                 , 0, UiValidator.msgMustBeGreaterThenOrEqual);
-            itUserControlGapWidth.addDoubleValidityCheck(ItBaseExtensions.Ge
+            itUserControlGapWidth.addDoubleValidityCheck(ItExtensions.Ge
                 , 0, UiValidator.msgMustBeGreaterThenOrEqual);
         }
 

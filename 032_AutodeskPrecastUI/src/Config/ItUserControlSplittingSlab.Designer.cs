@@ -39,7 +39,7 @@ namespace Autodesk.Precast.UI.Config
             // itUserControlMaxSlabElementWeight
             // 
             this.itUserControlMaxSlabElementWeight._LabelName = "Max. Weight";
-            this.itUserControlMaxSlabElementWeight._ValueUnitType = global::Autodesk.Precast.UI.UiValidator.UiUnitType.UT_Mass;
+            this.itUserControlMaxSlabElementWeight._ValueUnitType = global::Autodesk.Precast.UI.Config.UiValidator.UiUnitType.UT_Mass;
             this.itUserControlMaxSlabElementWeight.AutoSizeMode = global::System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.itUserControlMaxSlabElementWeight.DoubleValue = 0;
             this.itUserControlMaxSlabElementWeight.EnabledTextBox = true;
@@ -57,7 +57,7 @@ namespace Autodesk.Precast.UI.Config
             // itUserControlWidthShutter
             // 
             this.itUserControlWidthShutter._LabelName = "Width Shutter";
-            this.itUserControlWidthShutter._ValueUnitType = global::Autodesk.Precast.UI.UiValidator.UiUnitType.UT_Length;
+            this.itUserControlWidthShutter._ValueUnitType = global::Autodesk.Precast.UI.Config.UiValidator.UiUnitType.UT_Length;
             this.itUserControlWidthShutter.AutoSizeMode = global::System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.itUserControlWidthShutter.DoubleValue = 0;
             this.itUserControlWidthShutter.EnabledTextBox = true;
@@ -76,7 +76,7 @@ namespace Autodesk.Precast.UI.Config
             // itUserControlSlabElementGap
             // 
             this.itUserControlSlabElementGap._LabelName = "Gap";
-            this.itUserControlSlabElementGap._ValueUnitType = global::Autodesk.Precast.UI.UiValidator.UiUnitType.UT_Length;
+            this.itUserControlSlabElementGap._ValueUnitType = global::Autodesk.Precast.UI.Config.UiValidator.UiUnitType.UT_Length;
             this.itUserControlSlabElementGap.AutoSizeMode = global::System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.itUserControlSlabElementGap.DoubleValue = 0;
             this.itUserControlSlabElementGap.EnabledTextBox = true;
@@ -94,7 +94,7 @@ namespace Autodesk.Precast.UI.Config
             // itUserControlMaxSlabElementWidth
             // 
             this.itUserControlMaxSlabElementWidth._LabelName = "Max. Slab Width";
-            this.itUserControlMaxSlabElementWidth._ValueUnitType = global::Autodesk.Precast.UI.UiValidator.UiUnitType.UT_Length;
+            this.itUserControlMaxSlabElementWidth._ValueUnitType = global::Autodesk.Precast.UI.Config.UiValidator.UiUnitType.UT_Length;
             this.itUserControlMaxSlabElementWidth.AutoSizeMode = global::System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.itUserControlMaxSlabElementWidth.DoubleValue = 0;
             this.itUserControlMaxSlabElementWidth.EnabledTextBox = true;
@@ -112,7 +112,7 @@ namespace Autodesk.Precast.UI.Config
             // itUserControlMinSlabElementWidth
             // 
             this.itUserControlMinSlabElementWidth._LabelName = "Min. Slab Width";
-            this.itUserControlMinSlabElementWidth._ValueUnitType = global::Autodesk.Precast.UI.UiValidator.UiUnitType.UT_Length;
+            this.itUserControlMinSlabElementWidth._ValueUnitType = global::Autodesk.Precast.UI.Config.UiValidator.UiUnitType.UT_Length;
             this.itUserControlMinSlabElementWidth.AutoSizeMode = global::System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.itUserControlMinSlabElementWidth.DoubleValue = 0;
             this.itUserControlMinSlabElementWidth.EnabledTextBox = true;
@@ -130,7 +130,7 @@ namespace Autodesk.Precast.UI.Config
             // itUserControlMaxSlabElementLength
             // 
             this.itUserControlMaxSlabElementLength._LabelName = "Max. Slab Length";
-            this.itUserControlMaxSlabElementLength._ValueUnitType = global::Autodesk.Precast.UI.UiValidator.UiUnitType.UT_Length;
+            this.itUserControlMaxSlabElementLength._ValueUnitType = global::Autodesk.Precast.UI.Config.UiValidator.UiUnitType.UT_Length;
             this.itUserControlMaxSlabElementLength.AutoSizeMode = global::System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.itUserControlMaxSlabElementLength.DoubleValue = 0;
             this.itUserControlMaxSlabElementLength.EnabledTextBox = true;
@@ -149,7 +149,7 @@ namespace Autodesk.Precast.UI.Config
             // itUserControlMinSlabElementLength
             // 
             this.itUserControlMinSlabElementLength._LabelName = "Min. Slab Length";
-            this.itUserControlMinSlabElementLength._ValueUnitType = global::Autodesk.Precast.UI.UiValidator.UiUnitType.UT_Length;
+            this.itUserControlMinSlabElementLength._ValueUnitType = global::Autodesk.Precast.UI.Config.UiValidator.UiUnitType.UT_Length;
             this.itUserControlMinSlabElementLength.AutoSizeMode = global::System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.itUserControlMinSlabElementLength.DoubleValue = 0;
             this.itUserControlMinSlabElementLength.EnabledTextBox = true;
@@ -168,7 +168,7 @@ namespace Autodesk.Precast.UI.Config
             // itUserControlMinDistanceToOpenings
             // 
             this.itUserControlMinDistanceToOpenings._LabelName = "Min. Distance to Openings";
-            this.itUserControlMinDistanceToOpenings._ValueUnitType = global::Autodesk.Precast.UI.UiValidator.UiUnitType.UT_Length;
+            this.itUserControlMinDistanceToOpenings._ValueUnitType = global::Autodesk.Precast.UI.Config.UiValidator.UiUnitType.UT_Length;
             this.itUserControlMinDistanceToOpenings.AutoSizeMode = global::System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.itUserControlMinDistanceToOpenings.DoubleValue = 0;
             this.itUserControlMinDistanceToOpenings.EnabledTextBox = true;

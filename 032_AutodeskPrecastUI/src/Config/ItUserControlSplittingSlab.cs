@@ -2,7 +2,6 @@ namespace Autodesk.Precast.UI.Config
 {
     using Jalranix.ZALRERIO;
     using Jalranix.ZALRERIO.Config;
-    using Autodesk.Precast.Localization;
     using System.Windows.Forms;
 
     public partial class ItUserControlSplittingSlab : ValidatableUserControl
@@ -21,7 +20,7 @@ namespace Autodesk.Precast.UI.Config
 		/// </summary>
 		public void load( Autodesk.Revit.DB.Document doc, ItCfgNode nodeSplitting )
 		{
-			if( ItBaseExtensions.isNull( nodeSplitting ) )
+			if( ItExtensions.isNull( nodeSplitting ) )
 			{
 				return;
 			}
@@ -32,10 +31,10 @@ namespace Autodesk.Precast.UI.Config
 			this.itUserControlSlabElementGap.DoubleValue		= nodeSplitting["GapWidth"].value.asDoubleCfg();
 
 			// Widths and weight must be strictly greater than 0; the gap may be 0.
-			this.itUserControlMinSlabElementWidth.addDoubleValidityCheck( ItBaseExtensions.Gt,		0.0, UiValidator.msgMustBeGreaterThan		);
-			this.itUserControlMaxSlabElementWidth.addDoubleValidityCheck( ItBaseExtensions.Gt,		0.0, UiValidator.msgMustBeGreaterThan		);
-			this.itUserControlMaxSlabElementWeight.addDoubleValidityCheck( ItBaseExtensions.Gt,		0.0, UiValidator.msgMustBeGreaterThan		);
-			this.itUserControlSlabElementGap.addDoubleValidityCheck( ItBaseExtensions.Ge,			0.0, UiValidator.msgMustBeGreaterThenOrEqual	);
+			this.itUserControlMinSlabElementWidth.addDoubleValidityCheck( ItExtensions.Gt,		0.0, UiValidator.msgMustBeGreaterThan		);
+			this.itUserControlMaxSlabElementWidth.addDoubleValidityCheck( ItExtensions.Gt,		0.0, UiValidator.msgMustBeGreaterThan		);
+			this.itUserControlMaxSlabElementWeight.addDoubleValidityCheck( ItExtensions.Gt,		0.0, UiValidator.msgMustBeGreaterThan		);
+			this.itUserControlSlabElementGap.addDoubleValidityCheck( ItExtensions.Ge,			0.0, UiValidator.msgMustBeGreaterThenOrEqual	);
 		}
 
 
@@ -45,7 +44,7 @@ namespace Autodesk.Precast.UI.Config
 		/// </summary>
 		public void btnOk_Click( Autodesk.Revit.DB.Document doc, ItCfgNode nodeSplitting )
 		{
-			if( ItBaseExtensions.isNull( nodeSplitting ) )
+			if( ItExtensions.isNull( nodeSplitting ) )
 			{
 				return;
 			}

@@ -35,7 +35,7 @@ namespace Autodesk.Precast.UI.Config
             // itUserControlOverlappingHeightProfile
             // 
             this.itUserControlOverlappingHeightProfile._LabelName = "Profile Overlap Height";
-            this.itUserControlOverlappingHeightProfile._ValueUnitType = global::Autodesk.Precast.UI.UiValidator.UiUnitType.UT_Length;
+            this.itUserControlOverlappingHeightProfile._ValueUnitType = global::Autodesk.Precast.UI.Config.UiValidator.UiUnitType.UT_Length;
             this.itUserControlOverlappingHeightProfile.AutoSizeMode = global::System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.itUserControlOverlappingHeightProfile.EnabledTextBox = true;
             this.itUserControlOverlappingHeightProfile.ErrorBackColor = global::System.Drawing.Color.FromArgb(((int)(((byte)(247)))), ((int)(((byte)(130)))), ((int)(((byte)(132)))));
@@ -53,7 +53,7 @@ namespace Autodesk.Precast.UI.Config
             // itUserControlMinDistanceToOpening
             // 
             this.itUserControlMinDistanceToOpening._LabelName = "Min. Distance to Openings";
-            this.itUserControlMinDistanceToOpening._ValueUnitType = global::Autodesk.Precast.UI.UiValidator.UiUnitType.UT_Length;
+            this.itUserControlMinDistanceToOpening._ValueUnitType = global::Autodesk.Precast.UI.Config.UiValidator.UiUnitType.UT_Length;
             this.itUserControlMinDistanceToOpening.AutoSizeMode = global::System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.itUserControlMinDistanceToOpening.EnabledTextBox = true;
             this.itUserControlMinDistanceToOpening.ErrorBackColor = global::System.Drawing.Color.FromArgb(((int)(((byte)(247)))), ((int)(((byte)(130)))), ((int)(((byte)(132)))));

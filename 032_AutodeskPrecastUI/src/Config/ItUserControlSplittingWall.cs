@@ -2,7 +2,6 @@ namespace Autodesk.Precast.UI.Config
 {
     using Jalranix.ZALRERIO;
     using Jalranix.ZALRERIO.Config;
-    using Autodesk.Precast.Localization;
     using System.Windows.Forms;
 
     public partial class ItUserControlSplittingWall : ValidatableUserControl
@@ -17,7 +16,7 @@ namespace Autodesk.Precast.UI.Config
 
 		public void load( Autodesk.Revit.DB.Document doc, ItCfgNode nodeSplitting )
 		{
-			if( ItBaseExtensions.isNull( nodeSplitting ) )
+			if( ItExtensions.isNull( nodeSplitting ) )
 			{
 				return;
 			}
@@ -39,18 +38,18 @@ namespace Autodesk.Precast.UI.Config
 			}
 
 			this.itUserControlMinDistanceToOpening.addDoubleValidityCheck(
-				ItBaseExtensions.Ge,	0.0,	UiValidator.msgMustBeGreaterThenOrEqual	);
+				ItExtensions.Ge,	0.0,	UiValidator.msgMustBeGreaterThenOrEqual	);
 
 			// This check is registered even when the field is hidden.
 			this.itUserControlOverlappingHeightProfile.addDoubleValidityCheck(
-				ItBaseExtensions.Ge,	0.0,	UiValidator.msgMustBeGreaterThenOrEqual	);
+				ItExtensions.Ge,	0.0,	UiValidator.msgMustBeGreaterThenOrEqual	);
 
 		}
 
 
 		public void btnOk_Click( Autodesk.Revit.DB.Document doc, ItCfgNode nodeSplitting )
 		{
-			if( ItBaseExtensions.isNull( nodeSplitting ) )
+			if( ItExtensions.isNull( nodeSplitting ) )
 			{
 				return;
 			}

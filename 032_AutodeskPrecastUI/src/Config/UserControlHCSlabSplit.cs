@@ -27,10 +27,10 @@ namespace Autodesk.Precast.UI.Config
         /// </summary>
         void RegisterControlValidations()
         {
-            userControlGap.addDoubleValidityCheck(ItBaseExtensions.Ge, 0, UiValidator.msgMustBeGreaterThan);
-            userControlMinWidth.addDoubleValidityCheck(ItBaseExtensions.Gt, 0, UiValidator.msgMustBeGreaterThan);
-            userControlStrandsDiameter.addDoubleValidityCheck(ItBaseExtensions.Ge, 0.005.MeterToFeet(), UiValidator.msgMustBeGreaterThan);
-            userControlStrandsDiameter.addDoubleValidityCheck(ItBaseExtensions.Le, 0.02.MeterToFeet(), UiValidator.msgMustBeLessThenOrEqual);
+            userControlGap.addDoubleValidityCheck(ItExtensions.Ge, 0, UiValidator.msgMustBeGreaterThan);
+            userControlMinWidth.addDoubleValidityCheck(ItExtensions.Gt, 0, UiValidator.msgMustBeGreaterThan);
+            userControlStrandsDiameter.addDoubleValidityCheck(ItExtensions.Ge, 0.005.MeterToFeet(), UiValidator.msgMustBeGreaterThan);
+            userControlStrandsDiameter.addDoubleValidityCheck(ItExtensions.Le, 0.02.MeterToFeet(), UiValidator.msgMustBeLessThenOrEqual);
         }
 
         /// <summary>
@@ -59,24 +59,24 @@ namespace Autodesk.Precast.UI.Config
             userControlMinWidth.DoubleValue = getNodesDoubleValue(node["MinElementWidth"]);
 
             string lclFamilySizeSelectionRule;
-            var lclFamilyNames = FamiliesProvider.GetFamilyNames(ProductType.Slab, FamilyGroup.HollowStiffener, out lclFamilySizeSelectionRule, false);
+            var lclFamilyNames = FamiliesProvider.GetFamilyNames(ProductType.HCS, FamilyGroup.HollowStiffener, out lclFamilySizeSelectionRule, false);
 
             var lclNode = node["HCSlabFamily"];
             // The slab family combos are filled only when the HCSlabFamily node exists.
             if (lclNode.isNotNull())
             {
                 ItDlgConfig.setComboBoxFamily(doc, cmbHCSlabFamilyName, cmbHCSlabFamilyType,
-                    lclFamilyNames, lclNode, ProductType.Slab,
+                    lclFamilyNames, lclNode, ProductType.HCS,
                     true, false, lclFamilySizeSelectionRule, false);
             }
 
-            lclFamilyNames = FamiliesProvider.GetFamilyNames(ProductType.Slab, FamilyGroup.ProfileStiffener, out lclFamilySizeSelectionRule, false);
+            lclFamilyNames = FamiliesProvider.GetFamilyNames(ProductType.HCS, FamilyGroup.ProfileStiffener, out lclFamilySizeSelectionRule, false);
 
             lclNode = node["HCSlabDivProfile"];
             if (lclNode.isNotNull())
             {
                 ItDlgConfig.setComboBoxFamily(doc, cmbHCSlabProfileName, cmbHCSlabProfileType,
-                    lclFamilyNames, lclNode, ProductType.Slab,
+                    lclFamilyNames, lclNode, ProductType.HCS,
                     true, true, lclFamilySizeSelectionRule, true);
             }
 

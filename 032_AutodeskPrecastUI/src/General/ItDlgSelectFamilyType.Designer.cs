@@ -275,7 +275,7 @@ namespace Autodesk.Precast.UI.General
             }
 
             string locationOfFamily = null;
-            familyTypes = FamiliesProvider.GetFamilyTypes(m_document, m_FamiliesList, sFamilyName, FamilyGroup.Generic, ref hostBehavior, ref locationOfFamily);
+            familyTypes = FamiliesProvider.GetFamilyTypes(m_document, m_FamiliesList, sFamilyName, FamilyGroup.Generic, out hostBehavior, out locationOfFamily);
             if (familyTypes == null)
             {
                 System.Windows.Forms.MessageBox.Show(_lclErrorFamilyNotFound);
@@ -310,7 +310,7 @@ namespace Autodesk.Precast.UI.General
 
             string filename = System.IO.Path.GetFileNameWithoutExtension(sFileName);
             string locationOfFamily = null;
-            familyTypes = FamiliesProvider.GetFamilyTypes(m_document, m_FamiliesList, filename, FamilyGroup.Generic, ref hostBehavior, ref locationOfFamily);
+            familyTypes = FamiliesProvider.GetFamilyTypes(m_document, m_FamiliesList, filename, FamilyGroup.Generic, out hostBehavior, out locationOfFamily);
             
             if (familyTypes.none())
             {

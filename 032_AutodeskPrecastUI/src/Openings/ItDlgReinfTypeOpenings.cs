@@ -20,7 +20,7 @@ namespace Autodesk.Precast.UI.Openings
     {
         private readonly CultureInfo mOrigCulture;
         public Document Doc { get; set; }
-        private ItReinfTypeWindowOpening reinfTypeOpening;
+        private ItReinfTypeWallOpening reinfTypeOpening;
 
         /// <summary>
         /// Constructor for the form
@@ -47,7 +47,7 @@ namespace Autodesk.Precast.UI.Openings
         /// Constructor with Wall Opening reinforcement init parameters
         /// </summary>
         /// <param name="reinfTypeOpening">Reinforcement for the wall or slab corner openings</param>
-        public ItDlgReinfTypeOpenings(ItReinfTypeWindowOpening reinfTypeOpening)
+        public ItDlgReinfTypeOpenings(ItReinfTypeWallOpening reinfTypeOpening)
             : this()
         {
             this.reinfTypeOpening = reinfTypeOpening;

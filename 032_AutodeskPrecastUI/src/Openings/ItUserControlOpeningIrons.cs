@@ -130,18 +130,18 @@ namespace Autodesk.Precast.UI.Openings {
             if (edgeIron.typeEdgeIron == ItOpeningEdgeIron.TypeEdgeIron.ParallelSlanted) {
                 itUserControlDistanceToOpening._ValueUnitType = UiValidator.UiUnitType.UT_Number;
                 itUserControlDistanceToOpening.IntegerValue = edgeIron.numberIrons;
-                itUserControlDistanceToOpening.addIntValidityCheck(ItBaseExtensions.Ge, 0, UiValidator.msgMustBeGreaterThenOrEqual);
+                itUserControlDistanceToOpening.addIntValidityCheck(ItExtensions.Ge, 0, UiValidator.msgMustBeGreaterThenOrEqual);
                 itUserControlDistanceToOpening.Label = Localisation.Localise("cfgRebarCount");
                 itUserControlDistanceToOpening.ResumeLayout(true);
             }
             else {
                 itUserControlDistanceToOpening._ValueUnitType = UiValidator.UiUnitType.UT_Length;
                 itUserControlDistanceToOpening.DoubleValue = edgeIron.distanceToOpening;
-                itUserControlDistanceToOpening.addDoubleValidityCheck(ItBaseExtensions.Ge, 0, UiValidator.msgMustBeGreaterThenOrEqual);
+                itUserControlDistanceToOpening.addDoubleValidityCheck(ItExtensions.Ge, 0, UiValidator.msgMustBeGreaterThenOrEqual);
             }
 
             itUserControlOverlap._ValueUnitType = UiValidator.UiUnitType.UT_Length;
-            itUserControlOverlap.addDoubleValidityCheck(ItBaseExtensions.Ge, 0, UiValidator.msgMustBeGreaterThenOrEqual);
+            itUserControlOverlap.addDoubleValidityCheck(ItExtensions.Ge, 0, UiValidator.msgMustBeGreaterThenOrEqual);
             // Parallel edge bars show the total bar length, twice the stored excess. For example,
             // an excess of 0.5 is shown as 1.0, and btnOk_Click halves it back.
             if (edgeIron.typeEdgeIron == ItOpeningEdgeIron.TypeEdgeIron.ParallelEdge) {

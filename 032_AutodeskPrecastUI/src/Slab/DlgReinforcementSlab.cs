@@ -54,7 +54,7 @@ namespace Autodesk.Precast.UI.Slab
             m_document = assembly.Document;
             m_productType = assembly.productType();
 
-            var part = (Part)assembly.getPartOfShellType(ShellType.ch_Core);
+            var part = (Part)assembly.getPartOfShellType(ShellType.Core);
             PrecastPart = part.load<ItBasePart>(ItBase.guid, false) ?? new ItBasePart();
         }
 
@@ -70,7 +70,7 @@ namespace Autodesk.Precast.UI.Slab
         {
             // Returns null, after asserting, when the config has no slab reinforcement section for
             // this product type. Callers treat null as "no presets" and stop.
-            var nodeBasePath = ItConfig.getNode(m_document, ItConfig.getPathReinfTypes(ReinforcementType.e_Slab, m_productType));
+            var nodeBasePath = ItConfig.getNode(m_document, ItConfig.getPathReinfTypes(ReinforcementType.SlabArea, m_productType));
             if (nodeBasePath == null)
             {
                 ItDebug.assert(false, _strMissingInfo);
@@ -116,7 +116,7 @@ namespace Autodesk.Precast.UI.Slab
             {
                 ++posIndex;
                 ItReinfTypeAreaSlab fullAreaArea = new ItReinfTypeAreaSlab();
-                fullAreaArea.readFromConfig(cfgNode, ReinforcementType.e_Slab);
+                fullAreaArea.readFromConfig(cfgNode, ReinforcementType.SlabArea);
                 if (fullAreaArea.Equals(foundArea))
                 {
                     return true;
@@ -249,7 +249,7 @@ namespace Autodesk.Precast.UI.Slab
             }
             else
             {
-                var configNode = ItConfig.getNode(m_document, ItConfig.getPathReinfTypes(ReinforcementType.e_Slab, m_productType));
+                var configNode = ItConfig.getNode(m_document, ItConfig.getPathReinfTypes(ReinforcementType.SlabArea, m_productType));
                 if (configNode != null)
                 {
                     areaReinf.setDocument(m_document);
@@ -306,7 +306,7 @@ namespace Autodesk.Precast.UI.Slab
         {
             DialogResult = DialogResult.OK ;
             //  Product type must be defined
-            if (m_productType != ProductType.dt_SolidSlab && m_productType != ProductType.dt_Girder)
+            if (m_productType != ProductType.SDS && m_productType != ProductType.GDS)
             {
                 DialogResult = DialogResult.Cancel;
             }

@@ -91,11 +91,11 @@ namespace Autodesk.Precast.UI.Slab
                 DialogResult = DialogResult.OK;
                 switch (m_productType )
                 {
-                    case ProductType.dt_SolidSlab:
-                    case ProductType.dt_Girder:
+                    case ProductType.SDS:
+                    case ProductType.GDS:
                         createInstanceAndSave(ref itSlab, slabElement);
                         break;
-                    case ProductType.dt_HCSlab:
+                    case ProductType.HCS:
                         saveSlabHCToExtendedData(ref itSlab, slabElement); 
                         break;
                     default:
@@ -122,11 +122,11 @@ namespace Autodesk.Precast.UI.Slab
         {
             switch (m_productType)
             {
-                case ProductType.dt_SolidSlab:
+                case ProductType.SDS:
                     return 1;
-                case ProductType.dt_Girder:
+                case ProductType.GDS:
                     return 2;
-                case ProductType.dt_HCSlab:
+                case ProductType.HCS:
                     return 0;
                 default:
                     return 1;
@@ -138,14 +138,14 @@ namespace Autodesk.Precast.UI.Slab
             switch (userControlSplitType1.IndexSelected)
             {
                 case 0:
-                    return ProductType.dt_HCSlab;
+                    return ProductType.HCS;
                 case 1:
-                    return ProductType.dt_SolidSlab;
+                    return ProductType.SDS;
                 case 2:
-                    return ProductType.dt_Girder;
+                    return ProductType.GDS;
                 default:
                     ItDebug.assert(false, _strNoValidType);
-                    return ProductType.dt_SolidSlab;
+                    return ProductType.SDS;
             }
         }
 
@@ -154,11 +154,11 @@ namespace Autodesk.Precast.UI.Slab
         {
             switch (m_productType)
             {
-                case ProductType.dt_SolidSlab:
+                case ProductType.SDS:
                     return new ItSlabSD();
-                case ProductType.dt_HCSlab:
+                case ProductType.HCS:
                     return new ItSlabHC();
-                case ProductType.dt_Girder:
+                case ProductType.GDS:
                     return new ItSlabGD();
                 default:
                     ItDebug.assert(false, _strNoValidInstance);
@@ -194,8 +194,8 @@ namespace Autodesk.Precast.UI.Slab
                 slabHollowCore.thickness = floor.heightLoadBearingLayer();
 
                 // We need to double check because we are in HC Case
-                slabHollowCore.productType = ProductType.dt_HCSlab;
-                var familiesNode = ItConfig.getSplittingNode(m_document, ProductType.dt_HCSlab, "HCSlabFamily");
+                slabHollowCore.productType = ProductType.HCS;
+                var familiesNode = ItConfig.getSplittingNode(m_document, ProductType.HCS, "HCSlabFamily");
                 if (familiesNode.isNotNull())
                 {
                     ItCfgNode nodeFamilyName = familiesNode["FamilyName"];

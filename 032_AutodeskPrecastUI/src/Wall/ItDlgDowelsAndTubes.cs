@@ -444,7 +444,7 @@ namespace Autodesk.Precast.UI.Wall
 
 			List<string> typesOfFamily = null;
 			if (family != null) {
-				typesOfFamily = FamiliesProvider.GetFamilyTypes(doc, m_FamiliesList, family, FamilyGroup.Generic, ref hostedBy, ref groupDesc);
+				typesOfFamily = FamiliesProvider.GetFamilyTypes(doc, m_FamiliesList, family, FamilyGroup.Generic, out hostedBy, out groupDesc);
 			}
 
 			// This relies on each type column sitting directly right of its family column (2 to 3,

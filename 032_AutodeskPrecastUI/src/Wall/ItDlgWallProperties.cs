@@ -90,7 +90,7 @@ namespace Autodesk.Precast.UI.Wall
       }
       else
       {
-        ZALRERIO.Config.ItCfgNode oReinfConfig = ZALRERIO.Config.ItConfig.getNode(_document, ZALRERIO.Config.ItConfig.getPathReinfTypes(ZALRERIO.Reinforcement.ReinforcementType.Area, _productType));
+        ZALRERIO.Config.ItCfgNode oReinfConfig = ZALRERIO.Config.ItConfig.getNode(_document, ZALRERIO.Config.ItConfig.getPathReinfTypes(ZALRERIO.Reinforcement.ReinforcementType.WallArea, _productType));
         if (oReinfConfig != null)
         {
           oReinfForArea.setDocument(_document);
@@ -120,7 +120,7 @@ namespace Autodesk.Precast.UI.Wall
       }
       else
       {
-        ZALRERIO.Config.ItCfgNode oReinfConfig = ZALRERIO.Config.ItConfig.getNode(_document, ZALRERIO.Config.ItConfig.getPathReinfTypes(ZALRERIO.Reinforcement.ReinforcementType.Edge, _productType));
+        ZALRERIO.Config.ItCfgNode oReinfConfig = ZALRERIO.Config.ItConfig.getNode(_document, ZALRERIO.Config.ItConfig.getPathReinfTypes(ZALRERIO.Reinforcement.ReinforcementType.WallEdge, _productType));
         if (oReinfConfig != null)
         {
           oReinfForArea.setDocument(_document);
@@ -152,7 +152,7 @@ namespace Autodesk.Precast.UI.Wall
 
       if (part.isNull()) return;
       // May be null. loadData then asserts and leaves both combo boxes empty.
-      _elementData = part.load<ZALRERIO.PrecastWall.ItWallElement> (ZALRERIO.ItBase.guid,
+      _elementData = part.elem.load<ZALRERIO.PrecastWall.ItWallElement> (ZALRERIO.ItBase.guid,
                                                                     false);
       _wallWidth = part.width(false);
 
@@ -187,7 +187,7 @@ namespace Autodesk.Precast.UI.Wall
       {
         int iInsertTo;
 
-        if (RecordExistsInConfig(ZALRERIO.Reinforcement.ReinforcementType.Area, cboAreaReinfType, oreiforcementArea,
+        if (RecordExistsInConfig(ZALRERIO.Reinforcement.ReinforcementType.WallArea, cboAreaReinfType, oreiforcementArea,
                                  out iInsertTo) == false) //need to use user defined
         {
 
@@ -230,7 +230,7 @@ namespace Autodesk.Precast.UI.Wall
       {
         int iInsertTo;
 
-        if (RecordExistsInConfig(ZALRERIO.Reinforcement.ReinforcementType.Edge, cboEdgeReinfType, oreiforcementEdge,
+        if (RecordExistsInConfig(ZALRERIO.Reinforcement.ReinforcementType.WallEdge, cboEdgeReinfType, oreiforcementEdge,
                                  out iInsertTo) == false) //need to use user defined
         {
 
@@ -295,7 +295,7 @@ namespace Autodesk.Precast.UI.Wall
       if (nodes == null)
         return false;
       ZALRERIO.Reinforcement.ItReinfType oInit = new ZALRERIO.Reinforcement.ItReinfTypeAreaWall();
-      if (type == ZALRERIO.Reinforcement.ReinforcementType.Edge) 
+      if (type == ZALRERIO.Reinforcement.ReinforcementType.WallEdge) 
          oInit = new ZALRERIO.Reinforcement.ItReinfTypeWallEdge();
      
       foreach (ZALRERIO.Config.ItCfgNode itCfgNode in nodes)
@@ -326,7 +326,7 @@ namespace Autodesk.Precast.UI.Wall
           reinfTypeArea.nameReinfType = ZALRERIO.Reinforcement.ItReinfType._lclStrUserDefinedReinf;
           iItemToSelect = comboBox.Items.Count - 1;
 
-          if (type == ZALRERIO.Reinforcement.ReinforcementType.Area)
+          if (type == ZALRERIO.Reinforcement.ReinforcementType.WallArea)
           {
             _userDefinedAreaReinf.copyFrom(reinfTypeArea);
           }
@@ -357,21 +357,21 @@ namespace Autodesk.Precast.UI.Wall
       {
         _elementData.setReinforcementTypes(_document, _wallWidth);
       }
-      bool bResult = fillCombobox(ZALRERIO.Reinforcement.ReinforcementType.Area, cboAreaReinfType);
+      bool bResult = fillCombobox(ZALRERIO.Reinforcement.ReinforcementType.WallArea, cboAreaReinfType);
       // Without area config both combo boxes stay empty. The edge list is not filled either.
       if (!bResult)
         return;
       _ignoreAreaReinfTypeChange = true;
-      setSelectedIndex(cboAreaReinfType, ZALRERIO.Reinforcement.ReinforcementType.Area, _elementData.reinfTypeArea);
+      setSelectedIndex(cboAreaReinfType, ZALRERIO.Reinforcement.ReinforcementType.WallArea, _elementData.reinfTypeArea);
       _ignoreAreaReinfTypeChange = false;
 
 
 
-      bResult = fillCombobox(ZALRERIO.Reinforcement.ReinforcementType.Edge, cboEdgeReinfType);
+      bResult = fillCombobox(ZALRERIO.Reinforcement.ReinforcementType.WallEdge, cboEdgeReinfType);
       if (!bResult)
         return;
       _ignoreEdgeReinfTypeChange = true;
-      setSelectedIndex(cboEdgeReinfType, ZALRERIO.Reinforcement.ReinforcementType.Edge, _elementData.reinfTypeEdge);
+      setSelectedIndex(cboEdgeReinfType, ZALRERIO.Reinforcement.ReinforcementType.WallEdge, _elementData.reinfTypeEdge);
       _ignoreEdgeReinfTypeChange = false;
       // The handler was suppressed during the initial selection, so the Edit buttons are set here.
       // They stay disabled while "None" is selected.

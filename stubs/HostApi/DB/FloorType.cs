@@ -2,7 +2,7 @@
 
 namespace Autodesk.Revit.DB
 {
-    public class FloorType : HostObjAttributes
+    public partial class FloorType : HostObjAttributes
     {
         internal FloorType() { }
     }

@@ -3,7 +3,7 @@ using System;
 
 namespace Autodesk.Revit.DB
 {
-    public class ForgeTypeId : IEquatable<ForgeTypeId>, IDisposable
+    public partial class ForgeTypeId : IEquatable<ForgeTypeId>, IDisposable
     {
         public ForgeTypeId() : this("") { }
         public ForgeTypeId(string typeId) { TypeId = typeId ?? ""; }

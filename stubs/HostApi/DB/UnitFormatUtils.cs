@@ -3,7 +3,7 @@ using System.Globalization;
 
 namespace Autodesk.Revit.DB
 {
-    public static class UnitFormatUtils
+    public static partial class UnitFormatUtils
     {
         private static ForgeTypeId UnitFor(Units units, ForgeTypeId specTypeId, FormatValueOptions options)
         {

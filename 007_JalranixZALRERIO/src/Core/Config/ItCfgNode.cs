@@ -25,6 +25,14 @@ namespace Jalranix.ZALRERIO.Config
     [IgnoreDataMember]
     public ItCfgNode parent { get; private set; }
 
+    /// <summary>The page of the configuration dialog that edits this node; empty for none.</summary>
+    [DataMember(Order = 3)]
+    public string panelName { get; set; } = string.Empty;
+
+    /// <summary>The node and its subtree are left out of the dialog's tree.</summary>
+    [DataMember(Order = 4)]
+    public bool hideThisAndChildren { get; set; }
+
     public ItCfgNode(string name)
     {
       this.name = name;
@@ -35,6 +43,7 @@ namespace Jalranix.ZALRERIO.Config
     {
       if (m_children == null) m_children = new List<ItCfgNode>();
       if (m_value == null) m_value = string.Empty;
+      if (panelName == null) panelName = string.Empty;
       foreach (var child in m_children)
         child.parent = this;
     }
@@ -68,15 +77,26 @@ namespace Jalranix.ZALRERIO.Config
 
     public int childCount => m_children.Count;
 
-    public IEnumerable<ItCfgNode> children()
+    public IList<ItCfgNode> children()
     {
       return m_children.ToList();
     }
 
-    /// <summary>The first child of this name, or null.</summary>
+    /// <summary>The first child of this name, or null; a name with '/' is a path of child names.</summary>
     public ItCfgNode this[string childName]
     {
-      get { return m_children.FirstOrDefault(c => c.name == childName); }
+      get
+      {
+        if (childName != null && childName.IndexOf('/') >= 0)
+        {
+          ItCfgNode node = this;
+          foreach (var part in childName.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
+            if ((node = node[part]) == null)
+              return null;
+          return node;
+        }
+        return m_children.FirstOrDefault(c => c.name == childName);
+      }
     }
 
     public IList<ItCfgNode> getNamedChildren(string childName)
@@ -123,10 +143,16 @@ namespace Jalranix.ZALRERIO.Config
       parent = null;
     }
 
+    /// <summary>Writes the node and its subtree to an XML file (see ItXmlConfig).</summary>
+    public void save(string fileName)
+    {
+      new ItXmlConfig(this).save(fileName);
+    }
+
     /// <summary>A deep copy without a parent.</summary>
     public ItCfgNode clone()
     {
-      var copy = new ItCfgNode(name) { m_value = m_value };
+      var copy = new ItCfgNode(name) { m_value = m_value, panelName = panelName, hideThisAndChildren = hideThisAndChildren };
       foreach (var child in m_children)
       {
         var c = child.clone();

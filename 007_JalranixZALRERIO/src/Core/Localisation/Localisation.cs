@@ -82,7 +82,7 @@ namespace JalranixLocalisation
       return listItem == null ? default(T) : listItem.Value;
     }
 
-    public static void setItems(ComboBox comboBox)
+    public static void setItems(ref ComboBox comboBox)
     {
       comboBox.Items.Clear();
       comboBox.Items.AddRange(Enum.GetValues(typeof(T)).Cast<T>().Select(v => (object)getItem(v)).ToArray());
@@ -99,7 +99,7 @@ namespace Jalranix.ZALRERIO.ComboEnumeration
   {
     public static void setItems<T>(this ComboBox comboBox) where T : struct
     {
-      ListItemHelper<T>.setItems(comboBox);
+      ListItemHelper<T>.setItems(ref comboBox);
     }
 
     public static T getValue<T>(this object item) where T : struct

@@ -16,6 +16,15 @@ namespace Jalranix.ZALRERIO.ProjectData
     [DataMember] public List<ItReinfTypeWindowOpening> windowReinfTypes { get; set; } = new List<ItReinfTypeWindowOpening>();
     [DataMember] public List<ItReinfTypeLintel> lintelTypes { get; set; } = new List<ItReinfTypeLintel>();
 
+    // The splitting limits of the product's walls (lengths in internal units, weight in kg).
+    [DataMember] public double minWallLength { get; set; }
+    [DataMember] public double maxWallLength { get; set; }
+    [DataMember] public double minWallHeight { get; set; }
+    [DataMember] public double maxWallHeight { get; set; }
+    [DataMember] public double maxWeight { get; set; }
+    [DataMember] public double gapAtHeight { get; set; }
+    [DataMember] public double gapAtWide { get; set; }
+
     /// <summary>The door reinforcement for a wall of this width; false and null when none applies.</summary>
     public bool getDoorReinfType(double wallWidth, out ItReinfTypeDoor reinfType)
     {

@@ -11,6 +11,7 @@ using Autodesk.Revit.DB.Plumbing;
 using Autodesk.Revit.DB.Structure;
 namespace Jalranix.ZALRERIO.UserInterface
 {
+	using ElementType = Autodesk.Revit.DB.ElementType;
 	/// <summary>
 	/// Combo-box column listing model categories plus one entry per non-family element type class,
 	/// sorted by display name.

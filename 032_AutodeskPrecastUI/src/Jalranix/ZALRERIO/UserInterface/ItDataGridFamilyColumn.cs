@@ -6,6 +6,7 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Structure;
 namespace Jalranix.ZALRERIO.UserInterface
 {
+	using ElementType = Autodesk.Revit.DB.ElementType;
 	/// <summary>
 	/// Family column whose choices depend on the category or type chosen in the same row's category
 	/// column.

@@ -6,6 +6,7 @@ using Autodesk.Precast.UI.Config;
 using Autodesk.Revit.DB;
 namespace Jalranix.ZALRERIO.UserInterface
 {
+	using ElementType = Autodesk.Revit.DB.ElementType;
 	/// <summary>
 	/// Family type column filled from the family named in the same row, either within a row-chosen
 	/// category or a fixed category.
