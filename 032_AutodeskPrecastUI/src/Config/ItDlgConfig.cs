@@ -1120,7 +1120,7 @@ namespace Autodesk.Precast.UI.Config {
         else if (item.panel.Name == "panelGDSShopDrawing") {
           getShopDrawingDataFromDlg(ProductType.GDS);
         }
-        else if (item.panel.Name == "panelSDSReinforcementTypes") {
+        else if (item.panel.Name == "panelGDSReinforcementTypes") {
           getReinfTypeDefinitionenFromDlg(ProductType.GDS);
         }
 

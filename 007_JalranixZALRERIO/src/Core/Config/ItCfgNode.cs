@@ -175,5 +175,9 @@ namespace Jalranix.ZALRERIO.Config
 
     [DataMember]
     public ItCfgNode root { get; set; } = new ItCfgNode("Config");
+
+    /// <summary>The CAM export settings, a tree beside the root.</summary>
+    [DataMember]
+    public ItCfgNode camRoot { get; set; } = new ItCfgNode("CAM");
   }
 }

@@ -22,10 +22,15 @@ namespace Jalranix.ZALRERIO.Config
 
     static Element store(Document doc) => doc.ProjectInformation;
 
+    static ItConfigData getData(Document doc)
+    {
+      return doc == null ? null : store(doc)?.load<ItConfigData>(ItConfigData.guid, true);
+    }
+
     /// <summary>The model's configuration, or null when it has none.</summary>
     public static ItCfgNode getRoot(Document doc)
     {
-      return doc == null ? null : store(doc)?.load<ItConfigData>(ItConfigData.guid, true)?.root;
+      return getData(doc)?.root;
     }
 
     /// <summary>The node at the path in the model's configuration, or null.</summary>
@@ -108,8 +113,8 @@ namespace Jalranix.ZALRERIO.Config
     /// <summary>The model's configuration as an ItXmlConfig; a new default one when the model has none.</summary>
     public ItXmlConfig GetOrCreate(bool fromFileOnly)
     {
-      var root = fromFileOnly ? null : getRoot(doc);
-      return root == null ? ItXmlConfig.createDefault() : new ItXmlConfig(root.clone());
+      var data = fromFileOnly ? null : getData(doc);
+      return data == null ? ItXmlConfig.createDefault() : new ItXmlConfig(data.root.clone(), data.camRoot?.clone());
     }
 
     /// <summary>Makes the configuration from the default file (or the built-in defaults).</summary>
@@ -121,7 +126,7 @@ namespace Jalranix.ZALRERIO.Config
     /// <summary>Writes the configuration into the model, in the open transaction or in one of its own.</summary>
     public void setConfigData(ItXmlConfig xCfg)
     {
-      var data = new ItConfigData { root = xCfg.rootNode.clone() };
+      var data = new ItConfigData { root = xCfg.rootNode.clone(), camRoot = xCfg.CamRootNode.clone() };
       if (doc.IsModifiable)
       {
         store(doc).save(data, ItConfigData.guid);
@@ -186,20 +191,22 @@ namespace Jalranix.ZALRERIO.Config
   }
 
   /// <summary>
-  /// A configuration tree kept as XML: one element "Node" per node with its name, value, page and
-  /// hidden flag as attributes. It remembers the file it was read from.
+  /// A configuration kept as XML: under "Configuration" the root tree and the CAM tree, one element
+  /// "Node" per node with its name, value, page and hidden flag as attributes. It remembers the file
+  /// it was read from.
   /// </summary>
   public class ItXmlConfig
   {
-    public ItXmlConfig(ItCfgNode root)
+    public ItXmlConfig(ItCfgNode root, ItCfgNode camRoot = null)
     {
       rootNode = root;
+      CamRootNode = camRoot ?? new ItCfgNode("CAM");
     }
 
     public ItCfgNode rootNode { get; set; }
 
-    /// <summary>The CAM export settings under the root.</summary>
-    public ItCfgNode CamRootNode => rootNode.forcePath("CAM");
+    /// <summary>The CAM export settings: a tree of their own beside the root.</summary>
+    public ItCfgNode CamRootNode { get; set; }
 
     /// <summary>The file the tree was read from when it is to be written back there; null for the model's.</summary>
     public string originalFile { get; set; }
@@ -211,7 +218,7 @@ namespace Jalranix.ZALRERIO.Config
 
     public ItXmlConfig clone()
     {
-      return new ItXmlConfig(rootNode.clone()) { originalFile = originalFile, commitOnUnload = commitOnUnload };
+      return new ItXmlConfig(rootNode.clone(), CamRootNode.clone()) { originalFile = originalFile, commitOnUnload = commitOnUnload };
     }
 
     /// <summary>The default configuration: the file ItGlobals names, else an empty tree.</summary>
@@ -236,9 +243,11 @@ namespace Jalranix.ZALRERIO.Config
       {
         return false;
       }
-      if (element == null || element.Name != "Node")
+      var nodes = element?.Elements("Node").ToList();
+      if (element == null || element.Name != "Configuration" || nodes.Count == 0)
         return false;
-      rootNode = read(element);
+      rootNode = read(nodes[0]);
+      CamRootNode = nodes.Count > 1 ? read(nodes[1]) : new ItCfgNode("CAM");
       if (keepFile)
         originalFile = fileName;
       return true;
@@ -246,11 +255,11 @@ namespace Jalranix.ZALRERIO.Config
 
     public void save(string fileName)
     {
-      new XDocument(write(rootNode)).Save(fileName);
+      new XDocument(new XElement("Configuration", write(rootNode), write(CamRootNode))).Save(fileName);
     }
 
-    /// <summary>The tree as XML text.</summary>
-    public override string ToString() => write(rootNode).ToString();
+    /// <summary>The trees as XML text.</summary>
+    public override string ToString() => new XElement("Configuration", write(rootNode), write(CamRootNode)).ToString();
 
     static ItCfgNode read(XElement e)
     {
