@@ -11,10 +11,13 @@ namespace AutodeskPrecastUI.Tests
     {
         internal static T Find<T>(Control root, string name) where T : Control => (T)root.Controls.Find(name, true).First();
 
+        static System.Collections.Generic.IEnumerable<TextBox> TextBoxes(Control root) =>
+            root.Controls.Cast<Control>().SelectMany(c => c is TextBox t ? new[] { t } : TextBoxes(c));
+
         /// <summary>Types the text into the box of a unit-validated field, as the user does.</summary>
         internal static void Type(ItUserControlLabelTextBox field, string text)
         {
-            var box = Find<TextBox>(field, "textBoxToValidate");
+            var box = TextBoxes(field).First();
             box.Focus();
             box.Text = text;
         }

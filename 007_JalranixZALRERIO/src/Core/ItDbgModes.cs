@@ -40,11 +40,10 @@ namespace Jalranix.ZALRERIO
   /// <summary>The add-in's registry key under HKCU.</summary>
   public static class ItRegistry
   {
-    /// <summary>The key, made when writable is asked for; null when it is missing and only read.</summary>
+    /// <summary>The key (made when missing), open for writing when asked.</summary>
     public static RegistryKey getJalranixHKCUKey(bool writable)
     {
-      return writable ? Registry.CurrentUser.CreateSubKey(ItGlobals.RegistryKey)
-                      : Registry.CurrentUser.OpenSubKey(ItGlobals.RegistryKey);
+      return Registry.CurrentUser.CreateSubKey(ItGlobals.RegistryKey, writable);
     }
   }
 

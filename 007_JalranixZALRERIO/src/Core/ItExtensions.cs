@@ -48,32 +48,35 @@ namespace Jalranix.ZALRERIO
 
     public static bool Eq(this double a, double b, double tolerance = ItConstants.Epsilon)
     {
-      return Math.Abs(a - b) <= tolerance;
+      return Math.Abs(a - b) <= tol(tolerance);
     }
 
     /// <summary>Greater by more than the tolerance.</summary>
     public static bool Gt(this double a, double b, double tolerance = ItConstants.Epsilon)
     {
-      return a - b > tolerance;
+      return a - b > tol(tolerance);
     }
 
     /// <summary>Greater, or equal within the tolerance.</summary>
     public static bool Ge(this double a, double b, double tolerance = ItConstants.Epsilon)
     {
-      return a - b > -tolerance;
+      return a - b > -tol(tolerance);
     }
 
     /// <summary>Less, or equal within the tolerance.</summary>
     public static bool Le(this double a, double b, double tolerance = ItConstants.Epsilon)
     {
-      return b - a > -tolerance;
+      return b - a > -tol(tolerance);
     }
 
     /// <summary>Less by more than the tolerance.</summary>
     public static bool Lt(this double a, double b, double tolerance = ItConstants.Epsilon)
     {
-      return b - a > tolerance;
+      return b - a > tol(tolerance);
     }
+
+    /// <summary>A negative tolerance (the validators pass -1) stands for the default one.</summary>
+    static double tol(double tolerance) => tolerance < 0 ? ItConstants.Epsilon : tolerance;
 
     public static bool Gt(this int a, int b) => a > b;
     public static bool Ge(this int a, int b) => a >= b;
