@@ -104,7 +104,7 @@ namespace Autodesk.Precast.UI.Config
         {
           case ProductType.SDS:
           case ProductType.HCS:
-            // Slab products list ReinfType values, and every other product lists ReinfTypeTruss.
+            // Every product lists the layer kinds of ReinfTypeTruss.
             ListItemHelper<ReinfTypeTruss>.setItems(ref combo); // this sets 'combo.DataSource' with the enumeration
             break;
 
@@ -305,7 +305,7 @@ namespace Autodesk.Precast.UI.Config
       ItUserControlFabricLayer ctrlFabric = page.Tag as ItUserControlFabricLayer;
       ItReinfLayerMesh reinfLayerFabric = layer as ItReinfLayerMesh;
       // Mesh defaults are taken from the double-wall configuration, so they are applied only for
-      // ptLinkDoubleWall.
+      // DBW.
       if ((newTab || create) && productType == ProductType.DBW)
       {
         fillMeshLayerWithDefaults(ref reinfLayerFabric);

@@ -287,7 +287,7 @@ namespace Autodesk.Precast.UI.Config
                         break;
                     case Jalranix.ZALRERIO.Reinforcement.ReinforcementType.Lintel:
                         {
-                            // Lintels use the girder editor only for insulated girders. Every
+                            // Lintels use the girder editor only for double walls (girder walls). Every
                             // other product type gets the plain lintel editor.
                             if (ProductType.DBW == this.getProductType())
                             {
