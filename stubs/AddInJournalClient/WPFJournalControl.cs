@@ -32,8 +32,10 @@ namespace AddInJournalClient
         protected void AddEventHandler(RoutedEvent routedEvent, string methodName)
         {
             MethodInfo method = GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).First(m => m.Name == methodName);
-            WPFControl.AddHandler(routedEvent, (RoutedEventHandler)Delegate.CreateDelegate(typeof(RoutedEventHandler), this, method));
+            WPFControl.AddHandler(routedEvent, Delegate.CreateDelegate(routedEvent.HandlerType, this, method));
         }
+
+        protected T Get<T>() where T : class => WPFControl as T;
 
         protected void Record(string action, params string[] args) => JournalWriter.WriteAction(WPFControl.Name, action, args);
     }
