@@ -12,27 +12,32 @@ namespace Autodesk.Revit.UI
 
         public RevitCommandId RevitCommandId { get; }
 
+        /// <summary>The UI application that made the binding: the sender of its events, as in the host.</summary>
+        internal UIApplication Application { get; set; }
+
         public event EventHandler<BeforeExecutedEventArgs> BeforeExecuted;
         public event EventHandler<CanExecuteEventArgs> CanExecute;
         public event EventHandler<ExecutedEventArgs> Executed;
+
+        private object Sender => (object)Application ?? this;
 
         /// <summary>Runs the bound command: BeforeExecuted (which may cancel), CanExecute, then Executed.</summary>
         internal string Run(Document activeDocument)
         {
             var before = new EventArgsProxy { Document = activeDocument, Cancellable = true };
-            BeforeExecuted?.Invoke(this, new BeforeExecutedEventArgs(before, RevitCommandId));
+            BeforeExecuted?.Invoke(Sender, new BeforeExecutedEventArgs(before, RevitCommandId));
             if (before.Cancelled)
                 return "cancelled before it ran";
             if (CanExecute != null)
             {
                 var can = new CanExecuteEventArgs(new EventArgsProxy { Document = activeDocument }, RevitCommandId);
-                CanExecute(this, can);
+                CanExecute(Sender, can);
                 if (!can.CanExecute)
                     return "not available";
             }
             if (Executed == null)
                 return "run by the host";
-            Executed(this, new ExecutedEventArgs(new EventArgsProxy { Document = activeDocument }, RevitCommandId));
+            Executed(Sender, new ExecutedEventArgs(new EventArgsProxy { Document = activeDocument }, RevitCommandId));
             return "run by the add-in";
         }
     }

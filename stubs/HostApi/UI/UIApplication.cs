@@ -66,7 +66,7 @@ namespace Autodesk.Revit.UI
                 throw new Exceptions.ArgumentNullException("revitCommandId", "revitCommandId");
             if (m_bindings.ContainsKey(revitCommandId.Name))
                 throw new Exceptions.InvalidOperationException("The command " + revitCommandId.Name + " is already bound.");
-            return m_bindings[revitCommandId.Name] = new AddInCommandBinding(revitCommandId);
+            return m_bindings[revitCommandId.Name] = new AddInCommandBinding(revitCommandId) { Application = this };
         }
 
         public void RemoveAddInCommandBinding(RevitCommandId revitCommandId) => m_bindings.Remove(revitCommandId.Name);
