@@ -102,7 +102,11 @@ namespace Autodesk.Revit.UI
         internal void RaiseIdling()
         {
             ExternalEvent.RunPending(this);
-            Idling?.Invoke(this, new IdlingEventArgs(new IdlingEventArgsProxy { Document = m_active }));
+            var args = new IdlingEventArgs(new IdlingEventArgsProxy { Document = m_active });
+            // Each add-in's handler runs on its own: one that throws is journaled and the others still run.
+            foreach (EventHandler<IdlingEventArgs> handler in Idling?.GetInvocationList() ?? new Delegate[0])
+                try { handler(this, args); }
+                catch (Exception e) { Autodesk.Revit.HostStandIn.HostUser.WriteJournal("Idling handler " + handler.Method.DeclaringType + "." + handler.Method.Name + " failed: " + e.GetType().FullName + ": " + e.Message); }
         }
 
         /// <summary>Raises ApplicationClosing; false when a handler cancelled it.</summary>
