@@ -52,7 +52,10 @@ namespace DynamoPlayer
             m_process = null;
             if (process != null && !process.HasExited)
             {
-                process.Kill();
+                // The player ends by itself once its connection closes; one that does not is killed.
+                Server?.DropPlayer();
+                if (!process.WaitForExit(5000))
+                    process.Kill();
                 process.WaitForExit(5000);
                 Console.WriteLine("player process " + process.Id + " ended");
             }

@@ -17,6 +17,7 @@ namespace DynamoPlayer
 
         private TcpListener m_listener;
         private StreamWriter m_client;
+        private TcpClient m_connection;
         private int m_nextId;
         private readonly ManualResetEventSlim m_ready = new ManualResetEventSlim();
 
@@ -81,6 +82,16 @@ namespace DynamoPlayer
 
         internal void ResetPlayer() => m_ready.Reset();
 
+        /// <summary>Closes the connection to the player, which then ends after reading what was sent.</summary>
+        internal void DropPlayer()
+        {
+            lock (m_ready)
+            {
+                try { m_connection?.Client.Shutdown(SocketShutdown.Both); }
+                catch (SocketException) { }
+            }
+        }
+
         private void Serve(object state)
         {
             var listener = (TcpListener)state;
@@ -93,7 +104,10 @@ namespace DynamoPlayer
                 using (var reader = new StreamReader(client.GetStream()))
                 {
                     lock (m_ready)
+                    {
+                        m_connection = client;
                         m_client = new StreamWriter(client.GetStream()) { AutoFlush = true };
+                    }
                     try
                     {
                         string line;
@@ -102,7 +116,10 @@ namespace DynamoPlayer
                     }
                     catch (IOException) { }
                     lock (m_ready)
+                    {
                         m_client = null;
+                        m_connection = null;
+                    }
                 }
             }
         }

@@ -34,7 +34,8 @@ namespace Autodesk.Revit.ApplicationServices
         public string VersionName => "2024";
         public string VersionBuild => "24.3.5";
         public string SubVersionNumber => "2024.3";
-        public LanguageType Language => LanguageType.English_USA;
+        /// <summary>The host UI language; the host program (or a test) sets it.</summary>
+        public LanguageType Language { get; set; } = LanguageType.English_USA;
         public string Username => Environment.UserName;
         public bool IsValidObject => true;
         public Autodesk.Revit.Creation.Application Create { get; } = new Autodesk.Revit.Creation.Application();

@@ -1,0 +1,66 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.IO.Compression;
+using Xunit;
+
+namespace DynamoPlayerForRevit.Tests
+{
+    /// <summary>The player add-in as Host.exe starts it: the player command, idle, quit.</summary>
+    public class PlayerJobTests
+    {
+        private static string Folder => AppDomain.CurrentDomain.BaseDirectory;
+
+        /// <summary>The player program's stand-in is built into out/player (three folders above this one).</summary>
+        private static string PlayerFolder => Path.GetFullPath(Path.Combine(Folder, "..", "..", "..", "out", "player"));
+
+        private static string RunHost(string samples, string userData, params string[] lines)
+        {
+            string host = Path.Combine(Folder, "Host.exe");
+            bool mono = Type.GetType("Mono.Runtime") != null;
+            var info = new ProcessStartInfo(mono ? "mono" : host, mono ? "\"" + host + "\"" : "")
+            {
+                UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true, WorkingDirectory = Folder,
+            };
+            info.EnvironmentVariables["ProgramW6432"] = PlayerFolder;
+            info.EnvironmentVariables["VPHOST_SAMPLES_DIR"] = samples;
+            info.EnvironmentVariables["XDG_DATA_HOME"] = userData;
+            info.EnvironmentVariables["LOCALAPPDATA"] = userData;
+            using (Process process = Process.Start(info))
+            {
+                foreach (string line in lines)
+                    process.StandardInput.WriteLine(line);
+                process.StandardInput.Close();
+                string output = process.StandardOutput.ReadToEnd();
+                Assert.True(process.WaitForExit(60000), "The host did not end.");
+                return output;
+            }
+        }
+
+        [Fact]
+        public void PlayerCommandLaunchesThePlayerAndIdleRunsItsGraph()
+        {
+            string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            string samples = Path.Combine(root, "samples", @"Revit\DynamoPlayer-6");
+            Directory.CreateDirectory(samples);
+            using (ZipArchive zip = ZipFile.Open(Path.Combine(samples, "Samples.zip"), ZipArchiveMode.Create))
+            using (var writer = new StreamWriter(zip.CreateEntry("Count.dyn").Open()))
+                writer.WriteLine("6f1c2a8e-0000-4000-8000-000000000001\tDynamo.Graph.Nodes.NodeModel, DynamoCore\tWall count");
+
+            string output = RunHost(Path.Combine(root, "samples"), Path.Combine(root, "data"), "new", "post ID_PLAYLIST_DYNAMO", "idle", "idle", "idle", "quit");
+
+            Assert.Contains("started DynamoPlayerForRevit.DynamoPlayerApplication: Succeeded", output);
+            Assert.Matches(@"player server listening on 127\.0\.0\.1:(\d+)", output);
+            string port = System.Text.RegularExpressions.Regex.Match(output, @"127\.0\.0\.1:(\d+)").Groups[1].Value;
+            Assert.Contains("visual-programming model started without UI", output);
+            Assert.Contains("player started: --port=" + port + " | --title=Player | --docname=Unsaved | --lang=en-US | --samples=" + samples
+                + " | --appMode=DynamoPlayer | --versionNumber=2024 | --user-data-dir=" + Path.Combine(root, "data", "dynamoplayer-6", "2024", "User data", "dplayer"), output);
+            Assert.Contains("posted ID_PLAYLIST_DYNAMO: run by the add-in", output);
+            Assert.True(File.Exists(Path.Combine(samples, "Count.dyn")));
+            Assert.False(File.Exists(Path.Combine(samples, "Samples.zip")));
+            Assert.Contains("visual-programming model restarted without UI", output);
+            Assert.Contains("player got: done 1 workspace " + Path.Combine(samples, "Count.dyn"), output);
+            Assert.Matches("player process \\d+ ended", output);
+        }
+    }
+}
