@@ -1,15 +1,12 @@
 // Stand-in for the host UI framework's journal service: comments and ribbon events go to the host's
-// journal; a journal file plays back only when the host program says so.
+// journal; the stand-in host plays no journal files back.
 using Autodesk.Revit.HostStandIn;
 
 namespace UIFrameworkServices
 {
     public static class JournalService
     {
-        /// <summary>Set by the host program while it plays a journal file back.</summary>
-        public static bool IsPlaying { get; set; }
-
-        public static bool filePlaying() => IsPlaying;
+        public static bool filePlaying() => false;
 
         public static void outputComment(string comment) => HostJournal.Write(comment);
 
