@@ -56,7 +56,6 @@ namespace Host
         private void LoadAddIns(string folder)
         {
             string own = Path.GetFullPath(Assembly.GetExecutingAssembly().Location);
-            var addInAssemblies = new List<Assembly>();
             foreach (string path in Directory.GetFiles(folder, "*.dll").Concat(Directory.GetFiles(folder, "*.exe")).OrderBy(p => p))
             {
                 if (Path.GetFullPath(path) == own)
@@ -65,13 +64,8 @@ namespace Host
                 try { assembly = Assembly.LoadFrom(path); }
                 catch (BadImageFormatException) { continue; }
                 catch (Exception e) { Report("loading " + Path.GetFileName(path), e); continue; }
-                if (assembly.GetReferencedAssemblies().Any(n => n.Name == "RevitAPI"))
-                    addInAssemblies.Add(assembly);
-            }
-            // An add-in that other add-ins build on starts first (as the host's own add-ins start before theirs).
-            foreach (Assembly assembly in addInAssemblies.OrderByDescending(a => addInAssemblies.Count(o => o.GetReferencedAssemblies().Any(n => n.Name == a.GetName().Name))))
-            {
-                string path = assembly.Location;
+                if (!assembly.GetReferencedAssemblies().Any(n => n.Name == "RevitAPI"))
+                    continue;
                 Type[] types;
                 try { types = assembly.GetTypes(); }
                 catch (ReflectionTypeLoadException e)
