@@ -1,7 +1,7 @@
 // Stand-in for the player program the player add-in launches: it reads its launch arguments, makes its
-// profile folder, connects to the host's player server on 127.0.0.1 at --port, asks the host to run
-// every graph (*.dyn) in the --samples folder, says "ready", and prints what the host answers until
-// the host closes the connection.
+// profile folder, connects to the host's player server on 127.0.0.1 at --port, asks the host to fill
+// the input nodes of every graph (*.dyn) in the --samples folder and run it, says "ready", and prints
+// what the host answers until the host closes the connection.
 using System;
 using System.IO;
 using System.Linq;
@@ -29,7 +29,12 @@ namespace PlayerClient
             {
                 if (Directory.Exists(samples))
                     foreach (string graph in Directory.GetFiles(samples, "*.dyn").OrderBy(f => f, StringComparer.Ordinal))
+                    {
+                        // The graph's input nodes are filled first (a node a line: id, class, name, "input").
+                        foreach (string[] node in File.ReadAllLines(graph).Select(l => l.Split('\t')).Where(f => f.Length > 3 && f[3] == "input"))
+                            writer.WriteLine("select " + node[0] + " " + graph);
                         writer.WriteLine("workspace " + graph);
+                    }
                 writer.WriteLine("ready");
                 string line;
                 while ((line = reader.ReadLine()) != null)

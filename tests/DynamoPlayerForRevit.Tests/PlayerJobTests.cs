@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.IO.Compression;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace DynamoPlayerForRevit.Tests
@@ -38,28 +39,38 @@ namespace DynamoPlayerForRevit.Tests
         }
 
         [Fact]
-        public void PlayerCommandLaunchesThePlayerAndIdleRunsItsGraph()
+        public void PlayerCommandLaunchesThePlayerAndIdleRunsItsRequests()
         {
             string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             string samples = Path.Combine(root, "samples", @"Revit\DynamoPlayer-6");
+            string graph = Path.Combine(samples, "Walls.dyn");
             Directory.CreateDirectory(samples);
             using (ZipArchive zip = ZipFile.Open(Path.Combine(samples, "Samples.zip"), ZipArchiveMode.Create))
-            using (var writer = new StreamWriter(zip.CreateEntry("Count.dyn").Open()))
-                writer.WriteLine("6f1c2a8e-0000-4000-8000-000000000001\tDynamo.Graph.Nodes.NodeModel, DynamoCore\tWall count");
+            using (var writer = new StreamWriter(zip.CreateEntry("Walls.dyn").Open()))
+            {
+                writer.WriteLine("6f1c2a8e-0000-4000-8000-000000000001\tDynamo.Nodes.ElementSelection`1[[Autodesk.Revit.DB.Element, RevitAPI]], DynamoApplications\tWalls\tinput");
+                writer.WriteLine("6f1c2a8e-0000-4000-8000-000000000002\tDynamo.Graph.Nodes.NodeModel, DynamoCore\tWall count");
+            }
+            string saved = Path.Combine(root, "saved.txt");
 
-            string output = RunHost(Path.Combine(root, "samples"), Path.Combine(root, "data"), "new", "post ID_PLAYLIST_DYNAMO", "idle", "idle", "idle", "quit");
+            string output = RunHost(Path.Combine(root, "samples"), Path.Combine(root, "data"),
+                "open model.txt", "post ID_PLAYLIST_DYNAMO", "idle", "idle", "4,5", "idle", "save " + saved, "quit");
 
             Assert.Contains("started DynamoPlayerForRevit.DynamoPlayerApplication: Succeeded", output);
-            Assert.Matches(@"player server listening on 127\.0\.0\.1:(\d+)", output);
-            string port = System.Text.RegularExpressions.Regex.Match(output, @"127\.0\.0\.1:(\d+)").Groups[1].Value;
+            string port = Regex.Match(output, @"player server listening on 127\.0\.0\.1:(\d+)").Groups[1].Value;
+            Assert.NotEqual("", port);
             Assert.Contains("visual-programming model started without UI", output);
-            Assert.Contains("player started: --port=" + port + " | --title=Player | --docname=Unsaved | --lang=en-US | --samples=" + samples
+            Assert.Contains("player started: --port=" + port + " | --title=Player | --docname=model.txt | --lang=en-US | --samples=" + samples
                 + " | --appMode=DynamoPlayer | --versionNumber=2024 | --user-data-dir=" + Path.Combine(root, "data", "dynamoplayer-6", "2024", "User data", "dplayer"), output);
             Assert.Contains("posted ID_PLAYLIST_DYNAMO: run by the add-in", output);
-            Assert.True(File.Exists(Path.Combine(samples, "Count.dyn")));
+            Assert.True(File.Exists(graph));
             Assert.False(File.Exists(Path.Combine(samples, "Samples.zip")));
+            // Idle: the model restarts in the document's context, the input node asks for a pick, then the graph runs.
             Assert.Contains("visual-programming model restarted without UI", output);
-            Assert.Contains("player got: done 1 workspace " + Path.Combine(samples, "Count.dyn"), output);
+            Assert.Contains("? PickObjects: Select Walls", output);
+            Assert.Contains("player got: done 1 select " + graph, output);
+            Assert.Contains("player got: done 2 workspace " + graph, output);
+            Assert.Contains("player got: docname saved.txt", output);
             Assert.Matches("player process \\d+ ended", output);
         }
     }

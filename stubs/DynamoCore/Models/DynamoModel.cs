@@ -1,5 +1,6 @@
 // Stand-in for the visual-programming host's model (DynamoModel): its state (not started, started
 // without UI, started with UI), its paths, the graph it has open, and its shut-down.
+using System.IO;
 using Dynamo.Core;
 using Dynamo.Graph.Workspaces;
 
@@ -21,8 +22,12 @@ namespace Dynamo.Models
 
         public HomeWorkspaceModel CurrentWorkspace { get; private set; }
 
-        /// <summary>Opens a graph file as the current workspace.</summary>
-        public void OpenFileFromPath(string path) => CurrentWorkspace = HomeWorkspaceModel.Open(path);
+        /// <summary>Opens a graph file as the current workspace; the graph already open stays as it is.</summary>
+        public void OpenFileFromPath(string path)
+        {
+            if (CurrentWorkspace == null || CurrentWorkspace.FileName != Path.GetFullPath(path))
+                CurrentWorkspace = HomeWorkspaceModel.Open(path);
+        }
 
         public void ShutDown()
         {
