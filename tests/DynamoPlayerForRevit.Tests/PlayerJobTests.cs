@@ -15,7 +15,7 @@ namespace DynamoPlayerForRevit.Tests
         /// <summary>The player program's stand-in is built into out/player (three folders above this one).</summary>
         private static string PlayerFolder => Path.GetFullPath(Path.Combine(Folder, "..", "..", "..", "out", "player"));
 
-        private static string RunHost(string samples, string userData, params string[] lines)
+        private static string RunHost(string samples, string userData, string ini, params string[] lines)
         {
             string host = Path.Combine(Folder, "Host.exe");
             bool mono = Type.GetType("Mono.Runtime") != null;
@@ -27,6 +27,7 @@ namespace DynamoPlayerForRevit.Tests
             info.EnvironmentVariables["VPHOST_SAMPLES_DIR"] = samples;
             info.EnvironmentVariables["XDG_DATA_HOME"] = userData;
             info.EnvironmentVariables["LOCALAPPDATA"] = userData;
+            info.EnvironmentVariables["HOST_INI"] = ini;
             using (Process process = Process.Start(info))
             {
                 foreach (string line in lines)
@@ -53,8 +54,8 @@ namespace DynamoPlayerForRevit.Tests
             }
             string saved = Path.Combine(root, "saved.txt");
 
-            string output = RunHost(Path.Combine(root, "samples"), Path.Combine(root, "data"),
-                "open model.txt", "post ID_PLAYLIST_DYNAMO", "idle", "idle", "4,5", "idle", "save " + saved, "quit");
+            string output = RunHost(Path.Combine(root, "samples"), Path.Combine(root, "data"), Path.Combine(root, "none.ini"),
+                "open model.txt", "post ID_PLAYLIST_DYNAMO", "idle", "idle", "4,5", "idle", "post ID_PLAYLIST_DYNAMO", "save " + saved, "quit");
 
             Assert.Contains("started DynamoPlayerForRevit.DynamoPlayerApplication: Succeeded", output);
             string port = Regex.Match(output, @"player server listening on 127\.0\.0\.1:(\d+)").Groups[1].Value;
@@ -70,8 +71,25 @@ namespace DynamoPlayerForRevit.Tests
             Assert.Contains("? PickObjects: Select Walls", output);
             Assert.Contains("player got: done 1 select " + graph, output);
             Assert.Contains("player got: done 2 workspace " + graph, output);
+            // While the player runs with nothing waiting, the command is not available.
+            Assert.Contains("posted ID_PLAYLIST_DYNAMO: not available", output);
             Assert.Contains("player got: docname saved.txt", output);
             Assert.Matches("player process \\d+ ended", output);
+        }
+    
+        [Fact]
+        public void HostIniNamesThePlayersSamplesFolder()
+        {
+            string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            string samples = Path.Combine(root, "own samples");
+            Directory.CreateDirectory(samples);
+            string ini = Path.Combine(root, "host.ini");
+            File.WriteAllLines(ini, new[] { "[DynamoPlayer]", "DefaultSamplesPath=" + samples });
+
+            string output = RunHost(Path.Combine(root, "samples"), Path.Combine(root, "data"), ini, "new", "post ID_PLAYLIST_DYNAMO", "quit");
+
+            Assert.Contains(" | --samples=" + samples + " | ", output);
+            Assert.DoesNotContain("Invalid ini samples path", output);
         }
     }
 }
