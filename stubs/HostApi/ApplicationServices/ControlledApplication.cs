@@ -25,13 +25,19 @@ namespace Autodesk.Revit.ApplicationServices
 
         public event EventHandler<ProjectBrowserDataChangedEventArgs> ProjectBrowserDataChanged { add => m_app.ProjectBrowserDataChanged += value; remove => m_app.ProjectBrowserDataChanged -= value; }
 
-        public AddInId ActiveAddInId { get; internal set; }
+
+        public event EventHandler<DocumentSynchronizedWithCentralEventArgs> DocumentSynchronizedWithCentral { add => m_app.DocumentSynchronizedWithCentral += value; remove => m_app.DocumentSynchronizedWithCentral -= value; }
+
+        public ProductType Product => m_app.Product;        public AddInId ActiveAddInId { get; internal set; }
 
         public string VersionNumber => m_app.VersionNumber;
         public string VersionName => m_app.VersionName;
         public string VersionBuild => m_app.VersionBuild;
         public string SubVersionNumber => m_app.SubVersionNumber;
         public LanguageType Language => m_app.Language;
+
+        /// <summary>Usage data for the host's analytics: the stand-in has no analytics service, so it goes to the journal only.</summary>
+        public void SendAdpData(AddInId addInId, object data) => m_app.WriteJournalComment("Usage data of add-in " + addInId?.GUID + ": " + data, false);
 
         public void WriteJournalComment(string comment, bool timeStamp) => m_app.WriteJournalComment(comment, timeStamp);
     }

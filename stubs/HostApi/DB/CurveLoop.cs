@@ -19,7 +19,6 @@ namespace Autodesk.Revit.DB
         }
 
         public static CurveLoop CreateViaCopy(CurveLoop original) => Create(original.m_curves.ToList());
-
         public void Append(Curve curve)
         {
             if (m_curves.Count > 0 && !m_curves[m_curves.Count - 1].GetEndPoint(1).IsAlmostEqualTo(curve.GetEndPoint(0), 1e-6))
@@ -36,7 +35,6 @@ namespace Autodesk.Revit.DB
             for (int i = 0; i < m_curves.Count; i++) m_curves[i] = m_curves[i].CreateTransformed(transform);
         }
 
-        public CurveLoopIterator GetCurveLoopIterator() => new CurveLoopIterator(m_curves);
         public IEnumerator<Curve> GetEnumerator() => m_curves.GetEnumerator();
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
         public void Dispose() { }

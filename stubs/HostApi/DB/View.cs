@@ -12,6 +12,15 @@ namespace Autodesk.Revit.DB
         }
 
         public bool IsTemplate => false;
+        public bool CanBePrinted => ViewType != ViewType.ProjectBrowser && ViewType != ViewType.Undefined;
+
+        public ViewDetailLevel DetailLevel { get; set; } = ViewDetailLevel.Medium;
+
+        public int Scale
+        {
+            get => LookupParameter("Scale")?.AsInteger() ?? 100;
+            set => AddParameter("Scale", StorageType.Integer).Set(value);
+        }
 
         internal static View New(string name, ViewType viewType)
         {
