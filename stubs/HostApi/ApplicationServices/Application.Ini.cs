@@ -1,6 +1,6 @@
-// Stand-in for the host's ini settings and release kind: the ini file is the setting HOST_INI (an
-// environment variable), by default host.ini beside the host-API assembly; "[Section]" lines start a
-// section, "key=value" lines set a value. The stand-in is a released build, no preview.
+// Stand-in for the host's ini settings: the ini file is the setting HOST_INI (an environment variable),
+// by default host.ini beside the host-API assembly; "[Section]" lines start a section, "key=value"
+// lines set a value.
 using System;
 using System.IO;
 
@@ -29,7 +29,5 @@ namespace Autodesk.Revit.ApplicationServices
             }
             return "";
         }
-
-        public static bool IsPreviewRelease() => false;
     }
 }

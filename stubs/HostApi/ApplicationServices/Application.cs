@@ -55,7 +55,7 @@ namespace Autodesk.Revit.ApplicationServices
 
         /// <summary>The stand-in host has no subscription: not on subscription, and not a preview release.</summary>
         public static bool IsOnSubscription() => false;
-        public bool IsPreviewRelease => false;
+        public static bool IsPreviewRelease() => false;
 
         public static void SetDebugMode(string name, bool on) { if (on) s_debugModes.Add(name); else s_debugModes.Remove(name); }
 
