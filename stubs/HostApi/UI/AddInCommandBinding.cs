@@ -12,32 +12,30 @@ namespace Autodesk.Revit.UI
 
         public RevitCommandId RevitCommandId { get; }
 
-        /// <summary>The UI application that made the binding: the sender of its events, as in the host.</summary>
-        internal UIApplication Application { get; set; }
-
         public event EventHandler<BeforeExecutedEventArgs> BeforeExecuted;
         public event EventHandler<CanExecuteEventArgs> CanExecute;
         public event EventHandler<ExecutedEventArgs> Executed;
 
-        private object Sender => (object)Application ?? this;
-
-        /// <summary>Runs the bound command: BeforeExecuted (which may cancel), CanExecute, then Executed.</summary>
-        internal string Run(Document activeDocument)
+        /// <summary>
+        /// Runs the bound command: BeforeExecuted (which may cancel), CanExecute (available unless a
+        /// handler says otherwise), then Executed; the UI application is the sender of each.
+        /// </summary>
+        internal string Run(UIApplication application, Document activeDocument)
         {
             var before = new EventArgsProxy { Document = activeDocument, Cancellable = true };
-            BeforeExecuted?.Invoke(Sender, new BeforeExecutedEventArgs(before, RevitCommandId));
+            BeforeExecuted?.Invoke(application, new BeforeExecutedEventArgs(before, RevitCommandId));
             if (before.Cancelled)
                 return "cancelled before it ran";
             if (CanExecute != null)
             {
-                var can = new CanExecuteEventArgs(new EventArgsProxy { Document = activeDocument }, RevitCommandId);
-                CanExecute(Sender, can);
+                var can = new CanExecuteEventArgs(new EventArgsProxy { Document = activeDocument }, RevitCommandId) { CanExecute = true };
+                CanExecute(application, can);
                 if (!can.CanExecute)
                     return "not available";
             }
             if (Executed == null)
                 return "run by the host";
-            Executed(Sender, new ExecutedEventArgs(new EventArgsProxy { Document = activeDocument }, RevitCommandId));
+            Executed(application, new ExecutedEventArgs(new EventArgsProxy { Document = activeDocument }, RevitCommandId));
             return "run by the add-in";
         }
     }

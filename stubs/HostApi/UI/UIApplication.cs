@@ -70,7 +70,7 @@ namespace Autodesk.Revit.UI
                 throw new Exceptions.ArgumentNullException("revitCommandId", "revitCommandId");
             if (m_bindings.ContainsKey(revitCommandId.Name))
                 throw new Exceptions.InvalidOperationException("The command " + revitCommandId.Name + " is already bound.");
-            return m_bindings[revitCommandId.Name] = new AddInCommandBinding(revitCommandId) { Application = this };
+            return m_bindings[revitCommandId.Name] = new AddInCommandBinding(revitCommandId);
         }
 
         public void RemoveAddInCommandBinding(RevitCommandId revitCommandId) => m_bindings.Remove(revitCommandId.Name);
@@ -98,7 +98,7 @@ namespace Autodesk.Revit.UI
                     done.Add(id.Name + ": run by the host");
                     continue;
                 }
-                done.Add(id.Name + ": " + binding.Run(m_active));
+                done.Add(id.Name + ": " + binding.Run(this, m_active));
             }
             return done;
         }
