@@ -18,7 +18,7 @@ namespace Autodesk.Revit.HostStandIn
         internal static string Ask(HostQuestionKind kind, string text, IList<string> options) =>
             Answer?.Invoke(new HostQuestion(kind, text, options ?? new string[0]));
 
-        internal static void WriteJournal(string comment)
+        public static void WriteJournal(string comment)
         {
             Journal.Add(comment);
             JournalWritten?.Invoke(comment);
