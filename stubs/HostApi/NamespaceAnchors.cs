@@ -3,3 +3,5 @@
 namespace Autodesk.Revit.DB.Parameters { internal static class NamespaceAnchor { } }
 namespace Autodesk.Revit.DB.Structure.StructuralSections { internal static class NamespaceAnchor { } }
 namespace Autodesk.Revit.DB.Structure { internal static class NamespaceAnchor { } }
+namespace Autodesk.Revit.DB.Analysis { internal static class NamespaceAnchor { } }
+namespace Autodesk.Revit.DB.Architecture { internal static class NamespaceAnchor { } }

@@ -49,6 +49,12 @@ namespace Autodesk.DesignScript.Geometry
             return Math.Acos(Math.Max(-1, Math.Min(1, c))) * 180.0 / Math.PI;
         }
 
+        /// <summary>Rotated about an axis through the origin by degrees.</summary>
+        public Vector Rotate(Vector axis, double degrees) => Affine.Rotation(new Point(0, 0, 0), axis, degrees).ApplyVector(this);
+
+        /// <summary>Pointing the same or the opposite way.</summary>
+        public bool IsParallel(Vector other) => Cross(other).Length <= Tolerance * Length * other.Length;
+
         public bool IsAlmostEqualTo(Vector other) =>
             Math.Abs(X - other.X) <= Tolerance && Math.Abs(Y - other.Y) <= Tolerance && Math.Abs(Z - other.Z) <= Tolerance;
 

@@ -14,7 +14,7 @@ using RevitServices.Transactions;
 using Element = Revit.Elements.Element;
 using DynamoDB = Autodesk.DesignScript.Geometry;
 using DynamoSurface = AnalyticalAutomation.Geometry.Surface;
-using SuppsDynCore = DynamoCoreExtensionsTeltaLia.SuppsDynCore;
+using SuppsDynCore = DynamoCoreExtensionsTeltaLia.GallarioDynCore;
 
 namespace AnalyticalAutomation.AnalyticalElements
 {
@@ -160,8 +160,8 @@ namespace AnalyticalAutomation.AnalyticalElements
 
             // The input may contain several faces. It is merged into one before its loops are
             // read.
-            surface = surface.SuppsDynCore().GetSingleSurface();
-            var surfaceSuppsDynCore = new SuppsDynCore.Geometry.SurfaceSuppsDynCore<DynamoDB.Surface>(surface);
+            surface = surface.GallarioDynCore().GetSingleSurface();
+            var surfaceSuppsDynCore = new SuppsDynCore.Geometry.SurfaceGallarioDynCore<DynamoDB.Surface>(surface);
             DynamoDB.Surface hostSurface = DynamoDB.Surface.ByPatch(surfaceSuppsDynCore.OuterPerimeterCurves[0]);
             List<DynamoDB.Surface> newOpeningsSurfaces = surfaceSuppsDynCore.InnerPerimeterCurves[0].Select(x => DynamoDB.Surface.ByPatch(x)).ToList();
             var newAnalyticalPanel = new AnalyticalPanel(hostSurface.SuppsDynRvt().GetCurveLoop());
@@ -216,7 +216,7 @@ namespace AnalyticalAutomation.AnalyticalElements
                     if (newAnalyticalPanelSurface == null) return null;
 
                     //Check if current living AP has same surface as new AP
-                    bool hasSameSurface = newAnalyticalPanelSurface.SuppsDynCore().IsAlmostEqualTo(tracedAnalyticalPanel.GetOuterContour().SuppsDynRvt().GetSurface());
+                    bool hasSameSurface = newAnalyticalPanelSurface.GallarioDynCore().IsAlmostEqualTo(tracedAnalyticalPanel.GetOuterContour().SuppsDynRvt().GetSurface());
 
                     //Update AP
                     newAnalyticalPanel = hasSameSurface ?
@@ -256,7 +256,7 @@ namespace AnalyticalAutomation.AnalyticalElements
             // The first item is then the largest face, for example the side face of a wall rather
             // than its thin edge faces.
             locationSurfaces.Sort((s1, s2) => { return s2.Area.CompareTo(s1.Area); });
-            var analyticalPanelSurfaceSuppsDynCore = new SuppsDynCore.Geometry.SurfaceSuppsDynCore<DynamoDB.Surface>(locationSurfaces.FirstOrDefault());
+            var analyticalPanelSurfaceSuppsDynCore = new SuppsDynCore.Geometry.SurfaceGallarioDynCore<DynamoDB.Surface>(locationSurfaces.FirstOrDefault());
             // Only the first outer loop and the first set of inner loops are read. The face found
             // above is a single surface, so one loop pair is expected.
             DynamoDB.Surface newAnalyticalPanelSurface = DynamoDB.Surface.ByPatch(analyticalPanelSurfaceSuppsDynCore.OuterPerimeterCurves[0]);
@@ -275,7 +275,7 @@ namespace AnalyticalAutomation.AnalyticalElements
                     // Openings are matched by near-equal geometry, not by id. An opening that did
                     // not move is therefore kept, and its element id and any parameters on it
                     // survive.
-                    if (!newOpeningsSurfaces.Any(x => x.SuppsDynCore().IsAlmostEqualTo(existingAnalyticalOpening.Surface)))
+                    if (!newOpeningsSurfaces.Any(x => x.GallarioDynCore().IsAlmostEqualTo(existingAnalyticalOpening.Surface)))
                         analyticalPanel.RemoveOpening(existingAnalyticalOpening);
                 }
 
@@ -285,7 +285,7 @@ namespace AnalyticalAutomation.AnalyticalElements
                     // Openings is re-read on each pass, so an opening added in an earlier pass
                     // counts as existing. Duplicate input surfaces therefore create only one
                     // opening.
-                    if (!analyticalPanel.Openings.Any(x => x.Surface.SuppsDynCore().IsAlmostEqualTo(newOpeningsSurface)))
+                    if (!analyticalPanel.Openings.Any(x => x.Surface.GallarioDynCore().IsAlmostEqualTo(newOpeningsSurface)))
                         analyticalPanel.AddOpeningBySurface(newOpeningsSurface);
                 }
             }
@@ -389,7 +389,7 @@ namespace AnalyticalAutomation.AnalyticalElements
             if (!DynamoSurface.IsValidForAnalyticalOpeningWithStatus(surface, this, out DynamoSurface.SurfaceValidForAnalyticalOpeningStatus surfaceStatus))
                 throw new Exception(string.Format(Properties.Resources.R116, surfaceStatus.Message, nameof(surface)));
 
-            surface = surface.SuppsDynCore().GetSingleSurface();
+            surface = surface.GallarioDynCore().GetSingleSurface();
             // Revit validates the loop against this panel's id, so the opening must lie inside the
             // panel's current contour.
             if (!Autodesk.Revit.DB.Structure.AnalyticalOpening.IsCurveLoopValidForAnalyticalOpening(surface.SuppsDynRvt().GetCurveLoop(), RevitShared.Document, InternalElementId))

@@ -184,7 +184,7 @@ namespace AnalyticalAutomation.Geometry
         /// </returns>
         public static IReadOnlyList<PolyCurve> OuterPerimeterCurves(this Autodesk.DesignScript.Geometry.Surface surface)
         {
-            return surface.SuppsDynCore().OuterPerimeterCurves;
+            return surface.GallarioDynCore().OuterPerimeterCurves;
         }
 
        /// <summary>
@@ -197,7 +197,7 @@ namespace AnalyticalAutomation.Geometry
         /// <returns> Returns lists of polycurves. A list index represents an opening number. If the list count is greater than 1, it means that the surface has more openings, separated in more areas, which cannot be connected into one opening.</returns>
         public static IReadOnlyList<List<PolyCurve>> InnerPerimeterCurves(this Autodesk.DesignScript.Geometry.Surface surface)
         {
-            return surface.SuppsDynCore().InnerPerimeterCurves;
+            return surface.GallarioDynCore().InnerPerimeterCurves;
         }
 
         /// <summary>
@@ -252,7 +252,7 @@ namespace AnalyticalAutomation.Geometry
                 // Only the first outer perimeter is used to rebuild a plain patch; further outer
                 // loops are not checked here. An open loop makes ByPatch throw, which is reported
                 // as NotValidForRevit.
-                surfaceFromFirstOuterCurve = Autodesk.DesignScript.Geometry.Surface.ByPatch(surface.SuppsDynCore().OuterPerimeterCurves.FirstOrDefault());
+                surfaceFromFirstOuterCurve = Autodesk.DesignScript.Geometry.Surface.ByPatch(surface.GallarioDynCore().OuterPerimeterCurves.FirstOrDefault());
                 if (!AnalyticalSurfaceBase.IsCurveLoopValid(surfaceFromFirstOuterCurve.SuppsDynRvt().GetCurveLoop()))
                 {
                     status = new SurfaceValidForAnalyticalPanelStatus(SurfaceValidForAnalyticalPanelStatusEnum.NotValidForRevit);
@@ -268,12 +268,12 @@ namespace AnalyticalAutomation.Geometry
 
             // Openings are checked only when asked and when the surface has any; otherwise the
             // outer loop alone decides.
-            if (checkOpeningsValidity && surface.SuppsDynCore().HasOpenings)
+            if (checkOpeningsValidity && surface.GallarioDynCore().HasOpenings)
             {
 
                 // Only the first group of inner loops is turned into patches, so openings in later
                 // groups are not checked.
-                var innerSrfs = surface.SuppsDynCore().InnerPerimeterCurves.FirstOrDefault().Select(Autodesk.DesignScript.Geometry.Surface.ByPatch).ToList();
+                var innerSrfs = surface.GallarioDynCore().InnerPerimeterCurves.FirstOrDefault().Select(Autodesk.DesignScript.Geometry.Surface.ByPatch).ToList();
                 
                     foreach (var innerCrv in innerSrfs)
                     {

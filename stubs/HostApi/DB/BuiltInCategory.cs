@@ -9,5 +9,9 @@ namespace Autodesk.Revit.DB
         OST_Levels = -2000003,
         OST_Views = -2000004,
         OST_GenericModel = -2000005,
+        OST_Floors = -2000032,
+        OST_StructuralColumns = -2001330,
+        OST_StructuralFraming = -2001320,
+        OST_BeamSystem = -2001310,
     }
 }

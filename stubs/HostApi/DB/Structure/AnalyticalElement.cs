@@ -1,0 +1,35 @@
+// Stand-in for the host's AnalyticalElement: the base of analytical members and surfaces, with the
+// levels they span kept in their level parameters.
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Autodesk.Revit.DB.Structure
+{
+    public abstract class AnalyticalElement : Element
+    {
+        private AnalyticalStructuralRole m_role;
+
+        protected AnalyticalElement() { }
+
+        public AnalyticalStructuralRole StructuralRole
+        {
+            get => m_role;
+            set { Document?.CheckModifiable(); m_role = value; Document?.MarkModified(Id); }
+        }
+
+        public ElementId MaterialId { get; set; } = ElementId.InvalidElementId;
+
+        /// <summary>Sets the reference level and the lowest and highest associated levels from the points' heights.</summary>
+        internal void AssociateLevels(IEnumerable<XYZ> points)
+        {
+            List<double> zs = points.Select(p => p.Z).ToList();
+            Level lowest = Level.AtOrBelow(Document, zs.Min()), highest = Level.Nearest(Document, zs.Max());
+            LevelId = lowest?.Id ?? ElementId.InvalidElementId;
+            SetLevel(BuiltInParameter.STRUCTURAL_ANALYTICAL_LOWEST_ASSOCIATED_LEVEL_ID, LevelId);
+            SetLevel(BuiltInParameter.STRUCTURAL_ANALYTICAL_HIGHEST_ASSOCIATED_LEVEL_ID, highest?.Id ?? ElementId.InvalidElementId);
+        }
+
+        internal void SetLevel(BuiltInParameter parameter, ElementId levelId) =>
+            (get_Parameter(parameter) ?? AddParameter(parameter, StorageType.ElementId)).Load(levelId);
+    }
+}

@@ -1,0 +1,108 @@
+// Stand-in for the host's Wall: a wall along a location line between its base and top, or drawn by
+// a profile in its centre plane, with its type's width; its side faces lie half the width either side.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Autodesk.Revit.DB
+{
+    public class Wall : HostObject
+    {
+        private List<Curve> m_profile;
+        private WallCrossSection m_crossSection = WallCrossSection.Vertical;
+        internal readonly bool[] m_joinAllowed = { true, true };
+
+        private Wall() { }
+
+        public static Wall Create(Document document, Curve curve, ElementId levelId, bool structural)
+        {
+            var wall = NewWall(document, new LocationCurve(curve), levelId);
+            wall.get_Parameter(BuiltInParameter.WALL_USER_HEIGHT_PARAM).Load(10.0);
+            return wall;
+        }
+
+        /// <summary>The wall drawn by a closed profile in a vertical plane; its location runs along the profile's foot.</summary>
+        public static Wall Create(Document document, IList<Curve> profile, bool structural)
+        {
+            List<XYZ> ps = profile.Select(c => c.GetEndPoint(0)).ToList();
+            XYZ normal = CurveLoop.Create(profile).AreaNormal();
+            XYZ along = XYZ.BasisZ.CrossProduct(normal).Normalize();
+            if (along.IsZeroLength()) throw new Exceptions.ArgumentException("The profile must stand in a vertical plane.", "profile");
+            double minZ = ps.Min(p => p.Z), maxZ = ps.Max(p => p.Z);
+            XYZ first = ps.OrderBy(p => p.DotProduct(along)).First(), last = ps.OrderBy(p => p.DotProduct(along)).Last();
+            Line foot = Line.CreateBound(new XYZ(first.X, first.Y, minZ), new XYZ(last.X, last.Y, minZ));
+            Level level = Level.AtOrBelow(document, minZ);
+            Wall wall = NewWall(document, new LocationCurve(foot), level?.Id ?? ElementId.InvalidElementId);
+            wall.m_profile = profile.ToList();
+            wall.get_Parameter(BuiltInParameter.WALL_BASE_OFFSET).Load(minZ - (level?.Elevation ?? 0));
+            wall.get_Parameter(BuiltInParameter.WALL_USER_HEIGHT_PARAM).Load(maxZ - minZ);
+            return wall;
+        }
+
+        private static Wall NewWall(Document document, Location location, ElementId levelId)
+        {
+            WallType type = new FilteredElementCollector(document).OfClass(typeof(WallType)).FirstElement() as WallType
+                ?? throw new Exceptions.InvalidOperationException("The document has no wall type.");
+            var wall = new Wall { Location = location };
+            wall.ChangeTypeId(type.Id);
+            wall.AddParameter(BuiltInParameter.WALL_BASE_CONSTRAINT, StorageType.ElementId).Load(levelId);
+            wall.AddParameter(BuiltInParameter.WALL_HEIGHT_TYPE, StorageType.ElementId).Load(ElementId.InvalidElementId);
+            foreach (BuiltInParameter p in new[] { BuiltInParameter.WALL_BASE_OFFSET, BuiltInParameter.WALL_TOP_OFFSET, BuiltInParameter.WALL_USER_HEIGHT_PARAM,
+                BuiltInParameter.WALL_SINGLE_SLANT_ANGLE_FROM_VERTICAL, BuiltInParameter.WALL_TAPERED_EXTERIOR_INWARD_ANGLE, BuiltInParameter.WALL_TAPERED_INTERIOR_INWARD_ANGLE })
+                wall.AddParameter(p, StorageType.Double).Load(0.0);
+            return document.AddElement(wall, Category.For(BuiltInCategory.OST_Walls));
+        }
+
+        public WallType WallType
+        {
+            get => Document.GetElement(GetTypeId()) as WallType;
+            set => ChangeTypeId(value.Id);
+        }
+
+        public double Width => WallType?.Width ?? 0;
+
+        public WallCrossSection CrossSection
+        {
+            get => m_crossSection;
+            set { Document?.CheckModifiable(); m_crossSection = value; Document?.MarkModified(Id); }
+        }
+
+        /// <summary>The exterior side: right of the location line, tilted by the slant angle.</summary>
+        public XYZ Orientation
+        {
+            get
+            {
+                XYZ d = (((LocationCurve)Location).Curve as Line).Direction;
+                XYZ o = new XYZ(d.Y, -d.X, 0).Normalize();
+                double slant = m_crossSection == WallCrossSection.SingleSlanted ? get_Parameter(BuiltInParameter.WALL_SINGLE_SLANT_ANGLE_FROM_VERTICAL).AsDouble() : 0;
+                return o * Math.Cos(slant) + XYZ.BasisZ * Math.Sin(slant);
+            }
+        }
+
+        /// <summary>The profile, or the rectangle over the location line between base and top.</summary>
+        private List<Curve> CentreLoop()
+        {
+            if (m_profile != null) return m_profile;
+            Curve line = ((LocationCurve)Location).Curve;
+            var baseLevel = Document.GetElement(get_Parameter(BuiltInParameter.WALL_BASE_CONSTRAINT).AsElementId()) as Level;
+            var topLevel = Document.GetElement(get_Parameter(BuiltInParameter.WALL_HEIGHT_TYPE).AsElementId()) as Level;
+            double bottom = (baseLevel?.Elevation ?? line.GetEndPoint(0).Z) + get_Parameter(BuiltInParameter.WALL_BASE_OFFSET).AsDouble();
+            double top = topLevel != null ? topLevel.Elevation + get_Parameter(BuiltInParameter.WALL_TOP_OFFSET).AsDouble()
+                : bottom + get_Parameter(BuiltInParameter.WALL_USER_HEIGHT_PARAM).AsDouble();
+            XYZ a = line.GetEndPoint(0), b = line.GetEndPoint(1);
+            XYZ a0 = new XYZ(a.X, a.Y, bottom), b0 = new XYZ(b.X, b.Y, bottom), b1 = new XYZ(b.X, b.Y, top), a1 = new XYZ(a.X, a.Y, top);
+            return new List<Curve> { Line.CreateBound(a0, b0), Line.CreateBound(b0, b1), Line.CreateBound(b1, a1), Line.CreateBound(a1, a0) };
+        }
+
+        internal override IEnumerable<(ShellLayerType? side, bool top, Face face)> Faces()
+        {
+            XYZ offset = new XYZ(Orientation.X, Orientation.Y, 0).Normalize() * (Width / 2);
+            Func<XYZ, Face> shifted = v => new PlanarFace(new[] { CurveLoop.Create(CentreLoop().Select(c => c.CreateTransformed(Transform.CreateTranslation(v))).ToList()) });
+            yield return (ShellLayerType.Exterior, false, shifted(offset));
+            yield return (ShellLayerType.Interior, false, shifted(-offset));
+        }
+
+        /// <summary>Whether the wall was drawn by a profile.</summary>
+        internal bool HasProfile => m_profile != null;
+    }
+}
