@@ -16,17 +16,14 @@ namespace Revit.Elements
         internal DB.Wall InternalWall { get; }
         public override DB.Element InternalElement => InternalWall;
 
-        /// <summary>The wall's body: its footprint (location line by width) raised over its height.</summary>
+        /// <summary>The wall's body: its exterior face swept across the wall's width.</summary>
         public override object[] Geometry()
         {
-            var line = (Line)GetLocation();
-            double z0 = InternalWall.get_Parameter(DB.BuiltInParameter.WALL_BASE_OFFSET)?.AsDouble() ?? 0;
-            double height = InternalWall.get_Parameter(DB.BuiltInParameter.WALL_USER_HEIGHT_PARAM)?.AsDouble() ?? 0;
-            Vector across = line.Direction.Cross(Vector.ZAxis()).Normalized().Scale(InternalWall.Width / 2);
-            Point a = line.StartPoint.Add(across.Reverse()).Add(Vector.ByCoordinates(0, 0, z0)), b = line.EndPoint.Add(across.Reverse()).Add(Vector.ByCoordinates(0, 0, z0));
-            Point c = line.EndPoint.Add(across).Add(Vector.ByCoordinates(0, 0, z0)), d = line.StartPoint.Add(across).Add(Vector.ByCoordinates(0, 0, z0));
-            PolyCurve footprint = PolyCurve.ByJoinedCurves(new Curve[] { Line.ByStartPointEndPoint(a, b), Line.ByStartPointEndPoint(b, c), Line.ByStartPointEndPoint(c, d), Line.ByStartPointEndPoint(d, a) });
-            return new object[] { footprint.ExtrudeAsSolid(Vector.ByCoordinates(0, 0, height)) };
+            DB.Reference exterior = DB.HostObjectUtils.GetSideFaces(InternalWall, DB.ShellLayerType.Exterior).First();
+            var face = (DB.PlanarFace)InternalWall.GetGeometryObjectFromReference(exterior);
+            PolyCurve outline = PolyCurve.ByJoinedCurves(face.GetEdgesAsCurveLoops()[0].Select(c => c.ToProtoType()));
+            DB.XYZ inward = face.FaceNormal.Negate() * (InternalWall.Width * UnitConverter.HostToDynamoFactor(DB.SpecTypeId.Length));
+            return new object[] { outline.ExtrudeAsSolid(Vector.ByCoordinates(inward.X, inward.Y, inward.Z)) };
         }
     }
 
