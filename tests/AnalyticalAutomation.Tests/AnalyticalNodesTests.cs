@@ -1,0 +1,105 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Resources;
+using AnalyticalAutomation.AnalyticalAdjustment;
+using AnalyticalAutomation.AnalyticalElements;
+using Autodesk.DesignScript.Geometry;
+using Revit.Elements;
+using Xunit;
+using Point = Autodesk.DesignScript.Geometry.Point;
+using Surface = Autodesk.DesignScript.Geometry.Surface;
+
+namespace AnalyticalAutomation.Tests
+{
+    public class AnalyticalNodesTests
+    {
+        private static string Text(string name) =>
+            new ResourceManager("AnalyticalAutomation.Properties.Resources", typeof(AnalyticalPanel).Assembly).GetString(name);
+
+        private static Line Line(double x0, double y0, double z0, double x1, double y1, double z1) =>
+            Autodesk.DesignScript.Geometry.Line.ByStartPointEndPoint(Point.ByCoordinates(x0, y0, z0), Point.ByCoordinates(x1, y1, z1));
+
+        private static Surface Rectangle(double x0, double y0, double x1, double y1, double z) => Surface.ByPerimeterPoints(new[]
+            { Point.ByCoordinates(x0, y0, z), Point.ByCoordinates(x1, y0, z), Point.ByCoordinates(x1, y1, z), Point.ByCoordinates(x0, y1, z) });
+
+        [Fact]
+        public void MemberByCurveMakesItsBeamOnTheMembersLevel()
+        {
+            var host = new HostRun();
+            var member = host.Run(() => AnalyticalMember.ByCurve(Line(0, 0, 12, 20, 0, 12)));
+            host.Run(() => ((Autodesk.Revit.DB.Structure.AnalyticalMember)member.InternalElement).SectionTypeId = host.BeamType.Id);
+
+            var beam = host.Run(() => RevitElements.Element.ByAnalyticalMember(member)) as StructuralFraming;
+
+            Assert.NotNull(beam);
+            Assert.True(member.Curve.IsAlmostEqualTo((Curve)RevitElements.Element.GetActualLocation(beam)));
+            Assert.Equal(host.BeamType.Id, ((Autodesk.Revit.DB.FamilyInstance)beam.InternalElement).Symbol.Id);
+            Assert.Equal(host.Upper.Id, member.InternalElement.LevelId);
+            var associations = Autodesk.Revit.DB.Structure.AnalyticalToPhysicalAssociationManager.GetAnalyticalToPhysicalAssociationManager(host.Doc);
+            Assert.Equal(beam.InternalElement.Id, associations.GetAssociatedElementId(member.InternalElement.Id));
+        }
+
+        [Fact]
+        public void MemberWithoutSectionTypeGivesItsMessageInsteadOfAnElement()
+        {
+            var host = new HostRun();
+            var member = host.Run(() => AnalyticalMember.ByCurve(Line(0, 0, 12, 20, 0, 12)));
+
+            object result = host.Run(() => RevitElements.Element.ByAnalyticalMember(member));
+
+            Assert.Equal(string.Format(Text("AnalyticalMemberDoesntHaveSectionType"), member.Id), result);
+        }
+
+        [Fact]
+        public void PanelBySurfaceKeepsItsOpening()
+        {
+            var host = new HostRun();
+            Surface slab = Rectangle(0, 0, 20, 10, 12).Difference(new[] { Rectangle(5, 3, 8, 6, 12) });
+
+            var panel = host.Run(() => AnalyticalPanel.BySurface(slab));
+
+            Assert.Single(panel.Openings);
+            Assert.Equal(9, panel.Openings[0].Surface.Area, 6);
+            Assert.Equal(200, panel.Surface.Area, 6);
+        }
+
+        [Fact]
+        public void ClosedCurveIsTurnedDownWithItsMessage()
+        {
+            var host = new HostRun();
+            PolyCurve closed = PolyCurve.ByJoinedCurves(new Curve[] { Line(0, 0, 0, 10, 0, 0), Line(10, 0, 0, 10, 10, 0), Line(10, 10, 0, 0, 0, 0) });
+
+            var e = Assert.Throws<Exception>(() => host.Run(() => AnalyticalMember.ByCurve(closed)));
+
+            Assert.Equal(string.Format(Text("R110"), Text("R120"), "curve"), e.Message);
+            Assert.False((bool)Geometry.Curve.IsValidForAnalyticalMember(Line(0, 0, 0, 150, 0, 0))["bool"]);
+        }
+
+        [Fact]
+        public void SurfaceOfTwoSeparateFacesIsTurnedDownWithItsMessage()
+        {
+            var host = new HostRun();
+            Surface slab = Rectangle(0, 0, 20, 10, 12);
+            Surface twoFaces = PolySurface.ByJoinedSurfaces(new[] { slab, Rectangle(30, 0, 35, 5, 12) });
+
+            var result = host.Run(() => Geometry.Surface.IsValidForAnalyticalPanel(twoFaces));
+
+            Assert.False((bool)result["bool"]);
+            Assert.Equal(Text("R126"), result["exceptionMessage"]);
+        }
+
+        [Fact]
+        public void AdjustSnapsEndsWithinToleranceToTheLevel()
+        {
+            var host = new HostRun();
+            var member = host.Run(() => AnalyticalMember.ByCurve(Line(0, 0, 11.8, 20, 0, 13)));
+            var level = (Revit.Elements.Level)host.Upper.ToDSType(true);
+
+            host.Run(() => AnalyticalAdjustment.AnalyticalAdjustment.Adjust(new List<AnalyticalElement> { member }, AdjustmentRule.SnapToLevel(level, 0.5)));
+
+            Assert.Equal(12, member.Curve.StartPoint.Z, 9);
+            Assert.Equal(13, member.Curve.EndPoint.Z, 9);
+        }
+    }
+}
