@@ -1,5 +1,6 @@
-// Stand-in for the host's Wall: a wall along a location line between its base and top, or drawn by
-// a profile in its centre plane, with its type's width; its side faces lie half the width either side.
+// Stand-in for the host's Wall: a wall along a location line or arc between its base and top, or
+// drawn by a profile in its centre plane, with its type's width; its side faces lie half the width
+// either side.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -67,39 +68,48 @@ namespace Autodesk.Revit.DB
             set { Document?.CheckModifiable(); m_crossSection = value; Document?.MarkModified(Id); }
         }
 
-        /// <summary>The exterior side: right of the location line, tilted by the slant angle.</summary>
+        /// <summary>The exterior side: right of the location line at its middle, tilted by the slant angle.</summary>
         public XYZ Orientation
         {
             get
             {
-                XYZ d = (((LocationCurve)Location).Curve as Line).Direction;
-                XYZ o = new XYZ(d.Y, -d.X, 0).Normalize();
+                XYZ o = ExteriorAt(0.5);
                 double slant = m_crossSection == WallCrossSection.SingleSlanted ? get_Parameter(BuiltInParameter.WALL_SINGLE_SLANT_ANGLE_FROM_VERTICAL).AsDouble() : 0;
                 return o * Math.Cos(slant) + XYZ.BasisZ * Math.Sin(slant);
             }
         }
 
-        /// <summary>The profile, or the rectangle over the location line between base and top.</summary>
-        private List<Curve> CentreLoop()
+        /// <summary>The horizontal direction right of the location curve at the (normalized) parameter.</summary>
+        private XYZ ExteriorAt(double t)
         {
-            if (m_profile != null) return m_profile;
+            Curve c = ((LocationCurve)Location).Curve;
+            XYZ tangent = c.Evaluate(Math.Min(1, t + 1e-6), true) - c.Evaluate(Math.Max(0, t - 1e-6), true);
+            return new XYZ(tangent.Y, -tangent.X, 0).Normalize();
+        }
+
+        /// <summary>The face at the distance right of the centre: the profile moved sideways, or the
+        /// location curve moved sideways between the wall's base and top.</summary>
+        private Face SideFace(double distance)
+        {
+            if (m_profile != null)
+                return new PlanarFace(new[] { CurveLoop.Create(m_profile.Select(c => c.CreateTransformed(Transform.CreateTranslation(ExteriorAt(0.5) * distance))).ToList()) });
             Curve line = ((LocationCurve)Location).Curve;
             var baseLevel = Document.GetElement(get_Parameter(BuiltInParameter.WALL_BASE_CONSTRAINT).AsElementId()) as Level;
             var topLevel = Document.GetElement(get_Parameter(BuiltInParameter.WALL_HEIGHT_TYPE).AsElementId()) as Level;
             double bottom = (baseLevel?.Elevation ?? line.GetEndPoint(0).Z) + get_Parameter(BuiltInParameter.WALL_BASE_OFFSET).AsDouble();
             double top = topLevel != null ? topLevel.Elevation + get_Parameter(BuiltInParameter.WALL_TOP_OFFSET).AsDouble()
                 : bottom + get_Parameter(BuiltInParameter.WALL_USER_HEIGHT_PARAM).AsDouble();
-            XYZ a = line.GetEndPoint(0), b = line.GetEndPoint(1);
-            XYZ a0 = new XYZ(a.X, a.Y, bottom), b0 = new XYZ(b.X, b.Y, bottom), b1 = new XYZ(b.X, b.Y, top), a1 = new XYZ(a.X, a.Y, top);
-            return new List<Curve> { Line.CreateBound(a0, b0), Line.CreateBound(b0, b1), Line.CreateBound(b1, a1), Line.CreateBound(a1, a0) };
+            Func<double, double, XYZ> at = (t, z) => { XYZ p = line.Evaluate(t, true) + ExteriorAt(t) * distance; return new XYZ(p.X, p.Y, z); };
+            Func<double, double, double, Curve> edge = (from, to, z) =>
+                line is Line ? (Curve)Line.CreateBound(at(from, z), at(to, z)) : Arc.Create(at(from, z), at(to, z), at(0.5, z));
+            return new PlanarFace(new[] { CurveLoop.Create(new List<Curve>
+                { edge(0, 1, bottom), Line.CreateBound(at(1, bottom), at(1, top)), edge(1, 0, top), Line.CreateBound(at(0, top), at(0, bottom)) }) });
         }
 
         internal override IEnumerable<(ShellLayerType? side, bool top, Face face)> Faces()
         {
-            XYZ offset = new XYZ(Orientation.X, Orientation.Y, 0).Normalize() * (Width / 2);
-            Func<XYZ, Face> shifted = v => new PlanarFace(new[] { CurveLoop.Create(CentreLoop().Select(c => c.CreateTransformed(Transform.CreateTranslation(v))).ToList()) });
-            yield return (ShellLayerType.Exterior, false, shifted(offset));
-            yield return (ShellLayerType.Interior, false, shifted(-offset));
+            yield return (ShellLayerType.Exterior, false, SideFace(Width / 2));
+            yield return (ShellLayerType.Interior, false, SideFace(-Width / 2));
         }
 
         /// <summary>Whether the wall was drawn by a profile.</summary>
