@@ -9,6 +9,8 @@ namespace Autodesk.Revit.DB
         OST_Levels = -2000003,
         OST_Views = -2000004,
         OST_GenericModel = -2000005,
+        OST_Lines = -2000006,
+        OST_ElevationLines = -2000007,
         OST_Floors = -2000032,
         OST_StructuralColumns = -2001330,
         OST_StructuralFraming = -2001320,

@@ -6,6 +6,10 @@ namespace Autodesk.Revit.DB
         INVALID = -1,
         ELEM_TYPE_PARAM = -1000001,
         ALL_MODEL_MARK = -1000002,
+        ALIGNMENT_NAME = -1000003,
+        ALIGNMENT_DESCRIPTION = -1000004,
+        ALIGNMENT_DISPLAYED_START_STATION = -1000005,
+        ALIGNMENT_DISPLAYED_END_STATION = -1000006,
         // The node libraries (005, 006, 037); 006 reads the structural material by its number.
         STRUCTURAL_MATERIAL_PARAM = -1005500,
         BEAM_SYS_ALIGNMENT_METHOD = -1006001,

@@ -1,53 +1,44 @@
-// Stand-in for the host's CurveLoop: curves that follow end to end.
-using System.Collections;
+// Stand-in for the host's CurveLoop.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 
 namespace Autodesk.Revit.DB
 {
-    public class CurveLoop : IEnumerable<Curve>
+    public partial class CurveLoop : IEnumerable<Curve>, IDisposable
     {
-        private readonly List<Curve> m_curves;
+        private readonly List<Curve> m_curves = new List<Curve>();
 
-        private CurveLoop(IEnumerable<Curve> curves) { m_curves = curves.ToList(); }
+        public CurveLoop() { }
 
-        /// <summary>Throws when a curve does not start where the one before it ends.</summary>
         public static CurveLoop Create(IList<Curve> curves)
         {
-            for (int i = 1; i < curves.Count; i++)
-                if (!curves[i].GetEndPoint(0).IsAlmostEqualTo(curves[i - 1].GetEndPoint(1)))
-                    throw new Exceptions.ArgumentException("The curves do not form a contiguous loop.", "curves");
-            return new CurveLoop(curves);
+            var loop = new CurveLoop();
+            foreach (Curve c in curves) loop.Append(c);
+            return loop;
         }
 
-        public bool IsOpen() => m_curves.Count == 0 || !m_curves[0].GetEndPoint(0).IsAlmostEqualTo(m_curves[m_curves.Count - 1].GetEndPoint(1));
+        public static CurveLoop CreateViaCopy(CurveLoop original) => Create(original.m_curves.ToList());
+
+        public void Append(Curve curve)
+        {
+            if (m_curves.Count > 0 && !m_curves[m_curves.Count - 1].GetEndPoint(1).IsAlmostEqualTo(curve.GetEndPoint(0), 1e-6))
+                throw new Exceptions.ArgumentException("The curve does not start where the loop ends.", "curve");
+            m_curves.Add(curve);
+        }
 
         public int NumberOfCurves() => m_curves.Count;
+        public double GetExactLength() => m_curves.Sum(c => c.Length);
+        public bool IsOpen() => m_curves.Count == 0 || !m_curves[m_curves.Count - 1].GetEndPoint(1).IsAlmostEqualTo(m_curves[0].GetEndPoint(0), 1e-6);
 
-        public CurveLoop CreateTransformed(Transform transform) => new CurveLoop(m_curves.Select(c => c.CreateTransformed(transform)));
-
-        /// <summary>The loop's corner points with points along arcs, in order.</summary>
-        internal List<XYZ> Polygon()
+        public void Transform(Transform transform)
         {
-            var ps = new List<XYZ>();
-            foreach (Curve c in m_curves)
-            {
-                int n = c is Line ? 1 : 16;
-                for (int i = 0; i < n; i++) ps.Add(c.Evaluate((double)i / n, true));
-            }
-            return ps;
+            for (int i = 0; i < m_curves.Count; i++) m_curves[i] = m_curves[i].CreateTransformed(transform);
         }
 
-        /// <summary>Twice the area vector of the loop (Newell's method).</summary>
-        internal XYZ AreaNormal()
-        {
-            List<XYZ> ps = Polygon();
-            XYZ sum = XYZ.Zero;
-            for (int i = 0; i < ps.Count; i++) sum += ps[i].CrossProduct(ps[(i + 1) % ps.Count]);
-            return sum;
-        }
-
+        public CurveLoopIterator GetCurveLoopIterator() => new CurveLoopIterator(m_curves);
         public IEnumerator<Curve> GetEnumerator() => m_curves.GetEnumerator();
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
+        public void Dispose() { }
     }
 }

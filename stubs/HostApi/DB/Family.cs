@@ -1,17 +1,18 @@
-// Stand-in for the host's Family: a loaded family whose types are FamilySymbols.
+// Stand-in for the host's Family.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
 namespace Autodesk.Revit.DB
 {
-    public class Family : Element
+    public partial class Family : Element
     {
-        private Family() { }
+        internal Family() { }
 
-        public bool IsInPlace { get; private set; }
+        public Category FamilyCategory => Category;
+        public bool IsInPlace => false;
 
-        internal static Family Load(Document document, string name, Category category)
-        {
-            var family = new Family();
-            family.LoadName(name);
-            return document.AddElement(family, category);
-        }
+        public ISet<ElementId> GetFamilySymbolIds() =>
+            new HashSet<ElementId>(Document.m_elements.Values.OfType<FamilySymbol>().Where(s => s.FamilyId == Id).Select(s => s.Id));
     }
 }

@@ -1,20 +1,15 @@
-// Stand-in for the host's FamilySymbol: one type of a loaded family.
+// Stand-in for the host's FamilySymbol.
+
 namespace Autodesk.Revit.DB
 {
-    public class FamilySymbol : ElementType
+    public partial class FamilySymbol : ElementType
     {
-        private ElementId m_familyId = ElementId.InvalidElementId;
+        internal FamilySymbol() { }
 
-        private FamilySymbol() { }
+        public Family Family => Document?.GetElement(FamilyId) as Family;
+        internal ElementId FamilyId { get; set; } = ElementId.InvalidElementId;
+        public bool IsActive { get; private set; }
 
-        public Family Family => Document?.GetElement(m_familyId) as Family;
-
-        internal static FamilySymbol Add(Document document, Family family, string name)
-        {
-            var symbol = new FamilySymbol { m_familyId = family.Id };
-            symbol.LoadName(name);
-            symbol.AddParameter("Family Name", StorageType.String).Load(family.Name);
-            return document.AddElement(symbol, family.Category);
-        }
+        public void Activate() { Document?.CheckModifiable(); IsActive = true; }
     }
 }

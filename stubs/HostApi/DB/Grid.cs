@@ -1,17 +1,12 @@
-// Stand-in for the host's Grid: a named grid line.
+// Stand-in for the host's Grid.
+
 namespace Autodesk.Revit.DB
 {
     public class Grid : Element
     {
-        private Grid() { }
+        internal Grid() { }
+        public Curve Curve => (Location as LocationCurve)?.Curve;
 
-        public static Grid Create(Document document, Line line)
-        {
-            var grid = new Grid { Curve = line };
-            grid.LoadName((new FilteredElementCollector(document).OfClass(typeof(Grid)).GetElementCount() + 1).ToString());
-            return document.AddElement(grid);
-        }
-
-        public Curve Curve { get; private set; }
+        public static Grid Create(Document document, Line line) => document.AddElement(new Grid { Location = new LocationCurve(line) });
     }
 }

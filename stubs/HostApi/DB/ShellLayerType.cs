@@ -1,9 +1,6 @@
-// Stand-in for the host's ShellLayerType: the side of a wall.
+// Stand-in for the host's ShellLayerType.
+
 namespace Autodesk.Revit.DB
 {
-    public enum ShellLayerType
-    {
-        Interior,
-        Exterior,
-    }
+    public enum ShellLayerType { Exterior = 0, Interior = 1 }
 }

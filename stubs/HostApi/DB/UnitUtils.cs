@@ -1,29 +1,27 @@
-// Stand-in for the host's UnitUtils: conversion of lengths between feet (the internal unit) and other units.
+// Stand-in for the host's UnitUtils.
+using System;
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 
 namespace Autodesk.Revit.DB
 {
     public static class UnitUtils
     {
-        /// <summary>Feet per unit.</summary>
-        private static readonly Dictionary<ForgeTypeId, double> s_feetPer = new Dictionary<ForgeTypeId, double>
+        // Internal units: feet for lengths, radians for angles.
+        private static readonly Dictionary<string, double> s_perInternal = new Dictionary<string, double>
         {
-            { UnitTypeId.General, 1.0 },
-            { UnitTypeId.Feet, 1.0 },
-            { new ForgeTypeId("autodesk.unit.unit:feet-1.0.0"), 1.0 },
-            { UnitTypeId.Meters, 1 / 0.3048 },
-            { new ForgeTypeId("autodesk.unit.unit:centimeters-1.0.0"), 1 / 30.48 },
-            { new ForgeTypeId("autodesk.unit.unit:millimeters-1.0.0"), 1 / 304.8 },
+            ["unit:feet"] = 1, ["unit:feet-fractional-inches"] = 1, ["unit:inches"] = 12, ["unit:fractional-inches"] = 12,
+            ["unit:meters"] = 0.3048, ["unit:decimeters"] = 3.048, ["unit:centimeters"] = 30.48, ["unit:millimeters"] = 304.8,
+            ["unit:radians"] = 1, ["unit:degrees"] = 180 / Math.PI,
         };
 
-        private static double FeetPer(ForgeTypeId unitTypeId) =>
-            s_feetPer.TryGetValue(unitTypeId, out double f) ? f : throw new Exceptions.ArgumentException("The unit " + unitTypeId + " is not a length unit.", "unitTypeId");
+        private static double Factor(ForgeTypeId unit) =>
+            s_perInternal.TryGetValue(Regex.Replace(unit.TypeId, @"^autodesk\.unit\.|-\d+\.\d+\.\d+$", ""), out double f) ? f : throw new Exceptions.ArgumentException("Unknown unit " + unit.TypeId + ".", "unitTypeId");
 
-        public static double ConvertFromInternalUnits(double value, ForgeTypeId unitTypeId) => value / FeetPer(unitTypeId);
-
-        public static double ConvertToInternalUnits(double value, ForgeTypeId unitTypeId) => value * FeetPer(unitTypeId);
-
-        public static double Convert(double value, ForgeTypeId currentUnitTypeId, ForgeTypeId desiredUnitTypeId) =>
-            ConvertFromInternalUnits(ConvertToInternalUnits(value, currentUnitTypeId), desiredUnitTypeId);
+        public static double ConvertToInternalUnits(double value, ForgeTypeId unitTypeId) => value / Factor(unitTypeId);
+        public static double ConvertFromInternalUnits(double value, ForgeTypeId unitTypeId) => value * Factor(unitTypeId);
+        public static double Convert(double value, ForgeTypeId from, ForgeTypeId to) => ConvertFromInternalUnits(ConvertToInternalUnits(value, from), to);
+        public static bool IsUnit(ForgeTypeId id) => id != null && s_perInternal.ContainsKey(id.TypeId);
+        public static bool IsMeasurableSpec(ForgeTypeId id) => id != null && id.TypeId.StartsWith("spec:") && id.TypeId != "spec:number" && id.TypeId != "spec:custom";
     }
 }

@@ -1,10 +1,6 @@
-// Stand-in for the host's WallCrossSection: the shape of a wall across its thickness.
+// Stand-in for the host's WallCrossSection.
+
 namespace Autodesk.Revit.DB
 {
-    public enum WallCrossSection
-    {
-        Vertical,
-        SingleSlanted,
-        Tapered,
-    }
+    public enum WallCrossSection { Vertical, SingleSlanted, Tapered }
 }

@@ -37,6 +37,22 @@ namespace Autodesk.Revit.UI
         public event EventHandler<ViewActivatingEventArgs> ViewActivating;
         public event EventHandler<ViewActivatedEventArgs> ViewActivated;
         public event EventHandler<ApplicationClosingEventArgs> ApplicationClosing;
+        public event EventHandler<DockableFrameFocusChangedEventArgs> DockableFrameFocusChanged;
+        public event EventHandler<ThemeChangedEventArgs> ThemeChanged;
+
+        private readonly Dictionary<DockablePaneId, DockablePaneProviderData> m_panes = new Dictionary<DockablePaneId, DockablePaneProviderData>();
+
+        /// <summary>Registers a dockable pane: the provider sets up its data once, as the host does.</summary>
+        public void RegisterDockablePane(DockablePaneId id, string title, IDockablePaneProvider provider)
+        {
+            if (m_panes.ContainsKey(id))
+                throw new Exceptions.ArgumentException("The pane " + title + " is already registered.", "id");
+            var data = new DockablePaneProviderData();
+            provider.SetupDockablePane(data);
+            m_panes[id] = data;
+        }
+
+        public bool IsDockablePaneRegistered(DockablePaneId id) => m_panes.ContainsKey(id);
 
         public UIDocument OpenAndActivateDocument(string fileName)
         {
@@ -83,7 +99,11 @@ namespace Autodesk.Revit.UI
             return done;
         }
 
-        internal void RaiseIdling() => Idling?.Invoke(this, new IdlingEventArgs(new IdlingEventArgsProxy { Document = m_active }));
+        internal void RaiseIdling()
+        {
+            ExternalEvent.RunPending(this);
+            Idling?.Invoke(this, new IdlingEventArgs(new IdlingEventArgsProxy { Document = m_active }));
+        }
 
         /// <summary>Raises ApplicationClosing; false when a handler cancelled it.</summary>
         internal bool RaiseApplicationClosing()

@@ -1,16 +1,6 @@
-// Stand-in for the host's AnalyticalStructuralRole: what an analytical element stands for.
+// Stand-in for the host's AnalyticalStructuralRole.
+
 namespace Autodesk.Revit.DB.Structure
 {
-    public enum AnalyticalStructuralRole
-    {
-        StructuralRoleUndefined,
-        StructuralRoleBeam,
-        StructuralRoleColumn,
-        StructuralRoleMember,
-        StructuralRoleFloor,
-        StructuralRoleWall,
-        StructuralRoleNonStructural,
-        StructuralRoleAutoWall,
-        StructuralRoleAutoSlab,
-    }
+    public enum AnalyticalStructuralRole { StructuralRoleUnset, StructuralRoleBeam, StructuralRoleColumn, StructuralRoleMember, StructuralRoleFloor, StructuralRoleWall, StructuralRoleFoundation, StructuralRolePanel, StructuralRoleUndefined, StructuralRoleNonStructural, StructuralRoleAutoWall, StructuralRoleAutoSlab }
 }

@@ -10,7 +10,7 @@ namespace Autodesk.Revit.DB.Structure
     {
         private CurveLoop m_contour;
 
-        protected AnalyticalSurfaceBase() { }
+        internal AnalyticalSurfaceBase() { }
 
         public CurveLoop GetOuterContour() => m_contour;
 

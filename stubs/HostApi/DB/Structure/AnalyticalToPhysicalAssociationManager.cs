@@ -1,43 +1,42 @@
-// Stand-in for the host's AnalyticalToPhysicalAssociationManager: the links between analytical
-// elements and the physical elements they stand for, one partner each, kept per document.
-using System.Collections.Generic;
-using System.Runtime.CompilerServices;
+// Stand-in for the host's AnalyticalToPhysicalAssociationManager.
+using System.Linq;
+using Autodesk.Revit.DB;
 
 namespace Autodesk.Revit.DB.Structure
 {
-    public class AnalyticalToPhysicalAssociationManager
+    public class AnalyticalToPhysicalAssociationManager : System.IDisposable
     {
-        private static readonly ConditionalWeakTable<Document, AnalyticalToPhysicalAssociationManager> s_managers =
-            new ConditionalWeakTable<Document, AnalyticalToPhysicalAssociationManager>();
+        private readonly Document m_doc;
+        private readonly System.Collections.Generic.Dictionary<ElementId, ElementId> m_pairs = new System.Collections.Generic.Dictionary<ElementId, ElementId>();
+        private static readonly System.Collections.Generic.Dictionary<Document, AnalyticalToPhysicalAssociationManager> s_managers = new System.Collections.Generic.Dictionary<Document, AnalyticalToPhysicalAssociationManager>();
+        private AnalyticalToPhysicalAssociationManager(Document doc) { m_doc = doc; }
 
-        private readonly Document m_document;
-        private readonly Dictionary<ElementId, ElementId> m_partner = new Dictionary<ElementId, ElementId>();
-
-        private AnalyticalToPhysicalAssociationManager(Document document) { m_document = document; }
-
-        public static AnalyticalToPhysicalAssociationManager GetAnalyticalToPhysicalAssociationManager(Document document) =>
-            s_managers.GetValue(document, d => new AnalyticalToPhysicalAssociationManager(d));
-
-        /// <summary>Whether the element (either side) is linked to an element still in the document.</summary>
-        public bool HasAssociation(ElementId id) => m_partner.TryGetValue(id, out ElementId other) && m_document.GetElement(other) != null;
-
-        public ElementId GetAssociatedElementId(ElementId id) =>
-            m_partner.TryGetValue(id, out ElementId other) && m_document.GetElement(other) != null ? other : ElementId.InvalidElementId;
+        public static AnalyticalToPhysicalAssociationManager GetAnalyticalToPhysicalAssociationManager(Document doc)
+        {
+            if (!s_managers.TryGetValue(doc, out var m)) s_managers[doc] = m = new AnalyticalToPhysicalAssociationManager(doc);
+            return m;
+        }
 
         public void AddAssociation(ElementId analyticalElementId, ElementId physicalElementId)
         {
-            m_document.CheckModifiable();
-            if (HasAssociation(analyticalElementId) || HasAssociation(physicalElementId))
-                throw new Exceptions.ArgumentException("One of the elements is associated already.", "analyticalElementId");
-            m_partner[analyticalElementId] = physicalElementId;
-            m_partner[physicalElementId] = analyticalElementId;
+            m_doc.CheckModifiable();
+            m_pairs[analyticalElementId] = physicalElementId;
         }
 
-        public void RemoveAssociation(ElementId id)
+        public ElementId GetAssociatedElementId(ElementId elementId)
         {
-            m_document.CheckModifiable();
-            if (m_partner.TryGetValue(id, out ElementId other)) m_partner.Remove(other);
-            m_partner.Remove(id);
+            if (m_pairs.TryGetValue(elementId, out var physical)) return physical;
+            foreach (var p in m_pairs) if (p.Value == elementId) return p.Key;
+            return ElementId.InvalidElementId;
         }
+
+        public bool HasAssociation(ElementId elementId) => GetAssociatedElementId(elementId) != ElementId.InvalidElementId;
+        public void RemoveAssociation(ElementId elementId)
+        {
+            m_doc.CheckModifiable();
+            m_pairs.Remove(elementId);
+            foreach (var p in m_pairs.Where(p => p.Value == elementId).ToList()) m_pairs.Remove(p.Key);
+        }
+        public void Dispose() { }
     }
 }
