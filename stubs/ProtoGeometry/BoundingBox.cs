@@ -10,10 +10,6 @@ namespace Autodesk.DesignScript.Geometry
         public Point MinPoint { get; }
         public Point MaxPoint { get; }
 
-        public static BoundingBox ByCorners(Point min, Point max) =>
-            new BoundingBox(new Point(Math.Min(min.X, max.X), Math.Min(min.Y, max.Y), Math.Min(min.Z, max.Z)),
-                            new Point(Math.Max(min.X, max.X), Math.Max(min.Y, max.Y), Math.Max(min.Z, max.Z)));
-
         public bool Contains(Point point) =>
             point.X >= MinPoint.X - Vector.Tolerance && point.X <= MaxPoint.X + Vector.Tolerance &&
             point.Y >= MinPoint.Y - Vector.Tolerance && point.Y <= MaxPoint.Y + Vector.Tolerance &&

@@ -30,12 +30,13 @@ namespace AnalyticalAutomation.Tests
             var member = host.Run(() => AnalyticalMember.ByCurve(Line(0, 0, 12, 20, 0, 12)));
             host.Run(() => ((Autodesk.Revit.DB.Structure.AnalyticalMember)member.InternalElement).SectionTypeId = host.BeamType.Id);
 
-            var beam = host.Run(() => RevitElements.Element.ByAnalyticalMember(member)) as StructuralFraming;
+            var beam = host.Run(() => RevitElements.Element.ByAnalyticalMember(member, generateDefaultJoin: false)) as StructuralFraming;
 
             Assert.NotNull(beam);
             Assert.True(member.Curve.IsAlmostEqualTo((Curve)RevitElements.Element.GetActualLocation(beam)));
             Assert.Equal(host.BeamType.Id, ((Autodesk.Revit.DB.FamilyInstance)beam.InternalElement).Symbol.Id);
             Assert.Equal(host.Upper.Id, member.InternalElement.LevelId);
+            Assert.False(Autodesk.Revit.DB.Structure.StructuralFramingUtils.IsJoinAllowedAtEnd((Autodesk.Revit.DB.FamilyInstance)beam.InternalElement, 1));
             var associations = Autodesk.Revit.DB.Structure.AnalyticalToPhysicalAssociationManager.GetAnalyticalToPhysicalAssociationManager(host.Doc);
             Assert.Equal(beam.InternalElement.Id, associations.GetAssociatedElementId(member.InternalElement.Id));
         }

@@ -7,8 +7,6 @@ namespace Autodesk.Revit.DB
 
         public static void DisallowWallJoinAtEnd(Wall wall, int end) => SetJoin(wall, end, false);
 
-        public static bool IsWallJoinAllowedAtEnd(Wall wall, int end) => wall.m_joinAllowed[end];
-
         private static void SetJoin(Wall wall, int end, bool allowed)
         {
             wall.Document.CheckModifiable();
