@@ -53,7 +53,9 @@ namespace NodeHost
             // Run 3: the actual locations of a column and a wall, and a panel from the wall.
             Run("Element.GetActualLocation", model.Column.ToDSType(true));
             Run("Element.GetActualLocation", model.Wall.ToDSType(true));
-            Run("AnalyticalPanel.ByElement", model.Wall.ToDSType(true));
+            object wallPanel = Run("AnalyticalPanel.ByElement", model.Wall.ToDSType(true));
+            Run("Element.ByAnalyticalPanel", wallPanel);
+            Run("UnitsUtilities.ConvertToCurrentProjectLengthUnit", 1.0);
 
             // Run 4: an analytical member a little below the upper level, snapped to it.
             object low = Run("AnalyticalMember.ByCurve", Line.ByStartPointEndPoint(Point.ByCoordinates(0, 10, 11.8), Point.ByCoordinates(20, 10, 11.8)));

@@ -53,6 +53,23 @@ namespace AnalyticalAutomation.Tests
         }
 
         [Fact]
+        public void WallsPanelRebuildsTheWallAndMovesTheAssociation()
+        {
+            var host = new HostRun();
+            Autodesk.Revit.DB.Wall wall = host.Run(() => Autodesk.Revit.DB.Wall.Create(host.Doc,
+                Autodesk.Revit.DB.Line.CreateBound(new Autodesk.Revit.DB.XYZ(0, 20, 0), new Autodesk.Revit.DB.XYZ(20, 20, 0)), host.Lower.Id, true));
+            var panel = host.Run(() => AnalyticalPanel.ByElement(wall.ToDSType(true)));
+
+            var rebuilt = host.Run(() => RevitElements.Element.ByAnalyticalPanel(panel)) as Revit.Elements.Wall;
+
+            Assert.NotNull(rebuilt);
+            Assert.Null(host.Doc.GetElement(wall.Id));
+            Assert.Equal(8.0 / 12, ((Autodesk.Revit.DB.Wall)rebuilt.InternalElement).Width, 9);
+            Assert.Equal(rebuilt.InternalElement.Id, Autodesk.Revit.DB.Structure.AnalyticalToPhysicalAssociationManager
+                .GetAnalyticalToPhysicalAssociationManager(host.Doc).GetAssociatedElementId(panel.InternalElement.Id));
+        }
+
+        [Fact]
         public void PanelBySurfaceKeepsItsOpening()
         {
             var host = new HostRun();
