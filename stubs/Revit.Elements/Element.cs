@@ -26,12 +26,6 @@ namespace Revit.Elements
         /// <summary>Runs the wrapper's set-up.</summary>
         protected void SafeInit(Action init) => init();
 
-        protected void InitElement(DB.Element element)
-        {
-            InternalElementId = element.Id;
-            InternalUniqueId = element.UniqueId;
-        }
-
         /// <summary>The element's location: a point, or a curve.</summary>
         public Autodesk.DesignScript.Geometry.Geometry GetLocation()
         {
@@ -49,13 +43,9 @@ namespace Revit.Elements
     }
 
     /// <summary>Any host element without a wrapper of its own.</summary>
-    public class UnknownElement : Element
+    public class UnknownElement : Element<DB.Element>
     {
-        private readonly DB.Element m_element;
-
-        internal UnknownElement(DB.Element element) { m_element = element; InitElement(element); }
-
-        public override DB.Element InternalElement => m_element;
+        internal UnknownElement(DB.Element element) : base(element) { }
     }
 
     public static class ElementWrapper

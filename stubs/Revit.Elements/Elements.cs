@@ -9,86 +9,68 @@ using DB = Autodesk.Revit.DB;
 
 namespace Revit.Elements
 {
-    public class Wall : Element
+    /// <summary>The wrapper of one kind of host element.</summary>
+    public abstract class Element<T> : Element where T : DB.Element
     {
-        internal Wall(DB.Wall wall) { InternalWall = wall; InitElement(wall); }
+        internal Element(T element) { Internal = element; InternalElementId = element.Id; InternalUniqueId = element.UniqueId; }
 
-        internal DB.Wall InternalWall { get; }
-        public override DB.Element InternalElement => InternalWall;
+        internal T Internal { get; }
+        public override DB.Element InternalElement => Internal;
+    }
+
+    public class Wall : Element<DB.Wall>
+    {
+        internal Wall(DB.Wall wall) : base(wall) { }
 
         /// <summary>The wall's body: its exterior face swept across the wall's width.</summary>
         public override object[] Geometry()
         {
-            DB.Reference exterior = DB.HostObjectUtils.GetSideFaces(InternalWall, DB.ShellLayerType.Exterior).First();
-            var face = (DB.PlanarFace)InternalWall.GetGeometryObjectFromReference(exterior);
+            DB.Reference exterior = DB.HostObjectUtils.GetSideFaces(Internal, DB.ShellLayerType.Exterior).First();
+            var face = (DB.PlanarFace)Internal.GetGeometryObjectFromReference(exterior);
             PolyCurve outline = PolyCurve.ByJoinedCurves(face.GetEdgesAsCurveLoops()[0].Select(c => c.ToProtoType()));
-            DB.XYZ inward = face.FaceNormal.Negate() * (InternalWall.Width * UnitConverter.HostToDynamoFactor(DB.SpecTypeId.Length));
+            DB.XYZ inward = face.FaceNormal.Negate() * (Internal.Width * UnitConverter.HostToDynamoFactor(DB.SpecTypeId.Length));
             return new object[] { outline.ExtrudeAsSolid(Vector.ByCoordinates(inward.X, inward.Y, inward.Z)) };
         }
     }
 
-    public class Floor : Element
+    public class Floor : Element<DB.Floor>
     {
-        internal Floor(DB.Floor floor) { InternalFloor = floor; InitElement(floor); }
-
-        internal DB.Floor InternalFloor { get; }
-        public override DB.Element InternalElement => InternalFloor;
+        internal Floor(DB.Floor floor) : base(floor) { }
     }
 
-    public class Level : Element
+    public class Level : Element<DB.Level>
     {
-        internal Level(DB.Level level) { InternalLevel = level; InitElement(level); }
+        internal Level(DB.Level level) : base(level) { }
 
-        internal DB.Level InternalLevel { get; }
-        public override DB.Element InternalElement => InternalLevel;
-
-        public double Elevation => InternalLevel.Elevation * UnitConverter.HostToDynamoFactor(DB.SpecTypeId.Length);
-        public double ProjectElevation => InternalLevel.ProjectElevation * UnitConverter.HostToDynamoFactor(DB.SpecTypeId.Length);
+        public double Elevation => Internal.Elevation * UnitConverter.HostToDynamoFactor(DB.SpecTypeId.Length);
+        public double ProjectElevation => Internal.ProjectElevation * UnitConverter.HostToDynamoFactor(DB.SpecTypeId.Length);
     }
 
-    public class Family : Element
+    public class Family : Element<DB.Family>
     {
-        private readonly DB.Family m_family;
-
-        internal Family(DB.Family family) { m_family = family; InitElement(family); }
-
-        public override DB.Element InternalElement => m_family;
+        internal Family(DB.Family family) : base(family) { }
     }
 
-    public class FamilyType : Element
+    public class FamilyType : Element<DB.FamilySymbol>
     {
-        internal FamilyType(DB.FamilySymbol symbol) { InternalFamilySymbol = symbol; InitElement(symbol); }
-
-        internal DB.FamilySymbol InternalFamilySymbol { get; }
-        public override DB.Element InternalElement => InternalFamilySymbol;
+        internal FamilyType(DB.FamilySymbol symbol) : base(symbol) { }
     }
 
-    public class WallType : Element
+    public class WallType : Element<DB.WallType>
     {
-        private readonly DB.WallType m_type;
-
-        internal WallType(DB.WallType type) { m_type = type; InitElement(type); }
-
-        public override DB.Element InternalElement => m_type;
+        internal WallType(DB.WallType type) : base(type) { }
     }
 
-    public class FloorType : Element
+    public class FloorType : Element<DB.FloorType>
     {
-        private readonly DB.FloorType m_type;
-
-        internal FloorType(DB.FloorType type) { m_type = type; InitElement(type); }
-
-        public override DB.Element InternalElement => m_type;
+        internal FloorType(DB.FloorType type) : base(type) { }
     }
 
-    public class FamilyInstance : Element
+    public class FamilyInstance : Element<DB.FamilyInstance>
     {
-        internal FamilyInstance(DB.FamilyInstance instance) { InternalFamilyInstance = instance; InitElement(instance); }
+        internal FamilyInstance(DB.FamilyInstance instance) : base(instance) { }
 
-        internal DB.FamilyInstance InternalFamilyInstance { get; }
-        public override DB.Element InternalElement => InternalFamilyInstance;
-
-        public Family GetFamily => new Family(InternalFamilyInstance.Symbol.Family);
+        public Family GetFamily => new Family(Internal.Symbol.Family);
     }
 
     /// <summary>Beams and columns.</summary>
@@ -108,7 +90,7 @@ namespace Revit.Elements
             if (level == null) throw new ArgumentNullException(nameof(level));
             if (type == null) throw new ArgumentNullException(nameof(type));
             TransactionManager.Instance.EnsureInTransaction(Document);
-            DB.FamilyInstance instance = Document.Create.NewFamilyInstance(curve.ToRevitType(), type.InternalFamilySymbol, level.InternalLevel, structuralType);
+            DB.FamilyInstance instance = Document.Create.NewFamilyInstance(curve.ToRevitType(), type.Internal, level.Internal, structuralType);
             TransactionManager.Instance.TransactionTaskDone();
             return new StructuralFraming(instance);
         }
