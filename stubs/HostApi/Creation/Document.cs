@@ -1,19 +1,14 @@
-// Stand-in for the host's creation document: places family instances.
+// Stand-in for the host's Document.
 using Autodesk.Revit.DB;
-using Autodesk.Revit.DB.Structure;
 
 namespace Autodesk.Revit.Creation
 {
-    public class Document
+    public partial class Document
     {
-        private readonly DB.Document m_document;
+        private readonly Autodesk.Revit.DB.Document m_doc;
+        internal Document(Autodesk.Revit.DB.Document doc) { m_doc = doc; }
 
-        internal Document(DB.Document document) { m_document = document; }
-
-        public FamilyInstance NewFamilyInstance(Curve curve, FamilySymbol symbol, Level level, StructuralType structuralType) =>
-            FamilyInstance.Place(m_document, new LocationCurve(curve), symbol, level, structuralType);
-
-        public FamilyInstance NewFamilyInstance(XYZ location, FamilySymbol symbol, Level level, StructuralType structuralType) =>
-            FamilyInstance.Place(m_document, new LocationPoint(location), symbol, level, structuralType);
+        public ModelCurve NewModelCurve(Curve geometryCurve, SketchPlane sketchPlane) =>
+            m_doc.AddElement(new ModelCurve { Location = new LocationCurve(geometryCurve), SketchPlane = sketchPlane });
     }
 }

@@ -11,6 +11,8 @@ namespace Autodesk.Revit.DB
         OST_GenericModel = -2000005,
         OST_Lines = -2000006,
         OST_ElevationLines = -2000007,
+        OST_Rebar = -2000008,
+        OST_RebarBendingDetails = -2000009,
         OST_Floors = -2000032,
         OST_StructuralColumns = -2001330,
         OST_StructuralFraming = -2001320,
