@@ -42,6 +42,7 @@ namespace NodeHost
             // Run 1: an analytical member by a curve; the user gives it a section type in the host; then its beam.
             object member = Run("AnalyticalMember.ByCurve", Line.ByStartPointEndPoint(Point.ByCoordinates(0, 0, 12), Point.ByCoordinates(20, 0, 12)));
             Run(() => ((AnalyticalMember)((Revit.Elements.Element)member).InternalElement).SectionTypeId = model.BeamType.Id);
+            Run("AnalyticalMember.SetStructuralRole", member, AnalyticalStructuralRole.StructuralRoleBeam);
             object beam = Run("Element.ByAnalyticalMember", member);
             Run("Element.GetActualLocation", beam);
 
@@ -64,20 +65,22 @@ namespace NodeHost
             return 0;
         }
 
-        /// <summary>The methods the host lists as nodes: public static, not hidden.</summary>
+        /// <summary>The methods the host lists as nodes: public, not hidden; an instance method takes its instance as first input.</summary>
         private static IEnumerable<MethodInfo> Nodes(Assembly library) =>
             library.GetExportedTypes().Where(t => t.GetCustomAttribute<IsVisibleInDynamoLibraryAttribute>()?.Visible != false)
-                .SelectMany(t => t.GetMethods(BindingFlags.Public | BindingFlags.Static | BindingFlags.DeclaredOnly))
+                .SelectMany(t => t.GetMethods(BindingFlags.Public | BindingFlags.Static | BindingFlags.Instance | BindingFlags.DeclaredOnly))
                 .Where(m => !m.IsSpecialName && m.GetCustomAttribute<IsVisibleInDynamoLibraryAttribute>()?.Visible != false);
 
         /// <summary>Evaluates one node in a run of its own: finds it by "Class.Method", fills left-out inputs with their defaults, prints the outputs.</summary>
         private static object Run(string node, params object[] inputs)
         {
             string[] parts = node.Split('.');
-            MethodInfo method = s_libraries.SelectMany(Nodes).First(m => m.DeclaringType.Name == parts[0] && m.Name == parts[1] && m.GetParameters().Length >= inputs.Length);
-            object[] arguments = method.GetParameters().Select((p, i) => i < inputs.Length ? Coerce(inputs[i], p.ParameterType) : p.DefaultValue).ToArray();
+            MethodInfo method = s_libraries.SelectMany(Nodes).First(m => m.DeclaringType.Name == parts[0] && m.Name == parts[1] && m.GetParameters().Length + (m.IsStatic ? 0 : 1) >= inputs.Length);
+            object target = method.IsStatic ? null : inputs[0];
+            object[] rest = method.IsStatic ? inputs : inputs.Skip(1).ToArray();
+            object[] arguments = method.GetParameters().Select((p, i) => i < rest.Length ? Coerce(rest[i], p.ParameterType) : p.DefaultValue).ToArray();
             object result = null;
-            Run(() => result = method.Invoke(null, arguments));
+            Run(() => result = method.Invoke(target, arguments));
             var keys = method.GetCustomAttribute<MultiReturnAttribute>()?.ReturnKeys;
             Console.WriteLine(node + ": " + (keys != null && result is IDictionary d ? string.Join("; ", keys.Select(k => k + " = " + Show(d[k]))) : Show(result)));
             return result;

@@ -10,6 +10,8 @@ using RevitServices.Persistence;
 using Xunit;
 using Level = Autodesk.Revit.DB.Level;
 using Wall = Autodesk.Revit.DB.Wall;
+using Floor = Autodesk.Revit.DB.Floor;
+using FloorType = Autodesk.Revit.DB.FloorType;
 using FamilyInstance = Autodesk.Revit.DB.FamilyInstance;
 using Line = Autodesk.DesignScript.Geometry.Line;
 using Curve = Autodesk.DesignScript.Geometry.Curve;
@@ -23,6 +25,7 @@ namespace DynamoRevitExtensionsTeltaLia.Tests
         private readonly Document m_doc;
         private Level m_lower, m_upper;
         private FamilySymbol m_columnType, m_beamType;
+        private FloorType m_slabType;
 
         public ActualLocationTests()
         {
@@ -35,6 +38,7 @@ namespace DynamoRevitExtensionsTeltaLia.Tests
                 m_columnType = ModelContent.LoadFamily(m_doc, BuiltInCategory.OST_StructuralColumns, "Concrete Column", "12 x 12")[0];
                 m_beamType = ModelContent.LoadFamily(m_doc, BuiltInCategory.OST_StructuralFraming, "W Shapes", "W12X26")[0];
                 ModelContent.NewWallType(m_doc, "Concrete 8in", 8.0 / 12, Material.Create(m_doc, "Concrete"));
+                m_slabType = ModelContent.NewFloorType(m_doc, "Slab 1ft", 1, ElementId.InvalidElementId);
             });
         }
 
@@ -91,6 +95,20 @@ namespace DynamoRevitExtensionsTeltaLia.Tests
 
             Assert.Equal(240, location.Area, 6);
             Assert.All(location.Vertices, v => Assert.Equal(0, v.PointGeometry.Y, 9));
+        }
+
+        [Fact]
+        public void FloorLiesHalfItsThicknessBelowItsTop()
+        {
+            var corners = new[] { new XYZ(0, 0, 0), new XYZ(10, 0, 0), new XYZ(10, 6, 0), new XYZ(0, 6, 0) };
+            Floor floor = null;
+            Model(() => floor = Floor.Create(m_doc, new[] { CurveLoop.Create(corners.Select((p, i) => (Autodesk.Revit.DB.Curve)Autodesk.Revit.DB.Line.CreateBound(p, corners[(i + 1) % 4])).ToList()) },
+                m_slabType.Id, m_upper.Id));
+
+            var location = (PolySurface)((Revit.Elements.Floor)floor.ToDSType(true)).SuppsDynRvt().GetActualLocation();
+
+            Assert.Equal(60, location.Area, 6);
+            Assert.All(location.Vertices, v => Assert.Equal(11.5, v.PointGeometry.Z, 9));
         }
 
         [Fact]

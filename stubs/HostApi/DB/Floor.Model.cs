@@ -16,7 +16,7 @@ namespace Autodesk.Revit.DB
             var floor = new Floor { m_loops = profile.ToList(), LevelId = levelId };
             floor.ChangeTypeId(floorTypeId);
             floor.AddParameter(BuiltInParameter.FLOOR_HEIGHTABOVELEVEL_PARAM, StorageType.Double).Load(0.0);
-            floor.AddParameter(BuiltInParameter.FLOOR_ATTR_THICKNESS_PARAM, StorageType.Double).Load(floor.FloorType?.GetCompoundStructure()?.GetWidth() ?? 0.0);
+            floor.AddParameter(BuiltInParameter.FLOOR_ATTR_THICKNESS_PARAM, StorageType.Double).Load((document.GetElement(floorTypeId) as FloorType)?.GetCompoundStructure()?.GetWidth() ?? 0.0);
             return document.AddElement(floor, Category.For(BuiltInCategory.OST_Floors));
         }
 
