@@ -70,6 +70,23 @@ namespace AnalyticalAutomation.Tests
         }
 
         [Fact]
+        public void FloorsPanelRebuildsTheFloorWithItsOpening()
+        {
+            var host = new HostRun();
+            Surface outline = Rectangle(0, 0, 20, 10, 0).Difference(new[] { Rectangle(5, 3, 8, 6, 0) });
+            var floor = host.Run(() => Geometry.Floor.BySurface(outline, null, (Revit.Elements.Level)host.Lower.ToDSType(true)));
+            var panel = host.Run(() => AnalyticalPanel.ByElement(floor));
+
+            var rebuilt = host.Run(() => RevitElements.Element.ByAnalyticalPanel(panel)) as Revit.Elements.Floor;
+
+            Assert.Single(panel.Openings);
+            Assert.NotNull(rebuilt);
+            Assert.Null(host.Doc.GetElement(floor.InternalElement.Id));
+            var rebuiltLocation = (PolySurface)RevitElements.Element.GetActualLocation(rebuilt);
+            Assert.Equal(191, rebuiltLocation.Area, 6);
+        }
+
+        [Fact]
         public void PanelBySurfaceKeepsItsOpening()
         {
             var host = new HostRun();
