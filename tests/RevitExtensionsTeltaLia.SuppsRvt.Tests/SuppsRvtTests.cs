@@ -20,17 +20,21 @@ namespace RevitExtensionsTeltaLia.SuppsRvt.Tests
         [Fact]
         public void ParameterIsCopiedByItsStorageType()
         {
-            Level level = Model(() => Level.Create(m_doc, 0));
-            Model(() =>
+            // A model opened from the host's file: one element with a parameter of each storage type and an empty one of each beside it.
+            string path = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllText(path, "Level\t1\tLevel 1\tLevels\td:Double=2.5;i:Integer=7;s:String=A;e:ElementId=1;d2:Double=0;i2:Integer=0;s2:String=;e2:ElementId=-1\t\n");
+            Document doc = new HostSession().Application.OpenDocumentFile(path);
+            System.IO.File.Delete(path);
+            Element level = doc.GetElement(new ElementId(1));
+
+            using (var t = new Transaction(doc, "Copy"))
             {
-                foreach (var (name, type, value) in new (string, StorageType, object)[] { ("d", StorageType.Double, 2.5), ("i", StorageType.Integer, 7), ("s", StorageType.String, "A"), ("e", StorageType.ElementId, level.Id) })
-                {
-                    level.AddParameter(name, type).Set((dynamic)value);
-                    level.AddParameter(name + "2", type).SuppsRvt().SetByCopyingOtherParameterValue(level.LookupParameter(name));
-                }
+                t.Start();
+                foreach (string name in new[] { "d", "i", "s", "e" })
+                    level.LookupParameter(name + "2").SuppsRvt().SetByCopyingOtherParameterValue(level.LookupParameter(name));
                 level.LookupParameter("s2").SuppsRvt().SetByCopyingOtherParameterValue(null);
-                return level;
-            });
+                t.Commit();
+            }
 
             Assert.Equal(2.5, level.LookupParameter("d2").AsDouble());
             Assert.Equal(7, level.LookupParameter("i2").AsInteger());

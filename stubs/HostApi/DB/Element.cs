@@ -46,10 +46,18 @@ namespace Autodesk.Revit.DB
 
         public Parameter get_Parameter(Guid guid) => m_parameters.Values.FirstOrDefault(p => p.GUID == guid);
 
+        /// <summary>The parameter of a parameter type id: named after the id.</summary>
+        public Parameter GetParameter(ForgeTypeId parameterTypeId) => LookupParameter(parameterTypeId.TypeId);
+
+        public FormatOptions GetParameterFormatOptions(ForgeTypeId parameterTypeId) => new FormatOptions();
+
+        /// <summary>The geometry a reference points at: the face a face reference names, else none.</summary>
+        public GeometryObject GetGeometryObjectFromReference(Reference reference) => reference is FaceReference fr && fr.ElementId == Id ? fr.Face : null;
+
         public Parameter get_Parameter(Definition definition) => definition == null ? null : LookupParameter(definition.Name);
 
         /// <summary>Adds (or returns) the parameter of the given name; the stand-in's way to give an element its parameters.</summary>
-        public Parameter AddParameter(string name, StorageType storageType)
+        internal Parameter AddParameter(string name, StorageType storageType)
         {
             if (!m_parameters.TryGetValue(name, out var p))
                 m_parameters[name] = p = new Parameter(this, name, storageType);
