@@ -29,6 +29,9 @@ namespace Autodesk.Revit.ApplicationServices
         public event EventHandler<DocumentSavedAsEventArgs> DocumentSavedAs;
         public event EventHandler<DocumentChangedEventArgs> DocumentChanged;
         public event EventHandler<ProjectBrowserDataChangedEventArgs> ProjectBrowserDataChanged;
+        public event EventHandler<DocumentSynchronizedWithCentralEventArgs> DocumentSynchronizedWithCentral;
+
+        public ProductType Product => ProductType.Revit;
 
         public string VersionNumber => "2024";
         public string VersionName => "2024";
@@ -48,6 +51,10 @@ namespace Autodesk.Revit.ApplicationServices
 
         /// <summary>Whether a debug mode of the host is on; the host program sets them.</summary>
         public static bool IsDebugModeSet(string name) => s_debugModes.Contains(name);
+
+        /// <summary>The stand-in host has no subscription: not on subscription, and not a preview release.</summary>
+        public static bool IsOnSubscription() => false;
+        public bool IsPreviewRelease => false;
 
         public static void SetDebugMode(string name, bool on) { if (on) s_debugModes.Add(name); else s_debugModes.Remove(name); }
 

@@ -1,4 +1,4 @@
-// Stand-in for the host's CurveLoop: a moved copy, and its points and area for the checks of analytical surfaces.
+// Stand-in for the host's CurveLoop: its points and area, for the checks of analytical surfaces.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -6,8 +6,6 @@ namespace Autodesk.Revit.DB
 {
     public partial class CurveLoop
     {
-        public static CurveLoop CreateViaTransform(CurveLoop loop, Transform transform) => Create(loop.Select(c => c.CreateTransformed(transform)).ToList());
-
         /// <summary>The loop's corner points with points along arcs, in order.</summary>
         internal List<XYZ> Polygon()
         {

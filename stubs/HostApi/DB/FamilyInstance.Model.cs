@@ -40,9 +40,6 @@ namespace Autodesk.Revit.DB
             return document.AddElement(instance);
         }
 
-        /// <summary>Beams placed along a curve are swept along it.</summary>
-        public bool HasSweptProfile() => Location is LocationCurve && StructuralType == Structure.StructuralType.Beam;
-
         public SweptProfile GetSweptProfile() => HasSweptProfile() ? new SweptProfile(((LocationCurve)Location).Curve) : null;
 
         /// <summary>The frame of an instance placed along a curve: X along it, Z up.</summary>

@@ -1,5 +1,5 @@
-// Stand-in for the host's AnalyticalElement: the role and material of analytical members and
-// surfaces, and the levels they span kept in their level parameters.
+// Stand-in for the host's AnalyticalElement: the levels analytical members and surfaces span, kept
+// in their level parameters.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -7,16 +7,6 @@ namespace Autodesk.Revit.DB.Structure
 {
     public partial class AnalyticalElement
     {
-        private AnalyticalStructuralRole m_role;
-
-        public AnalyticalStructuralRole StructuralRole
-        {
-            get => m_role;
-            set { Document?.CheckModifiable(); m_role = value; Document?.MarkModified(Id); }
-        }
-
-        public ElementId MaterialId { get; set; } = ElementId.InvalidElementId;
-
         /// <summary>Sets the reference level and the lowest and highest associated levels from the points' heights.</summary>
         internal void AssociateLevels(IEnumerable<XYZ> points)
         {
