@@ -8,7 +8,6 @@ using Autodesk.AdvanceSteel.DocumentManagement;
 using Autodesk.AdvanceSteel.Modelling;
 using Autodesk.AdvanceSteel.Geometry;
 using Autodesk.AdvanceSteel.CADLink;
-using Autodesk.AdvanceSteel.ApplicationServices;
 using Autodesk.AutoCAD.ApplicationServices;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using TransactionManager = Autodesk.AdvanceSteel.CADAccess.TransactionManager;
@@ -20,7 +19,7 @@ namespace IFCUnitTests
     /// afterwards. Creators that take no lock or transaction of their own rely on the caller to
     /// hold them.
     /// </summary>
-    class Utilities
+    partial class Utilities
     {
         /// <summary>
         /// The ids are kept on a stack, so Cleanup deletes objects in reverse creation order: later
@@ -558,15 +557,16 @@ namespace IFCUnitTests
         public static void OpenTestModel(string strModelName)
         {
             // The model is looked up in a TestModels folder beside the current drawing. For
-            // example, C:\Work\Start.dwg and the name Frame give C:\Work\TestModels\Frame.dwg.
-            var bracket = "\\";
+            // example, C:\Work\Start.dwg and the name Frame give C:\Work\TestModels\Frame.dwg
+            // (with the system's own path separator).
+            var bracket = System.IO.Path.DirectorySeparatorChar.ToString();
             //Get the current document's full path
             string finder = Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.CurrentDocument.Name;
             // Construct a path to the Test models directory
             int last = finder.LastIndexOf(bracket);
             string documentFolder = finder.Substring(0, last);
 
-            documentFolder += "\\TestModels\\" + strModelName + ".dwg";
+            documentFolder = System.IO.Path.Combine(documentFolder, "TestModels", strModelName + ".dwg");
 
             // The second argument false opens the drawing for writing, not read-only.
             Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.Open(documentFolder, false);

@@ -208,7 +208,7 @@ namespace RVT2LMV
             }
 
             CameraInfo cameraInfo = node.GetCameraInfo();
-            bool isPerspective = cameraInfo.IsPespective;
+            bool isPerspective = cameraInfo.IsPerspective;
             ViewOrientation3D orientation = m_view.GetOrientation();
             m_camera.TargetDistance = (float)cameraInfo.TargetDistance;
 

@@ -3,7 +3,7 @@ using System;
 
 namespace Autodesk.Revit.DB
 {
-    public class CylindricalHelix : Curve
+    public partial class CylindricalHelix : Curve
     {
         private CylindricalHelix(XYZ basePoint, double radius, XYZ x, XYZ z, double pitch, double start, double end)
         {

@@ -22,9 +22,7 @@ namespace Autodesk.Revit.DB
             PathName = pathName ?? "";
         }
 
-        public Application Application { get; }
-        public Autodesk.Revit.Creation.Document Create => new Autodesk.Revit.Creation.Document(this);
-        public string PathName { get; private set; }
+        public Application Application { get; }        public string PathName { get; private set; }
         public string Title => PathName.Length == 0 ? "Project1" : Path.GetFileNameWithoutExtension(PathName);
         public bool IsModified { get; internal set; }
         public bool IsModifiable => m_transaction != null;
@@ -46,8 +44,6 @@ namespace Autodesk.Revit.DB
         private Units m_units = new Units(UnitSystem.Imperial);
 
         public Units GetUnits() => m_units;
-
-        public void SetUnits(Units units) { CheckModifiable(); m_units = units; }
 
         public Element GetElement(ElementId id) => id != null && m_elements.TryGetValue(id.Value, out var e) ? e : null;
 

@@ -6,7 +6,7 @@ namespace Autodesk.Revit.DB
 {
     public partial class Face
     {
-        private readonly List<CurveLoop> m_loops;
+        internal readonly List<CurveLoop> m_loops;
 
         internal Face(IEnumerable<CurveLoop> loops)
         {
@@ -16,10 +16,12 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public class PlanarFace : Face
+    public partial class PlanarFace
     {
-        internal PlanarFace(IEnumerable<CurveLoop> loops) : base(loops) { }
-
-        public XYZ FaceNormal => GetEdgesAsCurveLoops()[0].AreaNormal().Normalize();
+        internal PlanarFace(IEnumerable<CurveLoop> loops) : base(loops)
+        {
+            FaceNormal = m_loops[0].AreaNormal().Normalize();
+            Origin = m_loops[0].First().GetEndPoint(0);
+        }
     }
 }

@@ -9,15 +9,18 @@ namespace Autodesk.Revit.DB
     {
         private List<CurveLoop> m_loops;
 
-        public static Floor Create(Document document, IList<CurveLoop> profile, ElementId floorTypeId, ElementId levelId)
+        private static void CheckProfile(IList<CurveLoop> profile)
         {
             if (profile == null || profile.Count == 0 || profile.Any(l => l.IsOpen()))
                 throw new Exceptions.ArgumentException("The profile must be closed loops.", "profile");
-            var floor = new Floor { m_loops = profile.ToList(), LevelId = levelId };
-            floor.ChangeTypeId(floorTypeId);
-            floor.AddParameter(BuiltInParameter.FLOOR_HEIGHTABOVELEVEL_PARAM, StorageType.Double).Load(0.0);
-            floor.AddParameter(BuiltInParameter.FLOOR_ATTR_THICKNESS_PARAM, StorageType.Double).Load((document.GetElement(floorTypeId) as FloorType)?.GetCompoundStructure()?.GetWidth() ?? 0.0);
-            return document.AddElement(floor, Category.For(BuiltInCategory.OST_Floors));
+        }
+
+        /// <summary>Keeps the loops for the floor's top face, and its offset and thickness parameters.</summary>
+        private void TakeProfile(IList<CurveLoop> profile, ElementId floorTypeId)
+        {
+            m_loops = profile.ToList();
+            AddParameter(BuiltInParameter.FLOOR_HEIGHTABOVELEVEL_PARAM, StorageType.Double).Load(0.0);
+            AddParameter(BuiltInParameter.FLOOR_ATTR_THICKNESS_PARAM, StorageType.Double).Load((Document.GetElement(floorTypeId) as FloorType)?.GetCompoundStructure()?.GetWidth() ?? 0.0);
         }
 
         public FloorType FloorType

@@ -1,15 +1,15 @@
-// Stand-in for the host's Material: a named material elements and layers refer to.
+// Stand-in for the host's Material: a named material whose properties are its parameters.
 namespace Autodesk.Revit.DB
 {
     public class Material : Element
     {
-        private Material() { }
+        protected Material() { }
 
         public static ElementId Create(Document document, string name)
         {
-            var material = new Material();
+            var material = document.AddElement(new Material());
             material.LoadName(name);
-            return document.AddElement(material).Id;
+            return material.Id;
         }
     }
 }

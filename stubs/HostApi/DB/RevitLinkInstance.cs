@@ -2,10 +2,10 @@
 
 namespace Autodesk.Revit.DB
 {
-    public class RevitLinkInstance : Element
+    public partial class RevitLinkInstance : Element
     {
         internal RevitLinkInstance() { }
-        public Document GetLinkDocument() => LinkDocument;
+        public Document GetLinkDocument() => LinkDocument ?? (LinkDocument = ReadLinkPath());
         internal Document LinkDocument { get; set; }
         public Transform GetTotalTransform() => Transform.Identity;
         public Transform GetTransform() => Transform.Identity;

@@ -1,7 +1,7 @@
 // Stand-in for the host's View: a named view of the model.
 namespace Autodesk.Revit.DB
 {
-    public class View : Element
+    public partial class View : Element
     {
         protected View() { Category = Category.For(BuiltInCategory.OST_Views); }
 
@@ -14,10 +14,6 @@ namespace Autodesk.Revit.DB
         public bool IsTemplate => false;
         public bool CanBePrinted => ViewType != ViewType.ProjectBrowser && ViewType != ViewType.Undefined;
 
-        public XYZ Origin { get; internal set; } = XYZ.Zero;
-        public XYZ ViewDirection { get; internal set; } = XYZ.BasisZ;
-        public XYZ UpDirection { get; internal set; } = XYZ.BasisY;
-        public XYZ RightDirection => UpDirection.CrossProduct(ViewDirection);
         public ViewDetailLevel DetailLevel { get; set; } = ViewDetailLevel.Medium;
 
         public int Scale

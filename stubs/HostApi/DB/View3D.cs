@@ -2,7 +2,7 @@
 
 namespace Autodesk.Revit.DB
 {
-    public class View3D : View
+    public partial class View3D : View
     {
         internal View3D() { ViewType = ViewType.ThreeD; }
         public bool IsPerspective => false;

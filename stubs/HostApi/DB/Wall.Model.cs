@@ -40,10 +40,9 @@ namespace Autodesk.Revit.DB
 
         private static Wall NewWall(Document document, Location location, ElementId levelId)
         {
-            WallType type = new FilteredElementCollector(document).OfClass(typeof(WallType)).FirstElement() as WallType
-                ?? throw new Exceptions.InvalidOperationException("The document has no wall type.");
             var wall = new Wall { Location = location, LevelId = levelId };
-            wall.ChangeTypeId(type.Id);
+            // The document's first wall type, when it has one.
+            if (new FilteredElementCollector(document).OfClass(typeof(WallType)).FirstElement() is WallType type) wall.ChangeTypeId(type.Id);
             wall.AddParameter(BuiltInParameter.WALL_BASE_CONSTRAINT, StorageType.ElementId).Load(levelId);
             wall.AddParameter(BuiltInParameter.WALL_HEIGHT_TYPE, StorageType.ElementId).Load(ElementId.InvalidElementId);
             foreach (BuiltInParameter p in new[] { BuiltInParameter.WALL_BASE_OFFSET, BuiltInParameter.WALL_TOP_OFFSET, BuiltInParameter.WALL_USER_HEIGHT_PARAM,

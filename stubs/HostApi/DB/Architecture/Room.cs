@@ -3,7 +3,7 @@ using Autodesk.Revit.DB;
 
 namespace Autodesk.Revit.DB.Architecture
 {
-    public class Room : Element
+    public class Room : SpatialElement
     {
         internal Room() { }
         public double Area => LookupParameter("Area")?.AsDouble() ?? 0;

@@ -2,7 +2,7 @@
 
 namespace Autodesk.Revit.DB
 {
-    public interface IModelExportContext
+    public partial interface IModelExportContext
     {
         bool Start();
         bool IsCanceled();

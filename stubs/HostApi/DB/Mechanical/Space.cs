@@ -3,7 +3,7 @@ using Autodesk.Revit.DB;
 
 namespace Autodesk.Revit.DB.Mechanical
 {
-    public class Space : Element
+    public class Space : SpatialElement
     {
         internal Space() { }
     }

@@ -3,18 +3,13 @@ using Autodesk.Revit.DB;
 
 namespace Autodesk.Revit.DB.Structure
 {
-    public class Rebar : Element
+    public partial class Rebar : Element
     {
         internal Rebar() { }
 
-        internal RebarFreeFormAccessor FreeForm { get; set; }
-
         public DistributionType DistributionType { get; set; } = DistributionType.UniformSpacing;
-        public int NumberOfBarPositions => LookupParameter("Quantity")?.AsInteger() ?? 1;
-        public bool IsRebarFreeForm() => FreeForm != null;
-        public bool IsRebarShapeDriven() => FreeForm == null;
         public RebarFreeFormAccessor GetFreeFormAccessor() =>
-            FreeForm ?? throw new Autodesk.Revit.Exceptions.InvalidOperationException("The rebar is not free form.");
+            IsRebarFreeForm() ? new RebarFreeFormAccessor() : throw new Autodesk.Revit.Exceptions.InvalidOperationException("The rebar is not free form.");
         public ElementId GetShapeId() => LookupParameter("Shape")?.AsElementId() ?? ElementId.InvalidElementId;
         public RebarBendData GetBendData() => new RebarBendData();
 

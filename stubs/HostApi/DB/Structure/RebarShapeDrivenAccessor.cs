@@ -3,7 +3,7 @@ using Autodesk.Revit.DB;
 
 namespace Autodesk.Revit.DB.Structure
 {
-    public class RebarShapeDrivenAccessor : System.IDisposable
+    public partial class RebarShapeDrivenAccessor : System.IDisposable
     {
         internal RebarShapeDrivenAccessor() { }
         public void Dispose() { }

@@ -1,13 +1,5 @@
-// Stand-in for the host's StructuralType: the structural use a family instance is placed with.
+// Stand-in for the host's StructuralType.
 namespace Autodesk.Revit.DB.Structure
 {
-    public enum StructuralType
-    {
-        NonStructural,
-        Beam,
-        Brace,
-        Column,
-        Footing,
-        UnknownFraming,
-    }
+    public enum StructuralType { NonStructural = 0, Beam = 1, Brace = 2, Column = 3, Footing = 4, UnknownFraming = 5 }
 }

@@ -1,0 +1,30 @@
+using System;
+using System.IO;
+using EbInstanceModel;
+using System.Runtime.InteropServices;
+
+namespace IFC2X3
+{
+    
+    /// <summary>
+    /// Select IfcDraughtingCalloutElement: every field shares offset 0, so Value and the typed
+    /// fields are views of the one chosen alternative.
+    /// </summary>
+    [StructLayout(LayoutKind.Explicit)]
+    public struct IfcDraughtingCalloutElement 
+    { 
+        [FieldOffset(0)] 
+        public EbInstanceModel.P21Base Value; 
+        [FieldOffset(0)] 
+        public IFC2X3.IfcAnnotationCurveOccurrence AIfcAnnotationCurveOccurrence; 
+        [FieldOffset(0)] 
+        public IFC2X3.IfcAnnotationTextOccurrence AIfcAnnotationTextOccurrence; 
+        [FieldOffset(0)] 
+        public IFC2X3.IfcAnnotationSymbolOccurrence AIfcAnnotationSymbolOccurrence; 
+
+        public void WriteToP21(StreamWriter writer) 
+        { 
+            IfcSelect.WriteToP21(Value, writer);
+        } 
+    } 
+} 

@@ -1,0 +1,28 @@
+using System;
+using System.IO;
+using EbInstanceModel;
+using System.Runtime.InteropServices;
+
+namespace IFC2X3
+{
+    
+    /// <summary>
+    /// Select IfcLayeredItem: every field shares offset 0, so Value and the typed fields are views
+    /// of the one chosen alternative.
+    /// </summary>
+    [StructLayout(LayoutKind.Explicit)]
+    public struct IfcLayeredItem 
+    { 
+        [FieldOffset(0)] 
+        public EbInstanceModel.P21Base Value; 
+        [FieldOffset(0)] 
+        public IFC2X3.IfcRepresentationItem AIfcRepresentationItem; 
+        [FieldOffset(0)] 
+        public IFC2X3.IfcRepresentation AIfcRepresentation; 
+
+        public void WriteToP21(StreamWriter writer) 
+        { 
+            IfcSelect.WriteToP21(Value, writer);
+        } 
+    } 
+} 
