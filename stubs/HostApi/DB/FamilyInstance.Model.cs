@@ -6,8 +6,6 @@ namespace Autodesk.Revit.DB
 {
     public partial class FamilyInstance
     {
-        internal readonly bool[] m_joinAllowed = { true, true };
-
         public Structure.StructuralType StructuralType { get; private set; }
 
         internal static FamilyInstance Place(Document document, Location location, FamilySymbol symbol, Level level, Structure.StructuralType structuralType)

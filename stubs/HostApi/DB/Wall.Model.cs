@@ -11,7 +11,6 @@ namespace Autodesk.Revit.DB
     {
         private List<Curve> m_profile;
         private WallCrossSection m_crossSection = WallCrossSection.Vertical;
-        internal readonly bool[] m_joinAllowed = { true, true };
 
         public static Wall Create(Document document, Curve curve, ElementId levelId, bool structural)
         {

@@ -1,17 +1,13 @@
-// Stand-in for the host's WallUtils: whether a wall joins others at its ends.
+// Stand-in for the host's WallUtils.
+using System.Collections.Generic;
+
 namespace Autodesk.Revit.DB
 {
     public static class WallUtils
     {
-        public static void AllowWallJoinAtEnd(Wall wall, int end) => SetJoin(wall, end, true);
-
-        public static void DisallowWallJoinAtEnd(Wall wall, int end) => SetJoin(wall, end, false);
-
-        private static void SetJoin(Wall wall, int end, bool allowed)
-        {
-            wall.Document.CheckModifiable();
-            wall.m_joinAllowed[end] = allowed;
-            wall.Document.MarkModified(wall.Id);
-        }
+        private static readonly HashSet<(ElementId, int)> s_disallowed = new HashSet<(ElementId, int)>();
+        public static void AllowWallJoinAtEnd(Wall wall, int end) { wall.Document.CheckModifiable(); s_disallowed.Remove((wall.Id, end)); }
+        public static void DisallowWallJoinAtEnd(Wall wall, int end) { wall.Document.CheckModifiable(); s_disallowed.Add((wall.Id, end)); }
+        public static bool IsWallJoinAllowedAtEnd(Wall wall, int end) => !s_disallowed.Contains((wall.Id, end));
     }
 }

@@ -1,19 +1,14 @@
-// Stand-in for the host's StructuralFramingUtils: whether a framing member joins others at its ends.
+// Stand-in for the host's StructuralFramingUtils.
+using System.Collections.Generic;
+using Autodesk.Revit.DB;
+
 namespace Autodesk.Revit.DB.Structure
 {
     public static class StructuralFramingUtils
     {
-        public static void AllowJoinAtEnd(FamilyInstance familyInstance, int end) => SetJoin(familyInstance, end, true);
-
-        public static void DisallowJoinAtEnd(FamilyInstance familyInstance, int end) => SetJoin(familyInstance, end, false);
-
-        public static bool IsJoinAllowedAtEnd(FamilyInstance familyInstance, int end) => familyInstance.m_joinAllowed[end];
-
-        private static void SetJoin(FamilyInstance familyInstance, int end, bool allowed)
-        {
-            familyInstance.Document.CheckModifiable();
-            familyInstance.m_joinAllowed[end] = allowed;
-            familyInstance.Document.MarkModified(familyInstance.Id);
-        }
+        internal static readonly HashSet<(ElementId, int)> s_disallowed = new HashSet<(ElementId, int)>();
+        public static void AllowJoinAtEnd(FamilyInstance familyInstance, int end) { familyInstance.Document.CheckModifiable(); s_disallowed.Remove((familyInstance.Id, end)); }
+        public static void DisallowJoinAtEnd(FamilyInstance familyInstance, int end) { familyInstance.Document.CheckModifiable(); s_disallowed.Add((familyInstance.Id, end)); }
+        public static bool IsJoinAllowedAtEnd(FamilyInstance familyInstance, int end) => !s_disallowed.Contains((familyInstance.Id, end));
     }
 }
