@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace Autodesk.Revit.DB
 {
-    public class Family : Element
+    public partial class Family : Element
     {
         internal Family() { }
 

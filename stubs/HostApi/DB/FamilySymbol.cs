@@ -2,7 +2,7 @@
 
 namespace Autodesk.Revit.DB
 {
-    public class FamilySymbol : ElementType
+    public partial class FamilySymbol : ElementType
     {
         internal FamilySymbol() { }
 

@@ -2,8 +2,23 @@
 
 namespace Autodesk.Revit.DB
 {
-    public class HostObjAttributes : ElementType
+    public partial class HostObjAttributes : ElementType
     {
         internal HostObjAttributes() { }
+
+        private CompoundStructure m_structure;
+
+        public CompoundStructure GetCompoundStructure() => m_structure;
+
+        public void SetCompoundStructure(CompoundStructure structure)
+        {
+            Document?.CheckModifiable();
+            m_structure = structure;
+            // The structural layer's material is the type's structural material.
+            int index = structure?.StructuralMaterialIndex ?? -1;
+            (get_Parameter(BuiltInParameter.STRUCTURAL_MATERIAL_PARAM) ?? AddParameter(BuiltInParameter.STRUCTURAL_MATERIAL_PARAM, StorageType.ElementId))
+                .Load(index < 0 ? ElementId.InvalidElementId : structure.GetLayers()[index].MaterialId);
+            Document?.MarkModified(Id);
+        }
     }
 }

@@ -3,7 +3,7 @@ using Autodesk.Revit.DB;
 
 namespace Autodesk.Revit.DB.Structure
 {
-    public class AnalyticalElement : Element
+    public partial class AnalyticalElement : Element
     {
         internal AnalyticalElement() { }
 

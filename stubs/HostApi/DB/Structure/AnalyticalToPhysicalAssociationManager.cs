@@ -1,4 +1,5 @@
 // Stand-in for the host's AnalyticalToPhysicalAssociationManager.
+using System.Linq;
 using Autodesk.Revit.DB;
 
 namespace Autodesk.Revit.DB.Structure
@@ -30,7 +31,12 @@ namespace Autodesk.Revit.DB.Structure
         }
 
         public bool HasAssociation(ElementId elementId) => GetAssociatedElementId(elementId) != ElementId.InvalidElementId;
-        public void RemoveAssociation(ElementId elementId) { m_doc.CheckModifiable(); m_pairs.Remove(elementId); }
+        public void RemoveAssociation(ElementId elementId)
+        {
+            m_doc.CheckModifiable();
+            m_pairs.Remove(elementId);
+            foreach (var p in m_pairs.Where(p => p.Value == elementId).ToList()) m_pairs.Remove(p.Key);
+        }
         public void Dispose() { }
     }
 }
