@@ -10,7 +10,7 @@ namespace Autodesk.Revit.ApplicationServices
         private static readonly Dictionary<string, string> s_settings = new Dictionary<string, string>();
 
         public static string ReadRevitIniString(string section, string entry) =>
-            s_settings.TryGetValue(section + "/" + entry, out string value) ? value : null;
+            s_settings.TryGetValue(section + "/" + entry, out string value) ? value : ReadIniFile(section, entry);
 
         public static int ReadRevitIniInteger(string section, string entry, int defaultValue) =>
             int.TryParse(ReadRevitIniString(section, entry), out int value) ? value : defaultValue;

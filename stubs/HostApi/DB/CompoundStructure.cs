@@ -4,7 +4,7 @@ using System.Linq;
 
 namespace Autodesk.Revit.DB
 {
-    public class CompoundStructure : System.IDisposable
+    public partial class CompoundStructure : System.IDisposable
     {
         private readonly List<CompoundStructureLayer> m_layers;
         public CompoundStructure(IList<CompoundStructureLayer> layers) { m_layers = layers.ToList(); }

@@ -51,8 +51,8 @@ namespace Autodesk.Revit.DB
 
         public FormatOptions GetParameterFormatOptions(ForgeTypeId parameterTypeId) => new FormatOptions();
 
-        /// <summary>The geometry a reference points at; the stand-in's elements keep no solid geometry, so none.</summary>
-        public GeometryObject GetGeometryObjectFromReference(Reference reference) => null;
+        /// <summary>The geometry a reference points at: the face a face reference names, else none.</summary>
+        public GeometryObject GetGeometryObjectFromReference(Reference reference) => reference is FaceReference fr && fr.ElementId == Id ? fr.Face : null;
 
         public Parameter get_Parameter(Definition definition) => definition == null ? null : LookupParameter(definition.Name);
 

@@ -12,7 +12,9 @@ namespace Autodesk.Revit.DB
 
         public static Floor Create(Document document, IList<CurveLoop> profile, ElementId floorTypeId, ElementId levelId)
         {
+            CheckProfile(profile);
             var floor = document.AddElement(new Floor(), Category.For(BuiltInCategory.OST_Floors));
+            floor.TakeProfile(profile, floorTypeId);
             floor.m_outline = profile.SelectMany(loop => loop).Select(c => c.GetEndPoint(0)).ToList();
             floor.LevelId = levelId;
             floor.ChangeTypeId(floorTypeId);

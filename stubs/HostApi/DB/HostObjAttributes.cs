@@ -2,7 +2,7 @@
 
 namespace Autodesk.Revit.DB
 {
-    public class HostObjAttributes : ElementType
+    public partial class HostObjAttributes : ElementType
     {
         internal HostObjAttributes() { }
 
@@ -17,6 +17,10 @@ namespace Autodesk.Revit.DB
         {
             Document?.CheckModifiable();
             m_structure = structure;
+            // The structural layer's material is the type's structural material.
+            int index = structure?.StructuralMaterialIndex ?? -1;
+            (get_Parameter(BuiltInParameter.STRUCTURAL_MATERIAL_PARAM) ?? AddParameter(BuiltInParameter.STRUCTURAL_MATERIAL_PARAM, StorageType.ElementId))
+                .Load(index < 0 ? ElementId.InvalidElementId : structure.GetLayers()[index].MaterialId);
             Document?.MarkModified(Id);
         }
     }

@@ -2,7 +2,7 @@
 
 namespace Autodesk.Revit.DB
 {
-    public class HostObject : Element
+    public partial class HostObject : Element
     {
         internal HostObject() { }
     }

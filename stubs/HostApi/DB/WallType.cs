@@ -5,6 +5,6 @@ namespace Autodesk.Revit.DB
     public class WallType : HostObjAttributes
     {
         internal WallType() { }
-        public double Width => LookupParameter("Width")?.AsDouble() ?? 0;
+        public double Width => LookupParameter("Width")?.AsDouble() ?? GetCompoundStructure()?.GetWidth() ?? 0;
     }
 }

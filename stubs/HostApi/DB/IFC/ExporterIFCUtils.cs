@@ -5,7 +5,7 @@ namespace Autodesk.Revit.DB.IFC
 {
     public static class ExporterIFCUtils
     {
-        /// <summary>Whether a wall has an edited elevation profile: the stand-in's walls keep none.</summary>
-        public static bool HasElevationProfile(Wall wall) => false;
+        /// <summary>Whether a wall has an edited elevation profile: it was drawn by a profile.</summary>
+        public static bool HasElevationProfile(Wall wall) => wall.HasProfile;
     }
 }

@@ -3,19 +3,21 @@ using Autodesk.Revit.DB;
 
 namespace Autodesk.Revit.DB.Structure
 {
-    public class AnalyticalMember : AnalyticalElement
+    public partial class AnalyticalMember : AnalyticalElement
     {
         internal AnalyticalMember() { }
 
         public ElementId SectionTypeId { get; set; } = ElementId.InvalidElementId;
 
-        public static bool IsValidCurve(Curve curve) => (curve is Line || curve is Arc) && curve.IsBound;
+        public static bool IsValidCurve(Curve curve) => (curve is Line || curve is Arc) && curve.IsBound && IsValidShape(curve);
 
         public static AnalyticalMember Create(Document document, Curve curve)
         {
             if (!IsValidCurve(curve))
                 throw new Exceptions.ArgumentException("An analytical member needs a bound line or arc.", "curve");
-            return document.AddElement(new AnalyticalMember { Location = new LocationCurve(curve), StructuralRole = AnalyticalStructuralRole.StructuralRoleBeam });
+            AnalyticalMember member = document.AddElement(new AnalyticalMember { Location = new LocationCurve(curve), StructuralRole = AnalyticalStructuralRole.StructuralRoleBeam });
+            member.AssociateCurveLevels();
+            return member;
         }
 
         public Curve GetCurve() => ((LocationCurve)Location).Curve;
@@ -26,6 +28,7 @@ namespace Autodesk.Revit.DB.Structure
                 throw new Exceptions.ArgumentException("An analytical member needs a bound line or arc.", "curve");
             Document.CheckModifiable();
             ((LocationCurve)Location).Curve = curve;
+            AssociateCurveLevels();
             Document.MarkModified(Id);
         }
     }

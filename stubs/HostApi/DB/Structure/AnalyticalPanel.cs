@@ -5,7 +5,7 @@ using Autodesk.Revit.DB;
 
 namespace Autodesk.Revit.DB.Structure
 {
-    public class AnalyticalPanel : AnalyticalElement
+    public partial class AnalyticalPanel : AnalyticalSurfaceBase
     {
         internal AnalyticalPanel() { }
 
@@ -15,9 +15,11 @@ namespace Autodesk.Revit.DB.Structure
 
         public static AnalyticalPanel Create(Document document, CurveLoop curveLoop)
         {
-            if (curveLoop == null || curveLoop.IsOpen())
+            if (!IsCurveLoopValid(curveLoop))
                 throw new Exceptions.ArgumentException("An analytical panel needs a closed loop.", "curveLoop");
-            return document.AddElement(new AnalyticalPanel { Contour = CurveLoop.CreateViaCopy(curveLoop), StructuralRole = AnalyticalStructuralRole.StructuralRoleFloor });
+            AnalyticalPanel panel = document.AddElement(new AnalyticalPanel { Contour = CurveLoop.CreateViaCopy(curveLoop), StructuralRole = AnalyticalStructuralRole.StructuralRoleFloor });
+            panel.AssociateLevels(curveLoop.Polygon());
+            return panel;
         }
 
         public CurveLoop GetOuterContour() => CurveLoop.CreateViaCopy(Contour);
@@ -26,6 +28,7 @@ namespace Autodesk.Revit.DB.Structure
         {
             Document.CheckModifiable();
             Contour = CurveLoop.CreateViaCopy(curveLoop);
+            AssociateLevels(curveLoop.Polygon());
             Document.MarkModified(Id);
         }
 
