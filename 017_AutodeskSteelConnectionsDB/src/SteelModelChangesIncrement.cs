@@ -8,6 +8,7 @@ using Autodesk.AdvanceSteel.ExternalDb;
 using Autodesk.AdvanceSteel.Modelling;
 using Autodesk.AdvanceSteel.Profiles;
 using Autodesk.Revit.DB;
+using Document = Autodesk.Revit.DB.Document;
 
 namespace Autodesk.SteelConnectionsDB
 {
@@ -469,9 +470,9 @@ namespace Autodesk.SteelConnectionsDB
                     _objectsData.Add(o.Id, o);
                 }
 
-                // Profile data is read only for versions above 5. Older buffers end after the
-                // object data, and the length check below expects exactly that.
-                if (nVersion > 5)
+                // Profile data is read from version 2 on, as the writer writes it (count, then
+                // profiles). Version 1 buffers end after the object data.
+                if (nVersion > 1)
                 {
                     var nProfiles = BitConverter.ToInt32(buff, nCurrent);
                     nCurrent += sizeof(Int32);

@@ -9,7 +9,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
 {
   public enum DwgVersion { Current = 0, Newest = 0 }
 
-  public class Database
+  public partial class Database
   {
     public string Filename { get; internal set; } = "Drawing1.dwg";
 

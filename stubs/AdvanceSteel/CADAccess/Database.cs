@@ -16,17 +16,19 @@ namespace Autodesk.AdvanceSteel.CADLink.Database
 
   public class ObjectId : IEquatable<ObjectId>
   {
-    internal ObjectId(long handle) { Handle = handle; }
-    internal long Handle { get; }
+    internal ObjectId(long handle) { Value = handle; }
+    internal long Value { get; }
+    /// <summary>The handle as the drawing writes it (hex).</summary>
+    public string Handle => Value.ToString("X");
     public static ObjectId kNull { get; } = new ObjectId(0);
-    public bool IsNull() => Handle == 0;
-    public OldId AsOldId() => new OldId(Handle);
-    public bool Equals(ObjectId other) => !(other is null) && Handle == other.Handle;
+    public bool IsNull() => Value == 0;
+    public OldId AsOldId() => new OldId(Value);
+    public bool Equals(ObjectId other) => !(other is null) && Value == other.Value;
     public override bool Equals(object obj) => obj is ObjectId o && Equals(o);
-    public override int GetHashCode() => Handle.GetHashCode();
+    public override int GetHashCode() => Value.GetHashCode();
     public static bool operator ==(ObjectId a, ObjectId b) => a is null ? b is null : a.Equals(b);
     public static bool operator !=(ObjectId a, ObjectId b) => !(a == b);
-    public override string ToString() => Handle.ToString("X");
+    public override string ToString() => Handle;
   }
 }
 
@@ -42,7 +44,7 @@ namespace Autodesk.AdvanceSteel.CADAccess
       kAdWallFoundation, kBeamBaseEntity, kBeamStraight, kBeamBent, kBeamPolyEntity, kBeamCompound, kConcreteBeam,
       eContourPlate, kPlate, kPlateFolded, kWall, kSlab, kFootingIsolated, kWeldPattern, kBoltPattern, kScrewBoltPattern,
       kConnectorEntity, kGrid, kSpecialPart, kAssemblySubEntity, kFeature, kLevel, kStructure,
-      kBeam, kProfile, kDetailIfc, kRebar, kOther
+      kBeam, kProfile, kDetailIfc, kRebar, kOther, kNone, kUserdefinedConnectionObj
     }
 
     public enum eFilletTypes { kCircular, kTapered }
@@ -70,7 +72,7 @@ namespace Autodesk.AdvanceSteel.CADAccess
     public void DelFromDb() => DatabaseManager.Delete(this);
   }
 
-  public class ClassTypeFilter
+  public partial class ClassTypeFilter
   {
     internal readonly List<FilerObject.eObjectType> Accepted = new List<FilerObject.eObjectType>();
     public void AppendAcceptedBaseClass(FilerObject.eObjectType type) => Accepted.Add(type);
@@ -78,7 +80,7 @@ namespace Autodesk.AdvanceSteel.CADAccess
   }
 
   /// <summary>The objects of the open drawing, by handle, in the order they were written.</summary>
-  public static class DatabaseManager
+  public static partial class DatabaseManager
   {
     private static readonly SortedDictionary<long, FilerObject> _objects = new SortedDictionary<long, FilerObject>();
     private static long _nextHandle = 0x100;
@@ -97,7 +99,7 @@ namespace Autodesk.AdvanceSteel.CADAccess
     /// <summary>Empties the drawing (a new drawing was opened).</summary>
     public static void Clear() => _objects.Clear();
 
-    public static FilerObject Open(ObjectId id) => id != null && _objects.TryGetValue(id.Handle, out var obj) ? obj : null;
+    public static FilerObject Open(ObjectId id) => id != null && _objects.TryGetValue(id.Value, out var obj) ? obj : null;
 
     /// <summary>The id of the database object behind an id of the drawing (they are the same here).</summary>
     public static ObjectId GetFilerObjectId(ObjectId id) => id;
@@ -151,13 +153,13 @@ namespace Autodesk.AdvanceSteel.DocumentManagement
   using Autodesk.AutoCAD.ApplicationServices;
 
   /// <summary>The current drawing as the steel-modelling host sees it.</summary>
-  public class Document
+  public partial class Document
   {
     internal Document(Autodesk.AutoCAD.ApplicationServices.Document cadDoc) { CadDocument = cadDoc; }
     public Autodesk.AutoCAD.ApplicationServices.Document CadDocument { get; }
   }
 
-  public static class DocumentManager
+  public static partial class DocumentManager
   {
     private static int _locks;
     public static Document GetCurrentDocument() => new Document(Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument);
@@ -174,7 +176,7 @@ namespace Autodesk.AdvanceSteel.DocumentManagement
   }
 
   /// <summary>Holds the document lock for the time of a using block.</summary>
-  public sealed class DocumentAccess : IDisposable
+  public sealed partial class DocumentAccess : IDisposable
   {
     public DocumentAccess(Document doc, bool readOnly) { DocumentManager.LockCurrentDocument(); }
     public void Dispose() { DocumentManager.UnlockCurrentDocument(); }

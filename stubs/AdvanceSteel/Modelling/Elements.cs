@@ -31,7 +31,7 @@ namespace Autodesk.AdvanceSteel.ConstructionTypes
   }
 
   /// <summary>A feature (cut, hole, notch) that belongs to one part.</summary>
-  public abstract class FeatureObject : FilerObject
+  public abstract partial class FeatureObject : ActiveConstructionElement
   {
     public ObjectId OwnerId { get; internal set; }
     protected AtomicElement Owner => DatabaseManager.Open(OwnerId) as AtomicElement;
@@ -40,7 +40,7 @@ namespace Autodesk.AdvanceSteel.ConstructionTypes
     protected override IEnumerable<eObjectType> ObjectTypes => base.ObjectTypes.Append(eObjectType.kFeature);
   }
 
-  public abstract class AtomicElement : FilerObject
+  public abstract partial class AtomicElement : ActiveConstructionElement
   {
     public enum eAssemblyLocation { kUnknown, kInShop, kOnSite, kSiteDrill, kOnSiteInPanel, kCenterBetweenConnected }
 

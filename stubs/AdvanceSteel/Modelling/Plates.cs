@@ -104,7 +104,7 @@ namespace Autodesk.AdvanceSteel.Modelling
   }
 
   /// <summary>A plate folded along its edges; its geometry is the bodies of its flat segments.</summary>
-  public class FoldedPlate : Plate
+  public partial class FoldedPlate : Plate
   {
     private readonly List<Plate> _segments = new List<Plate>();
     public FoldedPlate(Plane plane, Point3d[] contour, double thickness) : base(plane, contour, thickness) { _segments.Add(new Plate(plane, contour, thickness)); }

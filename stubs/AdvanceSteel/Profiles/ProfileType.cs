@@ -6,7 +6,7 @@ using Autodesk.AdvanceSteel.Geometry;
 
 namespace Autodesk.AdvanceSteel.Profiles
 {
-  public class ProfileType
+  public partial class ProfileType
   {
     public enum eProfileClass { kI, kU, kL, kT, kRectangle, kRectangleHollow, kCircle, kCircleHollow, kOutline }
 

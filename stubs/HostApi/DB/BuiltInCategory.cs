@@ -21,5 +21,6 @@ namespace Autodesk.Revit.DB
         OST_StructuralColumns = -2000107,
         OST_StructuralFraming = -2000108,
         OST_StructuralFoundation = -2000109,
+        OST_StructConnections = -2015000,
     }
 }

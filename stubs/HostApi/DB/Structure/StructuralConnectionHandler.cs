@@ -3,7 +3,7 @@ using Autodesk.Revit.DB;
 
 namespace Autodesk.Revit.DB.Structure
 {
-    public class StructuralConnectionHandler : Element
+    public partial class StructuralConnectionHandler : Element
     {
         internal StructuralConnectionHandler() { }
     }

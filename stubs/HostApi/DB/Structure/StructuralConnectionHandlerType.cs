@@ -3,7 +3,7 @@ using Autodesk.Revit.DB;
 
 namespace Autodesk.Revit.DB.Structure
 {
-    public class StructuralConnectionHandlerType : ElementType
+    public partial class StructuralConnectionHandlerType : ElementType
     {
         internal StructuralConnectionHandlerType() { }
     }

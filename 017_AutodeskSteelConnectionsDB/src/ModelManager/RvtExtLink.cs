@@ -1,0 +1,63 @@
+using System;
+using System.Collections.Generic;
+using Autodesk.AdvanceSteel.ExternalDb;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Steel;
+
+namespace Autodesk.SteelConnectionsDB
+{
+    /// <summary>
+    /// Links the Revit elements of a document to the steel objects: element to GUID through the
+    /// element's steel properties, GUID to drawing handle through the database's dictionary.
+    /// </summary>
+    public class RvtExtLink
+    {
+        private readonly Document _doc;
+        private readonly Dictionary<Guid, ElementId> _rvtIds = new Dictionary<Guid, ElementId>();
+
+        internal RvtExtLink(Document doc, UidDictionary dict)
+        {
+            _doc = doc;
+            ExtUidDictionary = dict;
+        }
+
+        public UidDictionary ExtUidDictionary { get; private set; }
+
+        /// <summary>
+        /// Records that the element stands for the steel object of the given GUID and handle.
+        /// </summary>
+        public void Link(ElementId rvtId, Guid uid, string handle)
+        {
+            ExtUidDictionary.SetHandle(uid, handle);
+            _rvtIds[uid] = rvtId;
+            SteelElementProperties.AddSteelElementPropertiesToElement(_doc, _doc.GetElement(rvtId), uid);
+        }
+
+        public string GetExtHandle(Guid uid)
+        {
+            return ExtUidDictionary.GetHandle(uid);
+        }
+
+        public ElementId GetRevitId(Guid uid)
+        {
+            ElementId id;
+            return _rvtIds.TryGetValue(uid, out id) && _doc.GetElement(id) != null ? id : ElementId.InvalidElementId;
+        }
+
+        public ElementId GetRevitId(string handle)
+        {
+            return GetRevitId(GetExtUniqueId(handle));
+        }
+
+        public Guid GetExtUniqueId(ElementId rvtId)
+        {
+            SteelElementProperties props = SteelElementProperties.GetSteelElementProperties(_doc.GetElement(rvtId));
+            return props == null ? Guid.Empty : props.UniqueID;
+        }
+
+        public Guid GetExtUniqueId(string handle)
+        {
+            return ExtUidDictionary.GetUid(handle);
+        }
+    }
+}
