@@ -16,7 +16,6 @@ using System.Diagnostics;
 using System.Linq;
 using Autodesk.SteelConnectionsDB.Utils;
 using Autodesk.SteelConnectionsUI.Commands;
-using Autodesk.Revit.DB.Structure.StructuralSettings;
 
 namespace Autodesk.SteelConnectionsUI
 {

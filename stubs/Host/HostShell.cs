@@ -76,10 +76,15 @@ namespace Host
                 }
                 foreach (Type type in types.Where(t => t.IsClass && !t.IsAbstract && !t.ContainsGenericParameters))
                 {
-                    if (typeof(IExternalApplication).IsAssignableFrom(type) || typeof(IExternalDBApplication).IsAssignableFrom(type))
-                        Start(type);
-                    else if (typeof(IExternalCommand).IsAssignableFrom(type))
-                        m_commands.Add(type);
+                    // A class with a field of a type that cannot load here (WPF under Mono) is reported and passed over.
+                    try
+                    {
+                        if (typeof(IExternalApplication).IsAssignableFrom(type) || typeof(IExternalDBApplication).IsAssignableFrom(type))
+                            Start(type);
+                        else if (typeof(IExternalCommand).IsAssignableFrom(type))
+                            m_commands.Add(type);
+                    }
+                    catch (TypeLoadException e) { Report("loading " + type.FullName, e); }
                 }
             }
         }

@@ -38,6 +38,11 @@ namespace Autodesk.SteelConnectionsDB
             return ExtUidDictionary.GetHandle(uid);
         }
 
+        public string GetExtHandle(ElementId rvtId)
+        {
+            return GetExtHandle(GetExtUniqueId(rvtId));
+        }
+
         public ElementId GetRevitId(Guid uid)
         {
             ElementId id;

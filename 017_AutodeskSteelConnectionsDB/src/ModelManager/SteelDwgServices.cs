@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
 using Autodesk.AdvanceSteel.CADAccess;
+using Autodesk.AdvanceSteel.ConstructionTypes;
 using Autodesk.AdvanceSteel.DocumentManagement;
 using Autodesk.Revit.DB;
 using CadDatabase = Autodesk.AdvanceSteel.CADLink.Database.Database;
@@ -65,7 +66,10 @@ namespace Autodesk.SteelConnectionsDB
             get { return Autodesk.Revit.ApplicationServices.Application.IsDebugModeSet("SteelConnections_EnableErrorMessages"); }
         }
     }
+}
 
+namespace Autodesk.SteelConnectionsDB.Utils
+{
     public static class SteelModelUtilities
     {
         /// <summary>
@@ -91,6 +95,25 @@ namespace Autodesk.SteelConnectionsDB
             if (main == Guid.Empty || main == uid || att.Subelements.GetRvtSubelementId(uid) < 0)
                 return null;
             return doc.GetElement(att.RevitLink.GetRevitId(main));
+        }
+
+        /// <summary>
+        /// A feature belongs to its part, an object a joint made to the joint: mainGuid gets that
+        /// owner's GUID.
+        /// </summary>
+        public static bool IsSubelement(FilerObject fo, ref Guid mainGuid)
+        {
+            FilerObject owner = fo is FeatureObject ? ((FeatureObject)fo).GetOwner()
+                : fo is ConstructionElement ? ((ConstructionElement)fo).DrivingPassiveConstructionObject : null;
+            if (owner == null)
+                return false;
+            mainGuid = owner.GetUniqueId();
+            return true;
+        }
+
+        public static T To<T>(Element element) where T : Element
+        {
+            return element as T;
         }
 
         /// <summary>

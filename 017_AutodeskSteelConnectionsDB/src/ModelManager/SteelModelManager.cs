@@ -89,11 +89,13 @@ namespace Autodesk.SteelConnectionsDB
             RvtDoc = doc;
             Db = db;
             RevitLink = new RvtExtLink(doc, db.getUidDictionary());
+            DefProvider = new SteelDefaultsProvider(doc);
         }
 
         public Document RvtDoc { get; private set; }
         public OpenDatabase Db { get; private set; }
         public RvtExtLink RevitLink { get; private set; }
+        public SteelDefaultsProvider DefProvider { get; private set; }
         internal SubelementsInfo Subelements { get; } = new SubelementsInfo();
         internal bool Ready { get; set; }
     }

@@ -62,9 +62,46 @@ namespace Autodesk.AdvanceSteel.ConstructionTypes
 
   public class AutoConstructionObject : PassiveConstructionObject { }
 
+  /// <summary>A joint made from a connection template: its parameters, its input objects and its
+  /// design settings. The design engine's own pages are native windows that this stand-in has none
+  /// of.</summary>
   public class UserAutoConstructionObject : AutoConstructionObject
   {
+    public enum NodeStatus { NotChecked, ActualSize, Fail }
+
+    private readonly MemoryFiler _data = new MemoryFiler();
+    private readonly Dictionary<string, MemoryFiler> _moduleData = new Dictionary<string, MemoryFiler>();
+
     public bool UpdateWhenDriverFeatChanged { get; set; }
+    public string NSAModuleName { get; set; } = "";
+    public string NSAModuleStandard { get; set; } = "";
+    public string NSAModuleInternalName { get; set; } = "";
+    public bool UseDetailedTorsors { get; set; }
+    /// <summary>Design modules by display name, to their internal names.</summary>
+    public Dictionary<string, string> DesignModules { get; } = new Dictionary<string, string>();
+    public string ReportFolder { get; set; } = System.IO.Path.GetTempPath();
+
+    /// <summary>A copy of the joint's parameters.</summary>
+    public IFiler Save() { var f = new MemoryFiler(); f.UpdateFrom(_data); return f; }
+    public void Load(IFiler filer) => _data.UpdateFrom(filer);
+
+    public IEnumerable<FilerObject> InputObjects => Drivers.Select(DatabaseManager.Open).Where(o => o != null).ToList();
+
+    public void GetConnectionDesignPages(IJoint joint, out IntPtr[] pages, out string[] titles)
+    {
+      pages = new IntPtr[0]; titles = new string[0];
+    }
+
+    public IFiler SaveNSAModuleFiler(string module) => _moduleData.TryGetValue(module, out var f) ? f : null;
+
+    public void GetAvailableDesignModules(ref Dictionary<string, string> modules, ref string list)
+    {
+      modules = new Dictionary<string, string>(DesignModules);
+      list = string.Join(";", DesignModules.Keys);
+    }
+
+    public string GetLastReportFilename(bool shortReport)
+      => System.IO.Path.Combine(ReportFolder, GetUniqueId() + (shortReport ? "-short.txt" : ".txt"));
   }
 
   /// <summary>The joint behind a bolt pattern or weld: its connection holds the means.</summary>

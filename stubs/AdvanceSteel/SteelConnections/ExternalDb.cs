@@ -150,7 +150,7 @@ namespace Autodesk.AdvanceSteel.DocumentManagement
   using CadDb = Autodesk.AdvanceSteel.CADLink.Database.Database;
 
   /// <summary>A database opened in a document, with its GUID dictionary.</summary>
-  public class OpenDatabase
+  public partial class OpenDatabase
   {
     private readonly Autodesk.AdvanceSteel.ExternalDb.UidDictionary _dict = new Autodesk.AdvanceSteel.ExternalDb.UidDictionary();
     public OpenDatabase(CadDb db) { CADDatabase = db; }

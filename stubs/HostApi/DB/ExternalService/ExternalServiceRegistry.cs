@@ -5,13 +5,16 @@ using System.Linq;
 
 namespace Autodesk.Revit.DB.ExternalService
 {
-    public static class ExternalServiceRegistry
+    public static partial class ExternalServiceRegistry
     {
         private static readonly Dictionary<ExternalServiceId, ExternalService> s_services = new Dictionary<ExternalServiceId, ExternalService>();
 
         /// <summary>The host's own services are there from the start.</summary>
-        static ExternalServiceRegistry() =>
+        static ExternalServiceRegistry()
+        {
             RegisterService(ExternalServices.BuiltInExternalServices.ATFTranslationService, typeof(IATFTranslationServer), false, "ATF translation service");
+            RegisterSteelConnectionServices();
+        }
 
         public static ExternalService GetService(ExternalServiceId serviceId) =>
             serviceId != null && s_services.TryGetValue(serviceId, out var s) ? s : null;

@@ -2,5 +2,8 @@
 
 namespace Autodesk.Revit.DB.Structure
 {
-    public interface IModifyConnectionParametersServer : Autodesk.Revit.DB.ExternalService.IExternalServer { }
+    public interface IModifyConnectionParametersServer : Autodesk.Revit.DB.ExternalService.IExternalServer
+    {
+        bool ModifyConnectionParameters(ModifyConnectionParametersServiceData data);
+    }
 }

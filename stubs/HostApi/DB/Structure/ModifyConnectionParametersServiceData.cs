@@ -3,7 +3,7 @@ using Autodesk.Revit.DB;
 
 namespace Autodesk.Revit.DB.Structure
 {
-    public class ModifyConnectionParametersServiceData : System.IDisposable
+    public partial class ModifyConnectionParametersServiceData : System.IDisposable
     {
         internal ModifyConnectionParametersServiceData() { }
         public void Dispose() { }

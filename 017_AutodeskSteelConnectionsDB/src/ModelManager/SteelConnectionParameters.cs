@@ -1,0 +1,97 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using Autodesk.AdvanceSteel.ConstructionTypes;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.ExtensibleStorage;
+using Autodesk.Revit.DB.Structure;
+
+namespace Autodesk.SteelConnectionsDB
+{
+    public enum SteelConnectionParametersType
+    {
+        JointParameters,
+        DesignParameters
+    }
+
+    /// <summary>
+    /// One named set of a connection's parameters.
+    /// </summary>
+    public class SteelConnectionParameters
+    {
+        public string HeaderName { get; set; }
+        public MemoryFiler Filer { get; } = new MemoryFiler();
+    }
+
+    /// <summary>
+    /// Keeps a connection's parameter sets on the connection element, one schema per set type, as
+    /// a map of item name to a tagged value (i int, d double, s string).
+    /// </summary>
+    public static class SteelConnectionExtensibleStorage
+    {
+        public static Dictionary<SteelConnectionParametersType, string> SchemaMap { get; } = new Dictionary<SteelConnectionParametersType, string>
+        {
+            { SteelConnectionParametersType.JointParameters, "SteelConnectionJointParameters" },
+            { SteelConnectionParametersType.DesignParameters, "SteelConnectionDesignParameters" },
+        };
+
+        private static readonly Dictionary<SteelConnectionParametersType, Guid> s_schemaIds = new Dictionary<SteelConnectionParametersType, Guid>
+        {
+            { SteelConnectionParametersType.JointParameters, new Guid("3E5F0D1A-6B2C-4A7E-9C41-2D8F6A0B1C01") },
+            { SteelConnectionParametersType.DesignParameters, new Guid("3E5F0D1A-6B2C-4A7E-9C41-2D8F6A0B1C02") },
+        };
+
+        private static Schema GetSchema(SteelConnectionParametersType type)
+        {
+            Schema schema = Schema.Lookup(s_schemaIds[type]);
+            if (schema == null)
+            {
+                var builder = new SchemaBuilder(s_schemaIds[type]);
+                builder.SetSchemaName(SchemaMap[type]);
+                builder.AddMapField("Items", typeof(string), typeof(string));
+                schema = builder.Finish();
+            }
+            return schema;
+        }
+
+        /// <summary>
+        /// The set of the given type kept on the connection; null when it has none.
+        /// </summary>
+        public static SteelConnectionParameters ReadParameters(Document doc, StructuralConnectionHandler connection, SteelConnectionParametersType type)
+        {
+            Entity entity = connection.GetEntity(GetSchema(type));
+            if (!entity.IsValid())
+                return null;
+            var parameters = new SteelConnectionParameters { HeaderName = SchemaMap[type] };
+            foreach (var item in entity.Get<IDictionary<string, string>>("Items"))
+            {
+                string value = item.Value.Substring(1);
+                switch (item.Value[0])
+                {
+                    case 'i': parameters.Filer.WriteItem(int.Parse(value, CultureInfo.InvariantCulture), item.Key); break;
+                    case 'd': parameters.Filer.WriteItem(double.Parse(value, CultureInfo.InvariantCulture), item.Key); break;
+                    default: parameters.Filer.WriteItem(value, item.Key); break;
+                }
+            }
+            return parameters;
+        }
+
+        /// <summary>
+        /// Stores the int, double and string items of the filer as the set of the given type.
+        /// </summary>
+        public static void WriteParameters(Document doc, StructuralConnectionHandler connection, SteelConnectionParametersType type, IFiler filer)
+        {
+            var items = new Dictionary<string, string>();
+            foreach (var item in filer.GetItems())
+            {
+                if (item.Value is int || item.Value is double)
+                    items[item.Key] = (item.Value is int ? "i" : "d") + Convert.ToString(item.Value, CultureInfo.InvariantCulture);
+                else if (item.Value is string)
+                    items[item.Key] = "s" + item.Value;
+            }
+            var entity = new Entity(GetSchema(type));
+            entity.Set<IDictionary<string, string>>("Items", items);
+            connection.SetEntity(entity);
+        }
+    }
+}
