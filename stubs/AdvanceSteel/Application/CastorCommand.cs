@@ -27,9 +27,16 @@ namespace Autodesk.AdvanceSteel.Application
     public static int LoadExtension(Assembly assembly)
     {
       int count = 0;
-      foreach (var type in assembly.GetTypes())
+      // Classes that cannot load here (WPF under Mono, e.g. in an add-in of the CAD host) are passed over.
+      Type[] types;
+      try { types = assembly.GetTypes(); }
+      catch (ReflectionTypeLoadException e) { types = e.Types.Where(t => t != null).ToArray(); }
+      foreach (var type in types)
       {
-        if (typeof(IExtensionApplication).IsAssignableFrom(type) && type.IsClass && !type.IsAbstract)
+        bool isApplication;
+        try { isApplication = typeof(IExtensionApplication).IsAssignableFrom(type); }
+        catch (TypeLoadException) { continue; }
+        if (isApplication && type.IsClass && !type.IsAbstract)
         {
           var app = (IExtensionApplication)Activator.CreateInstance(type);
           app.Initialize();
