@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Autodesk.SteelConnectionsDB.Tests
 {
-    /// <summary>A host document with two elements, attached to the steel model by the manager's idle pass.</summary>
+    /// <summary>A host document with two elements and an empty drawing, attached to the steel model by the manager's idle pass.</summary>
     internal sealed class SteelModel
     {
         internal readonly Document Doc;
@@ -28,6 +28,7 @@ namespace Autodesk.SteelConnectionsDB.Tests
                 "Element\t3\tBeam\tStructuralFraming\t\tL 0 0 3 6 0 3",
             });
             Doc = new HostSession().UIApplication.OpenAndActivateDocument(path).Document;
+            DatabaseManager.Clear();
             bool raise = false;
             SteelModelManager.Instance.Idling(Doc, ref raise);
             Att = SteelModelManager.Instance.GetAttachments(Doc);
