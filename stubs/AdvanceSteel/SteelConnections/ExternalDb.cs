@@ -130,7 +130,8 @@ namespace Autodesk.AdvanceSteel.CADLink.Database
     public string FileName { get; private set; }
     public static Database CreateDatabase(bool buildDefault, bool noDocument) => new Database();
     public bool Open(string fileName) { FileName = fileName; return File.Exists(fileName); }
-    public void Save() { if (FileName != null) File.SetLastWriteTimeUtc(FileName, DateTime.UtcNow); }
+    /// <summary>The file keeps its bytes: the objects stay with the host (as the platform's SaveAs).</summary>
+    public void Save() { }
     public void CloseInput(bool closeFile) { }
     public void ReleaseDatabase() { }
   }

@@ -34,12 +34,8 @@ namespace Autodesk.AdvanceSteel.ConstructionTypes
     public void Dispose() => _items.Clear();
   }
 
-  /// <summary>An object a joint created, with the group of input objects it belongs to.</summary>
-  public class CreatedObjectInformation
-  {
-    public FilerObject Object { get; set; }
-    public int GroupId { get; set; }
-  }
+  /// <summary>An object a joint created (named by the joint interface, not read here).</summary>
+  public class CreatedObjectInformation { }
 
   /// <summary>A joint as its parameter pages and the design engine see it.</summary>
   public interface IJoint
@@ -81,10 +77,9 @@ namespace Autodesk.AdvanceSteel.DocumentManagement
 
 namespace Autodesk.AdvanceSteel.StructuralAnalysis
 {
-  /// <summary>An analysis node at a connection: the forces on one connected member.</summary>
+  /// <summary>An analysis node at a connection: the forces on one connected member (three forces, three moments).</summary>
   public class NodeData
   {
-    public long MemberId { get; set; }
     public double[] Forces { get; set; } = new double[6];
   }
 }
