@@ -16,6 +16,7 @@ using System.Diagnostics;
 using System.Linq;
 using Autodesk.SteelConnectionsDB.Utils;
 using Autodesk.SteelConnectionsUI.Commands;
+using Autodesk.Revit.DB.Structure.StructuralSettings;
 
 namespace Autodesk.SteelConnectionsUI
 {

@@ -76,7 +76,7 @@ namespace Host
                 }
                 foreach (Type type in types.Where(t => t.IsClass && !t.IsAbstract && !t.ContainsGenericParameters))
                 {
-                    // A class with a field of a type that cannot load here (WPF under Mono) is reported and passed over.
+                    // A class with a field of a type that cannot load (WPF under Mono) fails here: reported, skipped.
                     try
                     {
                         if (typeof(IExternalApplication).IsAssignableFrom(type) || typeof(IExternalDBApplication).IsAssignableFrom(type))
@@ -84,7 +84,7 @@ namespace Host
                         else if (typeof(IExternalCommand).IsAssignableFrom(type))
                             m_commands.Add(type);
                     }
-                    catch (TypeLoadException e) { Report("loading " + type.FullName, e); }
+                    catch (TypeLoadException e) { Report("starting " + type.FullName, e); }
                 }
             }
         }

@@ -25,7 +25,7 @@ namespace Autodesk.SteelConnectionsDB
 
     /// <summary>
     /// Keeps a connection's parameter sets on the connection element, one schema per set type, as
-    /// a map of item name to a tagged value (i int, d double, s string).
+    /// a list of "name=value" entries, the value tagged by its type (i int, d double, s string).
     /// </summary>
     public static class SteelConnectionExtensibleStorage
     {
@@ -48,7 +48,7 @@ namespace Autodesk.SteelConnectionsDB
             {
                 var builder = new SchemaBuilder(s_schemaIds[type]);
                 builder.SetSchemaName(SchemaMap[type]);
-                builder.AddMapField("Items", typeof(string), typeof(string));
+                builder.AddArrayField("Items", typeof(string));
                 schema = builder.Finish();
             }
             return schema;
@@ -63,14 +63,15 @@ namespace Autodesk.SteelConnectionsDB
             if (!entity.IsValid())
                 return null;
             var parameters = new SteelConnectionParameters { HeaderName = SchemaMap[type] };
-            foreach (var item in entity.Get<IDictionary<string, string>>("Items"))
+            foreach (string entry in entity.Get<IList<string>>("Items"))
             {
-                string value = item.Value.Substring(1);
-                switch (item.Value[0])
+                int split = entry.IndexOf('=');
+                string name = entry.Substring(0, split), value = entry.Substring(split + 2);
+                switch (entry[split + 1])
                 {
-                    case 'i': parameters.Filer.WriteItem(int.Parse(value, CultureInfo.InvariantCulture), item.Key); break;
-                    case 'd': parameters.Filer.WriteItem(double.Parse(value, CultureInfo.InvariantCulture), item.Key); break;
-                    default: parameters.Filer.WriteItem(value, item.Key); break;
+                    case 'i': parameters.Filer.WriteItem(int.Parse(value, CultureInfo.InvariantCulture), name); break;
+                    case 'd': parameters.Filer.WriteItem(double.Parse(value, CultureInfo.InvariantCulture), name); break;
+                    default: parameters.Filer.WriteItem(value, name); break;
                 }
             }
             return parameters;
@@ -81,16 +82,16 @@ namespace Autodesk.SteelConnectionsDB
         /// </summary>
         public static void WriteParameters(Document doc, StructuralConnectionHandler connection, SteelConnectionParametersType type, IFiler filer)
         {
-            var items = new Dictionary<string, string>();
+            var items = new List<string>();
             foreach (var item in filer.GetItems())
             {
                 if (item.Value is int || item.Value is double)
-                    items[item.Key] = (item.Value is int ? "i" : "d") + Convert.ToString(item.Value, CultureInfo.InvariantCulture);
+                    items.Add(item.Key + "=" + (item.Value is int ? "i" : "d") + Convert.ToString(item.Value, CultureInfo.InvariantCulture));
                 else if (item.Value is string)
-                    items[item.Key] = "s" + item.Value;
+                    items.Add(item.Key + "=s" + item.Value);
             }
             var entity = new Entity(GetSchema(type));
-            entity.Set<IDictionary<string, string>>("Items", items);
+            entity.Set<IList<string>>("Items", items);
             connection.SetEntity(entity);
         }
     }

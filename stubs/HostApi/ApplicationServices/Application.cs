@@ -29,6 +29,9 @@ namespace Autodesk.Revit.ApplicationServices
         public event EventHandler<DocumentSavedAsEventArgs> DocumentSavedAs;
         public event EventHandler<DocumentChangedEventArgs> DocumentChanged;
         public event EventHandler<ProjectBrowserDataChangedEventArgs> ProjectBrowserDataChanged;
+        public event EventHandler<DocumentSynchronizedWithCentralEventArgs> DocumentSynchronizedWithCentral;
+
+        public ProductType Product => ProductType.Revit;
 
         public string VersionNumber => "2024";
         public string VersionName => "2024";
@@ -37,6 +40,10 @@ namespace Autodesk.Revit.ApplicationServices
         public LanguageType Language => LanguageType.English_USA;
         public string Username => Environment.UserName;
         public bool IsValidObject => true;
+        /// <summary>The shortest curve the host makes, in feet.</summary>
+        public double ShortCurveTolerance => 1.0 / 256;
+        public double VertexTolerance => 0.0005233832795;
+        public double AngleTolerance => 0.00174532925199433;
         public Autodesk.Revit.Creation.Application Create { get; } = new Autodesk.Revit.Creation.Application();
         public DocumentSet Documents => new DocumentSet(m_documents);
 
@@ -44,6 +51,10 @@ namespace Autodesk.Revit.ApplicationServices
 
         /// <summary>Whether a debug mode of the host is on; the host program sets them.</summary>
         public static bool IsDebugModeSet(string name) => s_debugModes.Contains(name);
+
+        /// <summary>The stand-in host has no subscription: not on subscription, and not a preview release.</summary>
+        public static bool IsOnSubscription() => false;
+        public bool IsPreviewRelease => false;
 
         public static void SetDebugMode(string name, bool on) { if (on) s_debugModes.Add(name); else s_debugModes.Remove(name); }
 

@@ -23,6 +23,7 @@ namespace Autodesk.Revit.DB
         }
 
         public Application Application { get; }
+        public Autodesk.Revit.Creation.Document Create => new Autodesk.Revit.Creation.Document(this);
         public string PathName { get; private set; }
         public string Title => PathName.Length == 0 ? "Project1" : Path.GetFileNameWithoutExtension(PathName);
         public bool IsModified { get; internal set; }
@@ -45,8 +46,6 @@ namespace Autodesk.Revit.DB
         private Units m_units = new Units(UnitSystem.Imperial);
 
         public Units GetUnits() => m_units;
-
-        public void SetUnits(Units units) { CheckModifiable(); m_units = units; }
 
         public Element GetElement(ElementId id) => id != null && m_elements.TryGetValue(id.Value, out var e) ? e : null;
 
@@ -91,6 +90,8 @@ namespace Autodesk.Revit.DB
                     throw new Exceptions.ArgumentException("The element " + id + " is not in the document.", "elementId");
                 m_elements.Remove(id.Value);
                 e.MarkDeleted();
+                if (e == ActiveView)
+                    ActiveView = m_elements.Values.OfType<View>().FirstOrDefault();
                 DocumentState state = m_states.Peek();
                 if (!state.Added.Remove(id)) state.Deleted.Add(id);
                 state.Modified.Remove(id);

@@ -46,10 +46,18 @@ namespace Autodesk.Revit.DB
 
         public Parameter get_Parameter(Guid guid) => m_parameters.Values.FirstOrDefault(p => p.GUID == guid);
 
+        /// <summary>The parameter of a parameter type id: named after the id.</summary>
+        public Parameter GetParameter(ForgeTypeId parameterTypeId) => LookupParameter(parameterTypeId.TypeId);
+
+        public FormatOptions GetParameterFormatOptions(ForgeTypeId parameterTypeId) => new FormatOptions();
+
+        /// <summary>The geometry a reference points at; the stand-in's elements keep no solid geometry, so none.</summary>
+        public GeometryObject GetGeometryObjectFromReference(Reference reference) => null;
+
         public Parameter get_Parameter(Definition definition) => definition == null ? null : LookupParameter(definition.Name);
 
         /// <summary>Adds (or returns) the parameter of the given name; the stand-in's way to give an element its parameters.</summary>
-        public Parameter AddParameter(string name, StorageType storageType)
+        internal Parameter AddParameter(string name, StorageType storageType)
         {
             if (!m_parameters.TryGetValue(name, out var p))
                 m_parameters[name] = p = new Parameter(this, name, storageType);
@@ -96,8 +104,6 @@ namespace Autodesk.Revit.DB
             Document?.MarkModified(Id);
             return m_entities.Remove(schema.GUID);
         }
-
-        public IList<Guid> GetEntitySchemaGuids() => m_entities.Keys.ToList();
 
         public virtual BoundingBoxXYZ get_BoundingBox(View view)
         {

@@ -7,8 +7,11 @@ namespace Autodesk.Revit.DB
 {
     partial class IExternalDataTypeServerProxy
     {
-        public IList<ExternalDataPropertyInfo> GetTypePropertiesNames() =>
-            ((getProxyAsIExternalDataTypeServerBase()?.Managed as IExternalServerManagedWrapper)?.Server as IExternalDataTypeServer)?.GetTypePropertiesNames()
-            ?? new List<ExternalDataPropertyInfo>();
+        private IExternalDataTypeServer Server =>
+            (getProxyAsIExternalDataTypeServerBase()?.Managed as IExternalServerManagedWrapper)?.Server as IExternalDataTypeServer;
+
+        public IList<ExternalDataPropertyInfo> GetTypePropertiesNames() => Server?.GetTypePropertiesNames() ?? new List<ExternalDataPropertyInfo>();
+
+        public IDictionary<string, string> GetLinkProperties(Document document, string path) => Server?.GetLinkProperties(document, path);
     }
 }

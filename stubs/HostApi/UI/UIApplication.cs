@@ -39,6 +39,12 @@ namespace Autodesk.Revit.UI
         public event EventHandler<ApplicationClosingEventArgs> ApplicationClosing;
         public event EventHandler<DockableFrameFocusChangedEventArgs> DockableFrameFocusChanged;
         public event EventHandler<ThemeChangedEventArgs> ThemeChanged;
+        public event EventHandler<UserInterfaceOptionsChangedEventArgs> UserInterfaceOptionsChanged;
+        public event EventHandler<RecentPinStatusChangedEventArgs> RecentPinStatusChanged;
+        public event EventHandler<ProjectVisibilityOptionsChangedEventArgs> ProjectVisibilityOptionsChanged;
+
+        /// <summary>The stand-in host edits models; it is never a read-only viewer.</summary>
+        public bool IsViewerModeActive => false;
 
         private readonly Dictionary<DockablePaneId, DockablePaneProviderData> m_panes = new Dictionary<DockablePaneId, DockablePaneProviderData>();
 
@@ -51,8 +57,6 @@ namespace Autodesk.Revit.UI
             provider.SetupDockablePane(data);
             m_panes[id] = data;
         }
-
-        public bool IsDockablePaneRegistered(DockablePaneId id) => m_panes.ContainsKey(id);
 
         public UIDocument OpenAndActivateDocument(string fileName)
         {
@@ -94,7 +98,7 @@ namespace Autodesk.Revit.UI
                     done.Add(id.Name + ": run by the host");
                     continue;
                 }
-                done.Add(id.Name + ": " + binding.Run(m_active));
+                done.Add(id.Name + ": " + binding.Run(this, m_active));
             }
             return done;
         }
@@ -116,7 +120,7 @@ namespace Autodesk.Revit.UI
         /// <summary>Activates a view of a document: ViewActivating (which may cancel), then ViewActivated.</summary>
         internal bool ActivateView(Document document, View view)
         {
-            View previous = document.ActiveView;
+            View previous = m_active?.ActiveView;
             var activating = new ViewActivatingEventArgsProxy { Document = document, Cancellable = true, CurrentActiveView = previous, NewActiveView = view };
             ViewActivating?.Invoke(this, new ViewActivatingEventArgs(activating));
             if (activating.Cancelled)

@@ -16,8 +16,9 @@ namespace Autodesk.Revit.ApplicationServices
         public static void PostInHouseDbgInfo(string message, string user, string date, int line = 0, string file = "") =>
             Autodesk.Revit.HostStandIn.HostUser.WriteJournal("DBG_INFO: " + user + ": " + message);
 
+        /// <summary>A debug warning with the place in the source that raised it.</summary>
         public static void PostInHouseDbgWarn(string message, string user, string date, int line, string file) =>
-            Autodesk.Revit.HostStandIn.HostUser.WriteJournal("DBG_WARN: " + user + ": " + message + " (" + System.IO.Path.GetFileName(file) + ":" + line + ")");
+            PostInHouseDbgWarn(message + " at " + System.IO.Path.GetFileName(file) + ":" + line, user, date);
     }
 }
 

@@ -1,8 +1,11 @@
-// Stand-in for the host's RebarHookType: a hook type element (the stand-in's bars have no hooks).
+// Stand-in for the host's RebarHookType.
+using Autodesk.Revit.DB;
+
 namespace Autodesk.Revit.DB.Structure
 {
     public class RebarHookType : ElementType
     {
-        protected RebarHookType() { }
+        internal RebarHookType() { }
+        public double HookAngle { get; set; }
     }
 }
