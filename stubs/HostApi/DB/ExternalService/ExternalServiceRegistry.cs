@@ -10,11 +10,8 @@ namespace Autodesk.Revit.DB.ExternalService
         private static readonly Dictionary<ExternalServiceId, ExternalService> s_services = new Dictionary<ExternalServiceId, ExternalService>();
 
         /// <summary>The host's own services are there from the start.</summary>
-        static ExternalServiceRegistry()
-        {
+        static ExternalServiceRegistry() =>
             RegisterService(ExternalServices.BuiltInExternalServices.ATFTranslationService, typeof(IATFTranslationServer), false, "ATF translation service");
-            RegisterSteelConnectionServices();
-        }
 
         public static ExternalService GetService(ExternalServiceId serviceId) =>
             serviceId == null ? null : s_services.TryGetValue(serviceId, out var s) ? s : BuiltIn(serviceId);
@@ -26,7 +23,7 @@ namespace Autodesk.Revit.DB.ExternalService
                 return RegisterService(id, typeof(Autodesk.Revit.UI.IExternalDataManagerServer), true, "External data manager service");
             if (id == ExternalServices.BuiltInExternalServices.ExternalDataTypeService)
                 return RegisterService(id, typeof(IExternalDataTypeServer), true, "External data type service");
-            return null;
+            return SteelConnectionService(id);
         }
 
         public static IList<ExternalService> GetServices() => s_services.Values.ToList();

@@ -20,11 +20,16 @@ namespace Autodesk.Revit.DB.ExternalService
 
     public static partial class ExternalServiceRegistry
     {
-        private static void RegisterSteelConnectionServices()
+        /// <summary>The steel-connection services, registered on first use; null for another id.</summary>
+        private static ExternalService SteelConnectionService(ExternalServiceId id)
         {
-            RegisterService(ExternalServices.BuiltInExternalServices.ModifyConnectionParametersService, typeof(IModifyConnectionParametersServer), false, "Modify connection parameters service");
-            RegisterService(ExternalServices.BuiltInExternalServices.HoleDefinitionService, typeof(IHoleDefinitionServer), false, "Hole definition service");
-            RegisterService(ExternalServices.BuiltInExternalServices.ModifyConnectionRangesService, typeof(IModifyConnectionRangesServer), false, "Modify connection ranges service");
+            if (id == ExternalServices.BuiltInExternalServices.ModifyConnectionParametersService)
+                return RegisterService(id, typeof(IModifyConnectionParametersServer), false, "Modify connection parameters service");
+            if (id == ExternalServices.BuiltInExternalServices.HoleDefinitionService)
+                return RegisterService(id, typeof(IHoleDefinitionServer), false, "Hole definition service");
+            if (id == ExternalServices.BuiltInExternalServices.ModifyConnectionRangesService)
+                return RegisterService(id, typeof(IModifyConnectionRangesServer), false, "Modify connection ranges service");
+            return null;
         }
     }
 }
