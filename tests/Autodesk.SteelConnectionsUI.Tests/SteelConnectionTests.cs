@@ -1,6 +1,3 @@
-using System;
-using System.Diagnostics;
-using System.IO;
 using Autodesk.Revit.DB.ExternalService;
 using Autodesk.Revit.HostStandIn;
 using Autodesk.Revit.UI;
@@ -14,31 +11,10 @@ namespace Autodesk.SteelConnectionsUI.Tests
     {
         private const string AddIn = "Autodesk.SteelConnectionsUI.SteelConnection";
 
-        /// <summary>Runs Host.exe (beside the tests) with the script lines on its standard input.</summary>
-        private static string RunHost(params string[] lines)
-        {
-            string folder = AppDomain.CurrentDomain.BaseDirectory;
-            string host = Path.Combine(folder, "Host.exe");
-            bool mono = Type.GetType("Mono.Runtime") != null;
-            var info = new ProcessStartInfo(mono ? "mono" : host, mono ? "\"" + host + "\"" : "")
-            {
-                UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true, WorkingDirectory = folder,
-            };
-            using (Process process = Process.Start(info))
-            {
-                foreach (string line in lines)
-                    process.StandardInput.WriteLine(line);
-                process.StandardInput.Close();
-                string output = process.StandardOutput.ReadToEnd();
-                Assert.True(process.WaitForExit(60000));
-                return output;
-            }
-        }
-
         [Fact]
         public void Host_StartsTheAddIn_IdleAttachesTheDocument_AuditCommandRuns_QuitShutsDown()
         {
-            string output = RunHost("new", "idle", "idle", "post ID_STEEL_CONNECTIONS_AUDIT", "quit");
+            string output = global::Host.Tests.HostRun.Run("", "new", "idle", "idle", "post ID_STEEL_CONNECTIONS_AUDIT", "quit");
 
             Assert.Contains("started " + AddIn + ": Succeeded", output);
             Assert.Contains("journal: Steel connections: document Project1 attached", output);
