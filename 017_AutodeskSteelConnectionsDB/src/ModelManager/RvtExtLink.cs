@@ -30,7 +30,9 @@ namespace Autodesk.SteelConnectionsDB
         {
             ExtUidDictionary.SetHandle(uid, handle);
             _rvtIds[uid] = rvtId;
-            SteelElementProperties.AddSteelElementPropertiesToElement(_doc, _doc.GetElement(rvtId), uid);
+            Element elem = _doc.GetElement(rvtId);
+            if (elem != null)
+                SteelElementProperties.AddSteelElementPropertiesToElement(_doc, elem, uid);
         }
 
         public string GetExtHandle(Guid uid)

@@ -72,11 +72,6 @@ namespace Autodesk.SteelConnectionsDB
         {
             return new DocumentAccess(DocumentManager.GetCurrentDocument(), bReadOnly);
         }
-
-        internal void Detach(Document doc)
-        {
-            _attachments.Remove(doc);
-        }
     }
 
     /// <summary>
