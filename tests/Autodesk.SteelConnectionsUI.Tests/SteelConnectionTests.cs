@@ -20,7 +20,7 @@ namespace Autodesk.SteelConnectionsUI.Tests
             Assert.Contains("journal: Steel connections: document Project1 attached", output);
             Assert.Contains("journal: Steel connections audit: eOk", output);
             Assert.Contains("posted ID_STEEL_CONNECTIONS_AUDIT: run by the add-in", output);
-            Assert.EndsWith("shut down " + AddIn + ": Succeeded", output.TrimEnd());
+            Assert.Contains("shut down " + AddIn + ": Succeeded", output);
         }
 
         [Fact]

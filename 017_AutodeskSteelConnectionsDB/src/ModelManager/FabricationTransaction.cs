@@ -5,9 +5,9 @@ using Autodesk.Revit.DB;
 namespace Autodesk.SteelConnectionsDB
 {
     /// <summary>
-    /// A write transaction on the document and its steel model: a Revit transaction of the given
-    /// name that is committed by Commit and rolled back when left uncommitted. Inside an open
-    /// Revit transaction it only joins it.
+    /// A write transaction on the document and its steel model: the host's fabrication scope and
+    /// a Revit transaction of the given name that is committed by Commit and rolled back when left
+    /// uncommitted. Inside an open Revit transaction it only joins it.
     /// </summary>
     public class FabricationTransaction : IDisposable
     {
@@ -15,10 +15,12 @@ namespace Autodesk.SteelConnectionsDB
         private readonly Document _doc;
         private readonly Transaction _transaction;
         private readonly bool _started;
+        private readonly Autodesk.Revit.DB.Steel.FabricationTransaction _scope;
 
         public FabricationTransaction(Document doc, bool bQuiet, string name)
         {
             _doc = doc;
+            _scope = new Autodesk.Revit.DB.Steel.FabricationTransaction(doc, bQuiet, name);
             _started = s_writeStarted.Add(doc);
             if (!doc.IsModifiable)
             {
@@ -44,17 +46,26 @@ namespace Autodesk.SteelConnectionsDB
                 _transaction.RollBack();
             if (_started)
                 s_writeStarted.Remove(_doc);
+            _scope.Dispose();
         }
     }
 
     /// <summary>
-    /// Reading the steel model with nothing written back.
+    /// Reading the steel model with nothing written back: the host's read-only fabrication scope.
     /// </summary>
     public class FabricationReadOnlyTransaction : IDisposable
     {
-        public FabricationReadOnlyTransaction(Document doc) { }
+        private readonly Autodesk.Revit.DB.Steel.FabricationReadOnlyTransaction _scope;
 
-        public void Dispose() { }
+        public FabricationReadOnlyTransaction(Document doc)
+        {
+            _scope = new Autodesk.Revit.DB.Steel.FabricationReadOnlyTransaction(doc);
+        }
+
+        public void Dispose()
+        {
+            _scope.Dispose();
+        }
     }
 
     public static class FabricationOnlyTransaction

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Autodesk.AdvanceSteel.ExternalDb;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Steel;
@@ -7,8 +8,9 @@ using Autodesk.Revit.DB.Steel;
 namespace Autodesk.SteelConnectionsDB
 {
     /// <summary>
-    /// Links the Revit elements of a document to the steel objects: element to GUID through the
-    /// element's steel properties, GUID to drawing handle through the database's dictionary.
+    /// Links the Revit elements of a document to the steel objects: element and GUID both ways
+    /// (kept on the element's steel properties too), GUID to drawing handle through the database's
+    /// dictionary.
     /// </summary>
     public class RvtExtLink
     {
@@ -32,7 +34,7 @@ namespace Autodesk.SteelConnectionsDB
             _rvtIds[uid] = rvtId;
             Element elem = _doc.GetElement(rvtId);
             if (elem != null)
-                SteelElementProperties.AddSteelElementPropertiesToElement(_doc, elem, uid);
+                SteelElementProperties.GetSteelElementProperties(elem).UniqueID = uid;
         }
 
         public string GetExtHandle(Guid uid)
@@ -58,8 +60,15 @@ namespace Autodesk.SteelConnectionsDB
 
         public Guid GetExtUniqueId(ElementId rvtId)
         {
-            SteelElementProperties props = SteelElementProperties.GetSteelElementProperties(_doc.GetElement(rvtId));
-            return props == null ? Guid.Empty : props.UniqueID;
+            return _rvtIds.FirstOrDefault(kv => kv.Value == rvtId).Key;
+        }
+
+        /// <summary>
+        /// The linked elements that are still in the document.
+        /// </summary>
+        internal IEnumerable<ElementId> GetLinkedElementIds()
+        {
+            return _rvtIds.Values.Where(id => _doc.GetElement(id) != null).ToList();
         }
 
         public Guid GetExtUniqueId(string handle)

@@ -8,7 +8,6 @@ using Autodesk.AdvanceSteel.CADLink.Database;
 using Autodesk.AdvanceSteel.DocumentManagement;
 using Autodesk.AdvanceSteel.Modelling;
 using Autodesk.Revit.DB;
-using Autodesk.Revit.DB.Steel;
 using Document = Autodesk.Revit.DB.Document;
 
 namespace Autodesk.SteelConnectionsDB.Utils
@@ -89,8 +88,8 @@ namespace Autodesk.SteelConnectionsDB.Utils
         /// </summary>
         public static int GetNumberOfRelevantRevitElements(Document doc, bool bOnlyModel)
         {
-            return new FilteredElementCollector(doc).WhereElementIsNotElementType().ToElements()
-                .Count(e => SteelElementProperties.GetSteelElementProperties(e) != null);
+            var att = SteelModelManager.Instance.GetAttachments(doc);
+            return att == null ? 0 : att.RevitLink.GetLinkedElementIds().Count();
         }
     }
 

@@ -1,4 +1,4 @@
-// Stand-in for the host's creation document: places family instances and model curves.
+// Stand-in for the host's creation document: places family instances.
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Structure;
 

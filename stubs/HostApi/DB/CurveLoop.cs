@@ -19,8 +19,6 @@ namespace Autodesk.Revit.DB
         }
 
         public static CurveLoop CreateViaCopy(CurveLoop original) => Create(original.m_curves.ToList());
-        public static CurveLoop CreateViaTransform(CurveLoop loop, Transform transform) => Create(loop.m_curves.Select(c => c.CreateTransformed(transform)).ToList());
-
         public void Append(Curve curve)
         {
             if (m_curves.Count > 0 && !m_curves[m_curves.Count - 1].GetEndPoint(1).IsAlmostEqualTo(curve.GetEndPoint(0), 1e-6))

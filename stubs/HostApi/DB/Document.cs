@@ -22,9 +22,7 @@ namespace Autodesk.Revit.DB
             PathName = pathName ?? "";
         }
 
-        public Application Application { get; }
-        public Autodesk.Revit.Creation.Document Create => new Autodesk.Revit.Creation.Document(this);
-        public string PathName { get; private set; }
+        public Application Application { get; }        public string PathName { get; private set; }
         public string Title => PathName.Length == 0 ? "Project1" : Path.GetFileNameWithoutExtension(PathName);
         public bool IsModified { get; internal set; }
         public bool IsModifiable => m_transaction != null;
@@ -124,6 +122,8 @@ namespace Autodesk.Revit.DB
         }
 
         public void SaveAs(string filepath) => SaveAs(filepath, null);
+        public void SaveAs(ModelPath path, SaveAsOptions options) => SaveAs(ModelPathUtils.ConvertModelPathToUserVisiblePath(path), options);
+
 
         public void SaveAs(string filepath, SaveAsOptions options)
         {
@@ -133,6 +133,7 @@ namespace Autodesk.Revit.DB
             Write(filepath);
             PathName = filepath;
             Application.RaiseDocumentSavedAs(this, original);
+            Autodesk.Revit.UI.RecentFileProvider.Add(filepath);
         }
 
         public bool Close() => Close(true);

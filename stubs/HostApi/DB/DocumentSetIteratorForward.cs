@@ -1,15 +1,17 @@
-// Stand-in for the host's DocumentSetIteratorForward: walks a document set from the first document.
-using System;
+// Stand-in for the host's DocumentSetIteratorForward.
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Autodesk.Revit.DB
 {
-    public class DocumentSetIteratorForward : IDisposable
+    public class DocumentSetIteratorForward : System.IDisposable
     {
-        private readonly IEnumerator<Document> m_items;
-        public DocumentSetIteratorForward(DocumentSet set) { m_items = set.GetEnumerator(); }
-        public object Current => m_items.Current;
-        public bool MoveNext() => m_items.MoveNext();
-        public void Dispose() => m_items.Dispose();
+        private readonly List<Document> m_items;
+        private int m_index = -1;
+        public DocumentSetIteratorForward(DocumentSet set) { m_items = set.ToList(); }
+        public bool MoveNext() => ++m_index < m_items.Count;
+        public void Reset() => m_index = -1;
+        public object Current => m_items[m_index];
+        public void Dispose() { }
     }
 }

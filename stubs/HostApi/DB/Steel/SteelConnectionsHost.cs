@@ -1,6 +1,6 @@
 // Stand-in for the host's members that the steel-connections add-in calls: the in-house debug
 // channel, structural connections and their types (connected elements, applicability-range and
-// custom-template buffers), and the steel properties kept on elements.
+// custom-template buffers).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -68,37 +68,5 @@ namespace Autodesk.Revit.DB.Structure
         public IList<ElementId> GetConnectedElementIds() => m_connected.ToList();
         /// <summary>A connection of a custom (user-defined template) type.</summary>
         public bool IsCustom() => (Document.GetElement(GetTypeId()) as StructuralConnectionHandlerType)?.GetCustomConnectionTemplateDataSize() > 0;
-    }
-}
-
-namespace Autodesk.Revit.DB.Steel
-{
-    /// <summary>The steel data kept on a host element: the GUID of its steel object and of the
-    /// steel objects it refers to.</summary>
-    public class SteelElementProperties
-    {
-        private static readonly Dictionary<Element, SteelElementProperties> s_props = new Dictionary<Element, SteelElementProperties>();
-        private static readonly Dictionary<(Document, string), ElementId> s_materials = new Dictionary<(Document, string), ElementId>();
-
-        public Guid UniqueID { get; set; }
-        public List<Guid> References { get; } = new List<Guid>();
-
-        public static SteelElementProperties AddSteelElementPropertiesToElement(Document doc, Element elem, Guid uniqueId)
-        {
-            var props = new SteelElementProperties { UniqueID = uniqueId };
-            s_props[elem] = props;
-            return props;
-        }
-
-        public static SteelElementProperties GetSteelElementProperties(Element elem) => elem != null && s_props.TryGetValue(elem, out var p) ? p : null;
-
-        public void UpdateExternalUniqueIdsAfterPaste(Dictionary<Guid, Guid> map)
-        {
-            for (int i = 0; i < References.Count; i++)
-                if (map.TryGetValue(References[i], out var pasted)) References[i] = pasted;
-        }
-
-        public static void RegisterMaterial(Document doc, ElementId materialId, string uniqueId) => s_materials[(doc, uniqueId)] = materialId;
-        public static ElementId GetRevitMaterialId(Document doc, string uniqueId) => s_materials.TryGetValue((doc, uniqueId), out var id) ? id : ElementId.InvalidElementId;
     }
 }

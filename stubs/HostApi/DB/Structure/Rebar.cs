@@ -7,13 +7,9 @@ namespace Autodesk.Revit.DB.Structure
     {
         internal Rebar() { }
 
-        internal RebarFreeFormAccessor FreeForm { get; set; }
-
         public DistributionType DistributionType { get; set; } = DistributionType.UniformSpacing;
-        public bool IsRebarFreeForm() => FreeForm != null;
-        public bool IsRebarShapeDriven() => FreeForm == null;
         public RebarFreeFormAccessor GetFreeFormAccessor() =>
-            FreeForm ?? throw new Autodesk.Revit.Exceptions.InvalidOperationException("The rebar is not free form.");
+            IsRebarFreeForm() ? new RebarFreeFormAccessor() : throw new Autodesk.Revit.Exceptions.InvalidOperationException("The rebar is not free form.");
         public ElementId GetShapeId() => LookupParameter("Shape")?.AsElementId() ?? ElementId.InvalidElementId;
         public RebarBendData GetBendData() => new RebarBendData();
 

@@ -1,4 +1,4 @@
-// Stand-in for the host's RebarBarType, made in a document, with its material.
+// Stand-in for the host's RebarBarType, made in a document, with its model diameter and material.
 namespace Autodesk.Revit.DB.Structure
 {
     public partial class RebarBarType
@@ -9,6 +9,12 @@ namespace Autodesk.Revit.DB.Structure
             var type = document.AddElement(new RebarBarType());
             type.AddParameter(BuiltInParameter.REBAR_MATERIAL_PARAM, StorageType.ElementId);
             return type;
+        }
+
+        public double BarModelDiameter
+        {
+            get => LookupParameter("Model Bar Diameter")?.AsDouble() ?? 0.0;
+            set => AddParameter("Model Bar Diameter", StorageType.Double).Set(value);
         }
 
         /// <summary>The material is kept in the REBAR_MATERIAL_PARAM parameter.</summary>
