@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace Autodesk.Revit.DB.ExternalService
 {
-    public static class ExternalServiceRegistry
+    public static partial class ExternalServiceRegistry
     {
         private static readonly Dictionary<ExternalServiceId, ExternalService> s_services = new Dictionary<ExternalServiceId, ExternalService>();
 
@@ -23,7 +23,7 @@ namespace Autodesk.Revit.DB.ExternalService
                 return RegisterService(id, typeof(Autodesk.Revit.UI.IExternalDataManagerServer), true, "External data manager service");
             if (id == ExternalServices.BuiltInExternalServices.ExternalDataTypeService)
                 return RegisterService(id, typeof(IExternalDataTypeServer), true, "External data type service");
-            return null;
+            return SteelConnectionService(id);
         }
 
         public static IList<ExternalService> GetServices() => s_services.Values.ToList();

@@ -19,9 +19,13 @@ namespace Autodesk.Revit.DB.Steel
             return p;
         }
 
-        public Guid UniqueID { get; private set; }
+        public Guid UniqueID { get; set; }
 
-        public void UpdateExternalUniqueIdsAfterPaste() => UniqueID = Guid.NewGuid();
+        /// <summary>After a paste: a GUID of a copied steel object becomes the GUID of its pasted copy.</summary>
+        public void UpdateExternalUniqueIdsAfterPaste(Dictionary<Guid, Guid> copyToPasted)
+        {
+            if (copyToPasted.TryGetValue(UniqueID, out Guid pasted)) UniqueID = pasted;
+        }
 
         public static void RegisterMaterial(Document document, ElementId materialId, string uniqueId) => s_materials[(document, uniqueId)] = materialId;
 
