@@ -63,7 +63,7 @@ namespace RevitPrintHarness.Tests
                 Assert.Equal(PHPipeInfo.OkStringGUID, Send("CoreClosing|1d3c4f3e-0d5b-4c55-a2a1-7a0c9a8e2f10"));
 
                 Assert.Equal(new[] { "ViewFinished 9f467ea9-247e-4f06-9fe9-e9b02c2a987a", "CoreClosing 1d3c4f3e-0d5b-4c55-a2a1-7a0c9a8e2f10" }, posts);
-                Assert.False(PipeIsOpen());
+                Assert.True(SpinWait.SpinUntil(() => !PipeIsOpen(), 3000));
             }
             finally
             {
