@@ -36,23 +36,48 @@ namespace Autodesk.Revit.DB
             return document.m_elements.Values.Where(e => types.Contains(e.GetTypeId())).Select(e => e.Id).ToList();
         }
 
-        /// <summary>Adds a link: its type element and one instance of it; returns the type's id.</summary>
+        /// <summary>
+        /// Places an instance of a linked data type (with its initial transform); a data type not
+        /// linked yet gets its type element first. Returns the instance's id.
+        /// </summary>
         public static ElementId AddLink(Document document, ExternalDataType dataType) => Change(document, "Add link", () =>
         {
-            var type = document.AddElement(new ExternalDataTypeElement { Data = dataType });
-            type.LoadName(System.IO.Path.GetFileName(dataType.DataSource));
+            ExternalDataTypeElement type = document.m_elements.Values.OfType<ExternalDataTypeElement>().FirstOrDefault(e => e.Data.Id == dataType.Id);
+            if (type == null)
+            {
+                type = document.AddElement(new ExternalDataTypeElement { Data = dataType });
+                type.LoadName(System.IO.Path.GetFileName(dataType.DataSource));
+            }
             var instance = document.AddElement(new ExternalDataTypeInstance());
             instance.ChangeTypeId(type.Id);
-            return type.Id;
+            return instance.Id;
         });
 
-        public static ExternalDataTypeStatus ReloadLink(Document document, ElementId typeId, bool reloadFromNewLocation) => Change(document, "Reload link", () =>
+        /// <summary>Reloads a link, from another file when asked (the host asks the user which); a missing file is a broken reference.</summary>
+        public static ExternalDataTypeStatus ReloadLink(Document document, ElementId typeId, bool reloadFromNewLocation)
         {
             ExternalDataTypeElement type = TypeElement(document, typeId);
-            type.Status = System.IO.File.Exists(type.Data.DataSource) ? ExternalDataTypeStatus.Loaded : ExternalDataTypeStatus.NotFound;
-            document.MarkModified(typeId);
-            return type.Status;
-        });
+            string path = type.Data.DataSource;
+            if (reloadFromNewLocation)
+            {
+                path = HostUser.Ask(HostQuestionKind.OpenFile, "Reload the link from", null);
+                if (string.IsNullOrEmpty(path))
+                    return type.Status;
+                path = System.IO.Path.GetFullPath(path);
+            }
+            return Change(document, "Reload link", () =>
+            {
+                if (reloadFromNewLocation)
+                {
+                    foreach (var p in GetExternalDataTypeServer(type.Data.ServerId)?.GetLinkProperties(document, path) ?? new Dictionary<string, string> { [ExternalDataType.PathProperty] = path })
+                        type.Data.SetProperty(p.Key, p.Value);
+                    type.Data.DataSource = path;
+                }
+                type.Status = System.IO.File.Exists(type.Data.DataSource) ? ExternalDataTypeStatus.Loaded : ExternalDataTypeStatus.BrokenReference;
+                document.MarkModified(typeId);
+                return type.Status;
+            });
+        }
 
         public static ExternalDataTypeStatus UnloadLink(Document document, ElementId typeId) => Change(document, "Unload link", () =>
         {
@@ -81,14 +106,23 @@ namespace Autodesk.Revit.DB
         public static IExternalDataTypeServer GetExternalDataTypeServer(Guid serverId) =>
             ExternalServiceRegistry.GetServices().Select(s => s.GetServer(serverId)).OfType<IExternalDataTypeServer>().FirstOrDefault();
 
-        /// <summary>Asks the user for the file to link and adds it; the invalid id when the user cancels.</summary>
+        /// <summary>
+        /// The link manager's Add: asks the user for a local file (a cloud model needs a sign-in the
+        /// host does not have), takes its properties from the data type's server and places its
+        /// first instance. Returns the instance, or the invalid id when nothing was added.
+        /// </summary>
         public static ElementId OnAddLink_Click(Document document, Guid serverId, bool local)
         {
+            if (!local)
+                return ElementId.InvalidElementId;
             string path = HostUser.Ask(HostQuestionKind.OpenFile, "Select the file to link", null);
             if (string.IsNullOrEmpty(path))
                 return ElementId.InvalidElementId;
-            var properties = new Dictionary<string, string> { [ExternalDataType.PathProperty] = path };
-            return AddLink(document, new ExternalDataType(Guid.NewGuid(), serverId, properties));
+            path = System.IO.Path.GetFullPath(path);
+            var properties = GetExternalDataTypeServer(serverId)?.GetLinkProperties(document, path) ?? new Dictionary<string, string> { [ExternalDataType.PathProperty] = path };
+            var dataType = new ExternalDataType(Guid.NewGuid(), serverId, properties) { DataSource = path };
+            dataType.SetInitialTransform(Transform.Identity);
+            return AddLink(document, dataType);
         }
     }
 }

@@ -38,13 +38,14 @@ namespace Autodesk.Revit.UI
         private static string Signature(Document document) =>
             string.Join("|", document.m_elements.Values.OfType<View>().Select(v => v.Id + ":" + v.Name));
 
-        /// <summary>Rebuilds the tree from the document's views; true when it changed.</summary>
+        /// <summary>Rebuilds the tree from the document's views; true when it changed or another document's tree was shown.</summary>
         public static bool UpdateBrowserData(Document document)
         {
+            bool switched = s_current != document;
             s_current = document;
             TreeState state = StateOf(document);
             string signature = Signature(document);
-            if (signature == state.Signature) return false;
+            if (signature == state.Signature) return switched;
             state.Signature = signature;
             state.Items = new List<BrowserItemInfo>
             {

@@ -98,7 +98,7 @@ namespace Autodesk.Revit.UI
                     done.Add(id.Name + ": run by the host");
                     continue;
                 }
-                done.Add(id.Name + ": " + binding.Run(m_active));
+                done.Add(id.Name + ": " + binding.Run(this, m_active));
             }
             return done;
         }
@@ -120,7 +120,7 @@ namespace Autodesk.Revit.UI
         /// <summary>Activates a view of a document: ViewActivating (which may cancel), then ViewActivated.</summary>
         internal bool ActivateView(Document document, View view)
         {
-            View previous = document.ActiveView;
+            View previous = m_active?.ActiveView;
             var activating = new ViewActivatingEventArgsProxy { Document = document, Cancellable = true, CurrentActiveView = previous, NewActiveView = view };
             ViewActivating?.Invoke(this, new ViewActivatingEventArgs(activating));
             if (activating.Cancelled)
