@@ -1,20 +1,19 @@
-// Stand-in for the embedded-browser utilities' LocaleHelper: the host's language (a LanguageType
-// name) as the locale code a web page uses; English (United States) for any other.
+// Stand-in for the browser utilities' locale helper: the host's language name (e.g. "English_USA",
+// "German", "Chinese_Simplified") as the page's language code.
 using System.Collections.Generic;
 
 namespace CEFRevitUtils
 {
     public static class LocaleHelper
     {
-        private static readonly Dictionary<string, string> s_locales = new Dictionary<string, string>
+        private static readonly Dictionary<string, string> s_codes = new Dictionary<string, string>
         {
-            ["English_USA"] = "en-US", ["English_GB"] = "en-GB", ["German"] = "de-DE", ["Spanish"] = "es-ES",
-            ["French"] = "fr-FR", ["Italian"] = "it-IT", ["Dutch"] = "nl-NL", ["Chinese_Simplified"] = "zh-CN",
-            ["Chinese_Traditional"] = "zh-TW", ["Japanese"] = "ja-JP", ["Korean"] = "ko-KR", ["Russian"] = "ru-RU",
-            ["Czech"] = "cs-CZ", ["Polish"] = "pl-PL", ["Hungarian"] = "hu-HU", ["Brazilian_Portuguese"] = "pt-BR",
+            { "English_USA", "en" }, { "English_GB", "en-GB" }, { "German", "de" }, { "French", "fr" }, { "Italian", "it" },
+            { "Spanish", "es" }, { "Japanese", "ja" }, { "Korean", "ko" }, { "Chinese_Simplified", "zh-CN" },
+            { "Chinese_Traditional", "zh-TW" }, { "Russian", "ru" }, { "Polish", "pl" }, { "Czech", "cs" },
+            { "Hungarian", "hu" }, { "Brazilian_Portuguese", "pt-BR" }, { "Dutch", "nl" },
         };
 
-        public static string convertLanguage(string language) =>
-            language != null && s_locales.TryGetValue(language, out string locale) ? locale : "en-US";
+        public static string convertLanguage(string language) => language != null && s_codes.TryGetValue(language, out string code) ? code : "en";
     }
 }

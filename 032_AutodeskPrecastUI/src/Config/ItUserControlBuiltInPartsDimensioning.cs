@@ -8,11 +8,13 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using Point = System.Drawing.Point;
 using System.Linq;
 using System.Windows.Forms;
 
 namespace Autodesk.Precast.UI.Config
 {
+    using ElementType = Autodesk.Revit.DB.ElementType;
   /// <summary>
   /// Grid of category, family, type and description per part. The entries in data must stay
   /// index-aligned with the grid rows, because every handler looks them up by row index.

@@ -37,7 +37,8 @@ namespace Autodesk.Revit.ApplicationServices
         public string VersionName => "2024";
         public string VersionBuild => "24.3.5";
         public string SubVersionNumber => "2024.3";
-        public LanguageType Language => LanguageType.English_USA;
+        /// <summary>The host UI language; the host program (or a test) sets it.</summary>
+        public LanguageType Language { get; set; } = LanguageType.English_USA;
         public string Username => Environment.UserName;
         public bool IsValidObject => true;
         /// <summary>The shortest curve the host makes, in feet.</summary>
@@ -54,7 +55,6 @@ namespace Autodesk.Revit.ApplicationServices
 
         /// <summary>The stand-in host has no subscription: not on subscription, and not a preview release.</summary>
         public static bool IsOnSubscription() => false;
-        public bool IsPreviewRelease => false;
 
         public static void SetDebugMode(string name, bool on) { if (on) s_debugModes.Add(name); else s_debugModes.Remove(name); }
 

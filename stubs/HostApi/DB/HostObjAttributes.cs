@@ -8,7 +8,10 @@ namespace Autodesk.Revit.DB
 
         private CompoundStructure m_structure;
 
-        public CompoundStructure GetCompoundStructure() => m_structure;
+        public CompoundStructure GetCompoundStructure() => m_structure ?? DefaultCompoundStructure();
+
+        /// <summary>The structure a type has before one is set: none.</summary>
+        internal virtual CompoundStructure DefaultCompoundStructure() => null;
 
         public void SetCompoundStructure(CompoundStructure structure)
         {
