@@ -87,8 +87,14 @@ namespace Autodesk.Revit.ApplicationServices
         public void WriteJournalComment(string comment, bool timeStamp) =>
             HostUser.WriteJournal(timeStamp ? DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss ") + comment : comment);
 
-        internal void RaiseApplicationInitialized() =>
-            ApplicationInitialized?.Invoke(this, new ApplicationInitializedEventArgs(new EventArgsProxy()));
+        /// <summary>Each add-in's handler runs on its own: one that throws is journaled and the others still run.</summary>
+        internal void RaiseApplicationInitialized()
+        {
+            var args = new ApplicationInitializedEventArgs(new EventArgsProxy());
+            foreach (EventHandler<ApplicationInitializedEventArgs> handler in ApplicationInitialized?.GetInvocationList() ?? new Delegate[0])
+                try { handler(this, args); }
+                catch (Exception e) { Autodesk.Revit.HostStandIn.HostUser.WriteJournal("ApplicationInitialized handler " + handler.Method.DeclaringType + "." + handler.Method.Name + " failed: " + e.GetType().FullName + ": " + e.Message); }
+        }
 
         internal void RaiseDocumentSaved(Document doc) =>
             DocumentSaved?.Invoke(this, new DocumentSavedEventArgs(new EventArgsProxy { Document = doc }));
