@@ -31,13 +31,7 @@ namespace DynamoPlayerForRevit.Tests
             using (Process process = Process.Start(info))
             {
                 foreach (string line in lines)
-                {
                     process.StandardInput.WriteLine(line);
-                    process.StandardInput.Flush();
-                    // The player program starts and sends its requests on its own time: give it some before the next idle.
-                    if (line.StartsWith("post ") || line == "idle")
-                        System.Threading.Thread.Sleep(1500);
-                }
                 process.StandardInput.Close();
                 string output = process.StandardOutput.ReadToEnd();
                 Assert.True(process.WaitForExit(60000), "The host did not end.");
