@@ -64,7 +64,7 @@ namespace Host
                 try { assembly = Assembly.LoadFrom(path); }
                 catch (BadImageFormatException) { continue; }
                 catch (Exception e) { Report("loading " + Path.GetFileName(path), e); continue; }
-                if (!assembly.GetReferencedAssemblies().Any(n => n.Name == "RevitAPI"))
+                if (assembly.GetName().Name != "RevitAPI" && !assembly.GetReferencedAssemblies().Any(n => n.Name == "RevitAPI"))
                     continue;
                 Type[] types;
                 try { types = assembly.GetTypes(); }
@@ -74,9 +74,9 @@ namespace Host
                         Report("loading classes of " + Path.GetFileName(path), loaderException);
                     types = e.Types.Where(t => t != null).ToArray();
                 }
-                foreach (Type type in types.Where(t => t.IsClass && !t.IsAbstract && !t.ContainsGenericParameters))
+                int unloadable = 0;
+                foreach (Type type in types.Where(t => t.IsClass && !t.IsAbstract && !t.ContainsGenericParameters && !t.Name.Contains("<")))
                 {
-                    // A class with a field of a type that cannot load (WPF under Mono) fails here: reported, skipped.
                     try
                     {
                         if (typeof(IExternalApplication).IsAssignableFrom(type) || typeof(IExternalDBApplication).IsAssignableFrom(type))
@@ -84,7 +84,8 @@ namespace Host
                         else if (typeof(IExternalCommand).IsAssignableFrom(type))
                             m_commands.Add(type);
                     }
-                    catch (TypeLoadException e) { Report("starting " + type.FullName, e); }
+                    // A class with a field of a type that cannot load (WPF under Mono): the first is reported.
+                    catch (TypeLoadException e) { if (unloadable++ == 0) Report("loading class " + type.FullName, e); }
                 }
             }
         }

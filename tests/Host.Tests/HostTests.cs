@@ -14,7 +14,8 @@ namespace Host.Tests
             Assert.Contains("started " + Atf + ": Succeeded", output);
             Assert.Contains("opened model: 6 elements, active view Level 1", output);
             Assert.Contains("Idling raised", output);
-            Assert.EndsWith("shut down " + Atf + ": Succeeded", output.TrimEnd());
+            Assert.Contains("shut down " + Atf + ": Succeeded", output);
+            Assert.Equal(output.IndexOf("Idling raised"), output.LastIndexOf("Idling raised"));
         }
 
         [Fact]
@@ -55,6 +56,7 @@ namespace Host.Tests
             string output = HostRun.RunScript("run ThrowingCommand", "new", "addins");
             Assert.Contains("started Host.Tests.ThrowingAddIn: Failed (System.InvalidOperationException: no start today)", output);
             Assert.Contains("started Host.Tests.WpfAddIn: Failed (", output);
+            Assert.Contains("loading class Host.Tests.WpfHolder failed: System.TypeLoadException", output);
             Assert.Contains("run failed: System.ArgumentException: bad command", output);
             Assert.Contains("new document Project1", output);
             Assert.Contains(Atf + " (ATFTranslationServer.dll): Succeeded", output);

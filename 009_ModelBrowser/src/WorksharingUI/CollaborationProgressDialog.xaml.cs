@@ -12,6 +12,7 @@ namespace ModelBrowser.WorksharingUI
     using Autodesk.Revit.DB.Collaborate.Interface;
     using System.ComponentModel;
     using Color = System.Windows.Media.Color;
+    using Visibility = System.Windows.Visibility;
 
 
     /// <summary>

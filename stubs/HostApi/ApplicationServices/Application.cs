@@ -31,13 +31,14 @@ namespace Autodesk.Revit.ApplicationServices
         public event EventHandler<ProjectBrowserDataChangedEventArgs> ProjectBrowserDataChanged;
         public event EventHandler<DocumentSynchronizedWithCentralEventArgs> DocumentSynchronizedWithCentral;
 
-        public ProductType Product => ProductType.Revit;
+        public ProductType Product => ProductType.Unknown;
 
         public string VersionNumber => "2024";
         public string VersionName => "2024";
         public string VersionBuild => "24.3.5";
         public string SubVersionNumber => "2024.3";
-        public LanguageType Language => LanguageType.English_USA;
+        /// <summary>The host UI language; the host program (or a test) sets it.</summary>
+        public LanguageType Language { get; set; } = LanguageType.English_USA;
         public string Username => Environment.UserName;
         public bool IsValidObject => true;
         /// <summary>The shortest curve the host makes, in feet.</summary>
@@ -54,7 +55,6 @@ namespace Autodesk.Revit.ApplicationServices
 
         /// <summary>The stand-in host has no subscription: not on subscription, and not a preview release.</summary>
         public static bool IsOnSubscription() => false;
-        public bool IsPreviewRelease => false;
 
         public static void SetDebugMode(string name, bool on) { if (on) s_debugModes.Add(name); else s_debugModes.Remove(name); }
 
@@ -78,6 +78,7 @@ namespace Autodesk.Revit.ApplicationServices
             if (!File.Exists(modelPath))
                 throw new Exceptions.FileNotFoundException("The model file does not exist: " + modelPath);
             Document doc = Document.Read(this, Path.GetFullPath(modelPath));
+            Autodesk.Revit.UI.RecentFileProvider.Add(doc.PathName);
             m_documents.Add(doc);
             DocumentOpened?.Invoke(this, new DocumentOpenedEventArgs(new EventArgsProxy { Document = doc }));
             return doc;
@@ -86,8 +87,14 @@ namespace Autodesk.Revit.ApplicationServices
         public void WriteJournalComment(string comment, bool timeStamp) =>
             HostUser.WriteJournal(timeStamp ? DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss ") + comment : comment);
 
-        internal void RaiseApplicationInitialized() =>
-            ApplicationInitialized?.Invoke(this, new ApplicationInitializedEventArgs(new EventArgsProxy()));
+        /// <summary>Each add-in's handler runs on its own: one that throws is journaled and the others still run.</summary>
+        internal void RaiseApplicationInitialized()
+        {
+            var args = new ApplicationInitializedEventArgs(new EventArgsProxy());
+            foreach (EventHandler<ApplicationInitializedEventArgs> handler in ApplicationInitialized?.GetInvocationList() ?? new Delegate[0])
+                try { handler(this, args); }
+                catch (Exception e) { Autodesk.Revit.HostStandIn.HostUser.WriteJournal("ApplicationInitialized handler " + handler.Method.DeclaringType + "." + handler.Method.Name + " failed: " + e.GetType().FullName + ": " + e.Message); }
+        }
 
         internal void RaiseDocumentSaved(Document doc) =>
             DocumentSaved?.Invoke(this, new DocumentSavedEventArgs(new EventArgsProxy { Document = doc }));

@@ -1,10 +1,10 @@
-// Stand-in for the host's creation document: places family instances and model curves.
+// Stand-in for the host's creation document: places family instances.
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Structure;
 
 namespace Autodesk.Revit.Creation
 {
-    public class Document
+    public partial class Document
     {
         private readonly Autodesk.Revit.DB.Document m_doc;
 

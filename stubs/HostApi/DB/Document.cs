@@ -22,15 +22,13 @@ namespace Autodesk.Revit.DB
             PathName = pathName ?? "";
         }
 
-        public Application Application { get; }
-        public Autodesk.Revit.Creation.Document Create => new Autodesk.Revit.Creation.Document(this);
-        public string PathName { get; private set; }
+        public Application Application { get; }        public string PathName { get; private set; }
         public string Title => PathName.Length == 0 ? "Project1" : Path.GetFileNameWithoutExtension(PathName);
         public bool IsModified { get; internal set; }
         public bool IsModifiable => m_transaction != null;
         public bool IsReadOnly => false;
         public bool IsFamilyDocument => false;
-        public bool IsWorkshared => false;
+        public bool IsWorkshared => m_worksets != null;
         public bool IsLinked => false;
         public bool IsValidObject => !m_closed;
         public View ActiveView { get; internal set; }
@@ -124,6 +122,8 @@ namespace Autodesk.Revit.DB
         }
 
         public void SaveAs(string filepath) => SaveAs(filepath, null);
+        public void SaveAs(ModelPath path, SaveAsOptions options) => SaveAs(ModelPathUtils.ConvertModelPathToUserVisiblePath(path), options);
+
 
         public void SaveAs(string filepath, SaveAsOptions options)
         {
@@ -133,6 +133,7 @@ namespace Autodesk.Revit.DB
             Write(filepath);
             PathName = filepath;
             Application.RaiseDocumentSavedAs(this, original);
+            Autodesk.Revit.UI.RecentFileProvider.Add(filepath);
         }
 
         public bool Close() => Close(true);

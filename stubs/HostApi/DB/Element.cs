@@ -51,13 +51,14 @@ namespace Autodesk.Revit.DB
 
         public FormatOptions GetParameterFormatOptions(ForgeTypeId parameterTypeId) => new FormatOptions();
 
-        /// <summary>The geometry a reference points at; the stand-in's elements keep no solid geometry, so none.</summary>
-        public GeometryObject GetGeometryObjectFromReference(Reference reference) => null;
+        /// <summary>The geometry a reference points at: the face a face reference names, else none.</summary>
+        public GeometryObject GetGeometryObjectFromReference(Reference reference) => reference is FaceReference fr && fr.ElementId == Id ? fr.Face : null;
 
         public Parameter get_Parameter(Definition definition) => definition == null ? null : LookupParameter(definition.Name);
 
         /// <summary>Adds (or returns) the parameter of the given name; the stand-in's way to give an element its parameters.</summary>
-        internal Parameter AddParameter(string name, StorageType storageType)
+        /// <summary>Adds (or returns) the parameter of the given name: how a model gets its parameters.</summary>
+        public Parameter AddParameter(string name, StorageType storageType)
         {
             if (!m_parameters.TryGetValue(name, out var p))
                 m_parameters[name] = p = new Parameter(this, name, storageType);

@@ -5,11 +5,11 @@ using System.Linq;
 
 namespace Autodesk.Revit.DB
 {
-    public class Face : GeometryObject
+    public partial class Face : GeometryObject
     {
         internal Face(double area, IEnumerable<Edge> edges) { Area = area; EdgeLoops = edges.ToList(); }
         public double Area { get; }
-        public IList<CurveLoop> GetEdgesAsCurveLoops() => new List<CurveLoop> { CurveLoop.Create(EdgeLoops.Select(e => e.AsCurve()).ToList()) };
+        public IList<CurveLoop> GetEdgesAsCurveLoops() => m_loops?.ToList() ?? new List<CurveLoop> { CurveLoop.Create(EdgeLoops.Select(e => e.AsCurve()).ToList()) };
         internal List<Edge> EdgeLoops { get; }
         public Reference Reference { get; internal set; }
     }

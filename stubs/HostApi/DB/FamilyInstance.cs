@@ -20,6 +20,7 @@ namespace Autodesk.Revit.DB
 
         public Transform GetTransform()
         {
+            if (Location is LocationCurve) return CurveFrame();
             var t = Transform.Identity;
             t.Origin = (Location as LocationPoint)?.Point ?? XYZ.Zero;
             t.BasisX = HandOrientation;

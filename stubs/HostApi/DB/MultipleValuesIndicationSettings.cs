@@ -1,14 +1,22 @@
-// Stand-in for the host's MultipleValuesIndicationSettings: what a field shows when its rows differ; one per document.
-using System.Runtime.CompilerServices;
+// Stand-in for the host's MultipleValuesIndicationSettings.
+using System.Collections.Generic;
 
 namespace Autodesk.Revit.DB
 {
-    public class MultipleValuesIndicationSettings
+    public class MultipleValuesIndicationSettings : Element
     {
-        private static readonly ConditionalWeakTable<Document, MultipleValuesIndicationSettings> s_settings = new ConditionalWeakTable<Document, MultipleValuesIndicationSettings>();
-        public static MultipleValuesIndicationSettings GetMultipleValuesIndicationSettings(Document doc) => s_settings.GetValue(doc, d => new MultipleValuesIndicationSettings());
+        internal MultipleValuesIndicationSettings() { }
+
+        private static readonly Dictionary<Document, MultipleValuesIndicationSettings> s_settings = new Dictionary<Document, MultipleValuesIndicationSettings>();
+
+        public static MultipleValuesIndicationSettings GetMultipleValuesIndicationSettings(Document document)
+        {
+            if (!s_settings.TryGetValue(document, out var s)) s_settings[document] = s = document.AddWithoutTransaction(new MultipleValuesIndicationSettings());
+            return s;
+        }
+
         public bool Custom { get; set; }
         public string CustomValue { get; set; } = "";
-        public string Value => "<varies>";
+        public string Value => Custom ? CustomValue : "<varies>";
     }
 }

@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace Autodesk.Revit.DB
 {
-    public class PlanarFace : Face
+    public partial class PlanarFace : Face
     {
         internal PlanarFace(XYZ origin, XYZ normal, double area, IEnumerable<Edge> edges) : base(area, edges)
         {

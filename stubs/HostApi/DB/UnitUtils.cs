@@ -1,6 +1,7 @@
 // Stand-in for the host's UnitUtils.
 using System;
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 
 namespace Autodesk.Revit.DB
 {
@@ -15,7 +16,7 @@ namespace Autodesk.Revit.DB
         };
 
         private static double Factor(ForgeTypeId unit) =>
-            s_perInternal.TryGetValue(unit.TypeId, out double f) ? f : throw new Exceptions.ArgumentException("Unknown unit " + unit.TypeId + ".", "unitTypeId");
+            s_perInternal.TryGetValue(Regex.Replace(unit.TypeId, @"^autodesk\.unit\.|-\d+\.\d+\.\d+$", ""), out double f) ? f : throw new Exceptions.ArgumentException("Unknown unit " + unit.TypeId + ".", "unitTypeId");
 
         public static double ConvertToInternalUnits(double value, ForgeTypeId unitTypeId) => value / Factor(unitTypeId);
         public static double ConvertFromInternalUnits(double value, ForgeTypeId unitTypeId) => value * Factor(unitTypeId);

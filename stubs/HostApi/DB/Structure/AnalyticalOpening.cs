@@ -4,7 +4,7 @@ using Autodesk.Revit.DB;
 
 namespace Autodesk.Revit.DB.Structure
 {
-    public class AnalyticalOpening : AnalyticalElement
+    public partial class AnalyticalOpening : AnalyticalSurfaceBase
     {
         internal AnalyticalOpening() { }
 

@@ -9,6 +9,7 @@ namespace Autodesk.Revit.DB.Structure
     public partial class Rebar
     {
         internal BarSet m_bars = new BarSet();
+        private bool m_shapeDriven = true;
 
         public static Rebar CreateFromCurves(Document doc, RebarStyle style, RebarBarType barType, RebarHookType startHook, RebarHookType endHook,
             Element host, XYZ norm, IList<Curve> curves, RebarHookOrientation startHookOrient, RebarHookOrientation endHookOrient,
@@ -29,9 +30,12 @@ namespace Autodesk.Revit.DB.Structure
         public bool IncludeFirstBar => m_bars.IncludeFirst;
         public bool IncludeLastBar => m_bars.IncludeLast;
 
+        public bool IsRebarShapeDriven() => m_shapeDriven;
+        public bool IsRebarFreeForm() => !m_shapeDriven;
+
         public RebarShapeDrivenAccessor GetShapeDrivenAccessor()
         {
-            if (FreeForm != null)
+            if (!m_shapeDriven)
                 throw new Exceptions.InvalidOperationException("The rebar is free form.");
             return new RebarShapeDrivenAccessor(this);
         }
@@ -49,7 +53,7 @@ namespace Autodesk.Revit.DB.Structure
         /// </summary>
         public IList<Curve> GetCenterlineCurves(bool adjustForSelfIntersection, bool suppressHooks, bool suppressBendRadius,
             MultiplanarOption multiplanarOption, int barPositionIndex) =>
-            FreeForm == null ? m_bars.Curves.ToList() : m_bars.CurvesAt(barPositionIndex);
+            m_shapeDriven ? m_bars.Curves.ToList() : m_bars.CurvesAt(barPositionIndex);
 
         public IList<Curve> GetCenterlineCurves(bool adjustForSelfIntersection, bool suppressHooks, bool suppressBendRadius) =>
             m_bars.Curves.ToList();

@@ -25,7 +25,7 @@ namespace Autodesk.Revit.DB.Structure
             XYZ norm = all.Count > 1 ? (all[0].GetEndPoint(1) - all[0].GetEndPoint(0)).CrossProduct(all[1].GetEndPoint(1) - all[1].GetEndPoint(0)) : XYZ.BasisZ;
             Rebar rebar = CreateFromCurves(doc, RebarStyle.Standard, barType, null, null, host, norm.IsZeroLength() ? XYZ.BasisZ : norm, all,
                 RebarHookOrientation.Left, RebarHookOrientation.Left, true, true);
-            rebar.FreeForm = new RebarFreeFormAccessor(rebar);
+            rebar.m_shapeDriven = false;
             error = RebarFreeFormValidationResult.Success;
             return rebar;
         }

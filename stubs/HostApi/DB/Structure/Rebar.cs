@@ -7,13 +7,10 @@ namespace Autodesk.Revit.DB.Structure
     {
         internal Rebar() { }
 
-        internal RebarFreeFormAccessor FreeForm { get; set; }
-
         public DistributionType DistributionType { get; set; } = DistributionType.UniformSpacing;
-        public bool IsRebarFreeForm() => FreeForm != null;
-        public bool IsRebarShapeDriven() => FreeForm == null;
+        private RebarFreeFormAccessor m_freeForm;
         public RebarFreeFormAccessor GetFreeFormAccessor() =>
-            FreeForm ?? throw new Autodesk.Revit.Exceptions.InvalidOperationException("The rebar is not free form.");
+            IsRebarFreeForm() ? m_freeForm ?? (m_freeForm = new RebarFreeFormAccessor(this)) : throw new Autodesk.Revit.Exceptions.InvalidOperationException("The rebar is not free form.");
         public ElementId GetShapeId() => LookupParameter("Shape")?.AsElementId() ?? ElementId.InvalidElementId;
         public RebarBendData GetBendData() => new RebarBendData();
 

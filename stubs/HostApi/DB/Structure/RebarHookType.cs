@@ -1,11 +1,11 @@
-// Stand-in for the host's RebarHookType.
+// Stand-in for the host's RebarHookType: a hook type element with its hook angle and straight length.
 using Autodesk.Revit.DB;
 
 namespace Autodesk.Revit.DB.Structure
 {
     public class RebarHookType : ElementType
     {
-        internal RebarHookType() { }
+        protected RebarHookType() { }
 
         public static RebarHookType Create(Document doc, double angle, double multiplier) =>
             doc.AddElement(new RebarHookType { HookAngle = angle, StraightLineMultiplier = multiplier });
