@@ -6,8 +6,8 @@ namespace Autodesk.SteelConnectionsDB
 {
     /// <summary>
     /// A write transaction on the document and its steel model: the host's fabrication scope and
-    /// a Revit transaction of the given name that is committed by Commit and rolled back when left
-    /// uncommitted. Inside an open Revit transaction it only joins it.
+    /// a host transaction of the given name that is committed by Commit and rolled back when left
+    /// uncommitted. Inside an open host transaction it only joins it.
     /// </summary>
     public class FabricationTransaction : IDisposable
     {

@@ -100,7 +100,7 @@ namespace Autodesk.SteelConnectionsDB
     }
 
     /// <summary>
-    /// Changes coming from the Revit side, and the design page they are reported to.
+    /// Changes coming from the host side, and the design page they are reported to.
     /// </summary>
     public static class ChangesFromRvt
     {
@@ -108,7 +108,7 @@ namespace Autodesk.SteelConnectionsDB
     }
 
     /// <summary>
-    /// Defaults of a document's steel model: the Revit materials it may use.
+    /// Defaults of a document's steel model: the host materials it may use.
     /// </summary>
     public class SteelDefaultsProvider
     {

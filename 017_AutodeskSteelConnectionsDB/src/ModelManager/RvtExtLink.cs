@@ -8,7 +8,7 @@ using Autodesk.Revit.DB.Steel;
 namespace Autodesk.SteelConnectionsDB
 {
     /// <summary>
-    /// Links the Revit elements of a document to the steel objects: element and GUID both ways
+    /// Links the host elements of a document to the steel objects: element and GUID both ways
     /// (kept on the element's steel properties too), GUID to drawing handle through the database's
     /// dictionary.
     /// </summary>

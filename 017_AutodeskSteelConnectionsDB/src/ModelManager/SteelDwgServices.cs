@@ -13,7 +13,7 @@ using Document = Autodesk.Revit.DB.Document;
 namespace Autodesk.SteelConnectionsDB
 {
     /// <summary>
-    /// Services of the fabrication drawing: which steel objects the user sees as Revit elements,
+    /// Services of the fabrication drawing: which steel objects the user sees as host elements,
     /// and which database is current.
     /// </summary>
     public class SteelDwgServices
@@ -25,7 +25,7 @@ namespace Autodesk.SteelConnectionsDB
         public DatabaseEnabler Enabler { get; } = new DatabaseEnabler();
 
         /// <summary>
-        /// Parts, bolts, welds, connectors and features: the objects that have a Revit element or
+        /// Parts, bolts, welds, connectors and features: the objects that have a host element or
         /// subelement.
         /// </summary>
         public static ClassTypeFilter GetFilterForRvtUserRelevantObjects()
@@ -82,7 +82,7 @@ namespace Autodesk.SteelConnectionsDB.Utils
         }
 
         /// <summary>
-        /// The Revit element that holds the steel object of the handle as a subelement; null when
+        /// The host element that holds the steel object of the handle as a subelement; null when
         /// it is nobody's subelement.
         /// </summary>
         public static Element GetRvtSubelementFromASObjHandle(Document doc, string handle)

@@ -19,7 +19,7 @@ namespace Autodesk.SteelConnectionsDB
     }
 
     /// <summary>
-    /// Keeps the steel attachments (the fabrication database and its link to the Revit elements)
+    /// Keeps the steel attachments (the fabrication database and its link to the host elements)
     /// of each open document. A document is attached on its first idle pass; the second pass
     /// finishes what the first one queued.
     /// </summary>
@@ -75,7 +75,7 @@ namespace Autodesk.SteelConnectionsDB
     }
 
     /// <summary>
-    /// The steel side of one Revit document.
+    /// The steel side of one host document.
     /// </summary>
     public class SteelAttDocument
     {

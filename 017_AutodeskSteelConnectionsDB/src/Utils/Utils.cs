@@ -84,7 +84,7 @@ namespace Autodesk.SteelConnectionsDB.Utils
         }
 
         /// <summary>
-        /// The Revit elements that stand for a steel object.
+        /// The host elements that stand for a steel object.
         /// </summary>
         public static int GetNumberOfRelevantRevitElements(Document doc, bool bOnlyModel)
         {
