@@ -26,11 +26,8 @@ namespace IFCUnitTests.Tests
         /// <summary>Step functions that do not pass against the host stand-in, and why.</summary>
         static readonly Dictionary<string, string> KnownFailing = new Dictionary<string, string>
         {
-            ["IfcCurvedBeam.Ifc_FV_CurvedBeamsNotExported"] = "section not in the stand-in's profile library (AISC ST 12X45)",
-            ["IfcProperties.BeamMaterialAndSection"] = "section not in the stand-in's profile library (AISC ST 12X45)",
             ["IFCTest.IFCExpImpMultipleBeamsProfiles"] = "sections not in the stand-in's profile library (AISC)",
             ["IFCTest.IFCTestAssembly"] = "expects the host's assembly rules (which parts become accessories under the main part)",
-            ["IFCTest.IFC_FV_TestCoating"] = "expects the host's coating table texts (\"Galvanised\" read as \"Galvanized\", none as \"None\")",
             ["IfcProperties.PlateMaterial"] = "expects a plain IfcMaterial; 023 gives plates a material layer set of their thickness",
             ["IfcBolt.Ifc_Bolt_Nut_Washer_Properties"] = "expects the host's bolt-length rule (40 for the plate)",
             ["IfcPlateFeaturesTest.IfcHolePositioning"] = "hole cut placement and depth differ from the host's hole rule",
@@ -75,6 +72,9 @@ namespace IFCUnitTests.Tests
             });
             ASRepository.RepositoryFactory.AddRow(new ASDataObjects.AstorBase.SetNutsBolt { Standard = "14399-4", Material = "10", Diameter = 16, Type = 1 });
             ASRepository.RepositoryFactory.AddRow(new ASDataObjects.AstorBase.SetNutsBolt { Standard = "14399-6", Material = "HV", Diameter = 16, Type = 2, Height = 4 });
+            // The coating table: no coating reads "None"; "Galvanised" is shown in its table text.
+            ASRepository.RepositoryFactory.AddRow(new ASDataObjects.AstorBase.Coating { Key = "", Description = "None" });
+            ASRepository.RepositoryFactory.AddRow(new ASDataObjects.AstorBase.Coating { Key = "Galvanised", Description = "Galvanized" });
             CastorCommand.LoadExtension(typeof(IFCPlugin.Plugin).Assembly);
             hostReady = true;
         }

@@ -48,8 +48,15 @@ namespace Autodesk.AdvanceSteel.ConstructionTypes
     public string Role { get; set; } = "";
     public string Layer { get; set; } = "0";
     public string Coating { get; set; } = "";
-    /// <summary>The coating as the surface-treatment text (the coating name here).</summary>
-    public string CoatingDescription => Coating;
+    /// <summary>The coating's surface-treatment text from the coating table (the coating name if it has no row).</summary>
+    public string CoatingDescription
+    {
+      get
+      {
+        using (var rep = ASRepository.RepositoryFactory.GetRepository<ASDataObjects.AstorBase.Coating>())
+          return rep.Select(new ASRepository.Criteria.SingleSelByPropValue<ASDataObjects.AstorBase.Coating, string>("Key", Coating ?? ""))?.Description ?? Coating;
+      }
+    }
     public string PreliminaryPartNumber { get; set; } = "";
     public string SinglePartNumber { get; set; } = "";
     public string SinglePartPrefix { get; set; } = "";

@@ -22,6 +22,7 @@ namespace Autodesk.AdvanceSteel.Profiles
       Register("IPE  DIN1025-5", "IPE200", eProfileClass.kI, 200, 100, 5.6, 8.5, 12);
       Register("UPN  DIN1026-1", "U100", eProfileClass.kU, 100, 50, 6, 8.5, 8.5);
       Register("Rectangular", "R500x800", eProfileClass.kRectangle, 800, 500, 0, 0, 0);
+      Register("AISC 14.1 ST", "ST 12X45", eProfileClass.kT, 304.8, 181, 15.9, 22.1, 0);
     }
 
     public string SectionType { get; private set; }

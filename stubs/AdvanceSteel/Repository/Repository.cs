@@ -1,5 +1,5 @@
 // Stand-in for the steel-modelling host's table databases (materials, bolt sets, nuts and washers,
-// screw types, weld types) and the repository that selects rows from them. The tables start empty;
+// coatings, screw types, weld types) and the repository that selects rows from them. The tables start empty;
 // the host program or a caller adds rows.
 using System;
 using System.Collections.Generic;
@@ -116,6 +116,13 @@ namespace ASDataObjects.AstorBase
     public double Diameter { get; set; }
     public int? Type { get; set; }
     public double? Height { get; set; }
+  }
+
+  /// <summary>A coating: its key and the surface-treatment text shown for it.</summary>
+  public class Coating
+  {
+    public string Key { get; set; }
+    public string Description { get; set; }
   }
 
   public class ScrewType
