@@ -18,33 +18,7 @@ namespace Autodesk.AdvanceSteel.Modelling
   {
     protected ScrewBoltPattern() { Material = "8.8"; Role = "Bolt"; }
     public double ScrewDiameter { get; set; } = 20;
-    private double? _screwLength;
-    /// <summary>The length set, or else the host's bolt-length rule: the grip (the thickness of the
-    /// connected plates), the heights of the set's nuts and washers from the nut table (a nut without
-    /// a height is 0.8 d high) and three thread pitches (d / 8) beyond the nut, rounded up to 5 mm.</summary>
-    public double ScrewLength
-    {
-      get
-      {
-        if (_screwLength.HasValue) return _screwLength.Value;
-        double grip = ConnectedIds.Select(id => DatabaseManager.Objects.FirstOrDefault(o => o.GetObjectId() == id)).OfType<Plate>().Sum(p => p.Thickness);
-        if (grip == 0) return 60; // no plate to grip: the host's default length
-        double parts = 0;
-        using (var sets = ASRepository.RepositoryFactory.GetRepository<ASDataObjects.AstorBase.SetOfBolt>())
-        using (var nuts = ASRepository.RepositoryFactory.GetRepository<ASDataObjects.AstorBase.SetNutsBolt>())
-        {
-          var set = sets.Select(new ASRepository.Criteria.SingleSelByMultipleProps<ASDataObjects.AstorBase.SetOfBolt>(new[] { "Standard", "Set", "Material", "Diameter" }, new object[] { Standard, BoltAssembly, Material, ScrewDiameter }));
-          var comps = set == null ? new (string, string, double?)[0] : new[] { (set.DIN1, set.Material1, set.Diameter1), (set.DIN2, set.Material2, set.Diameter2), (set.DIN3, set.Material3, set.Diameter3) }.Take(set.Length - 1);
-          foreach (var (din, mat, dia) in comps.Where(c => c.Item1 != null))
-          {
-            var row = nuts.Select(new ASRepository.Criteria.SingleSelByMultipleProps<ASDataObjects.AstorBase.SetNutsBolt>(new[] { "Standard", "Material", "Diameter" }, new object[] { din, mat, dia ?? ScrewDiameter }));
-            parts += row?.Height ?? (row?.Type == 1 ? 0.8 * ScrewDiameter : 0);
-          }
-        }
-        return System.Math.Ceiling((grip + parts + 3 * ScrewDiameter / 8) / 5) * 5;
-      }
-      set => _screwLength = value;
-    }
+    public double ScrewLength { get; set; } = 60;
     public string Standard { get; set; } = "DIN 6914";
     public string BoltAssembly { get; set; } = "Set";
     /// <summary>The bolts' direction: from the head towards the tip is -Normal.</summary>
