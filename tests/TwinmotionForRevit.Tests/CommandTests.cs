@@ -9,7 +9,8 @@ using Xunit;
 
 namespace TwinmotionForRevit.Tests
 {
-    public class CommandTests : IClassFixture<HostWithAddIn>
+    [Collection(HostWithAddIn.Collection)]
+    public class CommandTests
     {
         private readonly HostWithAddIn m_host;
         private readonly List<string> m_questions = new List<string>();

@@ -6,7 +6,8 @@ using Xunit;
 namespace TwinmotionForRevit.Tests
 {
     /// <summary>Host.exe (built beside the tests, with the add-in) started on a typed session.</summary>
-    public class HostExeTests : IClassFixture<HostWithAddIn>
+    [Collection(HostWithAddIn.Collection)]
+    public class HostExeTests
     {
         private readonly HostWithAddIn m_host;
 

@@ -19,6 +19,9 @@ namespace TwinmotionForRevit.Tests
     /// </summary>
     public sealed class HostWithAddIn : IDisposable
     {
+        /// <summary>The add-in starts once a process, as in the host: every test class shares this one.</summary>
+        internal const string Collection = "Host with the add-in";
+
         internal const string EngineKey = @"Software\Wow6432Node\EpicGames\Unreal Engine";
         internal const string ViewerKey = @"Software\Wow6432Node\EpicGames\Twinmotion";
 
@@ -77,4 +80,7 @@ namespace TwinmotionForRevit.Tests
             Directory.Delete(Folder, true);
         }
     }
+
+    [CollectionDefinition(HostWithAddIn.Collection)]
+    public class HostWithAddInCollection : ICollectionFixture<HostWithAddIn> { }
 }
