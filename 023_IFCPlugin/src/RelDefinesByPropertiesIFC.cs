@@ -9,7 +9,8 @@ namespace IFCPlugin
     internal class RelDefinesByPropertiesIFC
     {
         /// <summary>
-        /// A null set (e.g. a material the database does not know) gives no relation.
+        /// A null set (e.g. a material the database does not know) gives no relation; a relation
+        /// given no name is named "NA".
         /// </summary>
         public static void SetRelDefinesByProperties(string name, string description, List<IfcObject> relatedObjects, IfcPropertySetDefinition propertySet)
         {
@@ -19,7 +20,7 @@ namespace IFCPlugin
             {
                 GlobalId = ContextIFC.Instance.GetIfcGloballyUniqueId(),
                 OwnerHistory = ContextIFC.Instance.IfcOwnerHistory,
-                Name = name,
+                Name = name ?? "NA",
                 Description = description,
                 RelatedObjects = new List<IfcObject>(relatedObjects),
                 RelatingPropertyDefinition = propertySet

@@ -78,6 +78,10 @@ namespace IFCPlugin.Tests
             Assert.Equal(1, Count("IfcBuildingStorey"));
             Assert.Equal(1, Count("IfcElementAssembly"));
             Assert.Equal(1, Count("IfcIShapeProfileDef"));
+            // The bolt's property sets are linked by relations given no name, which read "NA".
+            var bolt = EarlyBindingInstanceModel.GetDataByType("IfcMechanicalFastener").Values.Single();
+            Assert.Contains(EarlyBindingInstanceModel.GetDataByType("IfcRelDefinesByProperties").Values.Cast<IfcRelDefinesByProperties>(),
+                r => r.RelatedObjects.Contains(bolt) && (string)r.Name == "NA");
             var storeyLink = EarlyBindingInstanceModel.GetDataByType("IfcRelContainedInSpatialStructure").Values.Cast<IfcRelContainedInSpatialStructure>()
                 .Single(r => r.RelatingStructure is IfcBuildingStorey);
             // The main beam's assembly took its parts (and the column welded to it) out of the
