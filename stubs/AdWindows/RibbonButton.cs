@@ -4,6 +4,5 @@ namespace Autodesk.Windows
 {
     public class RibbonButton : RibbonItem
     {
-        public object CommandParameter { get; set; }
     }
 }

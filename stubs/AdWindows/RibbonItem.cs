@@ -7,8 +7,6 @@ namespace Autodesk.Windows
         public string Id { get; set; }
         public string Name { get; set; }
         public string Text { get; set; }
-        public bool ShowText { get; set; } = true;
-        public bool ShowImage { get; set; } = true;
         public bool IsEnabled { get; set; } = true;
         public bool IsVisible { get; set; } = true;
         public object ToolTip { get; set; }

@@ -5,6 +5,5 @@ namespace Autodesk.Windows
     public class RibbonTextBox : RibbonItem
     {
         public object Value { get; set; }
-        public string Prompt { get; set; }
     }
 }

@@ -14,9 +14,6 @@ namespace Autodesk.Extensions.Http.ForgeOAuth
     {
         [JsonProperty("access_token")]
         public string AccessToken { get; set; }
-
-        [JsonProperty("expires_in")]
-        public int ExpiresIn { get; set; }
     }
 
     public interface IForgeOAuthClient

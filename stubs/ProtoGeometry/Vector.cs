@@ -58,14 +58,6 @@ namespace Autodesk.DesignScript.Geometry
         public bool IsAlmostEqualTo(Vector other) =>
             Math.Abs(X - other.X) <= Tolerance && Math.Abs(Y - other.Y) <= Tolerance && Math.Abs(Z - other.Z) <= Tolerance;
 
-        /// <summary>Any unit vector at right angles to this one.</summary>
-        internal Vector AnyPerpendicular()
-        {
-            Vector n = Normalized();
-            Vector helper = Math.Abs(n.Z) < 0.9 ? ZAxis() : XAxis();
-            return helper.Subtract(n.Scale(helper.Dot(n))).Normalized();
-        }
-
         public override string ToString() => FormattableString.Invariant($"Vector(X = {X:0.000}, Y = {Y:0.000}, Z = {Z:0.000}, Length = {Length:0.000})");
     }
 }

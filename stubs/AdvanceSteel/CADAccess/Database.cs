@@ -58,7 +58,6 @@ namespace Autodesk.AdvanceSteel.CADAccess
     public bool IsKindOf(eObjectType type) => ObjectTypes.Contains(type);
     public ObjectId GetObjectId() => new ObjectId(Handle);
     public long ASId => Handle;
-    public bool IsInDb => Handle != 0 && DatabaseManager.Open(GetObjectId()) == this;
 
     /// <summary>A GUID made once per object and kept with the drawing.</summary>
     public Guid GetUniqueId()

@@ -68,7 +68,6 @@ namespace Autodesk.AdvanceSteel.Geometry
     public double DistanceTo(Point3d pt) => (this - pt).GetLength();
     public bool IsEqualTo(Point3d pt, Tol tol) => DistanceTo(pt) <= tol.EqualPoint;
     public bool IsEqualTo(Point3d pt) => IsEqualTo(pt, new Tol());
-    public Vector3d GetAsVector() => new Vector3d(x, y, z);
     public static Vector3d operator -(Point3d a, Point3d b) => new Vector3d(a.x - b.x, a.y - b.y, a.z - b.z);
     public static Point3d operator +(Point3d a, Vector3d v) => new Point3d(a.x + v.x, a.y + v.y, a.z + v.z);
     public static Point3d operator -(Point3d a, Vector3d v) => new Point3d(a.x - v.x, a.y - v.y, a.z - v.z);

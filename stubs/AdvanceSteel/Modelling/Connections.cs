@@ -109,19 +109,6 @@ namespace Autodesk.AdvanceSteel.Modelling
     }
   }
 
-  public class WeldLine : WeldPattern
-  {
-    private readonly Point3d[] _path;
-    public WeldLine(Point3d[] path, Vector3d normal)
-    {
-      _path = path;
-      var x = (path[1] - path[0]).Normalize();
-      CS = new Matrix3d().SetCoordSystem(path[0], x, normal.CrossProduct(x), normal);
-    }
-    public override double Length => Enumerable.Range(1, _path.Length - 1).Sum(i => _path[i - 1].DistanceTo(_path[i]));
-    public override void GetWeldPoints(out Point3d[] points) => points = _path.Select(p => new Point3d(p)).ToArray();
-  }
-
   /// <summary>A stud or similar connector: a cylinder of the given diameter and length.</summary>
   public class Connector : AtomicElement
   {

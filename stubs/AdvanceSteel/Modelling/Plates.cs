@@ -108,7 +108,6 @@ namespace Autodesk.AdvanceSteel.Modelling
   {
     private readonly List<Plate> _segments = new List<Plate>();
     public FoldedPlate(Plane plane, Point3d[] contour, double thickness) : base(plane, contour, thickness) { _segments.Add(new Plate(plane, contour, thickness)); }
-    public void AddSegment(Plane plane, Point3d[] contour) => _segments.Add(new Plate(plane, contour, Thickness));
     protected override IEnumerable<ModelerBody> GetBodies()
     {
       foreach (var s in _segments)

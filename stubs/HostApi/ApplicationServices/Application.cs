@@ -43,20 +43,14 @@ namespace Autodesk.Revit.ApplicationServices
         public bool IsValidObject => true;
         /// <summary>The shortest curve the host makes, in feet.</summary>
         public double ShortCurveTolerance => 1.0 / 256;
-        public double VertexTolerance => 0.0005233832795;
-        public double AngleTolerance => 0.00174532925199433;
         public Autodesk.Revit.Creation.Application Create { get; } = new Autodesk.Revit.Creation.Application();
         public DocumentSet Documents => new DocumentSet(m_documents);
 
-        private static readonly HashSet<string> s_debugModes = new HashSet<string>();
-
-        /// <summary>Whether a debug mode of the host is on; the host program sets them.</summary>
-        public static bool IsDebugModeSet(string name) => s_debugModes.Contains(name);
+        /// <summary>Whether a debug mode of the host is on; the stand-in host runs with none.</summary>
+        public static bool IsDebugModeSet(string name) => false;
 
         /// <summary>The stand-in host has no subscription: not on subscription, and not a preview release.</summary>
         public static bool IsOnSubscription() => false;
-
-        public static void SetDebugMode(string name, bool on) { if (on) s_debugModes.Add(name); else s_debugModes.Remove(name); }
 
         public Document NewProjectDocument(string templateFileName)
         {

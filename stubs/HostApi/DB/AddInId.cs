@@ -8,6 +8,5 @@ namespace Autodesk.Revit.DB
         public AddInId(Guid val) { GUID = val; }
         public Guid GUID { get; }
         public Guid GetGUID() => GUID;
-        public string GetAddInName() => GUID.ToString();
     }
 }

@@ -6,7 +6,6 @@ namespace Autodesk.Revit.DB
         private readonly ChangeKind m_kinds;
         private ChangeType(ChangeKind kinds) { m_kinds = kinds; }
 
-        public static ChangeType ConcatenateChangeTypes(ChangeType a, ChangeType b) => new ChangeType(a.m_kinds | b.m_kinds);
         internal bool Matches(ChangeKind kind) => (m_kinds & kind) != 0;
 
         public static ChangeType GetChangeTypeAny() => new ChangeType(ChangeKind.Addition | ChangeKind.Modification | ChangeKind.Deletion);

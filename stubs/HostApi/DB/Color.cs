@@ -9,7 +9,6 @@ namespace Autodesk.Revit.DB
         public byte Green { get; set; }
         public byte Blue { get; set; }
         public bool IsValid { get; }
-        public static Color InvalidColorValue => new Color();
         private Color() { }
     }
 }

@@ -6,7 +6,6 @@ namespace Autodesk.Revit.DB
     public abstract partial class Curve : GeometryObject
     {
         public bool IsBound { get; protected set; } = true;
-        public bool IsCyclic => false;
         public abstract double Length { get; }
         public double ApproximateLength => Length;
 
@@ -29,8 +28,6 @@ namespace Autodesk.Revit.DB
             PointAt(normalized ? StartParameter + parameter * (EndParameter - StartParameter) : parameter);
 
         public Curve CreateTransformed(Transform transform) => Transformed(transform);
-
-        public Curve Clone() => Transformed(Transform.Identity);
 
         public void SetGraphicsStyleId(ElementId id) => GraphicsStyleId = id;
 

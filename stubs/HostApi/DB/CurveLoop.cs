@@ -27,7 +27,6 @@ namespace Autodesk.Revit.DB
         }
 
         public int NumberOfCurves() => m_curves.Count;
-        public double GetExactLength() => m_curves.Sum(c => c.Length);
         public bool IsOpen() => m_curves.Count == 0 || !m_curves[m_curves.Count - 1].GetEndPoint(1).IsAlmostEqualTo(m_curves[0].GetEndPoint(0), 1e-6);
 
         public void Transform(Transform transform)

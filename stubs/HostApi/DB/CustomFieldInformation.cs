@@ -16,6 +16,5 @@ namespace Autodesk.Revit.DB
         public HorizontalAlignmentStyle DefaultHorizontalAlignmentStyle { get; set; }
         public VerticalAlignmentStyle DefaultVerticalAlignmentStyle { get; set; }
         public void SetApplicableCategories(IList<ElementId> categoryIds) { m_categories.Clear(); m_categories.AddRange(categoryIds); }
-        public IList<ElementId> GetApplicableCategories() => m_categories.ToList();
     }
 }

@@ -12,8 +12,5 @@ namespace Autodesk.Revit.DB
         public void SetNecessarySpecTypeIds(IList<ForgeTypeId> ids) { m_specs.Clear(); m_specs.AddRange(ids); }
         public void SetNecessaryElementTypeIds(IList<ElementId> ids) { m_types.Clear(); m_types.AddRange(ids); }
         public void SetNecessaryCategoryIds(IList<ElementId> ids) { m_categories.Clear(); m_categories.AddRange(ids); }
-        public IList<ForgeTypeId> GetNecessarySpecTypeIds() => m_specs.ToList();
-        public IList<ElementId> GetNecessaryElementTypeIds() => m_types.ToList();
-        public IList<ElementId> GetNecessaryCategoryIds() => m_categories.ToList();
     }
 }

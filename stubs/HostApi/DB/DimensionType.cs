@@ -15,6 +15,5 @@ namespace Autodesk.Revit.DB
         public FormatOptions GetUnitsFormatOptions() => m_units;
         public void SetUnitsFormatOptions(FormatOptions options) => m_units = options;
         public FormatOptions GetAlternateUnitsFormatOptions() => m_alternateUnits;
-        public void SetAlternateUnitsFormatOptions(FormatOptions options) => m_alternateUnits = options;
     }
 }

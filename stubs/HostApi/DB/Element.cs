@@ -26,7 +26,6 @@ namespace Autodesk.Revit.DB
         public bool IsValidObject => !m_deleted && Document != null;
         public ElementId LevelId { get; internal set; } = ElementId.InvalidElementId;
         public ElementId OwnerViewId { get; internal set; } = ElementId.InvalidElementId;
-        public bool ViewSpecific => OwnerViewId != ElementId.InvalidElementId;
 
         public virtual string Name
         {
@@ -87,8 +86,6 @@ namespace Autodesk.Revit.DB
             Document?.MarkModified(Id);
             return this;
         }
-
-        public bool CanHaveTypeAssigned() => !(this is ElementType);
 
         public Entity GetEntity(Schema schema) => m_entities.TryGetValue(schema.GUID, out var e) ? new Entity(e) : new Entity();
 

@@ -8,7 +8,6 @@ namespace Autodesk.Revit.DB
         private readonly Type m_type;
         public ElementClassFilter(Type type) : this(type, false) { }
         public ElementClassFilter(Type type, bool inverted) : base(inverted) { m_type = type; }
-        public Type ClassType => m_type;
         internal override bool Test(Element element) => m_type.IsInstanceOfType(element);
     }
 }

@@ -19,6 +19,5 @@ namespace Autodesk.Revit.DB
         public void SetProperty(string key, string value) => m_proxy.Properties[key] = value;
         public IDictionary<string, string> GetPropertiesInformation() => new Dictionary<string, string>(m_proxy.Properties);
         public void SetInitialTransform(Transform transform) => m_proxy.InitialTransform = transform;
-        public Transform GetInitialTransform() => m_proxy.InitialTransform ?? Transform.Identity;
     }
 }

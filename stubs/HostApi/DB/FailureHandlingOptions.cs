@@ -3,7 +3,5 @@ namespace Autodesk.Revit.DB
 {
     public class FailureHandlingOptions : APIObject
     {
-        public bool ClearAfterRollback { get; private set; }
-        public FailureHandlingOptions SetClearAfterRollback(bool value) { ClearAfterRollback = value; return this; }
     }
 }

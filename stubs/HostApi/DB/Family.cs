@@ -11,8 +11,5 @@ namespace Autodesk.Revit.DB
 
         public Category FamilyCategory => Category;
         public bool IsInPlace => false;
-
-        public ISet<ElementId> GetFamilySymbolIds() =>
-            new HashSet<ElementId>(Document.m_elements.Values.OfType<FamilySymbol>().Where(s => s.FamilyId == Id).Select(s => s.Id));
     }
 }

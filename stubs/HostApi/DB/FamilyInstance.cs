@@ -13,7 +13,6 @@ namespace Autodesk.Revit.DB
         public Element Host { get; internal set; }
         public XYZ HandOrientation { get; internal set; } = XYZ.BasisX;
         public XYZ FacingOrientation { get; internal set; } = XYZ.BasisY;
-        public bool Mirrored => false;
         /// <summary>Whether the instance is swept along a profile: the stand-in's instances are placed at a point.</summary>
         public bool HasSweptProfile() => Location is LocationCurve;
         public ElementId SuperComponentId => LookupParameter("SuperComponent")?.AsElementId() ?? ElementId.InvalidElementId;

@@ -33,7 +33,6 @@ namespace Autodesk.Revit.DB
         public FilteredElementCollector OfCategoryId(ElementId categoryId) => WherePasses(new ElementCategoryFilter(categoryId));
         public FilteredElementCollector WhereElementIsElementType() => WherePasses(new ElementIsElementTypeFilter(false));
         public FilteredElementCollector WhereElementIsNotElementType() => WherePasses(new ElementIsElementTypeFilter(true));
-        public FilteredElementCollector WhereElementIsViewIndependent() { m_tests.Add(e => !e.ViewSpecific); return this; }
         public FilteredElementCollector Excluding(ICollection<ElementId> ids) { var set = new HashSet<ElementId>(ids); m_tests.Add(e => !set.Contains(e.Id)); return this; }
 
         private IEnumerable<Element> Matches() => m_doc.m_elements.Values.Where(e => m_tests.All(t => t(e))).ToList();
@@ -53,13 +52,6 @@ namespace Autodesk.Revit.DB
             var theirs = new HashSet<ElementId>(other.ToElementIds());
             m_tests.Clear();
             m_tests.Add(e => mine.Contains(e.Id) || theirs.Contains(e.Id));
-            return this;
-        }
-
-        public FilteredElementCollector IntersectWith(FilteredElementCollector other)
-        {
-            var theirs = new HashSet<ElementId>(other.ToElementIds());
-            m_tests.Add(e => theirs.Contains(e.Id));
             return this;
         }
 

@@ -10,7 +10,6 @@ namespace Autodesk.Revit.DB
         public bool UseDefault { get; set; }
         public double Accuracy { get; set; } = 0.01;
         public ForgeTypeId GetUnitTypeId() => m_unit;
-        public void SetUnitTypeId(ForgeTypeId unitTypeId) => m_unit = unitTypeId;
         public void Dispose() { }
     }
 }

@@ -5,7 +5,6 @@ namespace Autodesk.Revit.DB
     public class FormatValueOptions : System.IDisposable
     {
         private FormatOptions m_options;
-        public bool AppendUnitSymbol { get; set; }
         public bool UseDefault => m_options == null;
         public FormatOptions GetFormatOptions() => m_options ?? new FormatOptions();
         public void SetFormatOptions(FormatOptions options) => m_options = options;

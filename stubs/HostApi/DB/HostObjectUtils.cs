@@ -11,6 +11,5 @@ namespace Autodesk.Revit.DB
             hostObject.Faces().Where(f => f.side == side).Select(f => (Reference)new FaceReference(hostObject, f.face)).ToList();
         public static IList<Reference> GetTopFaces(HostObject hostObject) =>
             hostObject.Faces().Where(f => f.top).Select(f => (Reference)new FaceReference(hostObject, f.face)).ToList();
-        public static IList<Reference> GetBottomFaces(HostObject hostObject) => new List<Reference>();
     }
 }

@@ -5,13 +5,10 @@ namespace Autodesk.Revit.DB
     public class IndependentTag : Element
     {
         internal IndependentTag() { }
-        public string TagText => Name;
         public XYZ TagHeadPosition { get; set; } = XYZ.Zero;
-        public bool HasLeader { get; set; }
         public double RotationAngle { get; set; }
         internal readonly System.Collections.Generic.List<Reference> m_tagged = new System.Collections.Generic.List<Reference>();
         public System.Collections.Generic.IList<Reference> GetTaggedReferences() => m_tagged.ToArray();
         public System.Collections.Generic.IList<ElementId> GetTaggedLocalElementIds() => System.Linq.Enumerable.ToList(System.Linq.Enumerable.Select(m_tagged, r => r.ElementId));
-        public ElementId TaggedLocalElementId { get; internal set; } = ElementId.InvalidElementId;
     }
 }

@@ -5,7 +5,6 @@ namespace Autodesk.Revit.DB
     public class ModelCurve : Element
     {
         internal ModelCurve() { }
-        public Curve GeometryCurve => (Location as LocationCurve)?.Curve;
         public SketchPlane SketchPlane { get; internal set; }
     }
 }

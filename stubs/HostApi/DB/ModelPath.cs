@@ -7,7 +7,6 @@ namespace Autodesk.Revit.DB
         internal ModelPath(string path) { Path = path; }
         internal string Path { get; }
         public bool Empty => string.IsNullOrEmpty(Path);
-        public bool ServerPath => false;
         public bool CloudPath => this is Autodesk.Revit.DB.CloudPath;
         public void Dispose() { }
     }

@@ -7,10 +7,8 @@ namespace Autodesk.Revit.DB
         public bool Audit { get; set; }
         public bool AllowOpeningLocalByWrongUser { get; set; }
         public DetachFromCentralOption DetachFromCentralOption { get; set; }
-        public bool IgnoreExtensibleStorageSchemaConflict { get; set; }
         private WorksetConfiguration m_worksets;
         public void SetOpenWorksetsConfiguration(WorksetConfiguration config) => m_worksets = config;
-        public WorksetConfiguration GetOpenWorksetsConfiguration() => m_worksets;
         public void Dispose() { }
     }
 }

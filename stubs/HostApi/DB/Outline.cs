@@ -14,11 +14,6 @@ namespace Autodesk.Revit.DB
             point.X >= MinimumPoint.X - tolerance && point.Y >= MinimumPoint.Y - tolerance && point.Z >= MinimumPoint.Z - tolerance &&
             point.X <= MaximumPoint.X + tolerance && point.Y <= MaximumPoint.Y + tolerance && point.Z <= MaximumPoint.Z + tolerance;
 
-        public bool Intersects(Outline other, double tolerance) =>
-            !(other.MinimumPoint.X > MaximumPoint.X + tolerance || other.MaximumPoint.X < MinimumPoint.X - tolerance ||
-              other.MinimumPoint.Y > MaximumPoint.Y + tolerance || other.MaximumPoint.Y < MinimumPoint.Y - tolerance ||
-              other.MinimumPoint.Z > MaximumPoint.Z + tolerance || other.MaximumPoint.Z < MinimumPoint.Z - tolerance);
-
         public void AddPoint(XYZ p)
         {
             MinimumPoint = new XYZ(Math.Min(MinimumPoint.X, p.X), Math.Min(MinimumPoint.Y, p.Y), Math.Min(MinimumPoint.Z, p.Z));

@@ -12,8 +12,6 @@ namespace Autodesk.Revit.DB
             return new Plane(origin, x, n.CrossProduct(x));
         }
 
-        public static Plane CreateByOriginAndBasis(XYZ origin, XYZ basisX, XYZ basisY) => new Plane(origin, basisX, basisY);
-
         public XYZ Origin { get; }
         public XYZ XVec { get; }
         public XYZ YVec { get; }

@@ -8,8 +8,6 @@ namespace Autodesk.Revit.DB
 
         internal ProjectLocation() { }
 
-        public ProjectPosition GetProjectPosition(XYZ point) => m_position;
-
         public void SetProjectPosition(XYZ point, ProjectPosition position)
         {
             Document?.CheckModifiable();

@@ -6,6 +6,5 @@ namespace Autodesk.Revit.DB
         public bool OverwriteExistingFile { get; set; }
         private WorksharingSaveAsOptions m_worksharing;
         public void SetWorksharingOptions(WorksharingSaveAsOptions options) => m_worksharing = options;
-        public WorksharingSaveAsOptions GetWorksharingOptions() => m_worksharing;
     }
 }

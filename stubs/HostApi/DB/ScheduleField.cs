@@ -6,7 +6,6 @@ namespace Autodesk.Revit.DB
     {
         internal ScheduleField(ViewSchedule schedule) { Schedule = schedule; }
         public ViewSchedule Schedule { get; }
-        public string ColumnHeading { get; set; }
         public ScheduleFieldMultipleValuesDisplayType MultipleValuesDisplayType { get; set; }
         public string MultipleValuesText { get; set; } = "<varies>";
         public string MultipleValuesCustomText { get; set; }

@@ -13,6 +13,5 @@ namespace Autodesk.Revit.DB
         public EdgeArray Edges => new EdgeArray(Faces.SelectMany(f => f.EdgeLoops));
         public double Volume { get; }
         public double SurfaceArea => Faces.Sum(f => f.Area);
-        public BoundingBoxXYZ GetBoundingBox() => new BoundingBoxXYZ();
     }
 }

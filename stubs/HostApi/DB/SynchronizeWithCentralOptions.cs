@@ -5,7 +5,6 @@ namespace Autodesk.Revit.DB
     public class SynchronizeWithCentralOptions : System.IDisposable
     {
         public string Comment { get; set; }
-        public bool Compact { get; set; }
         public void Dispose() { }
     }
 }

@@ -71,7 +71,6 @@ namespace Autodesk.Revit.DB
             return m_status = TransactionStatus.RolledBack;
         }
 
-        public FailureHandlingOptions GetFailureHandlingOptions() => new FailureHandlingOptions();
         public void SetFailureHandlingOptions(FailureHandlingOptions options) { }
 
         private void CheckOpen()

@@ -11,7 +11,6 @@ namespace Autodesk.Revit.DB
         public static ForgeTypeId FeetFractionalInches => new ForgeTypeId("unit:feet-fractional-inches");
         public static ForgeTypeId Inches => new ForgeTypeId("unit:inches");
         public static ForgeTypeId FractionalInches => new ForgeTypeId("unit:fractional-inches");
-        public static ForgeTypeId Radians => new ForgeTypeId("unit:radians");
         public static ForgeTypeId Degrees => new ForgeTypeId("unit:degrees");
     }
 }

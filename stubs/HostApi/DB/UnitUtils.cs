@@ -22,6 +22,5 @@ namespace Autodesk.Revit.DB
         public static double ConvertFromInternalUnits(double value, ForgeTypeId unitTypeId) => value * Factor(unitTypeId);
         public static double Convert(double value, ForgeTypeId from, ForgeTypeId to) => ConvertFromInternalUnits(ConvertToInternalUnits(value, from), to);
         public static bool IsUnit(ForgeTypeId id) => id != null && s_perInternal.ContainsKey(id.TypeId);
-        public static bool IsMeasurableSpec(ForgeTypeId id) => id != null && id.TypeId.StartsWith("spec:") && id.TypeId != "spec:number" && id.TypeId != "spec:custom";
     }
 }

@@ -17,6 +17,5 @@ namespace Autodesk.Revit.DB
         public ICollection<ElementId> GetAddedElementIds() => m_added.ToList();
         public ICollection<ElementId> GetModifiedElementIds() => m_modified.ToList();
         public ICollection<ElementId> GetDeletedElementIds() => m_deleted.ToList();
-        public bool IsChangeTriggered(ElementId id, ChangeType type) => m_added.Contains(id) || m_modified.Contains(id) || m_deleted.Contains(id);
     }
 }

@@ -35,7 +35,6 @@ namespace Autodesk.Revit.DB
         public static void UnregisterUpdater(UpdaterId id, Document document) => s_entries.Remove(id);
         public static bool IsUpdaterRegistered(UpdaterId id) => s_entries.ContainsKey(id);
         public static bool IsUpdaterRegistered(UpdaterId id, Document document) => s_entries.ContainsKey(id);
-        public static void EnableUpdater(UpdaterId id) => Get(id).Enabled = true;
 
         public static void AddTrigger(UpdaterId id, ElementFilter filter, ChangeType change) => Get(id).Triggers.Add(Tuple.Create(filter, change));
         public static void AddTrigger(UpdaterId id, Document document, ElementFilter filter, ChangeType change) => AddTrigger(id, filter, change);

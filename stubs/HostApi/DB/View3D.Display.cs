@@ -12,8 +12,6 @@ namespace Autodesk.Revit.DB
 
         public ViewDetailLevel DetailLevel { get; set; } = ViewDetailLevel.Coarse;
 
-        public bool GetCategoryHidden(ElementId categoryId) => m_hidden.Contains(categoryId);
-
         public void SetCategoryHidden(ElementId categoryId, bool hide)
         {
             var hidden = new HashSet<ElementId>(m_hidden);

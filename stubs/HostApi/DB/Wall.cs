@@ -10,7 +10,5 @@ namespace Autodesk.Revit.DB
         public WallType WallType { get => Document?.GetElement(GetTypeId()) as WallType; set => ChangeTypeId(value.Id); }
         public bool Flipped { get; private set; }
 
-        public void Flip() { Document?.CheckModifiable(); Flipped = !Flipped; Document?.MarkModified(Id); }
-
     }
 }

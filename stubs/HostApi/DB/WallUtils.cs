@@ -8,6 +8,5 @@ namespace Autodesk.Revit.DB
         private static readonly HashSet<(ElementId, int)> s_disallowed = new HashSet<(ElementId, int)>();
         public static void AllowWallJoinAtEnd(Wall wall, int end) { wall.Document.CheckModifiable(); s_disallowed.Remove((wall.Id, end)); }
         public static void DisallowWallJoinAtEnd(Wall wall, int end) { wall.Document.CheckModifiable(); s_disallowed.Add((wall.Id, end)); }
-        public static bool IsWallJoinAllowedAtEnd(Wall wall, int end) => !s_disallowed.Contains((wall.Id, end));
     }
 }

@@ -33,7 +33,6 @@ namespace Autodesk.Revit.DB
         public double DistanceTo(XYZ o) => Subtract(o).GetLength();
         public XYZ Normalize() { double l = GetLength(); return l < Tolerance ? Zero : Divide(l); }
         public bool IsZeroLength() => GetLength() < Tolerance;
-        public bool IsUnitLength() => Math.Abs(GetLength() - 1) < Tolerance;
         public bool IsAlmostEqualTo(XYZ o) => IsAlmostEqualTo(o, Tolerance);
         public bool IsAlmostEqualTo(XYZ o, double tolerance) => DistanceTo(o) <= tolerance;
         public double AngleTo(XYZ o)

@@ -10,7 +10,6 @@ namespace Autodesk.Revit.SSONET
         /// <summary>The stand-in has no sign-in service: nobody is ever signed in.</summary>
         public static bool IsLoggedIn() => false;
         public static string GetUserId() => "";
-        public static string GetUserName() => "";
         public static string GetOAuth2AccessToken() => "";
         public static void AddObserver(IAdWebServicesObserver observer) => s_observers.Add(observer);
         public static void RemoveObserver(IAdWebServicesObserver observer) => s_observers.Remove(observer);

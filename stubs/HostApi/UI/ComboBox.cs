@@ -26,13 +26,6 @@ namespace Autodesk.Revit.UI
             return member;
         }
 
-        public IList<ComboBoxMember> AddItems(IList<ComboBoxMemberData> memberData)
-        {
-            var added = new List<ComboBoxMember>();
-            foreach (var d in memberData) added.Add(AddItem(d));
-            return added;
-        }
-
         public IList<ComboBoxMember> GetItems() => m_items.ToArray();
 
         public ComboBoxMember Current

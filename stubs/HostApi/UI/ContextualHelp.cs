@@ -9,6 +9,5 @@ namespace Autodesk.Revit.UI
         public ContextualHelp(ContextualHelpType helpType, string helpPath) { HelpType = helpType; HelpPath = helpPath; }
         public ContextualHelpType HelpType { get; set; }
         public string HelpPath { get; set; }
-        public string HelpTopicUrl { get; set; }
     }
 }

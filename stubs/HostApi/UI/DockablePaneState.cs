@@ -5,6 +5,5 @@ namespace Autodesk.Revit.UI
     public class DockablePaneState
     {
         public DockPosition DockPosition { get; set; } = DockPosition.Tabbed;
-        public DockablePaneId TabBehind { get; set; }
     }
 }

@@ -12,14 +12,6 @@ namespace Autodesk.Revit.UI
 
         public override RibbonItemType ItemType => RibbonItemType.PulldownButton;
 
-        public PushButton AddPushButton(PushButtonData buttonData)
-        {
-            PushButton button = PushButtonData.createPushButton(buttonData, false, getRibbonItem().Id);
-            ((Autodesk.Windows.RibbonSplitButton)getRibbonItem()).Items.Add(button.getRibbonItem());
-            m_items.Add(button);
-            return button;
-        }
-
         public void AddSeparator() => ((Autodesk.Windows.RibbonSplitButton)getRibbonItem()).Items.Add(new Autodesk.Windows.RibbonSeparator());
 
         public IList<PushButton> GetItems() => m_items.ToArray();

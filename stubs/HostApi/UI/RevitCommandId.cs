@@ -10,7 +10,6 @@ namespace Autodesk.Revit.UI
 
         public string Name => getProxyAsRevitCommandIdProxy().Name;
         public uint Id => getProxyAsRevitCommandIdProxy().Id;
-        public bool CanHaveBinding => Name.StartsWith("ID_");
 
         public static RevitCommandId LookupCommandId(string name)
         {

@@ -17,13 +17,11 @@ namespace Autodesk.Revit.UI
         internal static string generateId(string parentId, string name) => "CustomCtrl_%" + parentId + "%" + name;
 
         public string Name => m_item.Name;
-        public string ItemText { get => m_item.Text; set => m_item.Text = value; }
         public string ToolTip { get => m_item.ToolTip as string; set => m_item.ToolTip = value; }
         public string LongDescription { get => m_item.Description; set => m_item.Description = value; }
         public bool Enabled { get => m_item.IsEnabled; set => m_item.IsEnabled = value; }
         public bool Visible { get => m_item.IsVisible; set => m_item.IsVisible = value; }
         public virtual RibbonItemType ItemType => RibbonItemType.PushButton;
         public void SetContextualHelp(ContextualHelp help) => m_help = help;
-        public ContextualHelp GetContextualHelp() => m_help;
     }
 }

@@ -15,16 +15,5 @@ namespace Autodesk.Revit.UI
             get => ((Autodesk.Windows.RibbonSplitButton)getRibbonItem()).IsSynchronizedWithCurrentItem;
             set => ((Autodesk.Windows.RibbonSplitButton)getRibbonItem()).IsSynchronizedWithCurrentItem = value;
         }
-
-        public PushButton CurrentButton
-        {
-            get
-            {
-                var current = ((Autodesk.Windows.RibbonSplitButton)getRibbonItem()).Current;
-                foreach (PushButton b in GetItems()) if (b.getRibbonItem() == current) return b;
-                return GetItems().Count > 0 ? GetItems()[0] : null;
-            }
-            set => ((Autodesk.Windows.RibbonSplitButton)getRibbonItem()).Current = value?.getRibbonItem();
-        }
     }
 }

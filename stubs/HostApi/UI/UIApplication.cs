@@ -76,8 +76,6 @@ namespace Autodesk.Revit.UI
 
         public void RemoveAddInCommandBinding(RevitCommandId revitCommandId) => m_bindings.Remove(revitCommandId.Name);
 
-        internal bool HasBinding(RevitCommandId id) => m_bindings.ContainsKey(id.Name);
-
         public bool CanPostCommand(RevitCommandId commandId) => commandId != null && m_posted.Count == 0;
 
         /// <summary>Posts a host command; it runs when the current command has ended (RunPostedCommands).</summary>

@@ -22,7 +22,6 @@ namespace Autodesk.Revit.DB.Events
         public ICollection<ElementId> GetDeletedElementIds() => m_deleted.ToList();
         public ICollection<ElementId> GetAddedElementIds(ElementFilter filter) => m_added.Where(id => filter.PassesFilter(GetDocument(), id)).ToList();
         public ICollection<ElementId> GetModifiedElementIds(ElementFilter filter) => m_modified.Where(id => filter.PassesFilter(GetDocument(), id)).ToList();
-        public IList<string> GetTransactionNames() => m_names.ToList();
         public UndoOperation Operation => UndoOperation.TransactionCommitted;
     }
 }

@@ -11,7 +11,5 @@ namespace Autodesk.Revit.DB.Events
                 throw new Exceptions.InvalidOperationException("This event cannot be cancelled.");
             Data.Cancelled = true;
         }
-
-        public bool IsCancelled() => Data.Cancelled;
     }
 }

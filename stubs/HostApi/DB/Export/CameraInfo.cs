@@ -8,7 +8,5 @@ namespace Autodesk.Revit.DB
         public double HorizontalExtent { get; internal set; }
         public double VerticalExtent { get; internal set; }
         public double TargetDistance { get; internal set; }
-        public double NearDistance { get; internal set; }
-        public double FarDistance { get; internal set; }
     }
 }

@@ -6,6 +6,5 @@ namespace Autodesk.Revit.DB
     {
         internal FaceNode(Face face) { m_face = face; }
         private readonly Face m_face;
-        public Face GetFace() => m_face;
     }
 }

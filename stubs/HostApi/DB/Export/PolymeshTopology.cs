@@ -13,10 +13,6 @@ namespace Autodesk.Revit.DB
         private readonly IList<PolymeshFacet> m_facets;
         private readonly IList<UV> m_uvs;
         public DistributionOfNormals DistributionOfNormals { get; }
-        public int NumberOfPoints => m_points.Count;
-        public int NumberOfFacets => m_facets.Count;
-        public int NumberOfNormals => m_normals.Count;
-        public int NumberOfUVs => m_uvs.Count;
         public IList<XYZ> GetPoints() => m_points;
         public IList<PolymeshFacet> GetFacets() => m_facets;
         public IList<XYZ> GetNormals() => m_normals;

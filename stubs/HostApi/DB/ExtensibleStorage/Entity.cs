@@ -21,7 +21,6 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
         }
 
         public Schema Schema { get; }
-        public Guid SchemaGUID => Schema?.GUID ?? Guid.Empty;
         public bool IsValid() => Schema != null;
         public bool IsValidObject => true;
 

@@ -16,7 +16,6 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
         public Type ValueType { get; }
         public Type KeyType { get; }
         public string Documentation { get; internal set; }
-        public ForgeTypeId GetSpecTypeId() => SpecTypeId ?? new ForgeTypeId();
         internal ForgeTypeId SpecTypeId { get; set; }
         public bool IsValidObject => true;
         public void Dispose() { }

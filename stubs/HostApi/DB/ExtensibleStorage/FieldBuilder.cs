@@ -18,8 +18,6 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
         internal ForgeTypeId Spec { get; private set; }
 
         public FieldBuilder SetDocumentation(string documentation) { Documentation = documentation; return this; }
-        public FieldBuilder SetSpec(ForgeTypeId specTypeId) { Spec = specTypeId; return this; }
-        public bool NeedsUnits() => ValueType == typeof(double) || ValueType == typeof(float) || ValueType == typeof(XYZ) || ValueType == typeof(UV);
         public void Dispose() { }
     }
 }

@@ -25,8 +25,6 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
         internal static void Register(Schema schema) => s_schemas[schema.GUID] = schema;
 
         public Field GetField(string fieldName) => m_fields.FirstOrDefault(f => f.FieldName == fieldName);
-        public IList<Field> ListFields() => m_fields.ToList();
-        public bool ReadAccessGranted() => true;
         public bool WriteAccessGranted() => true;
         public void Dispose() { }
     }

@@ -24,7 +24,6 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
         public SchemaBuilder SetDocumentation(string documentation) { m_doc = documentation; return this; }
         public SchemaBuilder SetReadAccessLevel(AccessLevel level) { m_read = level; return this; }
         public SchemaBuilder SetWriteAccessLevel(AccessLevel level) { m_write = level; return this; }
-        public SchemaBuilder SetApplicationGUID(Guid guid) => this;
 
         public FieldBuilder AddSimpleField(string name, Type type) => Add(new FieldBuilder(name, ContainerType.Simple, type, null));
         public FieldBuilder AddArrayField(string name, Type type) => Add(new FieldBuilder(name, ContainerType.Array, type, null));

@@ -19,7 +19,6 @@ namespace Autodesk.Revit.DB.ExternalService
         public string Name { get; }
         public bool IsMultiServer { get; }
         internal Type ServerInterface { get; }
-        public int NumberOfServers => m_servers.Count;
         public bool IsValidObject => true;
 
         public void AddServer(IExternalServer server)
@@ -36,7 +35,6 @@ namespace Autodesk.Revit.DB.ExternalService
             if (m_active.Count == 0) m_active.Add(server.GetServerId());
         }
 
-        public IList<Guid> GetRegisteredServerIds() => m_servers.Keys.ToList();
         public bool IsRegisteredServerId(Guid serverId, Document document) => m_servers.ContainsKey(serverId);
         public IExternalServer GetServer(Guid serverId) => m_servers.TryGetValue(serverId, out var s) ? s : null;
         public Guid GetActiveServerId() => m_active.Count == 0 ? Guid.Empty : m_active[0];

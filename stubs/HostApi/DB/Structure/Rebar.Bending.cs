@@ -36,15 +36,5 @@ namespace Autodesk.Revit.DB.Structure
             m_bars.Curves = m_bars.Curves.Select(c => c.CreateTransformed(Transform.CreateTranslation(translation))).ToList();
             Document.MarkModified(Id);
         }
-
-        public void SetHookRotationAngle(double angle, int end)
-        {
-            Document.CheckModifiable();
-            m_hookRotation[end] = angle;
-            Document.MarkModified(Id);
-        }
-
-        public double GetHookRotationAngle(int end) => m_hookRotation[end];
-        public ElementId GetHookTypeId(int end) => m_hooks[end];
     }
 }

@@ -12,7 +12,6 @@ namespace Autodesk.Revit.DB.Structure
         public RebarFreeFormAccessor GetFreeFormAccessor() =>
             IsRebarFreeForm() ? m_freeForm ?? (m_freeForm = new RebarFreeFormAccessor(this)) : throw new Autodesk.Revit.Exceptions.InvalidOperationException("The rebar is not free form.");
         public ElementId GetShapeId() => LookupParameter("Shape")?.AsElementId() ?? ElementId.InvalidElementId;
-        public RebarBendData GetBendData() => new RebarBendData();
 
         /// <summary>The bar a reference on this set points at: its subelement, or the first for the whole set.</summary>
         public int GetBarIndexFromReference(Reference reference) => reference?.ElementId == Id ? System.Math.Max(reference.SubelementKey, 0) : -1;

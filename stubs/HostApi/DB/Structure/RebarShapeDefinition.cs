@@ -4,7 +4,6 @@ namespace Autodesk.Revit.DB.Structure
 {
     public abstract class RebarShapeDefinition : System.IDisposable
     {
-        public bool Complete => true;
         public void Dispose() { }
     }
 }

@@ -13,8 +13,6 @@ namespace Autodesk.Revit.DB.Structure
 
         public Transform GetBarPositionTransform(int barPositionIndex) => m_rebar.m_bars.PositionTransform(barPositionIndex);
 
-        public void SetLayoutAsSingle() => SetLayout(RebarLayoutRule.Single, 1, 0, true, true);
-
         public void SetLayoutAsFixedNumber(int numberOfBarPositions, double arrayLength, bool barsOnNormalSide, bool includeFirstBar, bool includeLastBar)
         {
             if (numberOfBarPositions < 1)

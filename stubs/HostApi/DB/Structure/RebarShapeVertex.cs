@@ -8,7 +8,6 @@ namespace Autodesk.Revit.DB.Structure
     public class RebarShapeVertex : System.IDisposable
     {
         internal readonly List<RebarShapeConstraint> m_constraints = new List<RebarShapeConstraint>();
-        public RebarShapeVertexTurn Turn { get; internal set; }
         public IList<RebarShapeConstraint> GetConstraints() => m_constraints.ToList();
         public void Dispose() { }
     }

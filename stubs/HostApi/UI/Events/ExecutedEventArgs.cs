@@ -9,6 +9,5 @@ namespace Autodesk.Revit.UI.Events
         internal ExecutedEventArgs(Autodesk.Revit.Proxy.EventArgsProxy proxy, RevitCommandId commandId) : base(proxy) { CommandId = commandId; }
         public RevitCommandId CommandId { get; }
         public Document ActiveDocument => Data.Document;
-        public System.Collections.Generic.IDictionary<string, string> GetJournalData() => new System.Collections.Generic.Dictionary<string, string>();
     }
 }
