@@ -41,7 +41,7 @@ namespace Autodesk.SteelConnectionsUI.Tests
             addIn.OnShutdown(application);
 
             session.UIApplication.PostCommand(RevitCommandId.LookupCommandId("ID_STEEL_CONNECTIONS_AUDIT"));
-            Assert.Equal(new[] { "ID_STEEL_CONNECTIONS_AUDIT: run by the host" }, session.RunPostedCommands());
+            Assert.Equal(new[] { "ID_STEEL_CONNECTIONS_AUDIT: no such command" }, session.RunPostedCommands());
         }
     }
 }

@@ -45,7 +45,7 @@ namespace DynamoPlayerForRevit.Tests
             (HostSession without, Result result) = Start(folder);
             Assert.Equal(Result.Succeeded, result);
             Assert.Contains("Missing Dynamo Player Application expected at : " + program, HostUser.Journal);
-            Assert.Equal("ID_PLAYLIST_DYNAMO: run by the host; ID_STEEL_PLAYLIST_DYNAMO: run by the host; ID_ANALYTICAL_AUTOMATION_PLAYLIST_DYNAMO: run by the host", PostAll(without));
+            Assert.Equal("ID_PLAYLIST_DYNAMO: no such command; ID_STEEL_PLAYLIST_DYNAMO: no such command; ID_ANALYTICAL_AUTOMATION_PLAYLIST_DYNAMO: no such command", PostAll(without));
 
             Directory.CreateDirectory(Path.GetDirectoryName(program));
             File.WriteAllText(program, "");

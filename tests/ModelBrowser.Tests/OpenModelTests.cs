@@ -17,7 +17,8 @@ namespace ModelBrowser.Tests
                 Utility.OpenModel(host.UIApplication, "open", new RevitFileInfo { Id = path, DisplayName = "Office" });
 
                 Assert.Equal(Path.GetFullPath(path), host.UIApplication.ActiveUIDocument.Document.PathName);
-                Assert.Equal("RecentFileChanged", host.Events.Single().Single());
+                Assert.Equal("RecentFileChanged", host.Events[0].Single());
+                Assert.Equal(new object[] { "ActiveModelChanged", "Office", Path.GetFullPath(path), "Level 1" }, host.Events[1]);
             }
         }
 

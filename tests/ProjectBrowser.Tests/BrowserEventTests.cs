@@ -67,7 +67,8 @@ namespace ProjectBrowser.Tests
             Open("second.model");
             Activate(first, "{3D}");
 
-            object[] sent = m_recorder.Events.Single();
+            Assert.Equal(3, m_recorder.Events.Count);   // each open sends its document's tree, and so does the switch
+            object[] sent = m_recorder.Events.Last();
             Assert.Equal(EventConstants.dataChanged, sent[0]);
             List<TreeItemData> items = JsonConvert.DeserializeObject<List<TreeItemData>>((string)sent[1]);
             Assert.Equal(new[] { "Views", "{3D}", "Level 1" }, items.Select(i => i.TreeItemTitle));

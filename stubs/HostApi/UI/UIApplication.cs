@@ -59,9 +59,14 @@ namespace Autodesk.Revit.UI
             m_panes[id] = data;
         }
 
+        /// <summary>Opens the document and activates its start view, the view before it (if any) being the previous one.</summary>
         public UIDocument OpenAndActivateDocument(string fileName)
         {
-            m_active = Application.OpenDocumentFile(fileName);
+            View previous = m_active?.ActiveView;
+            Document doc = Application.OpenDocumentFile(fileName);
+            m_active = doc;
+            if (doc.ActiveView != null)
+                ActivateView(doc, doc.ActiveView, previous);
             return ActiveUIDocument;
         }
 
@@ -94,7 +99,7 @@ namespace Autodesk.Revit.UI
                 RevitCommandId id = m_posted.Dequeue();
                 if (!m_bindings.TryGetValue(id.Name, out AddInCommandBinding binding))
                 {
-                    done.Add(id.Name + ": run by the host");
+                    done.Add(id.Name + ": no such command");
                     continue;
                 }
                 done.Add(id.Name + ": " + binding.Run(this, m_active));
@@ -121,9 +126,10 @@ namespace Autodesk.Revit.UI
         }
 
         /// <summary>Activates a view of a document: ViewActivating (which may cancel), then ViewActivated.</summary>
-        internal bool ActivateView(Document document, View view)
+        internal bool ActivateView(Document document, View view) => ActivateView(document, view, m_active?.ActiveView);
+
+        private bool ActivateView(Document document, View view, View previous)
         {
-            View previous = m_active?.ActiveView;
             var activating = new ViewActivatingEventArgsProxy { Document = document, Cancellable = true, CurrentActiveView = previous, NewActiveView = view };
             ViewActivating?.Invoke(this, new ViewActivatingEventArgs(activating));
             if (activating.Cancelled)
