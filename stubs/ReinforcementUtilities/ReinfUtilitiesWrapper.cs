@@ -19,7 +19,8 @@ namespace ReinforcementUtilities
         public static int GetNumberOfBarPositions(Element element) => (element as Rebar)?.m_bars.Positions ?? 0;
         public static bool DoesBarExistAtPosition(Element element, int index) => index >= 0 && index < GetNumberOfBarPositions(element);
         public static XYZ GetBarBendingPlaneNormalAtIndex(Element element, int index) => Bar(element).m_bars.Normal;
-        public static bool RebarShapeMatchesCurvesOfOneBar(RebarShape shape, Element element, int index) => GetRebarShapeIdAtIndex(element, index) == shape.Id;
+        /// <summary>The bar's curves are of the shape (its kind, segments and bends), whatever shape the bar was given.</summary>
+        public static bool RebarShapeMatchesCurvesOfOneBar(RebarShape shape, Element element, int index) => element is Rebar bar && shape.Matches(bar.m_bars.Curves);
         public static IList<ListeningDimensionInfo> GetListeningDimensionInfos(RebarShape shape) => new List<ListeningDimensionInfo>();
 
         /// <summary>

@@ -44,5 +44,20 @@ namespace BendingDetails.Tests
                 bars.Select(b => new ScheduleItem(b.Id, 0)).ToList(), Mm(60), Mm(20), out graphicsOut));
             Assert.Equal(CustomFieldValueComputaionResult.Aborted, value.ValueComputationResult);
         }
+
+        [Fact]
+        public void ARowOfTwoIdenticalBarsShowsTheField()
+        {
+            Document doc = NewDocument();
+            var bars = InTransaction(doc, () =>
+            {
+                DetailType(doc);
+                RebarBarType type = BarType(doc);
+                return new[] { 0, 1 }.Select(_ => Bar(doc, type, new List<Curve> { Line.CreateBound(P(0, 0), P(1000, 0)), Line.CreateBound(P(1000, 0), P(1000, 600)) })).ToArray();
+            });
+            CustomFieldValue value = InTransaction(doc, () => HostRebarDetailing.ShowScheduleRow(doc, "Bending Detail",
+                bars.Select(b => new ScheduleItem(b.Id, 0)).ToList(), Mm(60), Mm(20), out graphicsOut));
+            Assert.Equal(CustomFieldValueComputaionResult.Succeeded, value.ValueComputationResult);
+        }
     }
 }

@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.ExtensibleStorage;
 using Autodesk.Revit.HostStandIn;
 using Autodesk.Revit.UI;
 using Xunit;
@@ -15,10 +17,26 @@ namespace RevitAPI.Tests
         {
             var session = new HostSession();
             Document doc = HostModel.Open(session);
+            Element original = doc.GetElement(new ElementId(2));
+            Assert.Equal(original.UniqueId, session.Application.OpenDocumentFile(doc.PathName).GetElement(original.Id).UniqueId);
+            var builder = new SchemaBuilder(Guid.NewGuid());
+            builder.SetSchemaName("Kept");
+            builder.AddArrayField("Items", typeof(string));
+            Schema schema = builder.Finish();
+            using (var t = new Transaction(doc, "Store"))
+            {
+                t.Start();
+                var entity = new Entity(schema);
+                entity.Set<IList<string>>("Items", new List<string> { "a;b", "c" });
+                original.SetEntity(entity);
+                t.Commit();
+            }
             string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".model");
             doc.SaveAs(path);
             Document reopened = session.Application.OpenDocumentFile(path);
             Element wall = reopened.GetElement(new ElementId(2));
+            Assert.Equal(original.UniqueId, wall.UniqueId);
+            Assert.Equal(new[] { "a;b", "c" }, wall.GetEntity(schema).Get<IList<string>>("Items"));
             Assert.Equal("Wall A", wall.Name);
             Assert.Equal(0.3, wall.LookupParameter("Width").AsDouble());
             Assert.Equal(10, ((LocationCurve)wall.Location).Curve.GetEndPoint(1).X);

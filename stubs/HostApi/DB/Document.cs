@@ -151,9 +151,12 @@ namespace Autodesk.Revit.DB
             return true;
         }
 
+        /// <summary>The document's steel model, as the model file keeps it: "element id, object" a line (see Steel.SteelModelManager).</summary>
+        internal readonly List<string> m_steel = new List<string>();
+
         private void Write(string path)
         {
-            File.WriteAllLines(path, m_elements.Values.Select(ModelFile.Format));
+            File.WriteAllLines(path, m_elements.Values.Select(ModelFile.Format).Concat(m_steel.Select(s => "Steel\t" + s)));
             IsModified = false;
         }
 
@@ -164,11 +167,23 @@ namespace Autodesk.Revit.DB
             foreach (string line in File.ReadAllLines(path))
             {
                 if (line.Trim().Length == 0 || line.StartsWith("#")) continue;
-                Element e = ModelFile.Parse(line, out long id);
+                if (line.StartsWith("Steel\t"))
+                {
+                    doc.m_steel.Add(line.Substring(6));
+                    continue;
+                }
+                Element e = ModelFile.Parse(line, Path.GetFileName(path), out long id);
                 doc.Attach(e, new ElementId(id));
                 doc.m_nextId = Math.Max(doc.m_nextId, id + 1);
             }
             doc.ActiveView = doc.m_elements.Values.OfType<View>().FirstOrDefault();
+            // Bars get their shapes as new bars do; what this adds is part of the opened model, not a change.
+            doc.m_states.Push(new DocumentState(doc));
+            doc.m_transaction = new Transaction(doc, "open");
+            foreach (Structure.Rebar bar in doc.m_elements.Values.OfType<Structure.Rebar>().ToList())
+                bar.LoadShape();
+            doc.m_states.Pop();
+            doc.m_transaction = null;
             return doc;
         }
 

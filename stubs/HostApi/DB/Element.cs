@@ -123,6 +123,9 @@ namespace Autodesk.Revit.DB
 
         internal void LoadName(string name) { m_name = name; }
 
+        /// <summary>What the model file keeps of the element besides its parameters, location, type and entities (a connection's elements, a template).</summary>
+        internal virtual string FileData { get => ""; set { } }
+
         public void Dispose() { }
     }
 }

@@ -21,6 +21,8 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
         }
 
         public Schema Schema { get; }
+        /// <summary>The values set, by field name (the model file writes and reads them).</summary>
+        internal Dictionary<string, object> Values => m_values;
         public bool IsValid() => Schema != null;
         public bool IsValidObject => true;
 

@@ -50,6 +50,19 @@ namespace Autodesk.Revit.DB.Structure
             m_template = new byte[size]; Marshal.Copy(buffer, m_template, 0, size);
             m_templateHash = hash; m_templateId = uniqueId;
         }
+
+        /// <summary>The model file keeps the custom template (a drawing of the steel-modelling host, as text); read back, its hash is the MD5 of its bytes.</summary>
+        internal override string FileData
+        {
+            get => System.Text.Encoding.UTF8.GetString(m_template);
+            set
+            {
+                m_template = System.Text.Encoding.UTF8.GetBytes(value);
+                using (var md5 = System.Security.Cryptography.MD5.Create())
+                    m_templateHash = new Guid(md5.ComputeHash(m_template));
+                m_templateId = Guid.NewGuid();
+            }
+        }
     }
 
     public partial class StructuralConnectionHandler
@@ -66,6 +79,13 @@ namespace Autodesk.Revit.DB.Structure
         }
 
         public IList<ElementId> GetConnectedElementIds() => m_connected.ToList();
+
+        /// <summary>The model file keeps the connected elements' ids, separated by spaces.</summary>
+        internal override string FileData
+        {
+            get => string.Join(" ", m_connected);
+            set => m_connected.AddRange(value.Split(' ').Select(ElementId.Parse));
+        }
         /// <summary>A connection of a custom (user-defined template) type.</summary>
         public bool IsCustom() => (Document.GetElement(GetTypeId()) as StructuralConnectionHandlerType)?.GetCustomConnectionTemplateDataSize() > 0;
     }

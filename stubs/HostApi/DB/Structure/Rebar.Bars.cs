@@ -9,7 +9,6 @@ namespace Autodesk.Revit.DB.Structure
     public partial class Rebar
     {
         internal BarSet m_bars = new BarSet();
-        private bool m_shapeDriven = true;
 
         public static Rebar CreateFromCurves(Document doc, RebarStyle style, RebarBarType barType, RebarHookType startHook, RebarHookType endHook,
             Element host, XYZ norm, IList<Curve> curves, RebarHookOrientation startHookOrient, RebarHookOrientation endHookOrient,
@@ -20,7 +19,7 @@ namespace Autodesk.Revit.DB.Structure
             var rebar = doc.AddElement(new Rebar(), Category.For(BuiltInCategory.OST_Rebar));
             rebar.m_bars = new BarSet { Curves = curves.ToList(), Normal = norm };
             rebar.ChangeTypeId(barType?.Id ?? ElementId.InvalidElementId);
-            rebar.SetHooksAndShape(style, startHook, endHook, curves, norm);
+            rebar.SetHooksAndShape(style, startHook, endHook, curves, norm, useExistingShapeIfPossible);
             return rebar;
         }
 
@@ -30,12 +29,13 @@ namespace Autodesk.Revit.DB.Structure
         public bool IncludeFirstBar => m_bars.IncludeFirst;
         public bool IncludeLastBar => m_bars.IncludeLast;
 
-        public bool IsRebarShapeDriven() => m_shapeDriven;
-        public bool IsRebarFreeForm() => !m_shapeDriven;
+        /// <summary>A free-form bar keeps its workshop instructions in a parameter.</summary>
+        public bool IsRebarShapeDriven() => LookupParameter("Workshop Instructions") == null;
+        public bool IsRebarFreeForm() => !IsRebarShapeDriven();
 
         public RebarShapeDrivenAccessor GetShapeDrivenAccessor()
         {
-            if (!m_shapeDriven)
+            if (IsRebarFreeForm())
                 throw new Exceptions.InvalidOperationException("The rebar is free form.");
             return new RebarShapeDrivenAccessor(this);
         }
@@ -53,7 +53,7 @@ namespace Autodesk.Revit.DB.Structure
         /// </summary>
         public IList<Curve> GetCenterlineCurves(bool adjustForSelfIntersection, bool suppressHooks, bool suppressBendRadius,
             MultiplanarOption multiplanarOption, int barPositionIndex) =>
-            m_shapeDriven ? m_bars.Curves.ToList() : m_bars.CurvesAt(barPositionIndex);
+            IsRebarShapeDriven() ? m_bars.Curves.ToList() : m_bars.CurvesAt(barPositionIndex);
 
         public IList<Curve> GetCenterlineCurves(bool adjustForSelfIntersection, bool suppressHooks, bool suppressBendRadius) =>
             m_bars.Curves.ToList();

@@ -5,14 +5,13 @@ namespace Autodesk.Revit.DB.Structure
     public class RebarFreeFormAccessor : System.IDisposable
     {
         private readonly Rebar m_rebar;
-        private RebarWorkInstructions m_instructions = RebarWorkInstructions.Straight;
 
         internal RebarFreeFormAccessor(Rebar rebar) { m_rebar = rebar; }
 
         public RebarWorkInstructions WorkshopInstructions
         {
-            get => m_instructions;
-            set { m_rebar.Document.CheckModifiable(); m_instructions = value; m_rebar.Document.MarkModified(m_rebar.Id); }
+            get => (RebarWorkInstructions)m_rebar.LookupParameter("Workshop Instructions").AsInteger();
+            set => m_rebar.LookupParameter("Workshop Instructions").Set((int)value);
         }
         public void Dispose() { }
     }

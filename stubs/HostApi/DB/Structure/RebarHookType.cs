@@ -1,4 +1,4 @@
-// Stand-in for the host's RebarHookType: a hook type element with its hook angle and straight length.
+// Stand-in for the host's RebarHookType: a hook type element with its hook angle and straight length (in its parameters).
 using Autodesk.Revit.DB;
 
 namespace Autodesk.Revit.DB.Structure
@@ -10,8 +10,8 @@ namespace Autodesk.Revit.DB.Structure
         public static RebarHookType Create(Document doc, double angle, double multiplier) =>
             doc.AddElement(new RebarHookType { HookAngle = angle, StraightLineMultiplier = multiplier });
 
-        public double HookAngle { get; set; }
+        public double HookAngle { get => LookupParameter("Hook Angle")?.AsDouble() ?? 0; set => AddParameter("Hook Angle", StorageType.Double).Set(value); }
         /// <summary>The hook's straight length in bar diameters.</summary>
-        public double StraightLineMultiplier { get; set; }
+        public double StraightLineMultiplier { get => LookupParameter("Straight Line Multiplier")?.AsDouble() ?? 0; set => AddParameter("Straight Line Multiplier", StorageType.Double).Set(value); }
     }
 }
