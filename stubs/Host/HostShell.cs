@@ -4,13 +4,16 @@
 // throws is printed with its message, and the host goes on.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.ExternalService;
+using Autodesk.Revit.DB.Structure;
 using Autodesk.Revit.HostStandIn;
 using Autodesk.Revit.UI;
+using ReinforcementUtilities;
 
 namespace Host
 {
@@ -166,7 +169,7 @@ namespace Host
                     return;
             }
             if (active == null)
-                throw new InvalidOperationException(command == "save" || command == "close" || command == "view" || command == "export"
+                throw new InvalidOperationException(new[] { "save", "close", "view", "export", "detail", "schedule", "move" }.Contains(command)
                     ? "No document is open." : "Unknown command: " + command);
             Document doc = active.Document;
             switch (command)
@@ -191,8 +194,41 @@ namespace Host
                 case "export":
                     Export(doc, argument);
                     return;
+                case "detail":
+                    IndependentTag tag = HostRebarDetailing.PlaceBendingDetail(doc, doc.ActiveView, ElementId.Parse(argument), out ExternallyTaggedNonBReps detail);
+                    m_output.WriteLine("bending detail " + tag.Id + " of " + doc.GetElement(ElementId.Parse(argument)).Name + " in " + doc.ActiveView.Name + ": " +
+                        string.Join("; ", detail.GetTags().SelectMany(detail.GetGeometry).OfType<BendingDetailDimension>().Select(d => d.Kind + " " + string.Join(" ", d.Texts.Select(x => x.Text)))));
+                    return;
+                case "schedule":
+                    foreach (string row in argument.Split(' ').Where(r => r.Length > 0))
+                    {
+                        CustomFieldValue value = HostRebarDetailing.ShowScheduleRow(doc, "Bending Detail",
+                            row.Split('+').Select(id => new ScheduleItem(ElementId.Parse(id), 0)).ToList(), 60 / 304.8, 20 / 304.8, out _);
+                        m_output.WriteLine("schedule row " + row + ": " + value.ValueComputationResult + (string.IsNullOrEmpty(value.StringFieldValue) ? "" : " (" + value.StringFieldValue + ")"));
+                    }
+                    return;
+                case "move":
+                    Move(doc, argument.Split(' '));
+                    return;
             }
             throw new InvalidOperationException("Unknown command: " + command);
+        }
+
+        /// <summary>Moves an element (feet) in a transaction; its commit runs the updaters that the change triggers.</summary>
+        private void Move(Document doc, string[] args)
+        {
+            Element element = doc.GetElement(ElementId.Parse(args[0])) ?? throw new ArgumentException("The document has no element " + args[0] + ".");
+            var by = new XYZ(double.Parse(args[1], CultureInfo.InvariantCulture), double.Parse(args[2], CultureInfo.InvariantCulture), double.Parse(args[3], CultureInfo.InvariantCulture));
+            var before = new FilteredElementCollector(doc).ToElementIds();
+            using (var t = new Transaction(doc, "Move"))
+            {
+                t.Start();
+                if (element is Rebar bar) bar.MoveBy(by);
+                else if (element.Location == null || !element.Location.Move(by)) throw new ArgumentException(element.Name + " cannot be moved.");
+                t.Commit();
+            }
+            var deleted = before.Where(id => doc.GetElement(id) == null).ToList();
+            m_output.WriteLine("moved " + element.Name + (deleted.Count == 0 ? ", nothing deleted" : ", deleted " + string.Join(" ", deleted)));
         }
 
         /// <summary>Hands the document to the active server of the host's translation service.</summary>

@@ -1,4 +1,4 @@
-// Stand-in for the host's Units.
+// Stand-in for the host's Units: lengths in the unit system's unit, angles in degrees.
 
 namespace Autodesk.Revit.DB
 {
@@ -9,6 +9,7 @@ namespace Autodesk.Revit.DB
         {
             UnitSystem = unitSystem;
             m_formats[SpecTypeId.Length.TypeId] = new FormatOptions(unitSystem == UnitSystem.Metric ? UnitTypeId.Meters : UnitTypeId.Feet);
+            m_formats[SpecTypeId.Angle.TypeId] = new FormatOptions(UnitTypeId.Degrees);
         }
         public UnitSystem UnitSystem { get; }
         public FormatOptions GetFormatOptions(ForgeTypeId specTypeId) => m_formats.TryGetValue(specTypeId.TypeId, out var f) ? f : new FormatOptions();

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.ExternalService;
+using Autodesk.Revit.DB.Structure;
 
 namespace Autodesk.Revit.HostStandIn
 {
@@ -23,6 +24,33 @@ namespace Autodesk.Revit.HostStandIn
                     foreach (GeometryObject g in part.GetGeometry(id)) result.AddGeometry(id, g);
             }
             return result;
+        }
+
+        /// <summary>
+        /// Places a bending detail of the bar at the view's origin, of the document's first bending-detail type with its dimension
+        /// types (else a new one drawn with new dimension types, as a new model has them), and computes its geometry.
+        /// </summary>
+        public static IndependentTag PlaceBendingDetail(Document doc, View view, ElementId barId, out ExternallyTaggedNonBReps geometry)
+        {
+            IndependentTag tag;
+            using (var t = new Transaction(doc, "Bending Detail"))
+            {
+                t.Start();
+                RebarBendingDetailType type = new FilteredElementCollector(doc).OfClass(typeof(RebarBendingDetailType)).Cast<RebarBendingDetailType>()
+                    .FirstOrDefault(x => doc.GetElement(x.SegmentLengthDimensionTypeId) is DimensionType);
+                if (type == null)
+                {
+                    type = RebarBendingDetailType.Create(doc);
+                    type.SegmentLengthDimensionTypeId = DimensionType.Create(doc, "Linear", DimensionStyleType.Linear).Id;
+                    type.AngularDimensionTypeId = DimensionType.Create(doc, "Angular", DimensionStyleType.Angular).Id;
+                    type.DiameterDimensionTypeId = DimensionType.Create(doc, "Diameter", DimensionStyleType.Diameter).Id;
+                    type.RadialDimensionTypeId = DimensionType.Create(doc, "Radial", DimensionStyleType.Radial).Id;
+                }
+                tag = (IndependentTag)RebarBendingDetail.Create(doc, view.Id, barId, 0, type, XYZ.Zero, 0);
+                t.Commit();
+            }
+            geometry = ComputeTagGeometry(tag);
+            return tag;
         }
 
         /// <summary>Shows one row of the named custom field in a new schedule: its value and its graphics.</summary>
