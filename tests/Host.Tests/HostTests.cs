@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using Xunit;
 
 namespace Host.Tests
@@ -39,6 +40,22 @@ namespace Host.Tests
         public void Export_WithoutADocument_IsReported()
         {
             Assert.Contains("export failed: System.InvalidOperationException: No document is open.", HostRun.RunScript("export x.txt"));
+        }
+
+        [Fact]
+        public void BarsAndConnections_GoThroughTheAddIns()
+        {
+            string output = HostRun.RunScript("open bars-and-connections.txt", "detail 21", "detail 10", "schedule 21+22 20+21", "detail 24", "move 24 1 0 0",
+                "idle", "idle", "post ID_STEEL_CONNECTIONS_AUDIT", "post ID_STEEL_CONNECTIONS_FIX_CUSTOM_NAMES", "post ID_STEEL_CONNECTIONS_FIX_CUSTOM_NAMES",
+                "new", "idle", "idle", "post ID_STEEL_CONNECTIONS_AUDIT", "post ID_NO_SUCH_COMMAND");
+            Assert.Contains("of Bent bar A in Level 1: Linear 3.2808399; Linear 1.96850394; Angular 90; Diameter \u2300 0.15748031", output);
+            Assert.Contains("detail failed: Autodesk.Revit.Exceptions.ArgumentException: The element 10 is not a bar.", output);
+            Assert.Contains("schedule row 21+22: Succeeded (Bending Detail)\nschedule row 20+21: Aborted", output.Replace("\r", ""));
+            Assert.Matches("moved Free-form bar, deleted [0-9]+", output);
+            // the model's own steel objects and then the new document's (none) count alike; the template is renamed once
+            Assert.Equal(new[] { "audit: eOk", "custom names: eNotOk, 1 updated", "custom names: eOk, 0 updated", "audit: eOk" },
+                output.Split('\n').Where(l => l.StartsWith("journal: Steel connections ") && !l.Contains("attached")).Select(l => l.Substring(27).Trim()));
+            Assert.Contains("posted ID_NO_SUCH_COMMAND: no such command", output);
         }
 
         [Fact]

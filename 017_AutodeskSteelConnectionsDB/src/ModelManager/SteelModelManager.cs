@@ -1,9 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using Autodesk.AdvanceSteel.CADAccess;
 using Autodesk.AdvanceSteel.DocumentManagement;
 using Autodesk.Revit.DB;
 using Autodesk.SteelConnectionsDB.Utils;
+using CadDatabase = Autodesk.AdvanceSteel.CADLink.Database.Database;
 using Document = Autodesk.Revit.DB.Document;
 
 namespace Autodesk.SteelConnectionsDB
@@ -32,15 +35,22 @@ namespace Autodesk.SteelConnectionsDB
 
         public IUIProxy UIProxy { get; set; }
 
+        /// <summary>
+        /// The document's attachments; its drawing becomes the current one, which the steel objects are read from.
+        /// </summary>
         public SteelAttDocument GetAttachments(Document doc)
         {
             SteelAttDocument att;
-            return doc != null && _attachments.TryGetValue(doc, out att) ? att : null;
+            if (doc == null || !_attachments.TryGetValue(doc, out att))
+                return null;
+            DocumentManager.GetCurrentDocument().CurrentDatabase = att.Db;
+            return att;
         }
 
         /// <summary>
-        /// The first call for a document attaches it and asks for another idle pass; the next one
-        /// reports the attachments ready.
+        /// The first call for a document attaches it to a drawing of its own, which holds the objects of the
+        /// document's steel model, each linked to its host element, and asks for another idle pass; the next
+        /// one numbers the subelements of the linked objects and reports the attachments ready.
         /// </summary>
         public void Idling(Document doc, ref bool bNeedRaising)
         {
@@ -48,12 +58,25 @@ namespace Autodesk.SteelConnectionsDB
             SteelAttDocument att = GetAttachments(doc);
             if (att == null)
             {
-                _attachments[doc] = new SteelAttDocument(doc, DocumentManager.GetCurrentDocument().CurrentDatabase);
+                var model = Autodesk.Revit.DB.Steel.SteelModelManager.GetInstance().GetModel(doc);
+                string file = Path.GetTempFileName();
+                File.WriteAllLines(file, model.Select(o => o.Value));
+                var drawing = CadDatabase.CreateDatabase(false, true);
+                drawing.Open(file);
+                File.Delete(file);
+                _attachments[doc] = new SteelAttDocument(doc, new OpenDatabase(drawing));
+                att = GetAttachments(doc);
+                foreach (var o in model.Where(o => doc.GetElement(o.Key) != null))
+                {
+                    FilerObject fo = FilerObject.GetFilerObjectByHandle(o.Value.Split(' ')[1]);
+                    att.RevitLink.Link(o.Key, fo.GetUniqueId(), fo.GetObjectId().Handle);
+                }
                 bNeedRaising = true;
             }
             else if (!att.Ready)
             {
                 att.Ready = true;
+                att.Subelements.Rebuild(doc, new HashSet<Guid>(att.RevitLink.GetLinkedElementIds().Select(att.RevitLink.GetExtUniqueId)));
                 ApplicationUtilities.WriteJournalComment("Steel connections: document " + doc.Title + " attached", false);
             }
         }

@@ -84,12 +84,13 @@ namespace Autodesk.SteelConnectionsDB.Utils
         }
 
         /// <summary>
-        /// The host elements that stand for a steel object.
+        /// The host elements that stand for a steel object, and their numbered subelements (holes, bolts, welds).
         /// </summary>
         public static int GetNumberOfRelevantRevitElements(Document doc, bool bOnlyModel)
         {
             var att = SteelModelManager.Instance.GetAttachments(doc);
-            return att == null ? 0 : att.RevitLink.GetLinkedElementIds().Count();
+            return att == null ? 0 : att.RevitLink.GetLinkedElementIds().Sum(id =>
+                1 + att.Subelements.GetSubelementsIds(doc, att.RevitLink.GetExtUniqueId(id)).Values.Count(s => s.rvtSubId >= 0));
         }
     }
 

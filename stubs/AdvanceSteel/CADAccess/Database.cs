@@ -49,7 +49,7 @@ namespace Autodesk.AdvanceSteel.CADAccess
 
     public enum eFilletTypes { kCircular, kTapered }
 
-    private static readonly Dictionary<long, Guid> _uniqueIds = new Dictionary<long, Guid>();
+    private Guid _uniqueId;
     internal long Handle;
 
     /// <summary>The types this object answers IsKindOf with, most general first.</summary>
@@ -59,12 +59,8 @@ namespace Autodesk.AdvanceSteel.CADAccess
     public ObjectId GetObjectId() => new ObjectId(Handle);
     public long ASId => Handle;
 
-    /// <summary>A GUID made once per object and kept with the drawing.</summary>
-    public Guid GetUniqueId()
-    {
-      if (!_uniqueIds.TryGetValue(Handle, out Guid id)) { id = Guid.NewGuid(); _uniqueIds[Handle] = id; }
-      return id;
-    }
+    /// <summary>A GUID made once per object.</summary>
+    public Guid GetUniqueId() => _uniqueId == Guid.Empty ? _uniqueId = Guid.NewGuid() : _uniqueId;
 
     /// <summary>Adds the object to the drawing (it gets its handle) or stores its changes.</summary>
     public ObjectId WriteToDb() { DatabaseManager.Write(this); return GetObjectId(); }
@@ -78,35 +74,31 @@ namespace Autodesk.AdvanceSteel.CADAccess
     internal bool Accepts(FilerObject obj) => Accepted.Any(obj.IsKindOf);
   }
 
-  /// <summary>The objects of the open drawing, by handle, in the order they were written.</summary>
+  /// <summary>The objects of the current drawing (each database keeps its own), by handle, in the order they were written.</summary>
   public static partial class DatabaseManager
   {
-    private static readonly SortedDictionary<long, FilerObject> _objects = new SortedDictionary<long, FilerObject>();
-    private static long _nextHandle = 0x100;
+    private static Autodesk.AdvanceSteel.CADLink.Database.Database Current => Autodesk.AdvanceSteel.DocumentManagement.Document.CurrentDrawing;
 
     /// <summary>Every object of the drawing.</summary>
-    public static IEnumerable<FilerObject> Objects => _objects.Values;
+    public static IEnumerable<FilerObject> Objects => Current.Objects.Values;
 
     internal static void Write(FilerObject obj)
     {
-      if (obj.Handle == 0) obj.Handle = _nextHandle++;
-      _objects[obj.Handle] = obj;
+      if (obj.Handle == 0) obj.Handle = Current.NextHandle++;
+      Current.Objects[obj.Handle] = obj;
     }
 
-    internal static void Delete(FilerObject obj) => _objects.Remove(obj.Handle);
+    internal static void Delete(FilerObject obj) => Current.Objects.Remove(obj.Handle);
 
     /// <summary>Empties the drawing (a new drawing was opened).</summary>
-    public static void Clear() => _objects.Clear();
+    public static void Clear() => Current.Objects.Clear();
 
-    public static FilerObject Open(ObjectId id) => id != null && _objects.TryGetValue(id.Value, out var obj) ? obj : null;
+    public static FilerObject Open(ObjectId id) => id != null && Current.Objects.TryGetValue(id.Value, out var obj) ? obj : null;
 
     /// <summary>The id of the database object behind an id of the drawing (they are the same here).</summary>
     public static ObjectId GetFilerObjectId(ObjectId id) => id;
 
-    public static void GetModelObjectIds(ref ObjectId[] ids, ClassTypeFilter filter)
-    {
-      ids = _objects.Values.Where(filter.Accepts).Select(o => o.GetObjectId()).ToArray();
-    }
+    public static void GetModelObjectIds(ref ObjectId[] ids, ClassTypeFilter filter) => GetModelObjectIds(ref ids, filter, Current);
   }
 
   public sealed class Transaction : IDisposable

@@ -1,8 +1,9 @@
 // Stand-in for the steel-modelling host's external-database layer used by the steel-connections
 // add-in: the drawing's GUID-to-handle dictionary, saved object data for work-sharing, the model
-// proxy that applies it, dynamic profiles, opened databases and the assert hook.
+// proxy that applies it, dynamic profiles, drawing databases with their files, and the assert hook.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -11,14 +12,17 @@ using Autodesk.AdvanceSteel.CADLink.Database;
 
 namespace Autodesk.AdvanceSteel.ExternalDb
 {
-  /// <summary>GUID of an object to its handle in the drawing.</summary>
+  /// <summary>GUID of an object to its handle in the drawing: as set, else the drawing's object's own.</summary>
   public class UidDictionary
   {
     private readonly Dictionary<Guid, string> _handles = new Dictionary<Guid, string>();
+    internal Autodesk.AdvanceSteel.CADLink.Database.Database Drawing;
     public bool IsDirty { get; private set; }
     public void SetHandle(Guid uid, string handle) { _handles[uid] = handle; IsDirty = true; }
-    public string GetHandle(Guid uid) => _handles.TryGetValue(uid, out var h) ? h : null;
-    public Guid GetUid(string handle) => _handles.FirstOrDefault(kv => kv.Value == handle).Key;
+    public string GetHandle(Guid uid) => _handles.TryGetValue(uid, out var h) ? h : Drawing?.Objects.Values.FirstOrDefault(o => o.GetUniqueId() == uid)?.GetObjectId().Handle;
+    public Guid GetUid(string handle)
+      => _handles.ContainsValue(handle) ? _handles.First(kv => kv.Value == handle).Key
+        : Drawing != null && Drawing.Objects.TryGetValue(Convert.ToInt64(handle, 16), out var o) ? o.GetUniqueId() : Guid.Empty;
     public void SetDirty() => IsDirty = true;
   }
 
@@ -122,16 +126,60 @@ namespace Autodesk.AdvanceSteel.Profiles
 
 namespace Autodesk.AdvanceSteel.CADLink.Database
 {
-  /// <summary>A drawing database file opened beside the current one.</summary>
+  /// <summary>
+  /// A drawing database with its own objects by handle. Its file, as the stand-in writes it, holds one object a line:
+  /// class, handle, owner handle (the part a feature cuts, or the joint that made the object; 0 for none) and value
+  /// (a beam's profile, a plate's thickness, a connection's name), separated by spaces (hex handles).
+  /// </summary>
   public class Database
   {
     private static long _next = 1;
+    internal readonly SortedDictionary<long, FilerObject> Objects = new SortedDictionary<long, FilerObject>();
+    internal long NextHandle = 0x100;
     public long Internal { get; } = _next++;
     public string FileName { get; private set; }
     public static Database CreateDatabase(bool buildDefault, bool noDocument) => new Database();
-    public bool Open(string fileName) { FileName = fileName; return File.Exists(fileName); }
-    /// <summary>The file keeps its bytes: the objects stay with the host (as the platform's SaveAs).</summary>
-    public void Save() { }
+
+    /// <summary>Reads the objects of the drawing file; false when there is no such file.</summary>
+    public bool Open(string fileName)
+    {
+      FileName = fileName;
+      if (!File.Exists(fileName)) return false;
+      foreach (string[] f in File.ReadAllLines(fileName).Where(l => l.Trim().Length > 0).Select(l => l.Trim().Split(new[] { ' ' }, 4)))
+      {
+        long handle = Convert.ToInt64(f[1], 16), owner = Convert.ToInt64(f[2], 16);
+        FilerObject fo = Create(f[0], f.Length > 3 ? f[3] : "", Objects.TryGetValue(owner, out var o) ? o : null);
+        fo.Handle = handle;
+        if (fo is Autodesk.AdvanceSteel.ConstructionTypes.FeatureObject feature) feature.OwnerId = new ObjectId(owner);
+        else if (fo is Autodesk.AdvanceSteel.ConstructionTypes.ConstructionElement element) element.DrivingPassiveId = new ObjectId(owner);
+        Objects[handle] = fo;
+        NextHandle = Math.Max(NextHandle, handle + 1);
+      }
+      return true;
+    }
+
+    private static FilerObject Create(string className, string value, FilerObject owner)
+    {
+      var origin = new Autodesk.AdvanceSteel.Geometry.Point3d(0, 0, 0);
+      var x = Autodesk.AdvanceSteel.Geometry.Vector3d.kXAxis;
+      var y = Autodesk.AdvanceSteel.Geometry.Vector3d.kYAxis;
+      switch (className)
+      {
+        case "StraightBeam": return new Autodesk.AdvanceSteel.Modelling.StraightBeam(value, origin, new Autodesk.AdvanceSteel.Geometry.Point3d(0, 0, 1000), x);
+        case "Plate": return new Autodesk.AdvanceSteel.Modelling.Plate(new Autodesk.AdvanceSteel.Geometry.Plane(origin, x, y), origin) { Thickness = double.Parse(value, CultureInfo.InvariantCulture) };
+        case "ConnectionHolePlate": return new Autodesk.AdvanceSteel.Connection.ConnectionHolePlate(owner as Autodesk.AdvanceSteel.Modelling.Plate, new Autodesk.AdvanceSteel.Geometry.Matrix3d());
+        case "FinitRectScrewBoltPattern": return new Autodesk.AdvanceSteel.Modelling.FinitRectScrewBoltPattern(origin, new Autodesk.AdvanceSteel.Geometry.Point3d(100, 100, 0), x, y);
+        case "WeldPoint": return new Autodesk.AdvanceSteel.Modelling.WeldPoint(origin, x, y);
+        case "UserDefinedConnection": return new Autodesk.AdvanceSteel.ConstructionTypes.UserDefinedConnection { Name = value };
+        default: throw new InvalidDataException("The drawing holds an object of a class the stand-in does not read: " + className);
+      }
+    }
+
+    /// <summary>Writes the objects back to the file.</summary>
+    public void Save() => File.WriteAllLines(FileName, Objects.Values.Select(o => string.Join(" ", o.GetType().Name, o.GetObjectId().Handle,
+      ((o as Autodesk.AdvanceSteel.ConstructionTypes.FeatureObject)?.OwnerId ?? (o as Autodesk.AdvanceSteel.ConstructionTypes.ConstructionElement)?.DrivingPassiveId ?? ObjectId.kNull).Handle,
+      o is Autodesk.AdvanceSteel.Modelling.Beam b ? b.ProfName : o is Autodesk.AdvanceSteel.Modelling.PlateBase p ? p.Thickness.ToString(CultureInfo.InvariantCulture)
+        : (o as Autodesk.AdvanceSteel.ConstructionTypes.UserDefinedConnection)?.Name ?? "")));
     public void CloseInput(bool closeFile) { }
     public void ReleaseDatabase() { }
   }
@@ -142,7 +190,7 @@ namespace Autodesk.AdvanceSteel.CADAccess
   public static partial class DatabaseManager
   {
     public static void GetModelObjectIds(ref ObjectId[] ids, ClassTypeFilter filter, Autodesk.AdvanceSteel.CADLink.Database.Database db)
-      => GetModelObjectIds(ref ids, filter);
+      => ids = db.Objects.Values.Where(filter.Accepts).Select(o => o.GetObjectId()).ToArray();
   }
 }
 
@@ -154,7 +202,7 @@ namespace Autodesk.AdvanceSteel.DocumentManagement
   public partial class OpenDatabase
   {
     private readonly Autodesk.AdvanceSteel.ExternalDb.UidDictionary _dict = new Autodesk.AdvanceSteel.ExternalDb.UidDictionary();
-    public OpenDatabase(CadDb db) { CADDatabase = db; }
+    public OpenDatabase(CadDb db) { CADDatabase = db; _dict.Drawing = db; }
     public CadDb CADDatabase { get; }
     public Autodesk.AdvanceSteel.ExternalDb.UidDictionary getUidDictionary() => _dict;
   }
@@ -164,6 +212,8 @@ namespace Autodesk.AdvanceSteel.DocumentManagement
     private static readonly List<OpenDatabase> _databases = new List<OpenDatabase> { new OpenDatabase(new CadDb()) };
     private static OpenDatabase _current = _databases[0];
     public List<OpenDatabase> Databases => _databases;
+    /// <summary>The database the drawing objects are written to and read from.</summary>
+    internal static CadDb CurrentDrawing => _current.CADDatabase;
     public OpenDatabase CurrentDatabase { get => _current; set => _current = value; }
     /// <summary>Makes the database current, opening it in the document if it is not yet.</summary>
     public CadDb CurrentCADDatabase
