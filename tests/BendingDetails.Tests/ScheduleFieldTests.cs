@@ -29,35 +29,25 @@ namespace BendingDetails.Tests
 
         private static CustomFieldGraphics graphicsOut;
 
-        [Fact]
-        public void ARowOfTwoDifferentBarsIsAborted()
+        /// <summary>The field's result for a row of a straight bar and a second bar of the given curves.</summary>
+        private static CustomFieldValueComputaionResult RowWithAStraightBar(params Curve[] second)
         {
             Document doc = NewDocument();
             var bars = InTransaction(doc, () =>
             {
                 DetailType(doc);
                 RebarBarType type = BarType(doc);
-                return new[] { Bar(doc, type, new List<Curve> { Line.CreateBound(P(0, 0), P(1000, 0)) }),
-                    Bar(doc, type, new List<Curve> { Line.CreateBound(P(0, 0), P(1000, 0)), Line.CreateBound(P(1000, 0), P(1000, 600)) }) };
+                return new[] { Bar(doc, type, new List<Curve> { Line.CreateBound(P(0, 0), P(1000, 0)) }), Bar(doc, type, second) };
             });
-            CustomFieldValue value = InTransaction(doc, () => HostRebarDetailing.ShowScheduleRow(doc, "Bending Detail",
-                bars.Select(b => new ScheduleItem(b.Id, 0)).ToList(), Mm(60), Mm(20), out graphicsOut));
-            Assert.Equal(CustomFieldValueComputaionResult.Aborted, value.ValueComputationResult);
+            return InTransaction(doc, () => HostRebarDetailing.ShowScheduleRow(doc, "Bending Detail",
+                bars.Select(b => new ScheduleItem(b.Id, 0)).ToList(), Mm(60), Mm(20), out graphicsOut)).ValueComputationResult;
         }
 
         [Fact]
-        public void ARowOfTwoIdenticalBarsShowsTheField()
+        public void ARowOfTwoBarsIsShownOnlyWhenTheBarsAreAlike()
         {
-            Document doc = NewDocument();
-            var bars = InTransaction(doc, () =>
-            {
-                DetailType(doc);
-                RebarBarType type = BarType(doc);
-                return new[] { 0, 1 }.Select(_ => Bar(doc, type, new List<Curve> { Line.CreateBound(P(0, 0), P(1000, 0)), Line.CreateBound(P(1000, 0), P(1000, 600)) })).ToArray();
-            });
-            CustomFieldValue value = InTransaction(doc, () => HostRebarDetailing.ShowScheduleRow(doc, "Bending Detail",
-                bars.Select(b => new ScheduleItem(b.Id, 0)).ToList(), Mm(60), Mm(20), out graphicsOut));
-            Assert.Equal(CustomFieldValueComputaionResult.Succeeded, value.ValueComputationResult);
+            Assert.Equal(CustomFieldValueComputaionResult.Aborted, RowWithAStraightBar(Line.CreateBound(P(0, 0), P(1000, 0)), Line.CreateBound(P(1000, 0), P(1000, 600))));
+            Assert.Equal(CustomFieldValueComputaionResult.Succeeded, RowWithAStraightBar(Line.CreateBound(P(0, 500), P(1000, 500))));
         }
     }
 }
