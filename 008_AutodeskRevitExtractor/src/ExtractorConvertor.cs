@@ -77,7 +77,8 @@ namespace Autodesk.RevitExtractor
       var tasks = new List<AbstractTask>();
       if (_options.propDb && index.PropertyDbExportToUrn)
         tasks.Add(new FdxTask(context));
-      tasks.Add(_options.ProcessNum > 1 ? (AbstractTask)new Map2dViewListTask(context) : new List2dViewsTask(context));
+      if (index.Has2DViewing)
+        tasks.Add(_options.ProcessNum > 1 ? (AbstractTask)new Map2dViewListTask(context) : new List2dViewsTask(context));
       tasks.Add(new ViewInfoTask(context));
       foreach (var task in tasks.Where(t => t.IsEnabled()))
       {

@@ -137,7 +137,7 @@ namespace RVT2LMV
 
             m_pDB->AddValue(entId, m_pDB->AddAttribute("name", "__name__", StringType, "name", 0), elem.Name);
             if (elem.Category != null)
-                m_pDB->AddValue(entId, m_pDB->AddAttribute("Category", "__category__", StringType, "Category", 0), "Revit " + elem.Category.Name);
+                m_pDB->AddValue(entId, m_pDB->AddAttribute("Category", "__category__", StringType, "Category", 0), elem.Category.Name);
             if (parentEntityId != 0)
                 m_pDB->AddValue(entId, m_pDB->AddAttribute("parent", "__parent__", DbKeyType, "parent", 0), parentEntityId);
             if (m_exportInstanceofAttr && !isType && doc.GetElement(elem.GetTypeId()) is Element type)
