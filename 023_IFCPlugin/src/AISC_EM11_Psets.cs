@@ -433,9 +433,10 @@ namespace IFCPlugin
 			}
 
 			atts.Add(PropertiesUtils.CreatePropertySingleValue("ProcessName", null, typeof(IFC2X3.IfcLabel), obj.AdditionalData, unit));
-			atts.Add(PropertiesUtils.CreatePropertySingleValue("a", null, typeof(IFC2X3.IfcPositiveLengthMeasure), obj.MainEffectiveThroat, unit));
-			atts.Add(PropertiesUtils.CreatePropertySingleValue("l", null, typeof(IFC2X3.IfcPositiveLengthMeasure), obj.Length, unit));
-			atts.Add(PropertiesUtils.CreatePropertySingleValue("s", null, typeof(IFC2X3.IfcPositiveLengthMeasure), obj.Thickness, unit));
+			// The sizes go through the length type's cast, which converts them to the file's unit.
+			atts.Add(PropertiesUtils.CreatePropertySingleValue("a", null, typeof(IFC2X3.IfcPositiveLengthMeasure), ((IFC2X3.IfcPositiveLengthMeasure)obj.MainEffectiveThroat).Value, unit));
+			atts.Add(PropertiesUtils.CreatePropertySingleValue("l", null, typeof(IFC2X3.IfcPositiveLengthMeasure), ((IFC2X3.IfcPositiveLengthMeasure)obj.Length).Value, unit));
+			atts.Add(PropertiesUtils.CreatePropertySingleValue("s", null, typeof(IFC2X3.IfcPositiveLengthMeasure), ((IFC2X3.IfcPositiveLengthMeasure)obj.Thickness).Value, unit));
 			atts.Add(PropertiesUtils.CreatePropertySingleValue("WeldDescription", null, typeof(IFC2X3.IfcLabel), "Weld", unit));
 			atts.Add(PropertiesUtils.CreatePropertySingleValue("FieldWeld", null, typeof(IFC2X3.IfcBoolean), obj.AssemblyLocation == Autodesk.AdvanceSteel.ConstructionTypes.AtomicElement.eAssemblyLocation.kInShop ? true : false, unit));
 			pset.HasProperties = atts;

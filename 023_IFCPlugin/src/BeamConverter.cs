@@ -182,7 +182,7 @@ namespace IFCPlugin
                 if (ifcElem is IfcBeam || ifcElem is IfcMember)
                 {
                     listProperty.Add(PropertiesUtils.CreatePropertySingleValue("Reference", null, typeof(IfcIdentifier), beamAS.GetSinglePartPositionNumber(), UnitLength));
-                    listProperty.Add(PropertiesUtils.CreatePropertySingleValue("Span", null, typeof(IfcPositiveLengthMeasure), beamAS.GetLength(), UnitLength));
+                    listProperty.Add(PropertiesUtils.CreatePropertySingleValue("Span", null, typeof(IfcPositiveLengthMeasure), ((IfcPositiveLengthMeasure)beamAS.GetLength()).Value, UnitLength));
                     // Slope is always written as 0 and the other common properties with no value.
                     listProperty.Add(PropertiesUtils.CreatePropertySingleValue("Slope", null, typeof(IfcPlaneAngleMeasure), 0.0, UnitLength));
                     listProperty.Add(PropertiesUtils.CreatePropertySingleValue("IsExternal", null, typeof(IfcBoolean), null, UnitLength));

@@ -34,8 +34,8 @@ namespace IFCPlugin
         }
 
         /// <summary>
-        /// Elevation is stored as an IfcLengthMeasure with no unit conversion here, so the caller
-        /// must pass it in model length units; default storeys are created at 0.
+        /// Elevation is stored as an IfcLengthMeasure, whose cast converts it, so the caller must
+        /// pass it in model length units; default storeys are created at 0.
         /// </summary>
         public static IfcBuildingStorey CreateBuildingStory(FilerObject fObj, string name, IfcObjectPlacement objectPlacement, double elevation = 0.0)
         {
@@ -49,7 +49,7 @@ namespace IFCPlugin
             storey.Representation = null;
             storey.LongName = null;
             storey.CompositionType = IFC2X3.IfcElementCompositionEnum.ELEMENT;
-            // The cast only wraps the number; for example, 3000.0 stays 3000.0.
+            // The cast converts to the file's length unit: 3000.0 stays 3000.0 in millimetres.
             storey.Elevation = (IfcLengthMeasure)elevation;
             EarlyBindingInstanceModel.Add(storey);
             return storey;

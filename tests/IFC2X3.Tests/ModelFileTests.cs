@@ -106,6 +106,36 @@ namespace IFC2X3.Tests
             Assert.Equal(written, File.ReadAllText(path));
         }
 
+        /// <summary>With a units manager (inches), a model length cast to a measure is written in the
+        /// file's unit and cast back is the model's length; an area goes by its own factor.</summary>
+        [Fact]
+        public void MeasuresAreWrittenInTheUnitsManagersUnit()
+        {
+            UnitsManager.Instance = new Inches();
+            try
+            {
+                EarlyBindingInstanceModel.Reset();
+                var point = new IfcCartesianPoint(254, 0, 0);
+                EarlyBindingInstanceModel.Add(point);
+                EarlyBindingInstanceModel.Write(path);
+
+                Assert.Contains("IFCCARTESIANPOINT((10.,0.,0.))", File.ReadAllText(path));
+                Assert.Equal(254, (double)point.Coordinates[0], 9);
+                Assert.Equal(2, ((IfcAreaMeasure)1290.32).Value, 9);
+            }
+            finally { UnitsManager.Instance = null; }
+        }
+
+        class Inches : IUnitsManager
+        {
+            public double ConvertFromStandardToIFCLengthMeasure(double v) => v / 25.4;
+            public double ConvertFromStandardToIFCAreaMeasure(double v) => v / 645.16;
+            public double ConvertFromStandardToIFCVolumeMeasure(double v) => v / 16387.064;
+            public double ConvertFromIFCLengthMeasureToStandard(double v) => v * 25.4;
+            public double ConvertFromIFCAreaMeasureToStandard(double v) => v * 645.16;
+            public double ConvertFromIFCVolumeMeasureToStandard(double v) => v * 16387.064;
+        }
+
         [Fact]
         public void GetDataByTypeGivesExactlyThatClass()
         {
