@@ -29,7 +29,6 @@ namespace IFCUnitTests.Tests
             ["IFCTest.IFCExpImpMultipleBeamsProfiles"] = "sections not in the stand-in's profile library (AISC)",
             ["IFCTest.IFCTestAssembly"] = "expects the host's assembly rules (which parts become accessories under the main part)",
             ["IfcProperties.PlateMaterial"] = "expects a plain IfcMaterial; 023 gives plates a material layer set of their thickness",
-            ["IfcBolt.Ifc_Bolt_Nut_Washer_Properties"] = "expects the host's bolt-length rule (40 for the plate)",
             ["IfcPlateFeaturesTest.IfcHolePositioning"] = "hole cut placement and depth differ from the host's hole rule",
             ["IfcPlateFeaturesTest.IfcSlopedHolePositioning"] = "hole cut placement and depth differ from the host's hole rule",
             ["IFCTest.IFCExpImpOfNotchedPlate"] = "notch cut placement differs from the host's notch rule",

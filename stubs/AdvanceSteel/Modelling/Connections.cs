@@ -18,7 +18,19 @@ namespace Autodesk.AdvanceSteel.Modelling
   {
     protected ScrewBoltPattern() { Material = "8.8"; Role = "Bolt"; }
     public double ScrewDiameter { get; set; } = 20;
-    public double ScrewLength { get; set; } = 60;
+    /// <summary>The bolt's length, worked out from what it joins: the thicknesses of the connected
+    /// parts, then the washers and nut of its bolt set (a nut the tables give no height, or a bolt
+    /// with no set row, counts one nut as high as the bolt is thick), and a quarter of the diameter
+    /// standing out of the nut; rounded up to whole 5 mm.</summary>
+    public double ScrewLength
+    {
+      get
+      {
+        var n = new Vector3d(Normal).Normalize();
+        double length = ConnectedIds.Select(DatabaseManager.Open).Sum(p => ThicknessAlong(p, n)) + SetHeights().Sum() + ScrewDiameter / 4;
+        return System.Math.Ceiling(length / 5 - 1e-9) * 5;
+      }
+    }
     public string Standard { get; set; } = "DIN 6914";
     public string BoltAssembly { get; set; } = "Set";
     /// <summary>The bolts' direction: from the head towards the tip is -Normal.</summary>
@@ -41,6 +53,33 @@ namespace Autodesk.AdvanceSteel.Modelling
     }
 
     protected override IEnumerable<eObjectType> ObjectTypes => base.ObjectTypes.Append(eObjectType.kScrewBoltPattern);
+
+    /// <summary>A plate's thickness; a beam's flange when the bolt runs along the section's height, else its web.</summary>
+    private static double ThicknessAlong(FilerObject part, Vector3d n)
+    {
+      if (part is PlateBase plate) return plate.Thickness;
+      if (!(part is Beam beam)) return 0;
+      beam.GetMatProfToWCS().GetCoordSystem(out _, out var x, out var y, out _);
+      var prof = beam.GetProfType();
+      return System.Math.Abs(n.DotProduct(y)) >= System.Math.Abs(n.DotProduct(x)) ? prof.FlangeThickness : prof.WebThickness;
+    }
+
+    /// <summary>The heights of the nuts and washers in the bolt set's slots.</summary>
+    private IEnumerable<double> SetHeights()
+    {
+      ASDataObjects.AstorBase.SetOfBolt set;
+      using (var sets = ASRepository.RepositoryFactory.GetRepository<ASDataObjects.AstorBase.SetOfBolt>())
+        set = sets.Select(new ASRepository.Criteria.SingleSelByMultipleProps<ASDataObjects.AstorBase.SetOfBolt>(
+          new[] { "Standard", "Set", "Material", "Diameter" }, new object[] { Standard, BoltAssembly, Material, ScrewDiameter }));
+      if (set == null) return new[] { ScrewDiameter };
+      var slots = new[] { (set.DIN1, set.Material1, set.Diameter1), (set.DIN2, set.Material2, set.Diameter2), (set.DIN3, set.Material3, set.Diameter3) };
+      using (var parts = ASRepository.RepositoryFactory.GetRepository<ASDataObjects.AstorBase.SetNutsBolt>())
+        return slots.Take(set.Length - 1).Where(s => s.Item1 != null)
+          .Select(s => parts.Select(new ASRepository.Criteria.SingleSelByMultipleProps<ASDataObjects.AstorBase.SetNutsBolt>(
+            new[] { "Standard", "Material", "Diameter" }, new object[] { s.Item1, s.Item2, s.Item3 })))
+          .Where(p => p != null && (p.Type == 1 || p.Type == 2))
+          .Select(p => p.Height ?? (p.Type == 1 ? ScrewDiameter : 0)).ToList();
+    }
   }
 
   /// <summary>Bolts in a rectangle from the first to the second corner, Nx by Ny of them (a single
