@@ -73,23 +73,24 @@ namespace SteelHost
 
     private static void Run(string[] w)
     {
-      var xy = new Plane(new Point3d(0, 0, 0), Vector3d.kXAxis, Vector3d.kYAxis);
+      // The horizontal plane at the typed point's height (plates, slabs and footings stand there).
+      Plane Xy() => new Plane(P(w[1]), Vector3d.kXAxis, Vector3d.kYAxis);
       switch (w[0].ToLowerInvariant())
       {
         case "beam":      // beam PROFILE x,y,z x,y,z [MATERIAL]
           Created(new StraightBeam(w[1], P(w[2]), P(w[3]), Vector3d.kZAxis) { Material = w.Length > 4 ? w[4] : "Steel" });
           break;
         case "plate":     // plate x,y,z SIZEX SIZEY THICKNESS  (horizontal, centred on the point)
-          Created(new Plate(xy, P(w[1]), D(w[2]), D(w[3])) { Thickness = D(w[4]) });
+          Created(new Plate(Xy(), P(w[1]), D(w[2]), D(w[3])) { Thickness = D(w[4]) });
           break;
         case "wall":      // wall x,y,z LENGTH HEIGHT THICKNESS  (in the XZ plane)
           Created(new Wall(new Plane(P(w[1]), Vector3d.kXAxis, Vector3d.kZAxis), P(w[1]), D(w[2]), D(w[3])) { Thickness = D(w[4]) });
           break;
         case "slab":      // slab x,y,z SIZEX SIZEY THICKNESS
-          Created(new Slab(xy, P(w[1]), D(w[2]), D(w[3])) { Thickness = D(w[4]) });
+          Created(new Slab(Xy(), P(w[1]), D(w[2]), D(w[3])) { Thickness = D(w[4]) });
           break;
         case "footing":   // footing x,y,z SIZEX SIZEY THICKNESS
-          Created(new FootingIsolated(xy, P(w[1]), D(w[2]), D(w[3])) { Thickness = D(w[4]) });
+          Created(new FootingIsolated(Xy(), P(w[1]), D(w[2]), D(w[3])) { Thickness = D(w[4]) });
           break;
         case "bolts":     // bolts x,y,z x,y,z PART PART...  (a horizontal rectangle of 2 x 2 bolts)
         {
