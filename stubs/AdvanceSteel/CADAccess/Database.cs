@@ -42,9 +42,11 @@ namespace Autodesk.AdvanceSteel.CADAccess
     {
       kAny, kAnnotativeText, kFeatureLine, kArc, kPolyline, kPolyline2d, kPolyline3d, kLine, kMText, kText,
       kAdWallFoundation, kBeamBaseEntity, kBeamStraight, kBeamBent, kBeamPolyEntity, kBeamCompound, kConcreteBeam,
-      eContourPlate, kPlate, kPlateFolded, kWall, kSlab, kFootingIsolated, kWeldPattern, kBoltPattern, kScrewBoltPattern,
+      eContourPlate, kPlateFolded, kWall, kSlab, kFootingIsolated, kWeldPattern, kBoltPattern, kScrewBoltPattern,
       kConnectorEntity, kGrid, kSpecialPart, kAssemblySubEntity, kFeature, kLevel, kStructure,
-      kBeam, kProfile, kDetailIfc, kRebar, kOther, kNone, kUserdefinedConnectionObj
+      kProfile, kDetailIfc, kRebar, kOther, kNone, kUserdefinedConnectionObj,
+      // Other names of the base types: a beam, a plate.
+      kBeam = kBeamBaseEntity, kPlate = eContourPlate
     }
 
     public enum eFilletTypes { kCircular, kTapered }

@@ -107,11 +107,16 @@ namespace Autodesk.AdvanceSteel.Utils
 
 namespace Autodesk.AdvanceSteel.DotNetRoots.DatabaseAccess
 {
-  /// <summary>The host's prompt table. The stand-in has no translated prompts: every id reads back
-  /// as "#id", which callers treat as "not found".</summary>
+  /// <summary>The host's prompt table. The stand-in holds the labels of the export summary's lines
+  /// (a label, then the count); any other id reads back as "#id", which callers treat as "not found".</summary>
   public class AstCrtlDb
   {
+    private static readonly Dictionary<int, string> _prompts = new Dictionary<int, string>
+    {
+      [198000] = "Other objects: ", [198001] = "Beams: ", [198002] = "Plates: ",
+      [198003] = "Profiles: ", [198005] = "Details: ", [198006] = "Rebars: ",
+    };
     public static AstCrtlDb Instance { get; } = new AstCrtlDb();
-    public string readGUI_PRP(int promptId) => "#" + promptId;
+    public string readGUI_PRP(int promptId) => _prompts.TryGetValue(promptId, out var text) ? text : "#" + promptId;
   }
 }
