@@ -68,6 +68,7 @@ namespace IFCPlugin.Tests
             string output = RunHost("IFCExport " + Path.Combine(dir, "fab") + " metric");
 
             Assert.Contains("Loaded IFCPlugin: 2 command(s)", output);
+            Assert.Contains("Beams: 2" + Environment.NewLine + "Plates: 1", output);
             EarlyBindingInstanceModel.Read(Path.Combine(dir, "fab.ifc"));
             Assert.Equal(1, Count("IfcBeam"));
             Assert.Equal(1, Count("IfcColumn"));
@@ -82,6 +83,9 @@ namespace IFCPlugin.Tests
             var bolt = EarlyBindingInstanceModel.GetDataByType("IfcMechanicalFastener").Values.Single();
             Assert.Contains(EarlyBindingInstanceModel.GetDataByType("IfcRelDefinesByProperties").Values.Cast<IfcRelDefinesByProperties>(),
                 r => r.RelatedObjects.Contains(bolt) && (string)r.Name == "NA");
+            // The bolts grip the beam's flange and the plate (10 + 10), a nut as high as the bolt is
+            // thick (20) and a quarter of it beyond: 45.
+            Assert.Equal(45, ((IfcMechanicalFastener)bolt).NominalLength.Value);
             var storeyLink = EarlyBindingInstanceModel.GetDataByType("IfcRelContainedInSpatialStructure").Values.Cast<IfcRelContainedInSpatialStructure>()
                 .Single(r => r.RelatingStructure is IfcBuildingStorey);
             // The main beam's assembly took its parts (and the column welded to it) out of the
@@ -102,6 +106,13 @@ namespace IFCPlugin.Tests
             Assert.Equal(0, Count("IfcElementAssembly"));
             var units = EarlyBindingInstanceModel.GetDataByType("IfcConversionBasedUnit").Values.Cast<IfcConversionBasedUnit>();
             Assert.Contains(units, u => (string)u.Name == "INCH");
+            // Lengths are in inches: the 6000 beam, the plate (10 thick) at its typed height of 100.
+            var depths = EarlyBindingInstanceModel.GetDataByType("IfcExtrudedAreaSolid").Values.Cast<IfcExtrudedAreaSolid>().Select(e => e.Depth.Value);
+            Assert.Contains(depths, d => Math.Abs(d - 6000 / 25.4) < 1e-9);
+            Assert.Contains(depths, d => Math.Abs(d - 10 / 25.4) < 1e-9);
+            var plate = (IfcPlate)EarlyBindingInstanceModel.GetDataByType("IfcPlate").Values.Single();
+            var at = ((IfcLocalPlacement)plate.ObjectPlacement).RelativePlacement.AIfcAxis2Placement3D.Location;
+            Assert.Equal(100 / 25.4, at.Coordinates[2].Value, 9);
         }
 
         [Fact]
