@@ -57,6 +57,7 @@ namespace Jalranix.Tests
             Assert.Equal(10.0, part.PartLength(), 6);
             Assert.Equal(0.25, part.thickness(), 6);
             Assert.Equal(3.0, part.PartWidth(), 6);
+            Assert.Equal(8 * 6 * 0.869, ((RevitElement<Part>)model.FloorPart).volume(), 6);
         }
 
         [Fact]

@@ -9,7 +9,7 @@ namespace Jalranix.Tests
 {
     /// <summary>
     /// A host session with a new model: two levels, a wall of 10 x 0.25 x 3 ft divided into a part,
-    /// and a floor of 8 x 6 ft divided into a part.
+    /// and a floor of 8 x 6 ft, of a floor type 0.869 ft thick, divided into a part.
     /// </summary>
     internal sealed class PrecastModel
     {
@@ -37,7 +37,7 @@ namespace Jalranix.Tests
                 var edges = new List<Curve>();
                 for (int i = 0; i < 4; i++)
                     edges.Add(Line.CreateBound(corners[i], corners[(i + 1) % 4]));
-                Floor = Floor.Create(Doc, new List<CurveLoop> { CurveLoop.Create(edges) }, ElementId.InvalidElementId, Ground.Id);
+                Floor = Floor.Create(Doc, new List<CurveLoop> { CurveLoop.Create(edges) }, ModelContent.NewFloorType(Doc, "Hollow 265", 0.869, ElementId.InvalidElementId).Id, Ground.Id);
                 PartUtils.CreateParts(Doc, new List<ElementId> { Wall.Id, Floor.Id });
                 WallPart = (Part)Doc.GetElement(First(PartUtils.GetAssociatedParts(Doc, Wall.Id, false, false)));
                 FloorPart = (Part)Doc.GetElement(First(PartUtils.GetAssociatedParts(Doc, Floor.Id, false, false)));

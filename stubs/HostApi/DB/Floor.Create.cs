@@ -1,5 +1,5 @@
 // Stand-in for the host's Floor, made over an outline: a slab over the box of its outline,
-// "Thickness" deep below it.
+// its type's thickness deep below it.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -25,7 +25,7 @@ namespace Autodesk.Revit.DB
         {
             if (m_outline.Count == 0)
                 yield break;
-            double thickness = LookupParameter("Thickness")?.AsDouble() ?? DefaultThickness;
+            double thickness = get_Parameter(BuiltInParameter.FLOOR_ATTR_THICKNESS_PARAM).AsDouble();
             double minX = m_outline.Min(p => p.X), minY = m_outline.Min(p => p.Y), maxX = m_outline.Max(p => p.X), maxY = m_outline.Max(p => p.Y);
             double top = m_outline.Max(p => p.Z);
             yield return Solid.Box(new XYZ(minX, minY, top - thickness), XYZ.BasisX * (maxX - minX), XYZ.BasisY * (maxY - minY), XYZ.BasisZ * thickness);
