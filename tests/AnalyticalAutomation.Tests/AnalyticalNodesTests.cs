@@ -53,12 +53,13 @@ namespace AnalyticalAutomation.Tests
         }
 
         [Fact]
-        public void WallsPanelRebuildsTheWallAndMovesTheAssociation()
+        public void WallsPanelWithAnOpeningRebuildsTheWallAndMovesTheAssociation()
         {
             var host = new HostRun();
             Autodesk.Revit.DB.Wall wall = host.Run(() => Autodesk.Revit.DB.Wall.Create(host.Doc,
                 Autodesk.Revit.DB.Line.CreateBound(new Autodesk.Revit.DB.XYZ(0, 20, 0), new Autodesk.Revit.DB.XYZ(20, 20, 0)), host.Lower.Id, true));
-            var panel = host.Run(() => AnalyticalPanel.ByElement(wall.ToDSType(true)));
+            var panel = host.Run(() => AnalyticalPanel.ByElement(wall.ToDSType(true)).AddOpeningsBySurfaces(new List<Surface> { Surface.ByPerimeterPoints(new[]
+                { Point.ByCoordinates(5, 20, 2), Point.ByCoordinates(8, 20, 2), Point.ByCoordinates(8, 20, 6), Point.ByCoordinates(5, 20, 6) }) }));
 
             var rebuilt = host.Run(() => RevitElements.Element.ByAnalyticalPanel(panel)) as Revit.Elements.Wall;
 

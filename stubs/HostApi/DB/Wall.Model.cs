@@ -1,6 +1,6 @@
 // Stand-in for the host's Wall: a wall along a location line or arc between its base and top, or
-// drawn by a profile in its centre plane, with its type's width; its side faces lie half the width
-// either side.
+// drawn by a profile (outline and openings) in its centre plane, with its type's width; its side
+// faces lie half the width either side.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -9,7 +9,7 @@ namespace Autodesk.Revit.DB
 {
     public partial class Wall
     {
-        private List<Curve> m_profile;
+        private List<CurveLoop> m_profile;
         private WallCrossSection m_crossSection = WallCrossSection.Vertical;
 
         public static Wall Create(Document document, Curve curve, ElementId levelId, bool structural)
@@ -19,11 +19,19 @@ namespace Autodesk.Revit.DB
             return wall;
         }
 
-        /// <summary>The wall drawn by a closed profile in a vertical plane; its location runs along the profile's foot.</summary>
+        /// <summary>The wall drawn by a profile of closed loops in a vertical plane (the largest its outline, the others
+        /// its openings); its location runs along the outline's foot.</summary>
         public static Wall Create(Document document, IList<Curve> profile, bool structural)
         {
-            List<XYZ> ps = profile.Select(c => c.GetEndPoint(0)).ToList();
-            XYZ normal = CurveLoop.Create(profile).AreaNormal();
+            var loops = new List<CurveLoop>();
+            foreach (Curve c in profile)
+            {
+                if (loops.Count == 0 || !loops[loops.Count - 1].IsOpen()) loops.Add(new CurveLoop());
+                loops[loops.Count - 1].Append(c);
+            }
+            loops = loops.OrderByDescending(l => l.AreaNormal().GetLength()).ToList();
+            List<XYZ> ps = loops[0].Select(c => c.GetEndPoint(0)).ToList();
+            XYZ normal = loops[0].AreaNormal();
             XYZ along = XYZ.BasisZ.CrossProduct(normal).Normalize();
             if (along.IsZeroLength()) throw new Exceptions.ArgumentException("The profile must stand in a vertical plane.", "profile");
             double minZ = ps.Min(p => p.Z), maxZ = ps.Max(p => p.Z);
@@ -31,7 +39,7 @@ namespace Autodesk.Revit.DB
             Line foot = Line.CreateBound(new XYZ(first.X, first.Y, minZ), new XYZ(last.X, last.Y, minZ));
             Level level = Level.AtOrBelow(document, minZ);
             Wall wall = NewWall(document, new LocationCurve(foot), level?.Id ?? ElementId.InvalidElementId);
-            wall.m_profile = profile.ToList();
+            wall.m_profile = loops;
             wall.get_Parameter(BuiltInParameter.WALL_BASE_OFFSET).Load(minZ - (level?.Elevation ?? 0));
             wall.get_Parameter(BuiltInParameter.WALL_USER_HEIGHT_PARAM).Load(maxZ - minZ);
             return wall;
@@ -75,12 +83,12 @@ namespace Autodesk.Revit.DB
             return new XYZ(tangent.Y, -tangent.X, 0).Normalize();
         }
 
-        /// <summary>The face at the distance right of the centre: the profile moved sideways, or the
+        /// <summary>The face at the distance right of the centre: the profile's loops moved sideways, or the
         /// location curve moved sideways between the wall's base and top.</summary>
         private Face SideFace(double distance)
         {
             if (m_profile != null)
-                return new PlanarFace(new[] { CurveLoop.Create(m_profile.Select(c => c.CreateTransformed(Transform.CreateTranslation(ExteriorAt(0.5) * distance))).ToList()) });
+                return new PlanarFace(m_profile.Select(l => CurveLoop.CreateViaTransform(l, Transform.CreateTranslation(ExteriorAt(0.5) * distance))));
             Curve line = ((LocationCurve)Location).Curve;
             var baseLevel = Document.GetElement(get_Parameter(BuiltInParameter.WALL_BASE_CONSTRAINT).AsElementId()) as Level;
             var topLevel = Document.GetElement(get_Parameter(BuiltInParameter.WALL_HEIGHT_TYPE).AsElementId()) as Level;
