@@ -71,7 +71,7 @@ namespace AnalyticalAutomation.Tests
         }
 
         [Fact]
-        public void FloorsPanelRebuildsTheFloorWithItsOpening()
+        public void FloorsPanelRebuildsTheFloorWithItsOpeningAtItsHeight()
         {
             var host = new HostRun();
             Surface outline = Rectangle(0, 0, 20, 10, 0).Difference(new[] { Rectangle(5, 3, 8, 6, 0) });
@@ -85,6 +85,7 @@ namespace AnalyticalAutomation.Tests
             Assert.Null(host.Doc.GetElement(floor.InternalElement.Id));
             var rebuiltLocation = (PolySurface)RevitElements.Element.GetActualLocation(rebuilt);
             Assert.Equal(191, rebuiltLocation.Area, 6);
+            Assert.All(rebuiltLocation.Vertices, v => Assert.Equal(0, v.PointGeometry.Z, 9));
         }
 
         [Fact]

@@ -17,7 +17,8 @@ namespace AnalyticalAutomation.Geometry
     {
         /// <summary>
         /// The counterpart of Wall.BySurface for horizontal surfaces: the outer loop and the openings
-        /// of the surface become the floor's boundary, raised from the level to the surface's height.
+        /// of the surface become the floor's boundary, raised from the level so that the floor's middle
+        /// (its actual location) lies at the surface's height.
         /// </summary>
         public static Revit.Elements.Floor BySurface(Autodesk.DesignScript.Geometry.Surface surface,
                                                      Revit.Elements.FloorType floorType,
@@ -41,8 +42,8 @@ namespace AnalyticalAutomation.Geometry
 
             TransactionManager.Instance.EnsureInTransaction(RevitShared.Document);
             var floorRvt = RevitDB.Floor.Create(RevitShared.Document, curveLoopsRvt, floorTypeId, levelRvt.Id);
-            // The surface's height above the level becomes the floor's offset.
-            var heightRvt = curveLoopsRvt[0].First().GetEndPoint(0).Z;
+            // The surface's height above the level, plus half the floor's thickness, becomes the offset of its top.
+            var heightRvt = curveLoopsRvt[0].First().GetEndPoint(0).Z + floorRvt.get_Parameter(RevitDB.BuiltInParameter.FLOOR_ATTR_THICKNESS_PARAM).AsDouble() / 2;
             floorRvt.GetParameterById(RevitDB.BuiltInParameter.FLOOR_HEIGHTABOVELEVEL_PARAM).Set(heightRvt - levelRvt.Elevation);
             RevitShared.Document.Regenerate();
             TransactionManager.Instance.TransactionTaskDone();

@@ -1,5 +1,5 @@
 // Stand-in for the host's Floor, made over an outline: a slab over the box of its outline,
-// its type's thickness deep below it.
+// its type's thickness deep below its top face.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -27,7 +27,7 @@ namespace Autodesk.Revit.DB
                 yield break;
             double thickness = get_Parameter(BuiltInParameter.FLOOR_ATTR_THICKNESS_PARAM).AsDouble();
             double minX = m_outline.Min(p => p.X), minY = m_outline.Min(p => p.Y), maxX = m_outline.Max(p => p.X), maxY = m_outline.Max(p => p.Y);
-            double top = m_outline.Max(p => p.Z);
+            double top = ((PlanarFace)Faces().First().face).Origin.Z;
             yield return Solid.Box(new XYZ(minX, minY, top - thickness), XYZ.BasisX * (maxX - minX), XYZ.BasisY * (maxY - minY), XYZ.BasisZ * thickness);
         }
 
