@@ -58,10 +58,14 @@ namespace NodeHost
             Run("Element.ByAnalyticalPanel", wallPanel);
             Run("UnitsUtilities.ConvertToCurrentProjectLengthUnit", 1.0);
 
-            // Run 4: an analytical member a little below the upper level, snapped to it.
-            object low = Run("AnalyticalMember.ByCurve", Line.ByStartPointEndPoint(Point.ByCoordinates(0, 10, 11.8), Point.ByCoordinates(20, 10, 11.8)));
-            object rule = Run("AdjustmentRule.SnapToLevel", model.Upper.ToDSType(true), 0.5);
-            Run("AnalyticalAdjustment.Adjust", new[] { low }, rule, false);
+            // Run 4: a beam a little below the upper level and a post a little off the grids' crossing, adjusted by a rule
+            // set: both snap to the closest level, the post to the grids, and the beam's end joins the post, which comes first.
+            object low = Run("AnalyticalMember.ByCurve", Line.ByStartPointEndPoint(Point.ByCoordinates(0.3, 10, 11.8), Point.ByCoordinates(20, 10, 11.8)));
+            object post = Run("AnalyticalMember.ByCurve", Line.ByStartPointEndPoint(Point.ByCoordinates(0.05, 10, 0), Point.ByCoordinates(0.05, 10, 11.9)));
+            object priorities = Run("AdjustmentPrioritySet.ByPriorities", (object)new[] { Run("AdjustmentPriority.BringElementsToFront", (object)new[] { post }) });
+            object rules = Run("AdjustmentRuleSet.ByRules", (object)new[] { Run("AdjustmentRule.SnapToClosestLevel", false, 0.5),
+                Run("AdjustmentRule.SnapToClosestGrid", 0.1), Run("AdjustmentRule.ElementToElement", 0.5, priorities) });
+            Run("AnalyticalAdjustment.Adjust", new[] { low, post }, rules, false);
             return 0;
         }
 
@@ -108,7 +112,7 @@ namespace NodeHost
             value is string s ? s : value is IEnumerable e ? "[" + string.Join(", ", e.Cast<object>().Select(Show)) + "]" : value?.ToString() ?? "null";
     }
 
-    /// <summary>The model the run opens on: two levels, a framing and a column family, wall and floor types, a wall and a column.</summary>
+    /// <summary>The model the run opens on: two levels, two grids, a framing and a column family, wall and floor types, a wall and a column.</summary>
     internal class Model
     {
         internal FamilySymbol BeamType;
@@ -133,6 +137,8 @@ namespace NodeHost
                 model.Wall.get_Parameter(BuiltInParameter.WALL_HEIGHT_TYPE).Set(model.Upper.Id);
                 model.Column = doc.Create.NewFamilyInstance(new XYZ(0, 10, 0), columnType, lower, StructuralType.Column);
                 model.Column.get_Parameter(BuiltInParameter.FAMILY_TOP_LEVEL_PARAM).Set(model.Upper.Id);
+                Grid.Create(doc, Autodesk.Revit.DB.Line.CreateBound(new XYZ(0, -5, 0), new XYZ(0, 30, 0)));
+                Grid.Create(doc, Autodesk.Revit.DB.Line.CreateBound(new XYZ(-5, 10, 0), new XYZ(30, 10, 0)));
                 t.Commit();
             }
             return model;

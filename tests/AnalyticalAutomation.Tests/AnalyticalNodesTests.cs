@@ -138,5 +138,23 @@ namespace AnalyticalAutomation.Tests
             Assert.Equal(12, member.Curve.StartPoint.Z, 9);
             Assert.Equal(13, member.Curve.EndPoint.Z, 9);
         }
+
+        [Fact]
+        public void AdjustByRuleSetSnapsToLevelAndGridsThenJoinsTheBeamToThePostInFront()
+        {
+            var host = new HostRun();
+            host.Run(() => Autodesk.Revit.DB.Grid.Create(host.Doc, Autodesk.Revit.DB.Line.CreateBound(new Autodesk.Revit.DB.XYZ(0, -5, 0), new Autodesk.Revit.DB.XYZ(0, 30, 0))));
+            host.Run(() => Autodesk.Revit.DB.Grid.Create(host.Doc, Autodesk.Revit.DB.Line.CreateBound(new Autodesk.Revit.DB.XYZ(-5, 10, 0), new Autodesk.Revit.DB.XYZ(30, 10, 0))));
+            var beam = host.Run(() => AnalyticalMember.ByCurve(Line(0.3, 10, 11.8, 20, 10, 11.8)));
+            var post = host.Run(() => AnalyticalMember.ByCurve(Line(0.05, 10, 0, 0.05, 10, 11.9)));
+            var priorities = AdjustmentPrioritySet.ByPriorities(new List<AdjustmentPriority> { AdjustmentPriority.BringElementsToFront(new List<AnalyticalElement> { post }) });
+            var rules = AdjustmentRuleSet.ByRules(new List<AdjustmentRule>
+                { AdjustmentRule.SnapToClosestLevel(false, 0.5), AdjustmentRule.SnapToClosestGrid(0.1), AdjustmentRule.ElementToElement(0.5, priorities) });
+
+            host.Run(() => AnalyticalAdjustment.AnalyticalAdjustment.Adjust(new List<AnalyticalElement> { beam, post }, rules));
+
+            Assert.True(beam.Curve.IsAlmostEqualTo(Line(0, 10, 12, 20, 10, 12)));
+            Assert.True(post.Curve.IsAlmostEqualTo(Line(0, 10, 0, 0, 10, 12)));
+        }
     }
 }

@@ -12,6 +12,15 @@ namespace AnalyticalAutomation.AnalyticalAdjustment
     {
         [IsVisibleInDynamoLibrary(false)]
         public List<AdjustmentPriority> AdjustmentPriorities { get; set; } = new List<AdjustmentPriority>();
+
+        /// <summary>
+        /// The priority set of the priorities, in their order.
+        /// </summary>
+        /// <param name="adjustmentPriorities">The priorities.</param>
+        public static AdjustmentPrioritySet ByPriorities(List<AdjustmentPriority> adjustmentPriorities)
+        {
+            return new AdjustmentPrioritySet() { AdjustmentPriorities = adjustmentPriorities };
+        }
     }
 
     #endregion

@@ -38,6 +38,110 @@ namespace AnalyticalAutomation.AnalyticalAdjustment
         {
             return new AdjustmentRule() { Type = AdjustmentRuleType.SnapToLevel, Level = level, Tolerance = tolerance };
         }
+
+        /// <summary>
+        /// Moves the ends and corners lying within the tolerance of the closest level's elevation onto it.
+        /// </summary>
+        /// <param name="onlyStructuralLevels">Whether only the levels marked structural are snapped to.</param>
+        /// <param name="tolerance">The largest vertical distance that is snapped.</param>
+        public static AdjustmentRule SnapToClosestLevel(bool onlyStructuralLevels, double tolerance)
+        {
+            return new AdjustmentRule() { Type = AdjustmentRuleType.SnapToClosestLevel, OnlyStructuralLevels = onlyStructuralLevels, Tolerance = tolerance };
+        }
+
+        /// <summary>
+        /// Moves the ends and corners lying within the tolerance of the grids of the grid's name onto them.
+        /// </summary>
+        /// <param name="grid">The grid to snap to.</param>
+        /// <param name="tolerance">The largest distance in plan that is snapped.</param>
+        public static AdjustmentRule SnapToGrid(Revit.Elements.Element grid, double tolerance)
+        {
+            return new AdjustmentRule() { Type = AdjustmentRuleType.SnapToGrid, Grid = grid, Tolerance = tolerance };
+        }
+
+        /// <summary>
+        /// Moves the ends and corners lying within the tolerance of any grid onto it.
+        /// </summary>
+        /// <param name="tolerance">The largest distance in plan that is snapped.</param>
+        public static AdjustmentRule SnapToClosestGrid(double tolerance)
+        {
+            return new AdjustmentRule() { Type = AdjustmentRuleType.SnapToClosestGrid, Tolerance = tolerance };
+        }
+
+        /// <summary>
+        /// Joins the ends and corners of the elements lying within the tolerance of each other; the
+        /// elements the priority set brings to the front keep their geometry.
+        /// </summary>
+        /// <param name="tolerance">The largest distance that is joined.</param>
+        /// <param name="prioritySet">The priorities of the elements.</param>
+        public static AdjustmentRule ElementToElement(double tolerance, AdjustmentPrioritySet prioritySet)
+        {
+            return new AdjustmentRule() { Type = AdjustmentRuleType.ElementToElement, Tolerance = tolerance, PrioritySet = prioritySet };
+        }
+
+        /// <summary>
+        /// Lets later ElementToElement rules join ends and corners to the middle of curves.
+        /// </summary>
+        public static AdjustmentRule EnableMiddleConnectionsToCurves()
+        {
+            return new AdjustmentRule() { Type = AdjustmentRuleType.EnableMiddleConnectionsToCurves };
+        }
+
+        /// <summary>
+        /// Lets later ElementToElement rules join ends and corners to the inside of surfaces.
+        /// </summary>
+        public static AdjustmentRule EnableMiddleConnectionsToSurfaces()
+        {
+            return new AdjustmentRule() { Type = AdjustmentRuleType.EnableMiddleConnectionsToSurfaces };
+        }
+
+        /// <summary>
+        /// Stops later ElementToElement rules joining ends and corners to the middle of curves.
+        /// </summary>
+        public static AdjustmentRule DisableMiddleConnectionsToCurves()
+        {
+            return new AdjustmentRule() { Type = AdjustmentRuleType.DisableMiddleConnectionsToCurves };
+        }
+
+        /// <summary>
+        /// Stops later ElementToElement rules joining ends and corners to the inside of surfaces.
+        /// </summary>
+        public static AdjustmentRule DisableMiddleConnectionsToSurfaces()
+        {
+            return new AdjustmentRule() { Type = AdjustmentRuleType.DisableMiddleConnectionsToSurfaces };
+        }
+
+        /// <summary>
+        /// Makes later ElementToElement rules keep vertical elements vertical.
+        /// </summary>
+        public static AdjustmentRule EnableVerticalityPreservation()
+        {
+            return new AdjustmentRule() { Type = AdjustmentRuleType.EnableVerticalityPreservation };
+        }
+
+        /// <summary>
+        /// Makes later ElementToElement rules keep horizontal elements horizontal.
+        /// </summary>
+        public static AdjustmentRule EnableHorizontalityPreservation()
+        {
+            return new AdjustmentRule() { Type = AdjustmentRuleType.EnableHorizontalityPreservation };
+        }
+
+        /// <summary>
+        /// Stops later ElementToElement rules keeping vertical elements vertical.
+        /// </summary>
+        public static AdjustmentRule DisableVerticalityPreservation()
+        {
+            return new AdjustmentRule() { Type = AdjustmentRuleType.DisableVerticalityPreservation };
+        }
+
+        /// <summary>
+        /// Stops later ElementToElement rules keeping horizontal elements horizontal.
+        /// </summary>
+        public static AdjustmentRule DisableHorizontalityPreservation()
+        {
+            return new AdjustmentRule() { Type = AdjustmentRuleType.DisableHorizontalityPreservation };
+        }
     }
 
     public enum AdjustmentRuleType

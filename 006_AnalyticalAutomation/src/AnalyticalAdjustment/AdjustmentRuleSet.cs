@@ -12,6 +12,15 @@ namespace AnalyticalAutomation.AnalyticalAdjustment
     {
         [IsVisibleInDynamoLibrary(false)]
         public List<AdjustmentRule> AdjustmentRules { get; set; } = new List<AdjustmentRule>();
+
+        /// <summary>
+        /// The rule set of the rules, in their order.
+        /// </summary>
+        /// <param name="adjustmentRules">The rules.</param>
+        public static AdjustmentRuleSet ByRules(List<AdjustmentRule> adjustmentRules)
+        {
+            return new AdjustmentRuleSet() { AdjustmentRules = adjustmentRules };
+        }
     }
 
     #endregion

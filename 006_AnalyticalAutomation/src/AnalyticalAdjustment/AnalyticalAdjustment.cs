@@ -164,11 +164,11 @@ namespace AnalyticalAutomation.AnalyticalAdjustment
             public Node StartNode { get; set; }
             public Node EndNode { get; set; }
 
-            public NodalCurve(AnalyticalMember element, double weight) : base(element, weight)
+            public NodalCurve(AnalyticalMember element, double weight, Curve curve = null) : base(element, weight)
             {
                 Element = element;
                 Weight = weight;
-                Curve = element.Curve;
+                Curve = curve ?? element.Curve;
 
                 // Both ends are registered through AddNode, so an end coinciding with an existing
                 // node joins it.
@@ -225,10 +225,10 @@ namespace AnalyticalAutomation.AnalyticalAdjustment
             public Surface Surface { get; set; }
             public List<Node> BoundaryNodes { get; set; } = new List<Node>();
 
-            public NodalSurface(AnalyticalPanel element, double weight): base(element, weight)
+            public NodalSurface(AnalyticalPanel element, double weight, Surface surface = null): base(element, weight)
             {
                 Element = element;
-                Surface = element.Surface;
+                Surface = surface ?? element.Surface;
                 Weight = weight;
 
                 // Panel corners are taken from the surface's topological vertices and registered
@@ -1355,13 +1355,8 @@ namespace AnalyticalAutomation.AnalyticalAdjustment
             {
                 if (analyticalElement is AnalyticalMember nMember)
                 {
-                    var nCurve = new NodalCurve(nMember, 0);
-
-                    if (preadjusted.Count > 0)
-                    { 
-                        if (preadjusted.ContainsKey(analyticalElement))
-                            nCurve.Curve = preadjusted[analyticalElement];
-                    }
+                    // The nodes are made at the adjusted geometry, so that the next rule moves them from there.
+                    var nCurve = new NodalCurve(nMember, 0, preadjusted.ContainsKey(analyticalElement) ? preadjusted[analyticalElement] : null);
 
                     NodalElements.Add(nCurve);
 
@@ -1374,13 +1369,7 @@ namespace AnalyticalAutomation.AnalyticalAdjustment
                 }
                 else if (analyticalElement is AnalyticalPanel nPanel)
                 { 
-                    var nSurface = new NodalSurface(nPanel, 0);
-
-                    if (presurfaced.Count > 0)
-                    {
-                        if (presurfaced.ContainsKey(analyticalElement))
-                            nSurface.Surface = presurfaced[analyticalElement];
-                    }
+                    var nSurface = new NodalSurface(nPanel, 0, presurfaced.ContainsKey(analyticalElement) ? presurfaced[analyticalElement] : null);
 
                     NodalElements.Add(nSurface);
 
