@@ -53,12 +53,13 @@ namespace AnalyticalAutomation.Tests
         }
 
         [Fact]
-        public void WallsPanelRebuildsTheWallAndMovesTheAssociation()
+        public void WallsPanelWithAnOpeningRebuildsTheWallAndMovesTheAssociation()
         {
             var host = new HostRun();
             Autodesk.Revit.DB.Wall wall = host.Run(() => Autodesk.Revit.DB.Wall.Create(host.Doc,
                 Autodesk.Revit.DB.Line.CreateBound(new Autodesk.Revit.DB.XYZ(0, 20, 0), new Autodesk.Revit.DB.XYZ(20, 20, 0)), host.Lower.Id, true));
-            var panel = host.Run(() => AnalyticalPanel.ByElement(wall.ToDSType(true)));
+            var panel = host.Run(() => AnalyticalPanel.ByElement(wall.ToDSType(true)).AddOpeningsBySurfaces(new List<Surface> { Surface.ByPerimeterPoints(new[]
+                { Point.ByCoordinates(5, 20, 2), Point.ByCoordinates(8, 20, 2), Point.ByCoordinates(8, 20, 6), Point.ByCoordinates(5, 20, 6) }) }));
 
             var rebuilt = host.Run(() => RevitElements.Element.ByAnalyticalPanel(panel)) as Revit.Elements.Wall;
 
@@ -70,7 +71,7 @@ namespace AnalyticalAutomation.Tests
         }
 
         [Fact]
-        public void FloorsPanelRebuildsTheFloorWithItsOpening()
+        public void FloorsPanelRebuildsTheFloorWithItsOpeningAtItsHeight()
         {
             var host = new HostRun();
             Surface outline = Rectangle(0, 0, 20, 10, 0).Difference(new[] { Rectangle(5, 3, 8, 6, 0) });
@@ -84,6 +85,7 @@ namespace AnalyticalAutomation.Tests
             Assert.Null(host.Doc.GetElement(floor.InternalElement.Id));
             var rebuiltLocation = (PolySurface)RevitElements.Element.GetActualLocation(rebuilt);
             Assert.Equal(191, rebuiltLocation.Area, 6);
+            Assert.All(rebuiltLocation.Vertices, v => Assert.Equal(0, v.PointGeometry.Z, 9));
         }
 
         [Fact]
@@ -135,6 +137,24 @@ namespace AnalyticalAutomation.Tests
 
             Assert.Equal(12, member.Curve.StartPoint.Z, 9);
             Assert.Equal(13, member.Curve.EndPoint.Z, 9);
+        }
+
+        [Fact]
+        public void AdjustByRuleSetSnapsToLevelAndGridsThenJoinsTheBeamToThePostInFront()
+        {
+            var host = new HostRun();
+            host.Run(() => Autodesk.Revit.DB.Grid.Create(host.Doc, Autodesk.Revit.DB.Line.CreateBound(new Autodesk.Revit.DB.XYZ(0, -5, 0), new Autodesk.Revit.DB.XYZ(0, 30, 0))));
+            host.Run(() => Autodesk.Revit.DB.Grid.Create(host.Doc, Autodesk.Revit.DB.Line.CreateBound(new Autodesk.Revit.DB.XYZ(-5, 10, 0), new Autodesk.Revit.DB.XYZ(30, 10, 0))));
+            var beam = host.Run(() => AnalyticalMember.ByCurve(Line(0.3, 10, 11.8, 20, 10, 11.8)));
+            var post = host.Run(() => AnalyticalMember.ByCurve(Line(0.05, 10, 0, 0.05, 10, 11.9)));
+            var priorities = AdjustmentPrioritySet.ByPriorities(new List<AdjustmentPriority> { AdjustmentPriority.BringElementsToFront(new List<AnalyticalElement> { post }) });
+            var rules = AdjustmentRuleSet.ByRules(new List<AdjustmentRule>
+                { AdjustmentRule.SnapToClosestLevel(false, 0.5), AdjustmentRule.SnapToClosestGrid(0.1), AdjustmentRule.ElementToElement(0.5, priorities) });
+
+            host.Run(() => AnalyticalAdjustment.AnalyticalAdjustment.Adjust(new List<AnalyticalElement> { beam, post }, rules));
+
+            Assert.True(beam.Curve.IsAlmostEqualTo(Line(0, 10, 12, 20, 10, 12)));
+            Assert.True(post.Curve.IsAlmostEqualTo(Line(0, 10, 0, 0, 10, 12)));
         }
     }
 }
