@@ -30,7 +30,7 @@ namespace Jalranix.ZALRERIO.Reinforcement
     public string nameReinfType { get; set; } = string.Empty;
 
     [IgnoreDataMember]
-    public Document doc { get; set; }
+    public virtual Document doc { get; set; }
 
     public void setDocument(Document doc)
     {

@@ -26,6 +26,14 @@ namespace Jalranix.ZALRERIO.Reinforcement
     [DataMember] public ItOpeningEdgeIron parallelEdgeIrons { get; set; } = new ItOpeningEdgeIron { typeEdgeIron = ItOpeningEdgeIron.TypeEdgeIron.ParallelEdge };
     [DataMember] public ItOpeningEdgeIron diagonalEdgeIrons { get; set; } = new ItOpeningEdgeIron { typeEdgeIron = ItOpeningEdgeIron.TypeEdgeIron.ParallelSlanted };
 
+    /// <summary>The edge bars work in the type's document.</summary>
+    [IgnoreDataMember]
+    public override Document doc
+    {
+      get { return base.doc; }
+      set { base.doc = parallelEdgeIrons.doc = diagonalEdgeIrons.doc = value; }
+    }
+
     public virtual void copyFrom(ItReinfTypeWallOpening other)
     {
       copyFrom((ItReinfType)other);
