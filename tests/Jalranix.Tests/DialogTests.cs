@@ -104,7 +104,7 @@ namespace Jalranix.Tests
             try
             {
                 Assert.True(ItGlobals.setPrerequisitesPathToRegistry(folder));
-                Assert.Equal(Path.Combine(folder, "Annotations"), FamiliesProvider.GetFamiliesPath(FamilyGroup.Annotations));
+                Assert.Equal(Path.Combine(folder, "Annotations", "x"), FamiliesProvider.GetFamiliesPath(FamilyGroup.Annotations) + "x");
                 Assert.False(FamiliesProvider.ValidateContentFolder(folder));
                 File.WriteAllText(Path.Combine(folder, "Annotations", "Tag" + FamiliesProvider.RevitFamilyExtension), "Category=GenericAnnotation\nTag");
                 Assert.True(FamiliesProvider.ValidateContentFolder(folder));
@@ -112,7 +112,7 @@ namespace Jalranix.Tests
                 using (var dialog = new DlgSyncFamilies("Families", "The families are here:", FamiliesProvider.GetFamiliesPath(FamilyGroup.None)))
                 {
                     dialog.Show();
-                    Assert.Equal(folder, Control<LinkLabel>(dialog, "lblLink").Text);
+                    Assert.Equal(folder + Path.DirectorySeparatorChar, Control<LinkLabel>(dialog, "lblLink").Text);
                     Assert.False(dialog.ControlBox);
                     Control<Button>(dialog, "cmdOk").PerformClick();
                     Assert.False(dialog.Visible);

@@ -34,6 +34,7 @@ namespace Jalranix.ZALRERIO
   /// <summary>
   /// Where the add-in's families are: the prerequisites folder set in the registry (or the
   /// "Families" folder beside the add-in when none is set), with a subfolder per family group.
+  /// A folder is given with its trailing separator, so that a file name can be put after it.
   /// </summary>
   public static class FamiliesProvider
   {
@@ -43,7 +44,8 @@ namespace Jalranix.ZALRERIO
     {
       string root = ItGlobals.getPrerequisitesPathFromRegistry()
         ?? Path.Combine(Path.GetDirectoryName(typeof(FamiliesProvider).Assembly.Location) ?? string.Empty, "Families");
-      return group == FamilyGroup.None || group == FamilyGroup.All ? root : Path.Combine(root, group.ToString());
+      string folder = group == FamilyGroup.None || group == FamilyGroup.All ? root : Path.Combine(root, group.ToString());
+      return folder.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
     }
 
     /// <summary>
@@ -63,7 +65,7 @@ namespace Jalranix.ZALRERIO
 
     /// <summary>
     /// The types of a family: those loaded in the model, else those of its file (read by loading it
-    /// in a transaction that is rolled back). Null when the family is neither loaded nor in the list.
+    /// in a transaction that is rolled back). None when the family is neither loaded nor in the list.
     /// </summary>
     public static List<string> GetFamilyTypes(Document doc, List<RevitFamily> families, string familyName, FamilyGroup group,
       out FamilyHostingBehavior hostingBehavior, out string path)
@@ -75,7 +77,7 @@ namespace Jalranix.ZALRERIO
         .Where(s => s.FamilyName == familyName).Select(s => s.Name).ToList();
       if (loaded.Count > 0)
         return loaded;
-      return File.Exists(path) ? RevitFamilies.ReadTypes(doc, path) : null;
+      return File.Exists(path) ? RevitFamilies.ReadTypes(doc, path) : new List<string>();
     }
 
     /// <summary>The types of a family file of the families folder that is not loaded (in the active document).</summary>
