@@ -1,6 +1,6 @@
 // Stand-in for the host's Document, its project information, regeneration and family loading.
 // A family file of the stand-in is a text file: its first line "Category=<name>", then one type
-// name a line.
+// name a line; the family takes the file's name.
 using System.IO;
 using System.Linq;
 
@@ -23,9 +23,11 @@ namespace Autodesk.Revit.DB
                 throw new Exceptions.FileNotFoundException("The family file was not found: " + filename);
             string[] lines = File.ReadAllLines(filename).Where(l => l.Trim().Length > 0).ToArray();
             Category category = lines.Length > 0 && lines[0].StartsWith("Category=") ? Category.ByName(lines[0].Substring(9)) : null;
+            string name = Path.GetFileNameWithoutExtension(filename);
+            Family family = m_elements.Values.OfType<Family>().FirstOrDefault(f => f.Name == name) ?? Family.Load(this, name, category);
             foreach (string typeName in lines.Skip(category == null ? 0 : 1))
-                if (!m_elements.Values.OfType<FamilySymbol>().Any(s => s.Name == typeName.Trim()))
-                    AddElement(new FamilySymbol(), category).LoadName(typeName.Trim());
+                if (!m_elements.Values.OfType<FamilySymbol>().Any(s => s.FamilyName == name && s.Name == typeName.Trim()))
+                    FamilySymbol.Add(this, family, typeName.Trim());
             return true;
         }
     }
