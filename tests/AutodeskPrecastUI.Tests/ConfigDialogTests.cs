@@ -41,6 +41,11 @@ namespace AutodeskPrecastUI.Tests
                 tree.SelectedNode = tree.Nodes[0].Nodes[0].Nodes[0].Nodes[0];
                 var page = Find<Control>(dialog, "itUserControlSplittingWallSD");
                 Assert.True(page.Visible);
+                Assert.Equal("Configuration", tree.Nodes[0].Text);
+                var main = Find<Panel>(dialog, "panelMain");
+                Assert.Equal(dialog.ClientSize, Find<SplitContainer>(dialog, "splitVertical").Size);
+                Assert.False(main.Bounds.IntersectsWith(Find<Panel>(dialog, "panelButtons").Bounds));
+                Assert.True(main.ClientRectangle.Contains(Find<Panel>(dialog, "panelSDWSplitting").Bounds));
                 var maxLength = Find<ItUserControlLabelTextBox>(page, "itUserControlMaxWallLength");
                 Assert.Equal("1", Find<TextBox>(maxLength, "textBoxToValidate").Text);
                 Type(maxLength, "40");

@@ -4,10 +4,12 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Autodesk.Precast.UI.CNC;
+using Autodesk.Precast.UI.Openings;
 using Autodesk.Precast.UI.Config;
 using Autodesk.Precast.UI.Config.UserInterface;
 using Autodesk.Precast.UI.Slab;
 using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Structure;
 using Jalranix.ZALRERIO;
 using Jalranix.ZALRERIO.Config;
 using Jalranix.ZALRERIO.PrecastSlab;
@@ -107,6 +109,46 @@ namespace AutodeskPrecastUI.Tests
             Assert.Equal(2, edge.numberLayers);
             Assert.Equal(2.5, edge.overlapping);
             Assert.Equal(ReinfTypeWallEdge.SlipIn, edge.edgeWallReinfType);
+        }
+
+        [Fact]
+        public void DoorType_FromTheConfiguration_OffersTheModelsBarTypesAndOkTakesTheChoice()
+        {
+            var model = new PrecastModel();
+            ItGlobals.ActiveDocument = model.Doc;
+            model.Change(() => RebarBarType.Create(model.Doc).Name = "12 mm");
+            var node = ItConfig.DoorReinforcement.Type1("Door 1", null).writeToConfig(new ItCfgNode("Door"));
+            var door = new ItReinfTypeDoor(node, model.Doc);
+            door.readFromConfig(node, ReinforcementType.Door);
+            using (var dialog = new ItDlgReinfTypeDoor(door))
+            {
+                dialog.Show();
+                var barTypes = Find<ComboBox>(Find<Control>(dialog, "itUserControlOpeningIronsParallelIrons"), "cboIronType");
+                Assert.Equal(new object[] { "<None>", "12 mm" }, barTypes.Items.Cast<object>());
+                barTypes.SelectedIndex = 1;
+                Find<Button>(dialog, "cmdOk").PerformClick();
+                Assert.Equal(DialogResult.OK, dialog.DialogResult);
+            }
+            Assert.Equal("12 mm", door.parallelEdgeIrons.ironType);
+        }
+
+        [Fact]
+        public void LintelGirderType_New_HasNoFamilyAndOkTakesTheDistance()
+        {
+            var model = new PrecastModel();
+            ItGlobals.ActiveDocument = model.Doc;
+            var lintel = ItConfig.LintelReinforcement.GirderReinfType1("Lintel 1", model.Doc);
+            using (var dialog = new ItDlgReinfTypeLintelGirder(lintel))
+            {
+                dialog.Show();
+                Assert.Equal("<No selection>", Find<ComboBox>(dialog, "cboGirderType").Text);
+                Type(Find<ItUserControlLabelTextBox>(dialog, "itUserControlDistToOpen"), "0.25");
+                Find<Button>(dialog, "cmdOk").PerformClick();
+                Assert.Equal(DialogResult.OK, dialog.DialogResult);
+                dialog.Close();   // as the modal loop does after OK; the distance is taken on closing
+            }
+            Assert.Equal(string.Empty, lintel.family);
+            Assert.Equal(0.25, lintel.distToOpening);
         }
 
         [Fact]

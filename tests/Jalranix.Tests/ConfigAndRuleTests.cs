@@ -10,6 +10,20 @@ namespace Jalranix.Tests
     public class ConfigAndRuleTests
     {
         [Fact]
+        public void FamilyTheAddInLoaded_GivesItsTypesByItsName()
+        {
+            var model = new PrecastModel();
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
+            System.IO.Directory.CreateDirectory(folder);
+            System.IO.File.WriteAllLines(System.IO.Path.Combine(folder, "Lifter" + FamiliesProvider.RevitFamilyExtension), new[] { "Category=Doors", "L1", "L2" });
+            model.Change(() =>
+            {
+                Assert.NotNull(model.Doc.getSymbol("Lifter", "L1", folder, LoadBehaviour.UseLoaded, null, CategoryBehaviour.IgnoreCategory));
+                Assert.Equal(new[] { "L1", "L2" }, FamiliesProvider.GetFamilyTypes(model.Doc, null, "Lifter", FamilyGroup.LiftingDevice, out _, out _));
+            });
+        }
+
+        [Fact]
         public void CfsRule_WrittenToTheConfigTree_ReadsBack()
         {
             var types = new ItCfgNode("CFSTypesParameters");
