@@ -27,8 +27,8 @@ namespace Autodesk.Revit.DB.Structure
         /// <summary>A shape for the curves: segments for a bent bar, an arc for one arc, a spiral for a helix; when asked, a matching shape of the document.</summary>
         internal static RebarShape FromCurves(Document doc, RebarStyle style, IList<Curve> curves, XYZ normal, bool useExisting)
         {
-            RebarShape existing = new FilteredElementCollector(doc).OfClass(typeof(RebarShape)).Cast<RebarShape>().FirstOrDefault(s => s.RebarStyle == style && s.Matches(curves));
-            if (useExisting && existing != null)
+            RebarShape existing = useExisting ? new FilteredElementCollector(doc).OfClass(typeof(RebarShape)).Cast<RebarShape>().FirstOrDefault(s => s.RebarStyle == style && s.Matches(curves)) : null;
+            if (existing != null)
                 return existing;
             RebarShapeDefinition definition;
             if (curves.Count == 1 && (curves[0] is CylindricalHelix || curves[0] is Arc))
