@@ -146,7 +146,7 @@ namespace Autodesk.Precast.UI.Openings {
             // an excess of 0.5 is shown as 1.0, and btnOk_Click halves it back.
             if (edgeIron.typeEdgeIron == ItOpeningEdgeIron.TypeEdgeIron.ParallelEdge) {
                 itUserControlOverlap.DoubleValue = 2 * edgeIron.excess;
-                itUserControlOverlap._LabelName = Localisation.Localise("cfgRebarLength");
+                itUserControlOverlap.Label = Localisation.Localise("cfgRebarLength");
             }
             else {
                 itUserControlOverlap.DoubleValue = edgeIron.excess;

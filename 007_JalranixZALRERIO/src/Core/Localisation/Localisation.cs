@@ -32,7 +32,8 @@ namespace JalranixLocalisation
 
     /// <summary>
     /// Sets the text of the control and of every control in it that has a text under
-    /// "&lt;form name&gt;.&lt;control name&gt;".
+    /// "&lt;form name&gt;.&lt;control name&gt;"; a control with a LabelText (a labelled field)
+    /// gets it as its label's caption.
     /// </summary>
     public static void Localise(Control control)
     {
@@ -43,7 +44,10 @@ namespace JalranixLocalisation
     {
       string key = prefix + "." + control.Name;
       string text = Localise(key);
-      if (text != key)
+      var labelText = control.GetType().GetProperty("LabelText");
+      if (text != key && labelText != null)
+        labelText.SetValue(control, text);
+      else if (text != key)
         control.Text = text;
       foreach (Control child in control.Controls)
         localise(prefix, child);
