@@ -152,6 +152,25 @@ namespace AutodeskPrecastUI.Tests
         }
 
         [Fact]
+        public void CfsRules_NewModelsDefaultRuleEditedAndOk_WritesTheRuleWithItsDiameters()
+        {
+            var model = new PrecastModel();
+            ItGlobals.ActiveDocument = model.Doc;
+            using (var dialog = new DlgCFSConfig(model.Doc))
+            {
+                dialog.Show();
+                Assert.Equal(5, Find<DataGridView>(dialog, "dataGridValidDiameters").Rows.Count);   // four diameters and the new row
+                Type(Find<ItUserControlLabelTextBox>(dialog, "ucMaxCFSLength"), "20");
+                Find<Button>(dialog, "cmdOk").PerformClick();
+                Assert.Equal(DialogResult.OK, dialog.DialogResult);
+            }
+            var rule = new CFSConstraints();
+            rule.ReadFrom(ItConfig.getNode(model.Doc, ItConfig.formatConfigNodePath("CFSTypesParameters")).children().First());
+            Assert.Equal(20.0, rule.LengthMax, 6);
+            Assert.Equal(new[] { 6.0, 8.0, 10.0, 12.0 }, rule.Diameters.Select(d => Math.Round(d * 304.8, 6)));
+        }
+
+        [Fact]
         public void UnitValidatedField_BelowItsLimit_DisablesOk()
         {
             var model = new PrecastModel();

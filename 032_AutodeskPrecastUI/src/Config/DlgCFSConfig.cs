@@ -59,8 +59,7 @@ namespace Autodesk.Precast.UI.Config
 
             Doc = activeDoc;
 
-            // The grid is bound to the list before OnLoad fills it, so rows appear as diameters
-            // are added.
+            // The grid is bound to the list here; OnLoad unbinds it while it fills the list.
             dataGridValidDiameters.DataSource = _listForGridDiameters;
             AddControlValidators();
             AddValidationHandlers();
@@ -77,7 +76,9 @@ namespace Autodesk.Precast.UI.Config
 
         private void OnLoad(object sender, EventArgs e)
         {
+            dataGridValidDiameters.DataSource = null;
             ReadValuesFromConfig();
+            dataGridValidDiameters.DataSource = _listForGridDiameters;
         }
 
         private void AddValidationHandlers()

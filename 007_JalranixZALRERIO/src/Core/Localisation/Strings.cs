@@ -160,6 +160,23 @@ namespace Jalranix.ZALRERIO.Localization
         ["errorCNCMessageInvalidOutputPath"] = "The output folder is not a valid path.",
         ["errorCNCTitleOutputPathSecurityError"] = "Access denied",
         ["errorCNCMessageOutputPathSecurityError"] = "You may not write to the output folder.",
+        // DlgCFSConfig
+        ["DlgCFSConfig.DlgCFSConfig"] = "CFS configuration",
+        ["DlgCFSConfig.tabConstructability"] = "Constructability",
+        ["DlgCFSConfig.ucMaxCFSLength"] = "Maximum CFS length",
+        ["DlgCFSConfig.ucMinCFSLength"] = "Minimum CFS length",
+        ["DlgCFSConfig.ucMaxCFSWidth"] = "Maximum CFS width",
+        ["DlgCFSConfig.ucMinCFSWidth"] = "Minimum CFS width",
+        ["DlgCFSConfig.ucMaxWireLength"] = "Maximum wire length",
+        ["DlgCFSConfig.ucMinWireLength"] = "Minimum wire length",
+        ["DlgCFSConfig.ucXDirIncrement"] = "Spacing increment in X",
+        ["DlgCFSConfig.ucYDirIncrement"] = "Spacing increment in Y",
+        ["DlgCFSConfig.ucMaxDiamAtWelding"] = "Maximum diameter at a welding point",
+        ["DlgCFSConfig.ucMinOverlapping"] = "Minimum overlapping of bars",
+        ["DlgCFSConfig.lblValidDiameters"] = "Valid diameters",
+        ["DlgCFSConfig.ckTwoWeldsPerWire"] = "Two welding points per wire",
+        ["DlgCFSConfig.cmdOk"] = "OK",
+        ["DlgCFSConfig.cmdCancel"] = "Cancel",
       },
     };
 
