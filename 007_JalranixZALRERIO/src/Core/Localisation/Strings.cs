@@ -160,6 +160,11 @@ namespace Jalranix.ZALRERIO.Localization
         ["errorCNCMessageInvalidOutputPath"] = "The output folder is not a valid path.",
         ["errorCNCTitleOutputPathSecurityError"] = "Access denied",
         ["errorCNCMessageOutputPathSecurityError"] = "You may not write to the output folder.",
+        // ItDlgReinfTypeOpenings, ItUserControlOpeningIrons, ItDlgReinfTypeWallEdge, ItDlgReinfTypeLintelGirder
+        ["ItUserControlOpeningIrons.itUserControlDistanceToOpening"] = "Distance to opening",
+        ["ItUserControlOpeningIrons.itUserControlOverlap"] = "Overlap",
+        ["ItDlgReinfTypeWallEdge.userControlCutOut"] = "Cut-out",
+        ["ItDlgReinfTypeWallEdge.itUserControOverlappingLength"] = "Overlapping length",
       },
     };
 
