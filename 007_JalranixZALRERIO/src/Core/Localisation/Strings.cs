@@ -177,6 +177,11 @@ namespace Jalranix.ZALRERIO.Localization
         ["DlgCFSConfig.ckTwoWeldsPerWire"] = "Two welding points per wire",
         ["DlgCFSConfig.cmdOk"] = "OK",
         ["DlgCFSConfig.cmdCancel"] = "Cancel",
+        // ItDlgReinfTypeOpenings, ItUserControlOpeningIrons, ItDlgReinfTypeWallEdge, ItDlgReinfTypeLintelGirder
+        ["ItUserControlOpeningIrons.itUserControlDistanceToOpening"] = "Distance to opening",
+        ["ItUserControlOpeningIrons.itUserControlOverlap"] = "Overlap",
+        ["ItDlgReinfTypeWallEdge.userControlCutOut"] = "Cut-out",
+        ["ItDlgReinfTypeWallEdge.itUserControOverlappingLength"] = "Overlapping length",
       },
     };
 
