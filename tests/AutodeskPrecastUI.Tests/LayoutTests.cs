@@ -6,11 +6,14 @@ using System.Reflection;
 using System.Windows.Forms;
 using Autodesk.Precast.UI.Config;
 using Autodesk.Precast.UI.Openings;
+using Autodesk.Precast.UI.Wall;
 using Autodesk.Revit.DB.Structure;
 using Jalranix.ZALRERIO;
 using Jalranix.ZALRERIO.Config;
+using Jalranix.ZALRERIO.PrecastWall;
 using Jalranix.ZALRERIO.Reinforcement;
 using Xunit;
+using DB = Autodesk.Revit.DB;
 
 namespace AutodeskPrecastUI.Tests
 {
@@ -33,6 +36,21 @@ namespace AutodeskPrecastUI.Tests
             yield return () => new DlgCFSConfig(doc);
             var xCfg = new ItXmlConfig(new ItCfgNode("Config"));
             yield return () => new ItDlgConfig(doc, new ItConfig(doc), ref xCfg);
+            // A wall's part stored as its shell with bars, in an assembly; the configuration has an area and an edge type.
+            DB.AssemblyInstance assembly = null;
+            model.Change(() =>
+            {
+                var cfg = new ItCfgNode("Config");
+                ItConfig.SolidWallReinforcement.AreaReinfType1("Area 4", doc).writeToConfig(cfg.forcePath(ItConfig.getPathReinfTypes(ReinforcementType.WallArea, ProductType.SDW)));
+                ItConfig.EdgeReinforcement.SlipIn("Edge 2", doc).writeToConfig(cfg.forcePath(ItConfig.getPathReinfTypes(ReinforcementType.WallEdge, ProductType.SDW)));
+                new ItConfig(doc).setConfigData(new ItXmlConfig(cfg));
+                var wall = DB.Wall.Create(doc, DB.Line.CreateBound(DB.XYZ.Zero, new DB.XYZ(10, 0, 0)), model.Level.Id, true);
+                DB.PartUtils.CreateParts(doc, new[] { wall.Id });
+                var part = doc.GetElement(DB.PartUtils.GetAssociatedParts(doc, wall.Id, false, false).First());
+                part.save(new ItWallElement { productType = ProductType.SDW }, ItBase.guid);
+                assembly = DB.AssemblyInstance.Create(doc, new[] { part.Id }, new DB.ElementId(DB.BuiltInCategory.OST_Walls));
+            });
+            yield return () => ItDlgWallProperties.Create(assembly);
         }
 
         /// <summary>Each page of the dialog in turn: every tab, and every page of the configuration dialog.</summary>

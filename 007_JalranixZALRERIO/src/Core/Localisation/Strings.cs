@@ -160,6 +160,14 @@ namespace Jalranix.ZALRERIO.Localization
         ["errorCNCMessageInvalidOutputPath"] = "The output folder is not a valid path.",
         ["errorCNCTitleOutputPathSecurityError"] = "Access denied",
         ["errorCNCMessageOutputPathSecurityError"] = "You may not write to the output folder.",
+        // ItDlgReinfTypeLintel
+        ["ItDlgReinfTypeLintel.itUserControlLintelHeight"] = "Lintel height",
+        ["ItDlgReinfTypeLintel.itUserControlSupport"] = "Bearing width",
+        ["ItDlgReinfTypeLintel.itUserControlDistanceStirrups"] = "Stirrup spacing",
+        ["ItDlgReinfTypeLintel.itUserControlNumberIronTop"] = "Number of bars",
+        ["ItDlgReinfTypeLintel.itUserControlIronExcessTop"] = "Overhang",
+        ["ItDlgReinfTypeLintel.itUserControlNumberIronBottom"] = "Number of bars",
+        ["ItDlgReinfTypeLintel.itUserControlIronExcessBottom"] = "Overhang",
       },
     };
 
