@@ -209,6 +209,14 @@ namespace Jalranix.ZALRERIO.Localization
         ["UserControlHCSlabSplit.userControlMinWidth"] = "Minimum width",
         ["UserControlHCSlabSplit.userControlGap"] = "Gap width",
         ["UserControlHCSlabSplit.userControlStrandsDiameter"] = "Strand diameter representation",
+        // ItDlgReinfTypeLintel
+        ["ItDlgReinfTypeLintel.itUserControlLintelHeight"] = "Lintel height",
+        ["ItDlgReinfTypeLintel.itUserControlSupport"] = "Bearing width",
+        ["ItDlgReinfTypeLintel.itUserControlDistanceStirrups"] = "Stirrup spacing",
+        ["ItDlgReinfTypeLintel.itUserControlNumberIronTop"] = "Number of bars",
+        ["ItDlgReinfTypeLintel.itUserControlIronExcessTop"] = "Overhang",
+        ["ItDlgReinfTypeLintel.itUserControlNumberIronBottom"] = "Number of bars",
+        ["ItDlgReinfTypeLintel.itUserControlIronExcessBottom"] = "Overhang",
       },
     };
 
