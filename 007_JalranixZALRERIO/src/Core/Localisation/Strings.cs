@@ -160,6 +160,22 @@ namespace Jalranix.ZALRERIO.Localization
         ["errorCNCMessageInvalidOutputPath"] = "The output folder is not a valid path.",
         ["errorCNCTitleOutputPathSecurityError"] = "Access denied",
         ["errorCNCMessageOutputPathSecurityError"] = "You may not write to the output folder.",
+        // ItUserControlLifters, ItUserControlPositioningPT, ItUserControlReinfTypes, ItUserControlDefReinfType, ItDlgConfig (tree of the splitting pages)
+        ["ItUserControlLifters.itUserControlMinDistanceLifterEdge"] = "Minimum distance to edge",
+        ["ItUserControlLifters.itUserControlMinDistanceLifterOpening"] = "Minimum distance to opening",
+        ["ItUserControlLifters.itUserControlMaximumWeightLifter"] = "Maximum weight per lifter",
+        ["ItUserControlLifters.itUserControlSideLiftersMinHeight"] = "Minimum height for side lifters",
+        ["ItUserControlLifters.itUserControlDistBracingInserts"] = "Distance of the inserts",
+        ["ItUserControlLifters.itUserControlMinDistanceBracingToOpening"] = "Minimum distance to opening",
+        ["ItUserControlLifters.itUserControlMinDistanceBracingGirder"] = "Minimum distance to girder",
+        ["cfgNodeMinElementWidth"] = "Minimum element width",
+        ["cfgNodeMaxElementWidth"] = "Maximum element width",
+        ["cfgNodeOverlappingHeightProfile"] = "Profile overlap height",
+        ["cfgNodeHCSlabStrandDiameter"] = "Strand diameter",
+        ["cfgNodeHCSlabFamily"] = "Hollow-core slab family",
+        ["cfgNodeHCSlabDivProfile"] = "Gap profile family",
+        ["cfgNodeFamilyName"] = "Family name",
+        ["cfgNodeFamilyType"] = "Family type",
       },
     };
 
