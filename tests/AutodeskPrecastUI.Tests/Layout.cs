@@ -46,7 +46,7 @@ namespace AutodeskPrecastUI.Tests
         /// <summary>The form or user control whose designer code placed the children of the control.</summary>
         static bool laidOut(Control control)
         {
-            while (control != null && !(control is ContainerControl))
+            while (control != null && !(control is Form || control is UserControl))
                 control = control.Parent;
             for (var type = control?.GetType(); type != null; type = type.BaseType)
                 if (LaidOutFromResources.Contains(type.Name))
@@ -63,7 +63,7 @@ namespace AutodeskPrecastUI.Tests
         static void check(Control control, HashSet<string> names, List<string> problems)
         {
             var children = control.Controls.Cast<Control>().Where(c => c.Visible).ToList();
-            if (laidOut(control))
+            if (laidOut(control) && !(control is UpDownBase))
             {
                 for (int i = 0; i < children.Count; i++)
                 {

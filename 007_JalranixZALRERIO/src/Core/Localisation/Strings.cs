@@ -233,6 +233,10 @@ namespace Jalranix.ZALRERIO.Localization
         ["cfgNodeHCSlabDivProfile"] = "Gap profile family",
         ["cfgNodeFamilyName"] = "Family name",
         ["cfgNodeFamilyType"] = "Family type",
+        // ItDlgConfig
+        ["ItDlgConfig.lblParamTextFarFace"] = "Far face",
+        ["toolStripMenuDelete"] = "Delete",
+        ["toolStripMenuCopy"] = "Copy",
       },
     };
 
