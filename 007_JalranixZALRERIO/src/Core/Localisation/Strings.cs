@@ -160,6 +160,19 @@ namespace Jalranix.ZALRERIO.Localization
         ["errorCNCMessageInvalidOutputPath"] = "The output folder is not a valid path.",
         ["errorCNCTitleOutputPathSecurityError"] = "Access denied",
         ["errorCNCMessageOutputPathSecurityError"] = "You may not write to the output folder.",
+        // ItDlgReinfTypeArea2 and its layer pages (ItUserControlRebarLayer, ItUserControlRebarArea, ItUserControlFabricLayer, ItUserControlGirderLayer)
+        ["ItUserControlRebarLayer.itUserControlOffsetSide"] = "Cover offset",
+        ["ItUserControlRebarArea.itUserControlStart"] = "Start",
+        ["ItUserControlRebarArea.itUserControlEnd"] = "End",
+        ["ItUserControlRebarArea.itUserControlBottom"] = "Bottom",
+        ["ItUserControlRebarArea.itUserControlTop"] = "Top",
+        ["ItUserControlFabricLayer.itUserControlSideways"] = "Cover offset",
+        ["ItUserControlFabricLayer.itUserControlStart"] = "Start",
+        ["ItUserControlFabricLayer.itUserControlEnd"] = "End",
+        ["ItUserControlFabricLayer.itUserControlBottom"] = "Bottom",
+        ["ItUserControlFabricLayer.itUserControlTop"] = "Top",
+        ["ItUserControlGirderLayer.userCtrlMinimumLength"] = "Minimum length",
+        ["ItUserControlGirderLayer.userCtrlDistanceToOpening"] = "Distance to opening",
       },
     };
 
