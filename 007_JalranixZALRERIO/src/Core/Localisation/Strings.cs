@@ -237,6 +237,19 @@ namespace Jalranix.ZALRERIO.Localization
         ["ItDlgConfig.lblParamTextFarFace"] = "Far face",
         ["toolStripMenuDelete"] = "Delete",
         ["toolStripMenuCopy"] = "Copy",
+        // ItDlgReinfTypeArea2 and its layer pages (ItUserControlRebarLayer, ItUserControlRebarArea, ItUserControlFabricLayer, ItUserControlGirderLayer)
+        ["ItUserControlRebarLayer.itUserControlOffsetSide"] = "Cover offset",
+        ["ItUserControlRebarArea.itUserControlStart"] = "Start",
+        ["ItUserControlRebarArea.itUserControlEnd"] = "End",
+        ["ItUserControlRebarArea.itUserControlBottom"] = "Bottom",
+        ["ItUserControlRebarArea.itUserControlTop"] = "Top",
+        ["ItUserControlFabricLayer.itUserControlSideways"] = "Cover offset",
+        ["ItUserControlFabricLayer.itUserControlStart"] = "Start",
+        ["ItUserControlFabricLayer.itUserControlEnd"] = "End",
+        ["ItUserControlFabricLayer.itUserControlBottom"] = "Bottom",
+        ["ItUserControlFabricLayer.itUserControlTop"] = "Top",
+        ["ItUserControlGirderLayer.userCtrlMinimumLength"] = "Minimum length",
+        ["ItUserControlGirderLayer.userCtrlDistanceToOpening"] = "Distance to opening",
       },
     };
 
