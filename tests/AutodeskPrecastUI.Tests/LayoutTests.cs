@@ -13,6 +13,7 @@ using Jalranix.ZALRERIO.Config;
 using Jalranix.ZALRERIO.PrecastWall;
 using Jalranix.ZALRERIO.Reinforcement;
 using Xunit;
+using static AutodeskPrecastUI.Tests.ConfigDialogTests;
 using DB = Autodesk.Revit.DB;
 
 namespace AutodeskPrecastUI.Tests
@@ -95,7 +96,5 @@ namespace AutodeskPrecastUI.Tests
                 }
             Assert.True(problems.Count == 0, string.Join(Environment.NewLine, problems.Distinct()));
         }
-
-        static T Find<T>(Control root, string name) where T : Control => (T)root.Controls.Find(name, true).First();
     }
 }
