@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -14,7 +13,7 @@ namespace AutodeskPrecastUI.Tests
     /// </summary>
     internal static class Layout
     {
-        internal static readonly string[] LaidOutFromResources =
+        static readonly string[] LaidOutFromResources =
         {
             "ItDlgReinfTypeOpenings", "ItUserControlOpeningIrons", "ItDlgReinfTypeLintel", "ItDlgReinfTypeLintelGirder",
             "ItDlgReinfTypeWallEdge", "ItDlgReinfTypeArea2", "ItDlgWallProperties", "ItDlgConfig", "ItUserControlDefReinfType",

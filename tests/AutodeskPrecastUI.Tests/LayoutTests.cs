@@ -35,7 +35,10 @@ namespace AutodeskPrecastUI.Tests
             yield return () => new ItDlgReinfTypeArea2(ItConfig.DoubleWallReinforcement.FabricReinfType("Area 2", doc), ProductType.DBW);
             yield return () => new ItDlgReinfTypeArea2(ItConfig.GirderSlabReinforcement.AreaReinfType1("Area 3", doc), ProductType.GDS);
             yield return () => new DlgCFSConfig(doc);
-            var xCfg = new ItXmlConfig(new ItCfgNode("Config"));
+            var root = new ItCfgNode("Config");
+            root.forcePath("Slab/SolidSlab/Splitting/MinElementWidth");
+            root.forcePath("Slab/SolidSlab/Splitting/MaxElementWidth");
+            var xCfg = new ItXmlConfig(root);
             yield return () => new ItDlgConfig(doc, new ItConfig(doc), ref xCfg);
             // A wall's part stored as its shell with bars, in an assembly; the configuration has an area and an edge type.
             DB.AssemblyInstance assembly = null;
@@ -72,6 +75,8 @@ namespace AutodeskPrecastUI.Tests
                 }
         }
 
+        static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes) => nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));
+
         static IEnumerable<Control> All(Control root) => root.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
 
         [Fact]
@@ -91,7 +96,7 @@ namespace AutodeskPrecastUI.Tests
                         problems.AddRange(Layout.Problems(dialog).Select(p => dialog.Name + "/" + page + ": " + p));
                     }
                     if (dialog is ItDlgConfig)
-                        problems.AddRange(Find<TreeView>(dialog, "TreeViewConfig").Nodes.Cast<TreeNode>()
+                        problems.AddRange(Nodes(Find<TreeView>(dialog, "TreeViewConfig").Nodes)
                             .Where(n => n.Text.StartsWith("cfgNode")).Select(n => "tree shows " + n.Text));
                 }
             Assert.True(problems.Count == 0, string.Join(Environment.NewLine, problems.Distinct()));

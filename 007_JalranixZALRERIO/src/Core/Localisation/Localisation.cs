@@ -44,11 +44,14 @@ namespace JalranixLocalisation
     {
       string key = prefix + "." + control.Name;
       string text = Localise(key);
-      var labelText = control.GetType().GetProperty("LabelText");
-      if (text != key && labelText != null)
-        labelText.SetValue(control, text);
-      else if (text != key)
-        control.Text = text;
+      if (text != key)
+      {
+        var labelText = control.GetType().GetProperty("LabelText");
+        if (labelText != null)
+          labelText.SetValue(control, text);
+        else
+          control.Text = text;
+      }
       foreach (Control child in control.Controls)
         localise(prefix, child);
     }
