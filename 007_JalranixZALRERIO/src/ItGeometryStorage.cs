@@ -267,8 +267,10 @@ namespace Jalranix.ZALRERIO {
          bool equal = (valid == other.valid) &&
                       (volume.Eq(other.volume, ItConstants.Epsilon) &&
                        area.Eq(other.area, ItConstants.Epsilon));
-         equal = equal && (m_extents.minPoint == other.m_extents.minPoint &&
-                           m_extents.maxPoint == other.m_extents.maxPoint);
+         equal = equal && (ReferenceEquals(m_extents, null) || ReferenceEquals(other.m_extents, null)
+                              ? ReferenceEquals(m_extents, other.m_extents)
+                              : (m_extents.minPoint == other.m_extents.minPoint &&
+                                 m_extents.maxPoint == other.m_extents.maxPoint));
 
          // Leaves before comparing the edge lists, which is the costlier part.
          if (!equal) {
