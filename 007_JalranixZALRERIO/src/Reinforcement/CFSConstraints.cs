@@ -45,13 +45,13 @@ namespace Jalranix.ZALRERIO.Reinforcement
         /// LengthWires Min, Used to define the number of Wires in a Flat Serface if it has more mesh wires than this, we have give some wires specific meshtype if not we can leave it as it does not affect analysis after that
         /// </summary>
         [DataMember]
-        public double LengthWiresMin { get; set; } = 13.0.MeterToFeet();
+        public double LengthWiresMin { get; set; } = 0.365.MeterToFeet();
 
         /// <summary>
         /// LengthWires Max, Used to define the number of Wires in a Flat Serface if it has more mesh wires than this, we have give some wires specific meshtype if not we can leave it as it does not affect analysis after that
         /// </summary>
         [DataMember]
-        public double LengthWiresMax { get; set; } = 0.365.MeterToFeet();
+        public double LengthWiresMax { get; set; } = 13.0.MeterToFeet();
 
         /// <summary>
         /// Allowed wire diameters in a flat surface
