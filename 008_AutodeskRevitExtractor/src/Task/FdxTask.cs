@@ -89,10 +89,7 @@ namespace Autodesk.RevitExtractor.Task
 
         public override void Run()
         {
-            var options = CreateExportOptions();
-            IDbManager dbManager = new DummyDbManager(Document, Options.RvtPath, Context.IndexJSON.PropertyDbStorageUrn);
-            dbManager.ConstructPropertyDB();
-            PropDbHospice.Instance().AddDbManager(Document, dbManager);
+            FDXExportOptions options = null;
             var errorMsg = new StatusReportMsg
             {
                 Message = "Failed to export property database to FDX.",
@@ -108,6 +105,10 @@ namespace Autodesk.RevitExtractor.Task
                 $"Export Property database to urn:{Context.IndexJSON.PropertyDbStorageUrn} within {Config.ExportPropertyDbToUrnTimeout} seconds.");
             try
             {
+                options = CreateExportOptions();
+                IDbManager dbManager = new DummyDbManager(Document, Options.RvtPath, Context.IndexJSON.PropertyDbStorageUrn);
+                dbManager.ConstructPropertyDB();
+                PropDbHospice.Instance().AddDbManager(Document, dbManager);
                 // Primary track should be able to call FDXS API to query latest version.
                 // It also validate OAuth credentials are correct.
                 SetupOAuth2TokenAccessor();
@@ -132,7 +133,7 @@ namespace Autodesk.RevitExtractor.Task
             }
             catch (Exception ex)
             {
-                Log.Error($"Error exporting properties to FDX with with SourceFileVerionRun = {options.SourceFileVersionUrn}, ExchangeQueryUrl = {exchangeQueryUrl}", ex);
+                Log.Error($"Error exporting properties to FDX with with SourceFileVerionRun = {options?.SourceFileVersionUrn}, ExchangeQueryUrl = {exchangeQueryUrl}", ex);
                 errorMsg.Message = "Failed to export property database to FDX for exception: " + ex.Message + ".";
                 throw;
             }
