@@ -188,9 +188,10 @@ namespace ModelBrowser.Journal
 
         public static void OnCancel(Control control)
         {
-            // Unlike OnOK, this does not walk the visual tree, so only the window itself is
-            // accepted and a child control does nothing.
-            if(control is SaveAsCloudModelWindow window)
+            // Like OnOK, this walks up the visual tree from the control to find the owning
+            // window; nothing is done if none is found.
+            var window = GetSaveAsCloudModelWindow(control);
+            if(window != null)
             {
                 window.browser.RaiseBrowserJournalEvent(new BrowserCancelRoutedEventArgs(AddInJournalEnabledBrowser<SaveAsCloudModelBrowserType>.BrowserJournalEvent));
                 window.DialogResult = false;
