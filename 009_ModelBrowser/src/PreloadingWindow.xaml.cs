@@ -20,9 +20,10 @@ namespace ModelBrowser
             DataContext = viewModel;
             InitializeComponent();
             Title = ModelBrowser.Properties.Resources.String_Revit_SaveAsCloudModelDialogTitle;
-            // Requires HasBIM360Entitlement to be set. The view model leaves it null when no
+            // Subscribes only when HasBIM360Entitlement is set. The view model leaves it null when no
             // collaborate server is available.
-            viewModel.HasBIM360Entitlement.PropertyChanged += OnLoadingFinished;
+            if (viewModel.HasBIM360Entitlement != null)
+                viewModel.HasBIM360Entitlement.PropertyChanged += OnLoadingFinished;
         }
 
         public void OnLoadingFinished(object sender, PropertyChangedEventArgs e)
