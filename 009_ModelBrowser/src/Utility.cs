@@ -542,9 +542,8 @@ namespace ModelBrowser
 
             try
             {
-                // This looks up the gateway service name, so it returns the same URL as
-                // getC4RGatewayUrl.
-                var endpoint = SettingsClientWrapper.GetServiceEndpointAsync(SettingsClientWrapper.DefaultRegion, SettingsClientWrapper.GatewayServiceName).Result;
+                // This looks up the versioning service name for the default region.
+                var endpoint = SettingsClientWrapper.GetServiceEndpointAsync(SettingsClientWrapper.DefaultRegion, SettingsClientWrapper.VersioningServiceName).Result;
                 if (endpoint is not null)
                 {
                     return endpoint.Scheme + "://" + endpoint.Host + ":" + endpoint.Port;
