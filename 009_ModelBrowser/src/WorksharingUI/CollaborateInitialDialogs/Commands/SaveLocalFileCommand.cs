@@ -15,14 +15,15 @@ namespace ModelBrowser.WorksharingUI.CollaborateInitialDialogs.Commands
 
         /// <summary>
         /// Available only with an application and an active document that was never saved or has
-        /// unsaved changes. ActiveUIDocument is dereferenced without a check, so an application
-        /// with no open document would throw here.
+        /// unsaved changes. ActiveUIDocument is checked first, so an application with no open
+        /// document returns false.
         /// </summary>
         public bool CanExecute(object parameter)
         {
             // Save local file is available if the document is untitled, or the document
             // has been modified.
             return _revitUIApplication != null
+                   && _revitUIApplication.ActiveUIDocument != null
                    && _revitUIApplication.ActiveUIDocument.Document != null
                    && (Utils.DocumentWasNeverSaved(_revitUIApplication.ActiveUIDocument.Document)
                    || _revitUIApplication.ActiveUIDocument.Document.IsModified);
@@ -55,9 +56,9 @@ namespace ModelBrowser.WorksharingUI.CollaborateInitialDialogs.Commands
                     }
                     else if (doc.IsModified)
                     {
-                        // A central model is synchronized rather than saved, so the changes reach
+                        // A workshared model is synchronized rather than saved, so the changes reach
                         // central with a fixed comment.
-                        if(doc.IsCentralModel)
+                        if(doc.IsWorkshared)
                         {
                             // If this is a workshared document, then save it to the central model
                             var transactWithCentralOptions = new Autodesk.Revit.DB.TransactWithCentralOptions();
