@@ -144,7 +144,7 @@ namespace DynamoCoreExtensionsTeltaLia.GallarioDynCore.Geometry
 
         public bool GeometricallyEquals(Curve otherCurve)
         {
-            return (Item.IsAlmostEqualTo(otherCurve) || Item.IsAlmostEqualTo(otherCurve));
+            return (Item.IsAlmostEqualTo(otherCurve) || Item.IsAlmostEqualTo(otherCurve.Reverse()));
         }
     }
 
