@@ -362,8 +362,10 @@ namespace Autodesk.SteelConnectionsUI.GUI
                 return;
             }
 
+            dm.FlaggedItemsChanged -= HandleErrorsChangedEvent;
             dm.FlaggedItemsChanged += HandleErrorsChangedEvent;
 
+            ItemsList.Items.Clear();
             ListBoxItem firstItem = null;
             foreach (var s in dm.Items)
             {
