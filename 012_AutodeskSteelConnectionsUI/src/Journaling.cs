@@ -113,8 +113,8 @@ namespace Autodesk.SteelConnectionsUI
                             string part1 = dataMap.Value;
                             int length = part1.Length;
                             // The first character tags the type: i int, d double, s string. Any
-                            // other tag writes null. An empty value throws and drops the header.
-                            string part2 = part1.Substring(0, 1);
+                            // other tag, or an empty value, writes null.
+                            string part2 = length > 0 ? part1.Substring(0, 1) : string.Empty;
                             object param = null;
 
                             if (string.Compare(part2, "i") == 0)
