@@ -86,6 +86,8 @@ namespace LocationSelectorCtrl
 			// ======= Need To Listen For Any Changes In Text ======= //
 			System.ComponentModel.DependencyPropertyDescriptor descriptor =	System.ComponentModel.DependencyPropertyDescriptor.FromProperty( ComboBox.TextProperty, typeof( ComboBox ) );
 			descriptor.AddValueChanged( comboBoxAddress, comboBoxAddress_OnTextInput );
+			this.Loaded += ( s, e ) => { descriptor.RemoveValueChanged( comboBoxAddress, comboBoxAddress_OnTextInput ); descriptor.AddValueChanged( comboBoxAddress, comboBoxAddress_OnTextInput ); };
+			this.Unloaded += ( s, e ) => descriptor.RemoveValueChanged( comboBoxAddress, comboBoxAddress_OnTextInput );
 			
 			InitializeAndSetDefaultValues();							// Our own initialization stuff
 			
@@ -520,6 +522,8 @@ namespace LocationSelectorCtrl
 						else
 							listBoxStations.Items.Add( psId + " " + string.Format( "({0:0.00} {1})", psDistance * 1.609344, m_pLocalizationResources.GetString( "LocSelCtl_Format_KilometresAway" ) ) );
 
+						i++;
+
 						// ======= UPDATE THE MAP MARKERS ======= //
 						if( m_bGoogleMapsPageLoaded )
 						{
@@ -540,13 +544,12 @@ namespace LocationSelectorCtrl
 													+	"<tr><td>{11}</td><td>{12}</td></tr></table>\n",
 													m_pLocalizationResources.GetString( "LocSelCtl_Default_GoogleMapsToolTipWidth" ),
 													m_pLocalizationResources.GetString( "LocSelCtl_Title_WeatherStation" ), psId.ToString(),
-													m_pLocalizationResources.GetString( "LocSelCtl_Title_Year" ), s.dataYears[0],
+													m_pLocalizationResources.GetString( "LocSelCtl_Title_Year" ), ( s.dataYears.Length > 0 ? (object)s.dataYears[0] : "" ),
 													m_pLocalizationResources.GetString( "LocSelCtl_MapMsg_Latitude" ), lat,
 													m_pLocalizationResources.GetString( "LocSelCtl_MapMsg_Longitude" ), lng,
 													m_pLocalizationResources.GetString( "LocSelCtl_Title_Distance" ), psToStr,
 													m_pLocalizationResources.GetString( "LocSelCtl_Title_Elevation" ), psElevStr
 													);
-							i++;
 
 							try
 							{
