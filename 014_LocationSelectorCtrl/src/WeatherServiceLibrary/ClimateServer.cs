@@ -111,7 +111,7 @@ namespace WeatherServiceLibrary
                     throw new InvalidOperationException($"Error getting zip file from climate server for station id : {station.id}. {await response.Content.ReadAsStringAsync()}");
                 }
 
-                using (var fileStream = File.Open(weatherZipPath, FileMode.OpenOrCreate))
+                using (var fileStream = File.Open(weatherZipPath, FileMode.Create))
                 {
                     await response.Content.CopyToAsync(fileStream);
                 }
@@ -119,7 +119,26 @@ namespace WeatherServiceLibrary
 
             using (var archive = ZipFile.OpenRead(weatherZipPath))
             {
-                archive.ExtractToDirectory(targetPath);
+                var fullTargetPath = Path.GetFullPath(targetPath);
+                if (!fullTargetPath.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                {
+                    fullTargetPath += Path.DirectorySeparatorChar;
+                }
+
+                foreach (var entry in archive.Entries)
+                {
+                    var entryPath = Path.GetFullPath(Path.Combine(fullTargetPath, entry.FullName));
+                    if (!entryPath.StartsWith(fullTargetPath, StringComparison.OrdinalIgnoreCase))
+                    {
+                        throw new IOException("Extracting the zip entry would have resulted in a file outside the specified destination directory.");
+                    }
+
+                    Directory.CreateDirectory(Path.GetDirectoryName(entryPath));
+                    if (entry.Name.Length > 0)
+                    {
+                        entry.ExtractToFile(entryPath, true);
+                    }
+                }
             }
 
             File.Delete(weatherZipPath);
