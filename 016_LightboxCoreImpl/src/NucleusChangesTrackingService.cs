@@ -681,7 +681,7 @@ namespace LightboxCoreImpl
                 }
             }
 
-            assoc.Update(associated);
+            if (associated != null) assoc.Update(associated);
 
             return retVal;
         }
