@@ -132,6 +132,8 @@ namespace Autodesk.SteelConnectionsDB
                 // While a steel task runs nothing is changed and eNoFabricationFound is returned.
                 if (SteelModelUtilities.IsAnyTaskInProgress(doc, true))
                     return auditRes;
+                if (attach == null)
+                    return auditRes;
                 var rvtToDwg = attach.RevitLink;
 
                 using (var transaction = new FabricationTransaction(doc, false, "Fix Family Name for Custom Connections"))
