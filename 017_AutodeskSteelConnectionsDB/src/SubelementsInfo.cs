@@ -103,6 +103,7 @@ namespace Autodesk.SteelConnectionsDB
                         {
                             ConstructionElement rootElt = fo as ConstructionElement;
                             bool continueEval = true;
+                            bool ownerTaken = false;
 
                             // The outer loop runs again only when the walk ends on a connection
                             // object. In that case the original feature's owner is taken instead,
@@ -132,7 +133,8 @@ namespace Autodesk.SteelConnectionsDB
                                     if (null != fOb)
                                     {
                                         rootElt = fOb.GetOwner() as ConstructionElement;
-                                        continueEval = true;
+                                        continueEval = !ownerTaken;
+                                        ownerTaken = true;
                                     }
                                     else
                                         SCAssert.Assert(false, "What other that a feat can a concon drive?");
