@@ -63,9 +63,9 @@ namespace Autodesk.ExtractorUtility
             }
             else
             {
-                // This unboxing cast throws InvalidCastException when this side is a long and the
-                // other side holds a string.
-                return (long) this.Id == (long) (obj as ElementIdOrUniqueId).Id;
+                // A long id equals only another long id with the same value; a string on the
+                // other side gives false.
+                return (obj as ElementIdOrUniqueId).Id is long otherId && (long) this.Id == otherId;
             }
         }
 
