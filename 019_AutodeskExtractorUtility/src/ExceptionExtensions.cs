@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Reflection;
 
 namespace Autodesk.ExtractorUtility
 {
@@ -32,7 +33,8 @@ namespace Autodesk.ExtractorUtility
             {
                 // XOR ignores frame order, and identical frames that appear twice cancel each
                 // other out.
-                result ^= stackFrame.GetHashCode();
+                MethodBase method = stackFrame.GetMethod();
+                result ^= (method == null ? 0 : (method.DeclaringType + "." + method).GetHashCode()) ^ stackFrame.GetILOffset();
             }
 
             return result;
