@@ -323,7 +323,7 @@ namespace BendingDetails
                 // Element will be retrieved from linked document.
                 RevitLinkInstance linkInstance = scheduleDoc.GetElement(item.LinkInstanceId) as RevitLinkInstance;
                 // An unloaded link yields null rather than an element.
-                if (linkInstance == null || linkInstance.Document == null)
+                if (linkInstance == null || linkInstance.GetLinkDocument() == null)
                     return null;
 
                 return linkInstance.GetLinkDocument().GetElement(item.ElementId);
