@@ -102,14 +102,14 @@ namespace BendingDetails
 
          // ** If it still fails, we can assume the bar cannot be drawn. 
          scalingFactor = Math.Min(scalingTrf.BasisX.X, scalingTrf.BasisY.Y); // After shortCurves correction, X and Y scale can be different
+         IList<Curve> unfilletedCurves = new List<Curve>(scaledCurves);
          IList<Curve> curvesWithSegmentBetween = CalculateFillets(reinforcementElement, subElemIdx, scaledCurves, scalingFactor);
          // A null result means a fillet could not be fitted between two segments with either
          // radius; the second try uses the model bend radius scaled by the same factor.
          if (curvesWithSegmentBetween == null)
          {
             // Try with fillet (number of diameter from sketch) 
-            double trapRadius = ReinfUtilitiesWrapper.GetBendDataAtIndex(reinforcementElement, subElemIdx).BendRadius * scalingFactor;
-            scaledCurves = CalculateFillets(reinforcementElement, subElemIdx, scaledCurves, trapRadius);
+            scaledCurves = CalculateFillets(reinforcementElement, subElemIdx, unfilletedCurves, scalingFactor);
             if (scaledCurves == null)
                return null;
          }
@@ -235,7 +235,15 @@ namespace BendingDetails
                RebarBendData defaultBendData = ReinfUtilitiesWrapper.GetBendDataAtIndex(reinforcementElement, barIndex);
                // Second try uses the default hook bend radius scaled like the rest of the drawing.
                bendData.BendRadius = bendData.HookBendRadius = defaultBendData.HookBendRadius * scalingFactor;
-               modelScaledCurves = ReinfUtilitiesWrapper.AddHooksToCurves(reinforcementElement.Document, modelScaledCurves, bendData, shape.GetMultiplanarDefinition());
+               try
+               {
+                  modelScaledCurves = ReinfUtilitiesWrapper.AddHooksToCurves(reinforcementElement.Document, modelScaledCurves, bendData, shape.GetMultiplanarDefinition());
+               }
+               catch (Autodesk.Revit.Exceptions.InvalidOperationException)
+               {
+                  scaledCurves.Clear();
+                  return;
+               }
             }
 
             scaledCurves.Clear();
