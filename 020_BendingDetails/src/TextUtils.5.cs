@@ -144,10 +144,10 @@ namespace BendingDetails
 
                 //Now, the case with the obstacles
                 //Preliminaries here
-                Line connectorLineOnWrongSide = whichEndIsClosedTo == 0 ? ((currentSeg.curveIdx - 2) < 0 ? null : m_curves[currentSeg.curveIdx - 2] as Line) : null;
+                Line connectorLineOnWrongSide = whichEndIsClosedTo == 0 ? ((currentSeg.curveIdx - 2) < 0 ? null : m_curves[currentSeg.curveIdx - 2]?.CreateTransformed(segmentIsometric2ViewPlane) as Line) : null;
                 // Only the neighbour beyond the chosen end can cross the dimension line: the
                 // previous one for end 0, the next one for end 1. Out-of-range indices give null.
-                Line connectorLineOnProperSide = whichEndIsClosedTo == 0 ? null : ((currentSeg.curveIdx + 2) >= m_curves.Count ? null : m_curves[currentSeg.curveIdx + 2] as Line);
+                Line connectorLineOnProperSide = whichEndIsClosedTo == 0 ? null : ((currentSeg.curveIdx + 2) >= m_curves.Count ? null : m_curves[currentSeg.curveIdx + 2]?.CreateTransformed(segmentIsometric2ViewPlane) as Line);
                 if (!((null == connectorLineOnWrongSide) && (null == connectorLineOnProperSide)))
                 {
                     // This angle is measured between the segment and the connector, with the
@@ -160,7 +160,7 @@ namespace BendingDetails
                     {
                         // The bend arc sits between the two straight segments, at index ±1. The
                         // code assumes it is an Arc.
-                        Arc avoidArcFake = m_curves[whichEndIsClosedTo == 0 ? currentSeg.curveIdx - 1 : currentSeg.curveIdx + 1] as Arc;
+                        Arc avoidArcFake = m_curves[whichEndIsClosedTo == 0 ? currentSeg.curveIdx - 1 : currentSeg.curveIdx + 1]?.CreateTransformed(segmentIsometric2ViewPlane) as Arc;
                         XYZ projArcCenterOnTextLine = referenceLine.Project(avoidArcFake.Center).XYZPoint;
                         Line arcCenterToTextLine = Line.CreateUnbound(avoidArcFake.Center, projArcCenterOnTextLine - avoidArcFake.Center);
                         IntersectionResultArray avoidRes;
