@@ -314,7 +314,7 @@ namespace BendingDetails
 
             //find out if bar is normal to the view
             Element rebar = m_doc.GetElement(m_subElems[0].ElementId);
-            XYZ planeNormal = ReinforcementUtilities.ReinfUtilitiesWrapper.GetBarBendingPlaneNormalAtIndex(rebar, m_subElems[0].SubelementKey).Normalize();
+            XYZ planeNormal = ReinforcementUtilities.ReinfUtilitiesWrapper.GetBarBendingPlaneNormalAtIndex(rebar, RebarUtils.getValidSubelementKey(m_subElems[0].SubelementKey, rebar)).Normalize();
             double radius = (ReinforcementUtilities.ReinfUtilitiesWrapper.GetParameterValueAtIndex(rebar, RebarUtils.getValidSubelementKey(m_subElems[0].SubelementKey, rebar),
                 ReinforcementUtilities.BendingDetailInternals.GetParamDefinedBySpiralDiameterFormula(m_rebarShape)) as DoubleParameterValue).Value;
 
