@@ -628,7 +628,7 @@ namespace BendingDetails.Utils
         return c.CreateTransformed( isometricTrfInternal );
       } ).ToList();
 
-      familyToViewTransform = XoY2View;
+      familyToViewTransform = XoY2View * trfToBBxoCenter;
       isometricTrf = isometricTrfInternal;
       return finalBBCenterlines;
     }
@@ -731,7 +731,7 @@ namespace BendingDetails.Utils
 
       return TextUtils.computeDimensions(
         allReinfSubElem, bendingDetail.Document, bendingDetail.OwnerViewId, barData,
-        segmentLengthDimensionType, String.Empty, false, bbdIs3dBending, bbdMultipleValuesIndicatorOption, dimOptions );
+        segmentLengthDimensionType, BendingDetailsUtils.GetVariesValue( bendingDetail.Document ), false, bbdIs3dBending, bbdMultipleValuesIndicatorOption, dimOptions );
     }
 
     /// <summary>
