@@ -438,7 +438,7 @@ namespace IFCPlugin
 			atts.Add(PropertiesUtils.CreatePropertySingleValue("l", null, typeof(IFC2X3.IfcPositiveLengthMeasure), ((IFC2X3.IfcPositiveLengthMeasure)obj.Length).Value, unit));
 			atts.Add(PropertiesUtils.CreatePropertySingleValue("s", null, typeof(IFC2X3.IfcPositiveLengthMeasure), ((IFC2X3.IfcPositiveLengthMeasure)obj.Thickness).Value, unit));
 			atts.Add(PropertiesUtils.CreatePropertySingleValue("WeldDescription", null, typeof(IFC2X3.IfcLabel), "Weld", unit));
-			atts.Add(PropertiesUtils.CreatePropertySingleValue("FieldWeld", null, typeof(IFC2X3.IfcBoolean), obj.AssemblyLocation == Autodesk.AdvanceSteel.ConstructionTypes.AtomicElement.eAssemblyLocation.kInShop ? true : false, unit));
+			atts.Add(PropertiesUtils.CreatePropertySingleValue("FieldWeld", null, typeof(IFC2X3.IfcBoolean), obj.AssemblyLocation == Autodesk.AdvanceSteel.ConstructionTypes.AtomicElement.eAssemblyLocation.kInShop ? false : true, unit));
 			pset.HasProperties = atts;
 			EbInstanceModel.EarlyBindingInstanceModel.Add(pset);
 			return pset;
