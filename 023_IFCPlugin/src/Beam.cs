@@ -262,9 +262,9 @@ namespace IFCPlugin
             endAdjustFactor /= arcLength;
             bentAngle += startAdjustFactor + endAdjustFactor;
 
-            // Only an extension at the start moves the sweep origin, by rotating it back about the
-            // arc axis; an end extension only lengthens the angle.
-            if (startAdjustFactor > ContextIFC.Instance.Tol.EqualPoint)
+            // Only a change at the start moves the sweep origin, by rotating it about the
+            // arc axis; an end change only alters the angle.
+            if (System.Math.Abs(startAdjustFactor) > ContextIFC.Instance.Tol.EqualPoint)
             {
                 var matAdjust = Matrix3d.GetRotation(-startAdjustFactor, bentArcNormal, bentArcCenter);
                 mat2WCSNoMirror *= matAdjust;
