@@ -70,9 +70,8 @@ namespace IFCPlugin
             return mat3d;
         }
         /// <summary>
-        /// Composes parent and local matrices as relTo * local. PlacementRelTo must be a local
-        /// placement, because ToMatrix3D is called on it directly and a null result is then
-        /// multiplied.
+        /// Composes parent and local matrices as relTo * local, where relTo is the complete matrix
+        /// of the whole PlacementRelTo chain. A placement without a parent keeps its local matrix.
         /// </summary>
         public static Matrix3d ToMatrix3D_Complete(this IfcObjectPlacement placement)
         {
@@ -80,9 +79,10 @@ namespace IFCPlugin
             if (placement is IfcLocalPlacement)
             {
                 var plc = placement as IfcLocalPlacement;
-                var relTo = plc.PlacementRelTo.ToMatrix3D();
+                var relTo = plc.PlacementRelTo?.ToMatrix3D_Complete();
                 mat3d = plc.RelativePlacement.AIfcAxis2Placement3D.ToMatrix3D();
-                mat3d = relTo * mat3d;
+                if (relTo != null)
+                    mat3d = relTo * mat3d;
             }
             return mat3d;
         }
