@@ -302,6 +302,7 @@ namespace IFCPlugin
 
                         case System.Windows.MessageBoxResult.Cancel:
                             bProceed = false;
+                            selectionSet.Clear();
                             break;
                     }
                 }
