@@ -175,10 +175,8 @@ namespace IFCUnitTests
 
 						string strFileFV = GetIFCFileName(false);
 						EarlyBindingInstanceModel.Read(strFileFV);
-						// The plain export is checked for one beam rather than one plate; this
-						// count holds only with the beam built by the other test in the shared
-						// model.
-						IDictionary<uint, P21Instance> beams = EarlyBindingInstanceModel.GetDataByType("IfcBeam");
+						// The plain export is checked for the one plate built by this test.
+						IDictionary<uint, P21Instance> beams = EarlyBindingInstanceModel.GetDataByType("IfcPlate");
 						Assert.IsTrue(beams.Count == 1);
 						Assert.IsTrue(beams.Values.First() as IfcBuildingElement != null);
 						P21Instance ModFV = (P21Instance)(beams.Values.First() as IfcBuildingElement);
