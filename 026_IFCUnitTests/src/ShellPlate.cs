@@ -19,15 +19,16 @@ namespace IFCUnitTests
 {
     #region Helper class and extension method
     /// <summary>
-    /// Starts a transaction and then takes the document lock. Dispose releases only the lock, and
-    /// does so once even if called twice.
+    /// Starts a transaction and then takes the document lock. Dispose commits the transaction and
+    /// releases the lock, and does so once even if called twice.
     /// </summary>
     internal class LockDocumentForScope : IDisposable
     {
         bool isLocked;
+        Autodesk.AdvanceSteel.CADAccess.Transaction transaction;
         public LockDocumentForScope()
         {
-            Autodesk.AdvanceSteel.CADAccess.TransactionManager.StartTransaction();
+            transaction = Autodesk.AdvanceSteel.CADAccess.TransactionManager.StartTransaction();
             Autodesk.AdvanceSteel.DocumentManagement.DocumentManager.LockCurrentDocument();
             isLocked = true;
         }
@@ -36,6 +37,7 @@ namespace IFCUnitTests
         {
             if (isLocked)
             {
+                transaction.Commit();
                 Autodesk.AdvanceSteel.DocumentManagement.DocumentManager.UnlockCurrentDocument();
                 isLocked = false;
             }
