@@ -532,6 +532,7 @@ namespace IFCUnitTests
                 // Assert stops the test at that point.
                 Assert.IsTrue(plateId != ObjectId.kNull);
                 _idsToDel.Push(plateId);
+                idsCreated.Add(plateId);
 
 
                 Point3d ptBeamStart = new Point3d(500, 500, 0);
@@ -543,6 +544,7 @@ namespace IFCUnitTests
                 ObjectId beamId = new StraightBeam("HEA  DIN18800-1#@§@#HEA100", ptBeamStart, ptBeamEnd, vRef).WriteToDb();
                 Assert.IsTrue(beamId != ObjectId.kNull);
                 _idsToDel.Push(beamId);
+                idsCreated.Add(beamId);
             }
 
             DocumentManager.UnlockCurrentDocument();
