@@ -73,6 +73,7 @@ namespace RVT2LMV
             {
                 t->Clean();
                 delete(t);
+                m_pTable = null;
             }
 
             PropertyDatabase* oDb = m_pDB;
@@ -241,9 +242,9 @@ namespace RVT2LMV
             if (IsPropertiesAlreadyAdded( elemUID))
                 return;
 
-            // Nested families are written under their parent's entity only in the host document;
-            // in a linked document they go under entity 0.
-            if (m_childParentMap.ContainsKey(elem.Id) && (!doc.IsLinked))
+            // Nested families are written under their parent's entity; other elements go under
+            // entity 0.
+            if (m_childParentMap.ContainsKey(elem.Id))
             {
                 AddNestedFamilyToDB(doc, elem, isLinkPrototypeDocument);
             }
