@@ -40,6 +40,9 @@ namespace FontLibrary
         [DllImport("gdi32.dll")]
         static extern IntPtr SelectObject(IntPtr hdc, IntPtr hgdiobj);
 
+        [DllImport("gdi32.dll")]
+        static extern bool DeleteObject(IntPtr hObject);
+
         /// <summary>
         /// Reads the Unicode ranges supported by the given font.
         /// </summary>
@@ -51,6 +54,7 @@ namespace FontLibrary
             // previous one must be put back.
             IntPtr ret = HGDI_ERROR;
             IntPtr hdc = IntPtr.Zero;
+            IntPtr hFont = IntPtr.Zero;
             Graphics graphicsScreen = null;
 
             try
@@ -61,7 +65,7 @@ namespace FontLibrary
                 hdc = graphicsScreen.GetHdc();
 
                 {
-                    IntPtr hFont = font.ToHfont();
+                    hFont = font.ToHfont();
                     ret = SelectObject(hdc, hFont);
                     if (ret == HGDI_ERROR)
                         throw new Exception("Unexpected failure of SelectObject.");
@@ -112,6 +116,8 @@ namespace FontLibrary
                     Marshal.FreeHGlobal(glyphSetPtr);
                 if (ret != HGDI_ERROR)
                     SelectObject(hdc, ret);
+                if (hFont != IntPtr.Zero)
+                    DeleteObject(hFont);
                 if (graphicsScreen != null)
                 {
                     if (hdc != IntPtr.Zero)
