@@ -1252,6 +1252,7 @@ namespace RunEnergySimulationLib
                                     linkedProjects.AddLast(proj);
                             }
                             else break;
+                        else break;
                     }
                     else break;
                 int newProjectCount = linkedProjects.Count;
@@ -1285,6 +1286,7 @@ namespace RunEnergySimulationLib
                                     foreach (Bill bill in u.Bill) linkedBills.AddLast(bill);
                                 }
                                 else break;
+                            else break;
                         }
                         else break;
 
