@@ -82,13 +82,13 @@ namespace TwinmotionForRevit
                 binding.Executed += ExecuteCommand;
                 // Keyed by the numeric command id, because ExecuteCommand only gets the
                 // RevitCommandId back.
-                CommandMap[commandId.Id] = commandData;    
+                CommandMap[(uint)commandId.Id] = commandData;    
             }
         }
 
         static private CommandData GetCommandData(RevitCommandId commandId)
         {
-            return CommandMap.TryGetValue(commandId.Id, out var commandData) ? commandData : null;
+            return CommandMap.TryGetValue((uint)commandId.Id, out var commandData) ? commandData : null;
         }
 
         static void ExecuteCommand(object sender, ExecutedEventArgs args)
@@ -140,14 +140,14 @@ namespace TwinmotionForRevit
         static void CanExecuteIn3DView(object sender, CanExecuteEventArgs args)
         {
             UIApplication uiApp = sender as UIApplication;
-            // Uses &= so the result can be combined with other checks, as the auto-sync checks do.
-            args.CanExecute &= uiApp?.ActiveUIDocument?.ActiveGraphicalView is View3D;
+            // Assigns the base result; further checks, as in the auto-sync checks, combine with &=.
+            args.CanExecute = uiApp?.ActiveUIDocument?.ActiveGraphicalView is View3D;
         }
 
         static void CanExecuteInActiveDocument(object sender, CanExecuteEventArgs args)
         {
             UIApplication uiApp = sender as UIApplication;
-            args.CanExecute &= uiApp?.ActiveUIDocument != null;
+            args.CanExecute = uiApp?.ActiveUIDocument != null;
         }
 
         static void CanExecuteAutoSyncEnable(object sender, CanExecuteEventArgs args)
