@@ -264,7 +264,7 @@ namespace Autodesk.Precast.UI.CNC
             if (dict.TryGetValue(mruProductionTableWidth, out string production_table_width))
             {
                 double width = 0.0;
-                if (double.TryParse(production_table_width, out width))
+                if (double.TryParse(production_table_width, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out width))
                 {
                     this.ucProductionTableWidth.DoubleValue = width;
                 }
