@@ -153,9 +153,14 @@ namespace Autodesk.Precast.UI.Config
         private void dataGridValidDiameters_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
             string wantedVal = e.FormattedValue as String;
-            // An empty cell is accepted only when the grid has more than one row; if the grid has
-            // only one row, an empty entry gets the parse error and OK is disabled.
-            if (string.IsNullOrEmpty(wantedVal) && dataGridValidDiameters.Rows.Count > 1) return;
+            // An empty cell is accepted and clears any earlier error text, because empty rows are
+            // skipped when the diameters are saved.
+            if (string.IsNullOrEmpty(wantedVal))
+            {
+                dataGridValidDiameters.Rows[e.RowIndex].Cells[e.ColumnIndex].ErrorText = string.Empty;
+                cmdOk.Enabled = !(HasErrorText());
+                return;
+            }
 
             double localizedToInternalFeetD = Double.NaN;
             // TryParse reads the text in the model's display units and returns the value in
