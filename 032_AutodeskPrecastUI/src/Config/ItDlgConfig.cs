@@ -417,10 +417,12 @@ namespace Autodesk.Precast.UI.Config {
 
       this.DialogResult = DialogResult.OK;
       // The remembered page is the localized tree path, which Load restores through findNode.
-      string lastUsedName = TreeViewConfig.SelectedNode.FullPath;
+      string lastUsedName = (TreeViewConfig.SelectedNode ?? TreeViewConfig.TopNode)?.FullPath;
       ItRecentlyUsed allReady = ItRecentlyUsed.getRecentlyUsedData();
       var dict = allReady.getLiveDict(_NodeConfiguration);
-      dict[_NodeLastUsedPage] = lastUsedName;
+      if (lastUsedName != null) {
+        dict[_NodeLastUsedPage] = lastUsedName;
+      }
       allReady.saveRecentlyUsedData();
       Close();
     }
