@@ -29,12 +29,14 @@ namespace Autodesk.Precast.UI.Config
     private static readonly string helpLink = Localisation.Localise("DlgReinforcementHelpLink");
 
     CultureInfo mOrigCulture;
+    CultureInfo mOrigUICulture;
     ProductType productType;
 
     public ItDlgReinfTypeArea2(ItReinfTypeArea reinfType, ProductType productType)
     {
       // Store current culture
       mOrigCulture = System.Threading.Thread.CurrentThread.CurrentCulture;
+      mOrigUICulture = System.Threading.Thread.CurrentThread.CurrentUICulture;
 
       // The culture is switched before InitializeComponent so that ApplyResources picks up the
       // matching localized resources. FormClosed restores the original culture.
@@ -212,7 +214,7 @@ namespace Autodesk.Precast.UI.Config
     {
       // Restore culture immediately after dialog is closed
       System.Threading.Thread.CurrentThread.CurrentCulture = this.mOrigCulture;
-      System.Threading.Thread.CurrentThread.CurrentUICulture = this.mOrigCulture;
+      System.Threading.Thread.CurrentThread.CurrentUICulture = this.mOrigUICulture;
     }
 
     private void ItDlgReinfTypeArea2_Load(object sender, EventArgs e)
