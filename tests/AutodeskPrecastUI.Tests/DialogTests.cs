@@ -145,7 +145,7 @@ namespace AutodeskPrecastUI.Tests
                 Type(Find<ItUserControlLabelTextBox>(dialog, "itUserControlDistToOpen"), "0.25");
                 Find<Button>(dialog, "cmdOk").PerformClick();
                 Assert.Equal(DialogResult.OK, dialog.DialogResult);
-                dialog.Close();   // as the modal loop does after OK; the distance is taken on closing
+                dialog.Close();   // as the modal loop does after OK
             }
             Assert.Equal(string.Empty, lintel.family);
             Assert.Equal(0.25, lintel.distToOpening);

@@ -60,9 +60,7 @@ namespace Autodesk.Precast.UI.Config
         {
             Thread.CurrentThread.CurrentCulture = mOrigCulture;
             Thread.CurrentThread.CurrentUICulture = mOrigCulture;
-            // The distance is written back on every close, Cancel included. Family and type are
-            // only written back in cmdOk_Click.
-            reinfTypeLintel.distToOpening = itUserControlDistToOpen.DoubleValue;
+            // Distance, family and type are only written back in cmdOk_Click.
         }
 
         public void setComboBoxGirder(Document doc, CustomComboBox comboBoxNames, CustomComboBox comboBoxTypes, List<string> listNames, ProductType productType)
@@ -121,6 +119,7 @@ namespace Autodesk.Precast.UI.Config
             // returning the same text as when the combo was filled.
             this.reinfTypeLintel.family = cboGirder.Text != Localisation.Localise("cfgNoSelection") ? cboGirder.Text : string.Empty;
             this.reinfTypeLintel.familyType = cboGirderType.Text != Localisation.Localise("cfgNoSelection") ? cboGirderType.Text : string.Empty;
+            this.reinfTypeLintel.distToOpening = itUserControlDistToOpen.DoubleValue;
         }
 
         private void GirderFamily_OnSelectedIndexChanged(object sender, System.EventArgs e)
