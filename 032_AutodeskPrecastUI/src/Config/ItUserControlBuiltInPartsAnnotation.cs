@@ -323,7 +323,7 @@ namespace Autodesk.Precast.UI.Config
                     dataGridDescriptionObjects_CellButtonEvent(sender as DataGridView, currCell.RowIndex, currCell.ColumnIndex);
                     }
                 // Column 0 is the category combo and is not cleared by Backspace.
-                if (currCell.ColumnIndex > 0 && e.KeyCode == System.Windows.Forms.Keys.Back)
+                if (currCell.ColumnIndex > 0 && e.KeyCode == System.Windows.Forms.Keys.Back && currCell.RowIndex < data.Count)
                     {
                     ItCategoryComboBoxData currentData = data.ElementAt(currCell.RowIndex);
                     if (currCell.ColumnIndex == this.familyColumn ||
