@@ -259,7 +259,7 @@ namespace Autodesk.Precast.UI.Config
         // Column 0 is the category, which Backspace does not clear.
         if (c.ColumnIndex > 0)
         {
-          if (e.KeyCode == Keys.Back)
+          if (e.KeyCode == Keys.Back && c.RowIndex < data.Count)
           {
             ItCategoryComboBoxData catData = data.ElementAt(c.RowIndex);
             if (c.ColumnIndex == familyColumn || c.ColumnIndex == familyTypeColumn)
@@ -282,7 +282,10 @@ namespace Autodesk.Precast.UI.Config
     private void dataGridDimensioning_UserDeletingRow(object sender, DataGridViewRowCancelEventArgs e)
     {
       // Keeps data aligned with the rows after a deletion.
-      data.RemoveAt(e.Row.Index);
+      if (e.Row.Index < data.Count)
+      {
+        data.RemoveAt(e.Row.Index);
+      }
     }
     public void getDataFromDlg()
     {
