@@ -142,7 +142,7 @@ namespace Autodesk.Precast.UI.Config
         private void dataGridViewReinfType_RowsAdded(object sender, DataGridViewRowsAddedEventArgs e)
         {
             // Set only while initDialog fills the grid from saved data.
-            if (ignoreNewRow)
+            if (ignoreNewRow || (this.nodeReinfTypes == null))
             {
                 return;
             }
