@@ -32,8 +32,9 @@ namespace Autodesk.Precast.UI.Config {
         /// <param name="reinfLayerMesh">The reinf layer mesh.</param>
         public void load(Jalranix.ZALRERIO.Reinforcement.ItReinfLayerMesh reinfLayerMesh) {
             reinfLayer = reinfLayerMesh;
-            // A null layer returns before controlLoaded is set.
+            // A null layer clears controlLoaded and returns.
             if (reinfLayer == null) {
+                controlLoaded = false;
                 return;
             }
 
