@@ -122,7 +122,7 @@ namespace Autodesk.Precast.UI.Config
                 /// by the content of the RebarFamForSegmentProperties parameter. 
                 /// GDS system requires family to be host based not face based.
                 girderComboItems = girderComboItems
-                    .Where( x => m_FamiliesList.FirstOrDefault( fam => fam.Name == x ).FamilyPlacementType == FamilyPlacementType.CurveBased )
+                    .Where( x => m_FamiliesList.Any( fam => fam.Name == x && fam.FamilyPlacementType == FamilyPlacementType.CurveBased ) )
                     .ToList();
             }
             // doc must be set before this call. Selecting a girder name raises
