@@ -24,7 +24,7 @@ namespace Autodesk.Precast.UI.Config
             JalranixLocalisation.Localisation.Localise(this);
             this.doc = doc;
             // The family list and the category used for family types both come from this category.
-            builtInCat = BuiltInCategory.OST_GenericModel;
+            builtInCat = BuiltInCategory.OST_StructuralFraming;
 
             this.RegisterValidatingEvent();
         }
