@@ -139,6 +139,10 @@ namespace Autodesk.Precast.UI.Config
             
             ItCfgNode percentDistance = node[ItConfig.formatConfigNodePath("BracingInserts", "PercentBracingInserts")];
             double percent = percentDistance.isNull() ? 10 : percentDistance.valueAsDouble;
+            if (percent < 1 || percent > 99)
+            {
+                percent = 25;
+            }
             
             // The stored percentage must lie within the spinner's range of 1 to 99 set in the
             // designer, or NumericUpDown rejects it. A missing node gives 10.
