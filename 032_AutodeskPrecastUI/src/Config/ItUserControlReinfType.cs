@@ -294,7 +294,11 @@ namespace Autodesk.Precast.UI.Config
 				{
 					// Clearing a name deletes the row and its stored node rather than keeping an
 					// unnamed type.
-					dataGridViewReinfTypes.Rows.RemoveAt(rowIndex);
+					DataGridViewRow row = dataGridViewReinfTypes.Rows[rowIndex];
+					BeginInvoke(new MethodInvoker(() =>
+					{
+						if (row.Index >= 0 && !row.IsNewRow) dataGridViewReinfTypes.Rows.Remove(row);
+					}));
 					if (node.isNotNull()) node.remove();
 					return;
 				}
