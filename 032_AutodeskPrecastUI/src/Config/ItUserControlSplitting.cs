@@ -28,13 +28,20 @@ namespace Autodesk.Precast.UI.Config
 
             // Values are kept as config strings. asDoubleCfg here pairs with toStringCfg in
             // btnOk_Click.
-            itUserControlMinWallLength.DoubleValue = nodeSplitting["MinWallLength"].value.asDoubleCfg();
-            itUserControlMaxWallLength.DoubleValue = nodeSplitting["MaxWallLength"].value.asDoubleCfg();
-            itUserControlMinWallHeight.DoubleValue = nodeSplitting["MinWallHeight"].value.asDoubleCfg();
-            itUserControlMaxWallHeight.DoubleValue = nodeSplitting["MaxWallHeight"].value.asDoubleCfg();
-            itUserControlMaxWeight.DoubleValue = nodeSplitting["MaxWeight"].value.asDoubleCfg();
-            itUserControlGapHeight.DoubleValue = nodeSplitting["GapHeight"].value.asDoubleCfg();
-            itUserControlGapWidth.DoubleValue = nodeSplitting["GapWidth"].value.asDoubleCfg();
+            ItCfgNode node = nodeSplitting["MinWallLength"];
+            if (node != null) itUserControlMinWallLength.DoubleValue = node.value.asDoubleCfg();
+            node = nodeSplitting["MaxWallLength"];
+            if (node != null) itUserControlMaxWallLength.DoubleValue = node.value.asDoubleCfg();
+            node = nodeSplitting["MinWallHeight"];
+            if (node != null) itUserControlMinWallHeight.DoubleValue = node.value.asDoubleCfg();
+            node = nodeSplitting["MaxWallHeight"];
+            if (node != null) itUserControlMaxWallHeight.DoubleValue = node.value.asDoubleCfg();
+            node = nodeSplitting["MaxWeight"];
+            if (node != null) itUserControlMaxWeight.DoubleValue = node.value.asDoubleCfg();
+            node = nodeSplitting["GapHeight"];
+            if (node != null) itUserControlGapHeight.DoubleValue = node.value.asDoubleCfg();
+            node = nodeSplitting["GapWidth"];
+            if (node != null) itUserControlGapWidth.DoubleValue = node.value.asDoubleCfg();
 
             setValidityChecks();
         }
