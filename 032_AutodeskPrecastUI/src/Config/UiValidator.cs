@@ -210,8 +210,16 @@ namespace Autodesk.Precast.UI.Config
                 Units lclUnits = GetUnits();
                 if (UnitFormatUtils.TryParse(lclUnits, ValueUnitType(), textBoxText, out val, out validityMsg))
                 {
-                    IntegerValue = Convert.ToInt32(val);
-                    IsValid = true;
+                    try
+                    {
+                        IntegerValue = Convert.ToInt32(val);
+                        IsValid = true;
+                    }
+                    catch (OverflowException ex)
+                    {
+                        IsValid = false;
+                        Message = string.Copy(ex.Message);
+                    }
                 }
                 else
                 {
