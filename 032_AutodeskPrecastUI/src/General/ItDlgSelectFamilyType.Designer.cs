@@ -12,6 +12,7 @@ namespace Autodesk.Precast.UI.General
         private ItDlgSelectFamilyType()
         {
             mOrigCulture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            mOrigUICulture = System.Threading.Thread.CurrentThread.CurrentUICulture;
             var dotSeparatorCulture = new System.Globalization.CultureInfo(ItGlobals.getLocal());
             System.Threading.Thread.CurrentThread.CurrentCulture = dotSeparatorCulture;
             System.Threading.Thread.CurrentThread.CurrentUICulture = dotSeparatorCulture;
@@ -89,7 +90,7 @@ namespace Autodesk.Precast.UI.General
                 );
             }
 
-            var newFileNameCandidate = System.IO.Path.Combine(m_sLastUsedDirectory, familyName + FamiliesProvider.RevitFamilyExtension);
+            var newFileNameCandidate = System.IO.Path.Combine(m_sFolder, familyName + FamiliesProvider.RevitFamilyExtension);
             txtFileName.Text = newFileNameCandidate;
         }
 
@@ -281,6 +282,7 @@ namespace Autodesk.Precast.UI.General
                 System.Windows.Forms.MessageBox.Show(_lclErrorFamilyNotFound);
                 return new List<string>() { _lclNoSelection };
             }
+            m_bInvalidHostBehavior = false;
 
             if (m_allowedHostingBehaviours.Contains(hostBehavior) == false)
             {
@@ -320,6 +322,7 @@ namespace Autodesk.Precast.UI.General
                         _lclErrorFileFamilyIO
                     };
             }
+            m_bInvalidHostBehavior = false;
 
 
             if (m_allowedHostingBehaviours.Contains(hostBehavior) == false)
@@ -417,7 +420,7 @@ namespace Autodesk.Precast.UI.General
         private void ItDlgSelectFamilyType_FormClosed(object sender, System.Windows.Forms.FormClosedEventArgs e)
         {
             System.Threading.Thread.CurrentThread.CurrentCulture = mOrigCulture;
-            System.Threading.Thread.CurrentThread.CurrentUICulture = mOrigCulture;
+            System.Threading.Thread.CurrentThread.CurrentUICulture = mOrigUICulture;
         }
 
         protected override void Dispose(bool disposing)
@@ -574,6 +577,7 @@ namespace Autodesk.Precast.UI.General
         private bool m_bManualFile;
         private bool m_bInvalidHostBehavior;
         private readonly System.Globalization.CultureInfo mOrigCulture;
+        private readonly System.Globalization.CultureInfo mOrigUICulture;
         private List<string> m_familyNames = new List<string>();
         private static List<RevitFamily> m_FamiliesList = new List<RevitFamily>();
 
