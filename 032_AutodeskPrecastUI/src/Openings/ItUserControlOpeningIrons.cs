@@ -162,7 +162,7 @@ namespace Autodesk.Precast.UI.Openings {
             }
             Document doc = edgeIron.doc;
 
-            edgeIron.ironType = cboIronType.Text;
+            edgeIron.ironType = cboIronType.SelectedIndex == 0 ? string.Empty : cboIronType.Text;
 
             if (cboNumberLayers.Text.Length > 0) {
                 // Reverses the mapping from load: index 0 is stored as 1 layer.
