@@ -76,8 +76,8 @@ namespace BendingDetailsUI.Dialog
             this.m_offsetValid = new OffsetValidationClass(m_doc, textBoxDimOffset.Text, textBoxAngularDimOffset.Text);
             this.grid_BendingDetailOption.DataContext = this.m_offsetValid;
 
-            // Esc and Return are intercepted for the whole window. Return saves and closes without
-            // checking m_errors, so it bypasses the disabled state of OK.
+            // Esc and Return are intercepted for the whole window. Return saves and closes only
+            // while m_errors is zero, matching the enabled state of OK.
             this.PreviewKeyDown += new KeyEventHandler(this.HandleEsc);
         }
 
@@ -775,7 +775,7 @@ namespace BendingDetailsUI.Dialog
             {
                 this.Close();
             }
-            else if (e.Key == Key.Return)
+            else if (e.Key == Key.Return && m_errors == 0)
             {
                 this.saveProperties();
                 this.Close();
