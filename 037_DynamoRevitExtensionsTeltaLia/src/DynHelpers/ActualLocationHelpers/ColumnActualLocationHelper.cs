@@ -34,10 +34,10 @@
           var baseElement = DynamoRevitExtensionsTeltaLia.RvtElementsSuppsDynRvt.RvtElementsSuppsDynRvtApplier.GetValueFromBuiltInParameter( Element, BuiltInParameter.FAMILY_BASE_LEVEL_OFFSET_PARAM );
           var topElement = DynamoRevitExtensionsTeltaLia.RvtElementsSuppsDynRvt.RvtElementsSuppsDynRvtApplier.GetValueFromBuiltInParameter( Element, BuiltInParameter.FAMILY_TOP_LEVEL_OFFSET_PARAM );
 
-          // Elevation plus offset, e.g. a level at 10.0 with offset 0.5 gives 10.5, added to the
-          // point's Z.
-          var baseOffset = baseLevel.ProjectElevation + baseElement;
-          var topOffset = topLevel.ProjectElevation + topElement;
+          // Height above the base level plus offset, e.g. a level 10.0 above the base level with
+          // offset 0.5 gives 10.5, added to the point's Z, which already lies at the base level.
+          var baseOffset = baseElement;
+          var topOffset = topLevel.ProjectElevation - baseLevel.ProjectElevation + topElement;
 
           var point1 = Autodesk.DesignScript.Geometry.Point.ByCoordinates( element.X, element.Y, element.Z + baseOffset );
           var point2 = Autodesk.DesignScript.Geometry.Point.ByCoordinates( element.X, element.Y, element.Z + topOffset );
