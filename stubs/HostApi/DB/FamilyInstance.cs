@@ -15,6 +15,8 @@ namespace Autodesk.Revit.DB
         public XYZ FacingOrientation { get; internal set; } = XYZ.BasisY;
         /// <summary>Whether the instance is swept along a profile: the stand-in's instances are placed at a point.</summary>
         public bool HasSweptProfile() => Location is LocationCurve;
+        /// <summary>The family's geometry in the instance's place, before cuts and joins: the instance's solids.</summary>
+        public GeometryElement GetOriginalGeometry(Options options) => new GeometryElement(GetSolids());
         public ElementId SuperComponentId => LookupParameter("SuperComponent")?.AsElementId() ?? ElementId.InvalidElementId;
 
         public Transform GetTransform()

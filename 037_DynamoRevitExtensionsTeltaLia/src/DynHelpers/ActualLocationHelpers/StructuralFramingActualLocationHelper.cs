@@ -159,8 +159,8 @@ namespace DynamoRevitExtensionsTeltaLia.DynHelpers.ActualLocationHelpers {
       return MathComparisonUtils.IsAlmostEqual( System.Math.Abs( cs.XAxis.X + cs.XAxis.Y ), 1 );
     }
     private bool ifElementIsASingleGeometryFamily() {
-      // Here a single geometry family means the instance has a swept profile.
-      return FamilyInstance.HasSweptProfile();
+      // Here a single geometry family means the family geometry holds exactly one solid.
+      return FamilyInstance.GetOriginalGeometry( new Autodesk.Revit.DB.Options() ).OfType<Autodesk.Revit.DB.Solid>().Count( solid => solid.Volume > 0 ) == 1;
     }
     private bool ifElementHasStartOrEndExtensions() {
       var extendBySumAtStart = 0.0;
