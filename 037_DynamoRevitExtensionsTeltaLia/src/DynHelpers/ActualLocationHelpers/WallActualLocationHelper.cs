@@ -174,7 +174,7 @@ namespace DynamoRevitExtensionsTeltaLia.DynHelpers.ActualLocationHelpers
                 BuiltInParameter.WALL_BASE_OFFSET);
             var height = RvtElementsSuppsDynRvtApplier.GetValueFromBuiltInParameter(
                 Element,
-                BuiltInParameter.WALL_TOP_OFFSET);
+                BuiltInParameter.WALL_USER_HEIGHT_PARAM);
 
             // The base offset is applied first, so the top curve is measured from the raised base
             // rather than from the level.
@@ -257,7 +257,7 @@ namespace DynamoRevitExtensionsTeltaLia.DynHelpers.ActualLocationHelpers
                 BuiltInParameter.WALL_BASE_OFFSET);
             var height = RvtElementsSuppsDynRvtApplier.GetValueFromBuiltInParameter(
                 Element,
-                BuiltInParameter.WALL_TOP_OFFSET);
+                BuiltInParameter.WALL_USER_HEIGHT_PARAM);
 
             if (supportOffset != 0)
             {   
