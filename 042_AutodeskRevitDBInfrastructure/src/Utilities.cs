@@ -179,7 +179,7 @@ namespace Autodesk.Revit.DB.Infrastructure
             Transform trf = document.ActiveProjectLocation.GetTotalTransform();
             // Only a translation-only location is moved; a location carrying rotation is left
             // untouched and the call silently does nothing.
-            if (trf.IsIdentity)
+            if (trf.IsIdentity || trf.IsTranslation)
             {
                 // Angle 0.0 means no rotation to true north is introduced.
                 ProjectPosition projectPosition = document.Application.Create.NewProjectPosition(survey.X, survey.Y, survey.Z, 0.0);
