@@ -62,5 +62,22 @@ namespace AutodeskRevitExtractor.Tests
 			Assert.Equal( ErrorCodes.SUCCESS, report.ErrorCode );
 			Assert.IsType<DummyDbManager>( PropDbHospice.Instance().GetDbManager( document ) );
 		}
+
+		[Fact]
+		public void FdxTaskTellsTheWaitingProcessesWhenTheExchangeLookupFails()
+		{
+			LocalServer.Answer( "/oauth/token", _ => Tuple.Create( 200, "{\"access_token\":\"t1\",\"expires_in\":3600}" ) );
+			LocalServer.Answer( "/fdx/exchanges", _ => Tuple.Create( 200, "{\"results\":[]}" ) );
+			var document = TestModel.Open( TestModel.TempFolder() );
+			var options = new ConvertionOptions { ProcessNum = 2, CredentialKey = "k", CredentialSecret = "s", RvtPath = document.PathName };
+			var context = TestModel.Context( document, options, UrnJob );
+			var messages = new System.Collections.Generic.List<string>();
+			new IPCClient( context.IPCClient.Channel ).OnMessageReceived += ( sender, message ) => messages.Add( message );
+
+			Assert.ThrowsAny<Exception>( () => new FdxTask( context ).Run() );
+
+			Assert.False( ( (DBTaskObjectIDsMsg)MessageFactory.FromJson( messages.Single() ) ).ready );
+			Assert.NotEqual( ErrorCodes.SUCCESS, ( (ExtractorConvertor)context.Convertor ).Reports.Single().ErrorCode );
+		}
 	}
 }
