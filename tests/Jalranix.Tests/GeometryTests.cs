@@ -27,6 +27,12 @@ namespace Jalranix.Tests
         }
 
         [Fact]
+        public void GeometryStorage_TwoInvalidSnapshots_CompareEqual()
+        {
+            Assert.Equal(new ItGeometryStorage(), new ItGeometryStorage());
+        }
+
+        [Fact]
         public void WallPartDescriptor_TellsALongerWallApart()
         {
             var model = new PrecastModel();
