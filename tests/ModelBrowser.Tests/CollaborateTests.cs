@@ -27,6 +27,13 @@ namespace ModelBrowser.Tests
         }
 
         [Fact]
+        public void SavingIsNotOfferedWithNoModelOpen()
+        {
+            using (var host = new HostedAddIn())
+                Assert.False(new SaveLocalFileCommand(host.UIApplication).CanExecute(null));
+        }
+
+        [Fact]
         public void CollaborationWithinTheNetworkMakesTheModelWorkshared()
         {
             using (var host = new HostedAddIn())
