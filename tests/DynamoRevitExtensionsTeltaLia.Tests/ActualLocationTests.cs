@@ -65,6 +65,38 @@ namespace DynamoRevitExtensionsTeltaLia.Tests
         }
 
         [Fact]
+        public void ColumnOnARaisedLevelStartsAtThatLevel()
+        {
+            FamilyInstance column = null;
+            Model(() =>
+            {
+                var roof = Level.Create(m_doc, 24);
+                column = m_doc.Create.NewFamilyInstance(new XYZ(3, 4, 12), m_columnType, m_upper, StructuralType.Column);
+                column.get_Parameter(BuiltInParameter.FAMILY_TOP_LEVEL_PARAM).Set(roof.Id);
+            });
+
+            var location = ((StructuralFraming)column.ToDSType(true)).SuppsDynRvtColumn().GetActualLocation() as Line;
+
+            Assert.Equal(12, location.StartPoint.Z, 9);
+            Assert.Equal(24, location.EndPoint.Z, 9);
+        }
+
+        [Fact]
+        public void TaperedWallLiesOnItsCentreSurfaceUpToItsHeight()
+        {
+            Wall wall = null;
+            Model(() =>
+            {
+                wall = Wall.Create(m_doc, Autodesk.Revit.DB.Line.CreateBound(new XYZ(0, 0, 0), new XYZ(20, 0, 0)), m_lower.Id, true);
+                wall.CrossSection = WallCrossSection.Tapered;
+            });
+
+            var location = (PolySurface)((Revit.Elements.Wall)wall.ToDSType(true)).SuppsDynRvt().GetActualLocation();
+
+            Assert.Equal(200, location.Area, 6);
+        }
+
+        [Fact]
         public void BeamIsExtendedByItsEndExtensions()
         {
             FamilyInstance beam = null;
