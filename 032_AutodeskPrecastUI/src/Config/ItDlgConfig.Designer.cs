@@ -1544,6 +1544,7 @@ namespace Autodesk.Precast.UI.Config {
     public Autodesk.Revit.DB.Document Doc { get { return m_doc; } }
 
     private readonly System.Globalization.CultureInfo mOrigCulture; 
+    private readonly System.Globalization.CultureInfo mOrigUICulture;
 
     private Jalranix.ZALRERIO.Config.ItConfig m_config;
     private Jalranix.ZALRERIO.Config.ItXmlConfig m_xConfig;

@@ -16,6 +16,7 @@ namespace Autodesk.Precast.UI.Config {
 
       // Saved so ItDlgConfig_FormClosed can put the thread back to its culture after the dialog.
       mOrigCulture = System.Threading.Thread.CurrentThread.CurrentCulture;
+      mOrigUICulture = System.Threading.Thread.CurrentThread.CurrentUICulture;
       var cultureInfo = new System.Globalization.CultureInfo(ItGlobals.getLocal());
       // Set before InitializeComponent, so ApplyResources loads resources for this culture and
       // number formatting follows it.
@@ -1374,7 +1375,7 @@ namespace Autodesk.Precast.UI.Config {
     /// </summary>
     private void ItDlgConfig_FormClosed(object sender, FormClosedEventArgs e) {
       System.Threading.Thread.CurrentThread.CurrentCulture = mOrigCulture;
-      System.Threading.Thread.CurrentThread.CurrentUICulture = mOrigCulture; 
+      System.Threading.Thread.CurrentThread.CurrentUICulture = mOrigUICulture; 
     }
 
     /// <summary>
