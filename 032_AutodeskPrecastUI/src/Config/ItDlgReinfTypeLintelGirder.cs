@@ -21,6 +21,7 @@ namespace Autodesk.Precast.UI.Config
         static private List<RevitFamily> m_FamiliesList = new List<RevitFamily>();
 
         private readonly CultureInfo mOrigCulture;
+        private readonly CultureInfo mOrigUICulture;
 
         public ItReinfTypeLintelGirder reinfTypeLintel { get; set; }
         public Document Doc { get; set; }
@@ -30,6 +31,7 @@ namespace Autodesk.Precast.UI.Config
             // The current culture is saved before switching to the localised one. FormClosed puts
             // it back, so every way out of the dialog must go through FormClosed.
             mOrigCulture = Thread.CurrentThread.CurrentCulture;
+            mOrigUICulture = Thread.CurrentThread.CurrentUICulture;
             var ci = new CultureInfo(ItGlobals.getLocal());
             Thread.CurrentThread.CurrentCulture = ci;
             Thread.CurrentThread.CurrentUICulture = ci;
@@ -59,7 +61,7 @@ namespace Autodesk.Precast.UI.Config
         private void ItDlgReinfTypeLintelGirder_FormClosed(object sender, FormClosedEventArgs e)
         {
             Thread.CurrentThread.CurrentCulture = mOrigCulture;
-            Thread.CurrentThread.CurrentUICulture = mOrigCulture;
+            Thread.CurrentThread.CurrentUICulture = mOrigUICulture;
             // Distance, family and type are only written back in cmdOk_Click.
         }
 
