@@ -50,6 +50,7 @@ namespace Autodesk.Precast.UI.Config
         private ItUserControlLabelTextBox itUserControlIronExcessBottom;
         private ItUserControlLabelTextBox itUserControlDistanceStirrups;
         private readonly CultureInfo mOrigCulture;
+        private readonly CultureInfo mOrigUICulture;
 
         public ItReinfTypeLintel reinfTypeLintel { get; set; }
 
@@ -59,6 +60,7 @@ namespace Autodesk.Precast.UI.Config
         {
             // Save the current culture before localising
             mOrigCulture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            mOrigUICulture = System.Threading.Thread.CurrentThread.CurrentUICulture;
             // The culture has to be set before InitializeComponent, because ApplyResources reads
             // the localised resources for the current UI culture. It stays changed until
             // FormClosed restores it.
@@ -412,7 +414,7 @@ namespace Autodesk.Precast.UI.Config
             // This puts back the culture saved in the constructor. Without it, the add-in's thread
             // would keep the dialog's locale after the dialog closes.
             System.Threading.Thread.CurrentThread.CurrentCulture = mOrigCulture;
-            System.Threading.Thread.CurrentThread.CurrentUICulture = mOrigCulture;
+            System.Threading.Thread.CurrentThread.CurrentUICulture = mOrigUICulture;
         }
 
         public void userControl_Validated(object sender, EventArgs args)
