@@ -19,6 +19,7 @@ namespace Autodesk.Precast.UI.Openings
     public partial class ItDlgReinfTypeOpenings : Form
     {
         private readonly CultureInfo mOrigCulture;
+        private readonly CultureInfo mOrigUICulture;
         public Document Doc { get; set; }
         private ItReinfTypeWallOpening reinfTypeOpening;
 
@@ -30,6 +31,7 @@ namespace Autodesk.Precast.UI.Openings
             // The thread culture is saved before it is changed so FormClosed can put it back;
             // otherwise the add-in locale would stay on the host's thread after the dialog closes.
             mOrigCulture = Thread.CurrentThread.CurrentCulture;
+            mOrigUICulture = Thread.CurrentThread.CurrentUICulture;
 
             // The culture is set before InitializeComponent so the designer resources and
             // localised texts load in the add-in's locale.
@@ -104,7 +106,7 @@ namespace Autodesk.Precast.UI.Openings
             // This runs however the form closes, by OK, Cancel, Escape or the close box, so the
             // thread culture is always restored.
             Thread.CurrentThread.CurrentCulture = mOrigCulture;
-            Thread.CurrentThread.CurrentUICulture = mOrigCulture;
+            Thread.CurrentThread.CurrentUICulture = mOrigUICulture;
         }
 
         public void userControl_Validated(object sender, EventArgs args)
