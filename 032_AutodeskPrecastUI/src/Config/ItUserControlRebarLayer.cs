@@ -38,7 +38,7 @@ namespace Autodesk.Precast.UI.Config
         /// </summary>
         public void load(ItReinfLayerBars reinfLayerBars)
         {
-            this.controlLoaded = true;
+            this.controlLoaded = reinfLayerBars.isNotNull();
             this.reinfLayer = reinfLayerBars;
             var elementType = reinfLayerBars is ItReinfLayerBarsSlab ? ElementType.Slab : ElementType.Wall;
             // With no layer, the combos stay empty and nothing below is loaded.
