@@ -11,7 +11,7 @@ using static AutodeskPrecastUI.Tests.ConfigDialogTests;
 
 namespace AutodeskPrecastUI.Tests
 {
-    public class MendTestsConfig
+    public class DialogStateTests
     {
         [Fact]
         public void CamSettings_StoredWidth_IsReadBackOnACommaLocale()
@@ -77,6 +77,26 @@ namespace AutodeskPrecastUI.Tests
             {
                 Thread.CurrentThread.CurrentCulture = culture;
                 Thread.CurrentThread.CurrentUICulture = uiCulture;
+            }
+        }
+
+        [Fact]
+        public void CfsRules_WrongDiameterEmptied_EnablesOkAgain()
+        {
+            var model = new PrecastModel();
+            ItGlobals.ActiveDocument = model.Doc;
+            using (var dialog = new DlgCFSConfig(model.Doc))
+            {
+                dialog.Show();
+                var grid = Find<DataGridView>(dialog, "dataGridValidDiameters");
+                foreach (var text in new[] { "abc", "" })
+                {
+                    grid.CurrentCell = grid.Rows[0].Cells[0];
+                    grid.BeginEdit(true);
+                    grid.EditingControl.Text = text;
+                    grid.CurrentCell = grid.Rows[1].Cells[0];
+                }
+                Assert.True(Find<Button>(dialog, "cmdOk").Enabled);
             }
         }
     }
