@@ -25,10 +25,14 @@ namespace Autodesk.Precast.UI.Config
 				return;
 			}
 
-			this.itUserControlMinSlabElementWidth.DoubleValue	= nodeSplitting["MinElementWidth"].value.asDoubleCfg();
-			this.itUserControlMaxSlabElementWidth.DoubleValue	= nodeSplitting["MaxElementWidth"].value.asDoubleCfg();
-			this.itUserControlMaxSlabElementWeight.DoubleValue	= nodeSplitting["MaxWeight"].value.asDoubleCfg();
-			this.itUserControlSlabElementGap.DoubleValue		= nodeSplitting["GapWidth"].value.asDoubleCfg();
+			var node = nodeSplitting["MinElementWidth"];
+			if( node.isNotNull() ) this.itUserControlMinSlabElementWidth.DoubleValue	= node.value.asDoubleCfg();
+			node = nodeSplitting["MaxElementWidth"];
+			if( node.isNotNull() ) this.itUserControlMaxSlabElementWidth.DoubleValue	= node.value.asDoubleCfg();
+			node = nodeSplitting["MaxWeight"];
+			if( node.isNotNull() ) this.itUserControlMaxSlabElementWeight.DoubleValue	= node.value.asDoubleCfg();
+			node = nodeSplitting["GapWidth"];
+			if( node.isNotNull() ) this.itUserControlSlabElementGap.DoubleValue		= node.value.asDoubleCfg();
 
 			// Widths and weight must be strictly greater than 0; the gap may be 0.
 			this.itUserControlMinSlabElementWidth.addDoubleValidityCheck( ItExtensions.Gt,		0.0, UiValidator.msgMustBeGreaterThan		);
