@@ -24,7 +24,8 @@ namespace Autodesk.Precast.UI.Config
 			// The nested splitting control reads, and later writes, the same node as this panel.
 			this.itUserControlSplitting.load( doc, nodeSplitting );
 			
-			this.itUserControlMinDistanceToOpening.DoubleValue	= nodeSplitting["MinDistanceToOpenings"].value.asDoubleCfg();
+			if( nodeSplitting["MinDistanceToOpenings"].isNotNull() )
+				this.itUserControlMinDistanceToOpening.DoubleValue	= nodeSplitting["MinDistanceToOpenings"].value.asDoubleCfg();
 
 			// The cast to object compares references and bypasses any == overload on the node
 			// type. Without this key the field is hidden.
