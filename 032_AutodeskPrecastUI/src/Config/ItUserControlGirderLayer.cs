@@ -73,10 +73,13 @@ namespace Autodesk.Precast.UI.Config
             m_productType = bIsWall ? ProductType.DBW : ProductType.GDS;
 
             reinfLayer = reinfLayerGirder;
-            // A null layer leaves the controls unfilled. controlLoaded is not set, so btnOk_Click
+            // A null layer leaves the controls unfilled and clears controlLoaded, so btnOk_Click
             // saves nothing.
             if (reinfLayer == null)
+            {
+                controlLoaded = false;
                 return;
+            }
 
             controlLoaded = true;
 
