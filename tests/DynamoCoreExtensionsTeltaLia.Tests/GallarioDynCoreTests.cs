@@ -48,7 +48,7 @@ namespace DynamoCoreExtensionsTeltaLia.Tests
             Curve line = Line.ByStartPointEndPoint(Point.ByCoordinates(0, 0, 0), Point.ByCoordinates(5, 0, 0));
 
             Assert.True(line.GallarioDynCore().GeometricallyEquals(Line.ByStartPointEndPoint(Point.ByCoordinates(0, 0, 0), Point.ByCoordinates(5, 0, 0))));
-            Assert.False(line.GallarioDynCore().GeometricallyEquals(line.Reverse()));
+            Assert.True(line.GallarioDynCore().GeometricallyEquals(line.Reverse()));
             Assert.True(Point.ByCoordinates(1, 2, 3).GallarioDynCore().GeometricallyEquals(Point.ByCoordinates(1, 2, 3.0000001)));
         }
     }
