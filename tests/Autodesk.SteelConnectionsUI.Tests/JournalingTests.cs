@@ -44,7 +44,7 @@ namespace Autodesk.SteelConnectionsUI.Tests
         }
 
         [Fact]
-        public void Replay_OfAValueWithoutTag_DropsItsWholeHeader()
+        public void Replay_OfAValueWithoutTag_KeepsItsHeader()
         {
             var session = new HostSession();
             var data = new Dictionary<string, string>
@@ -55,7 +55,9 @@ namespace Autodesk.SteelConnectionsUI.Tests
 
             var sets = new Journaling(session.CreateCommandData(data)).FillConnectionParameters();
 
-            Assert.Empty(sets);
+            var items = sets.Single().Filer.GetItems();
+            Assert.Equal(4, items["Bolts"]);
+            Assert.Null(items["Gap"]);
         }
     }
 }
