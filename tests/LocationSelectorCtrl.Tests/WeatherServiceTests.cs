@@ -44,12 +44,12 @@ public class WeatherServiceTests : IDisposable
     public WeatherServiceTests() { Directory.CreateDirectory(target); }
     public void Dispose() { Directory.Delete(target, true); }
 
-    static byte[] Zip()
+    static byte[] Zip(string text = "LOCATION,Test")
     {
         var ms = new MemoryStream();
         using (var archive = new ZipArchive(ms, ZipArchiveMode.Create, true))
             using (var w = new StreamWriter(archive.CreateEntry("station.epw").Open()))
-                w.Write("LOCATION,Test");
+                w.Write(text);
         return ms.ToArray();
     }
 
@@ -65,6 +65,21 @@ public class WeatherServiceTests : IDisposable
             Assert.Equal("/meta/v1/?fileformat=zip&count=10&search=40.0|-105.0", server.Requests[0]);
             Assert.Equal("LOCATION,Test", File.ReadAllText(Path.Combine(target, "station.epw")));
             Assert.False(File.Exists(Path.Combine(target, "weather.zip")));
+        }
+    }
+
+    [Fact]
+    public void DownloadingAgainRefreshesTheFile()
+    {
+        string text = "LOCATION,Old";
+        using (new ClimateServer(path => path.StartsWith("/meta/")
+            ? Tuple.Create(200, Encoding.UTF8.GetBytes("{\"result\":[{\"id\":1}]}"))
+            : Tuple.Create(200, Zip(text))))
+        {
+            WeatherService.DownloadWeatherFiles(target, "40.0", "-105.0");
+            text = "LOCATION,New";
+            WeatherService.DownloadWeatherFiles(target, "40.0", "-105.0");
+            Assert.Equal("LOCATION,New", File.ReadAllText(Path.Combine(target, "station.epw")));
         }
     }
 
