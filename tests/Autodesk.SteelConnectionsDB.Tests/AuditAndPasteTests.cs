@@ -4,6 +4,7 @@ using Autodesk.AdvanceSteel.Geometry;
 using Autodesk.AdvanceSteel.Modelling;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Steel;
+using Autodesk.Revit.HostStandIn;
 using Autodesk.SteelDBLib.DBUtils;
 using Xunit;
 
@@ -21,6 +22,14 @@ namespace Autodesk.SteelConnectionsDB.Tests
             new StraightBeam("IPE200", new Point3d(0, 0, 0), new Point3d(1000, 0, 0), Vector3d.kZAxis).WriteToDb();
 
             Assert.Equal(eAuditCheckResult.eNotOk, AuditHelper.CheckCurrentModel(model.Doc));
+        }
+
+        [Fact]
+        public void CustomConnections_OfADocumentWithoutSteel_FindNoFabrication()
+        {
+            Document doc = new HostSession().Application.NewProjectDocument((string)null);
+
+            Assert.Equal(eAuditCheckResult.eNoFabricationFound, AuditHelper.CheckCustomConnections(doc, null, out int nUpdated));
         }
 
         [Fact]
