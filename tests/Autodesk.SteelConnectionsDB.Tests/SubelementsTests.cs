@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Threading.Tasks;
+using Autodesk.AdvanceSteel.ConstructionTypes;
 using Autodesk.AdvanceSteel.Geometry;
 using Autodesk.AdvanceSteel.Modelling;
 using Autodesk.SteelConnectionsDB.Utils;
@@ -29,6 +31,22 @@ namespace Autodesk.SteelConnectionsDB.Tests
             Assert.Equal(beam.GetUniqueId(), cache.GetMainElement(added.GetUniqueId()));
             Assert.Equal(5, cache.GetRvtSubelementId(kept.GetUniqueId()));
             Assert.Equal(6, cache.GetRvtSubelementId(added.GetUniqueId()));
+        }
+
+        [Fact]
+        public void Integrate_FeatureDrivenByTheConnectionThatDrivesItsPart_EndsOnThePart()
+        {
+            var model = new SteelModel();
+            var beam = model.AddBeam(2, "HEA200");
+            var feature = new BeamShortening();
+            beam.AddFeature(feature);
+            var connection = new ConnectionConstructionObject();
+            beam.DrivingPassiveId = feature.DrivingPassiveId = connection.WriteToDb();
+
+            var integrate = Task.Run(() => new SubelementsInfo().IntegrateElement(model.Doc, feature.GetUniqueId()));
+
+            Assert.True(integrate.Wait(5000));
+            Assert.Equal(beam.GetUniqueId(), integrate.Result);
         }
 
         [Fact]
