@@ -94,6 +94,16 @@ namespace IFCPlugin.Tests
         }
 
         [Fact]
+        public void A_weld_made_in_shop_is_no_field_weld()
+        {
+            RunHost("IFCExport " + Path.Combine(dir, "weld") + " metric");
+
+            EarlyBindingInstanceModel.Read(Path.Combine(dir, "weld.ifc"));
+            var fieldWeld = EarlyBindingInstanceModel.GetDataByType("IfcPropertySingleValue").Values.Cast<IfcPropertySingleValue>().Single(p => (string)p.Name == "FieldWeld");
+            Assert.False((bool)fieldWeld.NominalValue.AIfcSimpleValue.AIfcBoolean);
+        }
+
+        [Fact]
         public void IFCExportCV_writes_the_coordination_view_in_inches()
         {
             RunHost("IFCExportCV " + Path.Combine(dir, "cv") + " Imperial");
