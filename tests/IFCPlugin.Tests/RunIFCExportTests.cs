@@ -34,6 +34,26 @@ namespace IFCPlugin.Tests
         }
 
         [Fact]
+        public void A_curved_beam_shortened_at_its_start_starts_further_along_its_arc()
+        {
+            var beam = new BentBeam("HEA200", Vector3d.kZAxis, new Point3d(1000, 0, 0), new Point3d(707.1068, 707.1068, 0), new Point3d(0, 1000, 0)) { StartGap = -100 };
+            beam.WriteToDb();
+            try
+            {
+                var map = new IFC().RunIFCExport(ViewType.kCoordination, "", ExportUnitType.Metric, new[] { beam.GetObjectId() });
+
+                var at = ((IfcLocalPlacement)((IfcProduct)map[beam]).ObjectPlacement).RelativePlacement.AIfcAxis2Placement3D.Location.Coordinates;
+                Assert.Equal(1000 * System.Math.Cos(0.1), at[0].Value, 3);
+                Assert.Equal(1000 * System.Math.Sin(0.1), at[1].Value, 3);
+            }
+            finally
+            {
+                beam.DelFromDb();
+                EarlyBindingInstanceModel.Reset();
+            }
+        }
+
+        [Fact]
         public void An_empty_selection_gives_null()
         {
             Assert.Null(new IFC().RunIFCExport(ViewType.kFabrication, "", ExportUnitType.Metric, Enumerable.Empty<Autodesk.AdvanceSteel.CADLink.Database.ObjectId>()));
