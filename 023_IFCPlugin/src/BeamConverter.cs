@@ -143,9 +143,9 @@ namespace IFCPlugin
             double dGapStart = 0.0;
             double dGapEnd = 0.0;
             beamAS.GetBodyLengthDeltas(ref dGapStart, ref dGapEnd);
-            // Only a positive start gap shifts the origin along Z, with the sign flipped for
-            // mirrored beams because their Z was reversed by the half turn.
-            if (dGapStart > 0.0)
+            // Any start gap, positive or negative, shifts the origin along Z, with the sign flipped
+            // for mirrored beams because their Z was reversed by the half turn.
+            if (dGapStart != 0.0)
             {
                 if (bBeamIsMirrored)
                     mat2WCSNoMirror *= Matrix3d.GetTranslation(Vector3d.kZAxis * -dGapStart);
