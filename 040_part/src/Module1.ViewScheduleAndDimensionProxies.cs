@@ -11,7 +11,7 @@ internal partial class Module1
   /// The first eight bytes of the handle are zeroed so it starts out empty. The same pointer is
   /// returned so the call can be chained where the handle is constructed.
   /// </summary>
-  internal unsafe static pb* lwu(pb* h)
+  internal unsafe static pb* ClearHandle(pb* h)
   {
     *((long*)h) = 0L;
     return h;
@@ -23,7 +23,7 @@ internal partial class Module1
   /// target untouched. A null proxy with ConvertNullToNativeNullPtr writes a null pointer. Any
   /// other option throws, naming convParam.ArgName.
   /// </summary>
-  internal unsafe static void lwz(Autodesk.Revit.Proxy.DB.CustomFieldValueProxy managedObj, CustomFieldValue** nativeObj, ManagedProxyToNativeParameter convParam)
+  internal unsafe static void CustomFieldValueProxyToNative(Autodesk.Revit.Proxy.DB.CustomFieldValueProxy managedObj, CustomFieldValue** nativeObj, ManagedProxyToNativeParameter convParam)
   {
     if (managedObj == null)
     {
@@ -53,7 +53,7 @@ internal partial class Module1
     return (object)result;
   }
 
-  internal unsafe static void lxg(Autodesk.Revit.Proxy.DB.BoundingBoxXYZProxy managedObj, BoundedSpace** nativeObj, ManagedProxyToNativeParameter convParam)
+  internal unsafe static void BoundingBoxXYZProxyToNative(Autodesk.Revit.Proxy.DB.BoundingBoxXYZProxy managedObj, BoundedSpace** nativeObj, ManagedProxyToNativeParameter convParam)
   {
     // Casting to object forces a reference comparison with null. This bypasses any equality
     // operator the proxy type may define.
@@ -71,7 +71,7 @@ internal partial class Module1
     *((long*)nativeObj) = (long)managedObj.getNativeObjectAsBoundedSpace();
   }
 
-  internal unsafe static void lxj(Autodesk.Revit.Proxy.DB.RenderingSettingsProxy managedObj, GRenderSettings** nativeObj, ManagedProxyToNativeParameter convParam)
+  internal unsafe static void RenderingSettingsProxyToNative(Autodesk.Revit.Proxy.DB.RenderingSettingsProxy managedObj, GRenderSettings** nativeObj, ManagedProxyToNativeParameter convParam)
   {
     if ((object)managedObj == null)
     {
@@ -87,7 +87,7 @@ internal partial class Module1
     *((long*)nativeObj) = (long)managedObj.getNativeObjectAsGRenderSettings();
   }
 
-  internal unsafe static void lxm(Autodesk.Revit.Proxy.DB.ViewOrientation3DProxy managedObj, ViewOrientation3D** nativeObj, ManagedProxyToNativeParameter convParam)
+  internal unsafe static void ViewOrientation3DProxyToNative(Autodesk.Revit.Proxy.DB.ViewOrientation3DProxy managedObj, ViewOrientation3D** nativeObj, ManagedProxyToNativeParameter convParam)
   {
     if (managedObj == null)
     {
@@ -117,7 +117,7 @@ internal partial class Module1
     return (object)result;
   }
 
-  internal unsafe static void lxw(Autodesk.Revit.Proxy.DB.ViewportProxy managedObj, Viewport** nativeObj, ManagedProxyToNativeParameter convParam)
+  internal unsafe static void ViewportProxyToNative(Autodesk.Revit.Proxy.DB.ViewportProxy managedObj, Viewport** nativeObj, ManagedProxyToNativeParameter convParam)
   {
     if ((object)managedObj == null)
     {
@@ -140,7 +140,7 @@ internal partial class Module1
     return (object)result;
   }
 
-  internal unsafe static void lyc(Autodesk.Revit.Proxy.DB.PlanViewRangeProxy managedObj, PlanViewRange** nativeObj, ManagedProxyToNativeParameter convParam)
+  internal unsafe static void PlanViewRangeProxyToNative(Autodesk.Revit.Proxy.DB.PlanViewRangeProxy managedObj, PlanViewRange** nativeObj, ManagedProxyToNativeParameter convParam)
   {
     if (managedObj == null)
     {
@@ -163,7 +163,7 @@ internal partial class Module1
     return (object)result;
   }
 
-  internal unsafe static void lyi(Autodesk.Revit.Proxy.DB.ImageTypeOptionsProxy managedObj, ImageTypeOptions** nativeObj, ManagedProxyToNativeParameter convParam)
+  internal unsafe static void ImageTypeOptionsProxyToNative(Autodesk.Revit.Proxy.DB.ImageTypeOptionsProxy managedObj, ImageTypeOptions** nativeObj, ManagedProxyToNativeParameter convParam)
   {
     if (managedObj == null)
     {
@@ -190,7 +190,7 @@ internal partial class Module1
   /// The 32 bits at nativeObj are read as int and reinterpreted as uint, so the bit pattern reaches
   /// ColorProxy unchanged.
   /// </summary>
-  internal unsafe static void lyl(uint* nativeObj, ref Autodesk.Revit.Proxy.DB.ColorProxy managedObj)
+  internal unsafe static void ColorProxyFromNative(uint* nativeObj, ref Autodesk.Revit.Proxy.DB.ColorProxy managedObj)
   {
     managedObj = new ColorProxy(((uint)(*((int*)nativeObj))));
     return;
@@ -200,7 +200,7 @@ internal partial class Module1
   /// A color travels by value through a uint slot rather than through a pointer. This converter
   /// never checks convParam for null, so callers must always pass one when the proxy may be null.
   /// </summary>
-  internal unsafe static void lym(Autodesk.Revit.Proxy.DB.ColorProxy managedObj, uint* nativeObj, ManagedProxyToNativeParameter convParam)
+  internal unsafe static void ColorProxyToNative(Autodesk.Revit.Proxy.DB.ColorProxy managedObj, uint* nativeObj, ManagedProxyToNativeParameter convParam)
   {
     if ((object)managedObj == null)
     {
@@ -217,7 +217,7 @@ internal partial class Module1
   /// Here the proxy takes ownership of a native object held in a handle. A zero handle yields a
   /// null proxy.
   /// </summary>
-  internal unsafe static void lyo(brv* nativeObj, ref Autodesk.Revit.Proxy.DB.ScheduleHeightsOnSheetProxy managedObj)
+  internal unsafe static void ScheduleHeightsOnSheetProxyFromNative(brv* nativeObj, ref Autodesk.Revit.Proxy.DB.ScheduleHeightsOnSheetProxy managedObj)
   {
     long handle = *((long*)nativeObj);
     if (handle == 0L)
@@ -237,13 +237,13 @@ internal partial class Module1
   /// toObj must already hold count elements. A count large enough to overflow the 64-bit product
   /// would wrap around to a smaller size.
   /// </summary>
-  internal unsafe static void lyp(void* toObj, void* fromObj, ulong count)
+  internal unsafe static void CopyBytesCounted(void* toObj, void* fromObj, ulong count)
   {
     ulong size = count * 4UL;
     pmb(toObj, size, fromObj, size);
   }
 
-  internal unsafe static void lyq(ulong A_0, void* A_1)
+  internal unsafe static void DoNothing(ulong A_0, void* A_1)
   {
   }
 
@@ -251,7 +251,7 @@ internal partial class Module1
   /// The proxy is created with owned set to false, so it only refers to the native schedule schema
   /// and never frees it. A null pointer yields a null proxy.
   /// </summary>
-  internal unsafe static void lyr(ScheduleSchema* nativeObj, ref Autodesk.Revit.Proxy.DB.ScheduleDefinitionProxy managedObj)
+  internal unsafe static void ScheduleDefinitionProxyFromNative(ScheduleSchema* nativeObj, ref Autodesk.Revit.Proxy.DB.ScheduleDefinitionProxy managedObj)
   {
     if (nativeObj == null)
     {
@@ -262,7 +262,7 @@ internal partial class Module1
     return;
   }
 
-  internal unsafe static void lyt(Autodesk.Revit.Proxy.DB.ViewScheduleExportOptionsProxy managedObj, ViewScheduleExportOptions** nativeObj, ManagedProxyToNativeParameter convParam)
+  internal unsafe static void ViewScheduleExportOptionsProxyToNative(Autodesk.Revit.Proxy.DB.ViewScheduleExportOptionsProxy managedObj, ViewScheduleExportOptions** nativeObj, ManagedProxyToNativeParameter convParam)
   {
     if (managedObj == null)
     {
@@ -282,7 +282,7 @@ internal partial class Module1
   /// This destructor helper always runs pzv first. Bit 0x0001 of A_0 then decides whether the
   /// 40-byte block itself is also freed. The pointer is returned whether or not it was freed.
   /// </summary>
-  internal unsafe static void* lyu(ScheduleHeightsOnSheet* h, uint A_0)
+  internal unsafe static void* ReleaseScheduleHeightsOnSheet(ScheduleHeightsOnSheet* h, uint A_0)
   {
     pzv(h);
     if ((A_0 & 0x0001) != 0)
@@ -307,10 +307,10 @@ internal partial class Module1
   }
 
   /// <summary>
-  /// This follows the same rule as lyu: pzw always runs, and the 40-byte block is freed only when
-  /// bit 0x0001 is set.
+  /// This follows the same rule as ReleaseScheduleHeightsOnSheet: pzw always runs, and the 40-byte
+  /// block is freed only when bit 0x0001 is set.
   /// </summary>
-  internal unsafe static void* lzb(DatasmithRevitExporterOptions* h, uint A_0)
+  internal unsafe static void* ReleaseDatasmithRevitExporterOptions(DatasmithRevitExporterOptions* h, uint A_0)
   {
     pzw(h);
     if ((A_0 & 0x0001) != 0)
@@ -327,7 +327,7 @@ internal partial class Module1
     return (object)result;
   }
 
-  internal unsafe static void lzf(Autodesk.Revit.Proxy.DB.LeaderProxy managedObj, Leader** nativeObj, ManagedProxyToNativeParameter convParam)
+  internal unsafe static void LeaderProxyToNative(Autodesk.Revit.Proxy.DB.LeaderProxy managedObj, Leader** nativeObj, ManagedProxyToNativeParameter convParam)
   {
     if ((object)managedObj == null)
     {
@@ -357,7 +357,7 @@ internal partial class Module1
     return (object)result;
   }
 
-  internal unsafe static void lzp(Autodesk.Revit.Proxy.DB.FormatOptionsProxy managedObj, FormatOptions** nativeObj, ManagedProxyToNativeParameter convParam)
+  internal unsafe static void FormatOptionsProxyToNative(Autodesk.Revit.Proxy.DB.FormatOptionsProxy managedObj, FormatOptions** nativeObj, ManagedProxyToNativeParameter convParam)
   {
     if ((object)managedObj == null)
     {
@@ -378,7 +378,7 @@ internal partial class Module1
   /// chooses the route: when the bit is clear, pxe is called, and when it is set, a sized delete of
   /// 80 bytes is used.
   /// </summary>
-  internal unsafe static void* lzr(DimensionEqualityLabelFormatting* h, uint A_0)
+  internal unsafe static void* ReleaseDimensionEqualityLabelFormatting(DimensionEqualityLabelFormatting* h, uint A_0)
   {
     rjl(h);
     if ((A_0 & 0x0001) != 0)
@@ -398,12 +398,12 @@ internal partial class Module1
   /// <summary>
   /// This forwards to lzt so that this entry point and lzt give identical results.
   /// </summary>
-  internal unsafe static void xlc(DimensionEqualityLabelFormatting* nativeObj, ref Autodesk.Revit.Proxy.DB.DimensionEqualityLabelFormattingProxy managedObj)
+  internal unsafe static void DimensionEqualityLabelFormattingFromNative(DimensionEqualityLabelFormatting* nativeObj, ref Autodesk.Revit.Proxy.DB.DimensionEqualityLabelFormattingProxy managedObj)
   {
     lzt(nativeObj, ref managedObj);
   }
 
-  internal unsafe static void lzu(Autodesk.Revit.Proxy.DB.DimensionEqualityLabelFormattingProxy managedObj, DimensionEqualityLabelFormatting** nativeObj, ManagedProxyToNativeParameter convParam)
+  internal unsafe static void DimensionEqualityLabelFormattingProxyToNative(Autodesk.Revit.Proxy.DB.DimensionEqualityLabelFormattingProxy managedObj, DimensionEqualityLabelFormatting** nativeObj, ManagedProxyToNativeParameter convParam)
   {
     if (managedObj == null)
     {
@@ -420,10 +420,11 @@ internal partial class Module1
   }
 
   /// <summary>
-  /// This form hands out the native line through the const accessor. xld below hands it out through
-  /// the non-const accessor, so callers that will modify the native line must use xld.
+  /// This form hands out the native line through the const accessor. LineProxyToNative below hands
+  /// it out through the non-const accessor, so callers that will modify the native line must use
+  /// LineProxyToNative.
   /// </summary>
-  internal unsafe static void lzx(Autodesk.Revit.Proxy.DB.LineProxy managedObj, GLine** nativeObj, ManagedProxyToNativeParameter convParam)
+  internal unsafe static void LineProxyToConstNative(Autodesk.Revit.Proxy.DB.LineProxy managedObj, GLine** nativeObj, ManagedProxyToNativeParameter convParam)
   {
     // The proxy is cast to GeometryObjectProxy so that the null test uses that base type's
     // comparison rather than one from LineProxy.
@@ -442,10 +443,10 @@ internal partial class Module1
   }
 
   /// <summary>
-  /// This matches lzx except that getNativeObjectAsGLine is used, which gives mutable access to the
-  /// native line.
+  /// This matches LineProxyToConstNative except that getNativeObjectAsGLine is used, which gives
+  /// mutable access to the native line.
   /// </summary>
-  internal unsafe static void xld(Autodesk.Revit.Proxy.DB.LineProxy managedObj, GLine** nativeObj, ManagedProxyToNativeParameter convParam)
+  internal unsafe static void LineProxyToNative(Autodesk.Revit.Proxy.DB.LineProxy managedObj, GLine** nativeObj, ManagedProxyToNativeParameter convParam)
   {
     if ((GeometryObjectProxy)managedObj == null)
     {
@@ -462,39 +463,39 @@ internal partial class Module1
   }
 
   /// <summary>
-  /// Like lwu, this zeroes the handle and returns it for chaining.
+  /// Like ClearHandle(pb*), this zeroes the handle and returns it for chaining.
   /// </summary>
-  internal unsafe static bsg* maa(bsg* h)
+  internal unsafe static bsg* ClearHandle(bsg* h)
   {
     *((long*)h) = 0L;
     return h;
   }
 
-  internal unsafe static hb* mab(hb* h)
+  internal unsafe static hb* ClearHandle(hb* h)
   {
     *((long*)h) = 0L;
     return h;
   }
 
-  internal unsafe static bsh* mac(bsh* h)
+  internal unsafe static bsh* ClearHandle(bsh* h)
   {
     *((long*)h) = 0L;
     return h;
   }
 
-  internal unsafe static bsi* mah(bsi* h)
+  internal unsafe static bsi* ClearHandle(bsi* h)
   {
     *((long*)h) = 0L;
     return h;
   }
 
-  internal unsafe static yc* mai(yc* h)
+  internal unsafe static yc* ClearHandle(yc* h)
   {
     *((long*)h) = 0L;
     return h;
   }
 
-  internal unsafe static void mao(Autodesk.Revit.Proxy.DB.DimensionGeometryOptionsProxy managedObj, DimensionGeometryOptions** nativeObj, ManagedProxyToNativeParameter convParam)
+  internal unsafe static void DimensionGeometryOptionsProxyToNative(Autodesk.Revit.Proxy.DB.DimensionGeometryOptionsProxy managedObj, DimensionGeometryOptions** nativeObj, ManagedProxyToNativeParameter convParam)
   {
     if (managedObj == null)
     {
@@ -524,7 +525,7 @@ internal partial class Module1
     return (object)result;
   }
 
-  internal unsafe static void mav(Autodesk.Revit.Proxy.DB.OrdinateDimensionSettingProxy managedObj, OrdinateDimSetting** nativeObj, ManagedProxyToNativeParameter convParam)
+  internal unsafe static void OrdinateDimensionSettingProxyToNative(Autodesk.Revit.Proxy.DB.OrdinateDimensionSettingProxy managedObj, OrdinateDimSetting** nativeObj, ManagedProxyToNativeParameter convParam)
   {
     if (managedObj == null)
     {
@@ -540,7 +541,7 @@ internal partial class Module1
     *((long*)nativeObj) = (long)managedObj.getNativeObjectAsOrdinateDimSetting();
   }
 
-  internal unsafe static acb* may(acb* h)
+  internal unsafe static acb* ClearHandle(acb* h)
   {
     *((long*)h) = 0L;
     return h;
@@ -560,7 +561,7 @@ internal partial class Module1
     return (object)result;
   }
 
-  internal unsafe static void mbe(Autodesk.Revit.Proxy.DB.ElementProxy managedObj, Element** nativeObj, ManagedProxyToNativeParameter convParam)
+  internal unsafe static void ElementProxyToNative(Autodesk.Revit.Proxy.DB.ElementProxy managedObj, Element** nativeObj, ManagedProxyToNativeParameter convParam)
   {
     if ((object)managedObj == null)
     {
@@ -580,7 +581,7 @@ internal partial class Module1
   /// This passes the solid as a const native pointer. The null test goes through the
   /// GeometryObjectProxy comparison, as it does for lines.
   /// </summary>
-  internal unsafe static void mbg(Autodesk.Revit.Proxy.DB.SolidProxy managedObj, GBRep** nativeObj, ManagedProxyToNativeParameter convParam)
+  internal unsafe static void SolidProxyToConstNative(Autodesk.Revit.Proxy.DB.SolidProxy managedObj, GBRep** nativeObj, ManagedProxyToNativeParameter convParam)
   {
     if ((GeometryObjectProxy)managedObj == null)
     {
@@ -610,7 +611,7 @@ internal partial class Module1
     return (object)result;
   }
 
-  internal unsafe static void mbn(Autodesk.Revit.Proxy.DB.CopyPasteOptionsProxy managedObj, CopyPasteOptions** nativeObj, ManagedProxyToNativeParameter convParam)
+  internal unsafe static void CopyPasteOptionsProxyToNative(Autodesk.Revit.Proxy.DB.CopyPasteOptionsProxy managedObj, CopyPasteOptions** nativeObj, ManagedProxyToNativeParameter convParam)
   {
     if ((object)managedObj == null)
     {
@@ -627,10 +628,11 @@ internal partial class Module1
   }
 
   /// <summary>
-  /// This is the Plane counterpart of lzr. pun always runs. Bit 0x0001 requests release. With bit
-  /// 0x0004 clear, qaf is called; with it set, a sized delete of 128 bytes is used.
+  /// This is the Plane counterpart of ReleaseDimensionEqualityLabelFormatting. pun always runs. Bit
+  /// 0x0001 requests release. With bit 0x0004 clear, qaf is called; with it set, a sized delete of
+  /// 128 bytes is used.
   /// </summary>
-  internal unsafe static void* mbo(Plane* h, uint A_0)
+  internal unsafe static void* ReleasePlane(Plane* h, uint A_0)
   {
     pun(h);
     if ((A_0 & 0x0001) != 0)
@@ -647,7 +649,7 @@ internal partial class Module1
     return h;
   }
 
-  internal unsafe static void mbq(Autodesk.Revit.Proxy.DB.PlaneProxy managedObj, Plane** nativeObj, ManagedProxyToNativeParameter convParam)
+  internal unsafe static void PlaneProxyToNative(Autodesk.Revit.Proxy.DB.PlaneProxy managedObj, Plane** nativeObj, ManagedProxyToNativeParameter convParam)
   {
     if ((object)managedObj == null)
     {
@@ -663,7 +665,7 @@ internal partial class Module1
     *((long*)nativeObj) = (long)managedObj.getNativeObjectAsPlane();
   }
 
-  internal unsafe static void mbt(Autodesk.Revit.Proxy.DB.TransformProxy managedObj, Trf** nativeObj, ManagedProxyToNativeParameter convParam)
+  internal unsafe static void TransformProxyToNative(Autodesk.Revit.Proxy.DB.TransformProxy managedObj, Trf** nativeObj, ManagedProxyToNativeParameter convParam)
   {
     if ((object)managedObj == null)
     {
@@ -682,12 +684,12 @@ internal partial class Module1
   /// <summary>
   /// This forwards to mbv so that both entry points convert the command the same way.
   /// </summary>
-  internal static unsafe void xle(ExternalDataManagerCommand* nativeObj, ref Autodesk.Revit.Proxy.UI.ExternalDataManagerCommandProxy managedObj)
+  internal static unsafe void ExternalDataManagerCommandFromNative(ExternalDataManagerCommand* nativeObj, ref Autodesk.Revit.Proxy.UI.ExternalDataManagerCommandProxy managedObj)
   {
     mbv(nativeObj, ref managedObj);
   }
 
-  internal unsafe static void mbw(Autodesk.Revit.Proxy.UI.ExternalDataManagerCommandProxy managedObj, ExternalDataManagerCommand** nativeObj, ManagedProxyToNativeParameter convParam)
+  internal unsafe static void ExternalDataManagerCommandProxyToNative(Autodesk.Revit.Proxy.UI.ExternalDataManagerCommandProxy managedObj, ExternalDataManagerCommand** nativeObj, ManagedProxyToNativeParameter convParam)
   {
     if (managedObj == null)
     {
