@@ -16,7 +16,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void* DeleteExternalDataManagerCommand(ExternalDataManagerCommand* h, uint A_0)
 	{
-		qah(h);
+		DestroyExternalDataManagerCommand(h);
 		if ((A_0 & 1) != 0)
 		{
 			// The size must stay equal to the allocation size of ExternalDataManagerCommand, or
@@ -34,7 +34,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void* DeleteExternalDataManagerUtils(ExternalDataManagerUtils* h, uint A_0)
 	{
-		qaj(h);
+		DestroyExternalDataManagerUtils(h);
 		if ((A_0 & 1) != 0)
 		{
 			delete((void*)h, 16uL);
@@ -431,11 +431,11 @@ internal partial class Module1
 
 	/// <summary>
 	/// Same pattern with a 136-byte block. Bit 0 of A_0 decides whether the storage is freed after
-	/// pza runs.
+	/// DestroyImageTypeOptions runs.
 	/// </summary>
 	internal static unsafe void* DeleteImageTypeOptions(ImageTypeOptions* h, uint A_0)
 	{
-		pza(h);
+		DestroyImageTypeOptions(h);
 		if ((A_0 & 1) != 0)
 		{
 			delete((void*)h, 136uL);
@@ -600,20 +600,20 @@ internal partial class Module1
 
 	/// <summary>
 	/// The flag word has two bits in play. Bit 0 asks for the storage to be released at all. When
-	/// bit 0 is set, bit 2 (value 4) picks the route: clear sends h to qbf, set frees it with a
-	/// sized delete of 256 bytes. For example, A_0 = 1 goes through qbf, A_0 = 5 goes through
-	/// delete, and A_0 = 0 or 4 frees nothing.
+	/// bit 0 is set, bit 2 (value 4) picks the route: clear sends h to ReleaseLinkLoadResultMemory,
+	/// set frees it with a sized delete of 256 bytes. For example, A_0 = 1 goes through
+	/// ReleaseLinkLoadResultMemory, A_0 = 5 goes through delete, and A_0 = 0 or 4 frees nothing.
 	/// </summary>
 	internal static unsafe void* DeleteLinkLoadResult(LinkLoadResult* h, uint A_0)
 	{
-		qya(h);
+		DestroyLinkLoadResult(h);
 		if ((A_0 & 1) != 0)
 		{
 			// Bit 2 is only looked at once bit 0 has asked for release. On its own it has no
 			// effect.
 			if ((A_0 & 4) == 0)
 			{
-				qbf(h);
+				ReleaseLinkLoadResultMemory(h);
 			}
 			else
 			{
@@ -722,18 +722,19 @@ internal partial class Module1
 
 	/// <summary>
 	/// Same two-bit scheme as the LinkLoadResult deleter, with a 144-byte block. A_0 = 1 routes
-	/// through pzx and A_0 = 5 through sized delete. In both cases qbg has already run.
+	/// through ReleaseLeaderMemory and A_0 = 5 through sized delete. In both cases DestroyLeader has
+	/// already run.
 	/// </summary>
 	internal static unsafe void* DeleteLeader(Leader* h, uint A_0)
 	{
-		qbg(h);
+		DestroyLeader(h);
 		if ((A_0 & 1) != 0)
 		{
-			// When bit 2 is clear, the storage goes through pzx instead of the sized delete below.
-			// Keep the 144 in step with the Leader allocation.
+			// When bit 2 is clear, the storage goes through ReleaseLeaderMemory instead of the sized
+			// delete below. Keep the 144 in step with the Leader allocation.
 			if ((A_0 & 4) == 0)
 			{
-				pzx(h);
+				ReleaseLeaderMemory(h);
 			}
 			else
 			{
