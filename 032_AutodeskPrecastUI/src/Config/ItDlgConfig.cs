@@ -1366,8 +1366,7 @@ namespace Autodesk.Precast.UI.Config {
     /// </summary>
     public static List<string> getFamilyTypes(DocumentWrapper doc, string sFamilyName, bool bProfile, out string sPath) {
       Autodesk.Revit.DB.FamilyHostingBehavior fhb;
-      List<string> listFamilyTypes = Jalranix.ZALRERIO.FamiliesProvider.GetFamilyTypes(doc, m_FamiliesList, sFamilyName, bProfile ? FamilyGroup.FilledRegionTypes : FamilyGroup.LiftingDevice, out fhb, out sPath);
-      return listFamilyTypes;
+      return Jalranix.ZALRERIO.FamiliesProvider.GetFamilyTypes(doc, m_FamiliesList, sFamilyName, bProfile ? FamilyGroup.FilledRegionTypes : FamilyGroup.LiftingDevice, out fhb, out sPath);
     }
 
     /// <summary>

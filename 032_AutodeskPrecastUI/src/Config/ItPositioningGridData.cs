@@ -48,9 +48,7 @@ namespace Autodesk.Precast.UI.Config
       {
          get
          {
-            double elevation = this.elevation;
-            string s = doc.doubleToDisplayUnitString(elevation, SpecTypeId.Length);
-            return s;
+            return doc.doubleToDisplayUnitString(elevation, SpecTypeId.Length);
          }
       }
 

@@ -90,13 +90,11 @@ namespace Autodesk.Precast.UI.Config
                 // - 0 = 81, because 1 / 2 is 0 in integer division. The setter inverts this: 215 -
                 // 0 - 81 = 134.
                 int withoutSplitterDef0 = splitContainer1.Width - splitContainer1.SplitterDistance;
-                int wihoutSplitter1 = withoutSplitterDef0 - splitContainer1.SplitterWidth / 2;
-                return wihoutSplitter1;
+                return withoutSplitterDef0 - splitContainer1.SplitterWidth / 2;
             }
             set
             {
-                int withoutSplitterDef0 = splitContainer1.Width - splitContainer1.SplitterWidth / 2 - value;
-                splitContainer1.SplitterDistance = withoutSplitterDef0;
+                splitContainer1.SplitterDistance = splitContainer1.Width - splitContainer1.SplitterWidth / 2 - value;
             }
         }
 

@@ -74,9 +74,7 @@ namespace Autodesk.Precast.UI.General
             var kom = DataStoreExtensions.loadFromString(sbase64, zip);
 
             // Data that doesn't load as this type gives an empty store.
-            var res = (kom as ItRecentlyUsed)?? new ItRecentlyUsed();
-            
-            return res;
+            return (kom as ItRecentlyUsed)?? new ItRecentlyUsed();
         }
 
         public void saveRecentlyUsedData(bool zip = true)

@@ -202,24 +202,20 @@ namespace Autodesk.Precast.UI.ShopDrawing
 			names.Remove(_Viewport);
 			names.Remove(_Schedule);
 
-			var l = names
+			return names
 				.Select(
 					name =>
 						{
 							// Path is the folder shown in the tooltip. FullPath is the value that
 							// is returned and remembered.
-							var t = new
+							return new
 							{
 								Name = name,
 								Path = path,
 								FullPath = Path.Combine(path, name)
 							};
-
-							return t;
 						})
 				.ToList<dynamic>();
-
-			return l;
 		} 
 
 		void initAssemblyList(List<AssemblyInstance> assemblies)

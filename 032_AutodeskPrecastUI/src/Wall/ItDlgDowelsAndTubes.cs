@@ -255,8 +255,7 @@ namespace Autodesk.Precast.UI.Wall
 			// Distinct compares doubles exactly, so thicknesses differing only by rounding get
 			// separate rows.
 			var widths = mAssemblies.Select(x => x.thickness());
-			var ret = widths.Distinct();
-			return ret;
+			return widths.Distinct();
 		}
 
 		void gridFamilies_CellValueChanged(object sender, DataGridViewCellEventArgs e)

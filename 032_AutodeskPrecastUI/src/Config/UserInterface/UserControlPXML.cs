@@ -143,9 +143,7 @@ namespace Autodesk.Precast.UI.Config.UserInterface
       int month = now.Month;
       int year = now.Year;
 
-      var date = new DateTime(year, month, day, 0, 0, 0, DateTimeKind.Utc);
-
-      return date;
+      return new DateTime(year, month, day, 0, 0, 0, DateTimeKind.Utc);
     }
 
     /// <summary>
@@ -212,9 +210,7 @@ namespace Autodesk.Precast.UI.Config.UserInterface
 
         // Only the exact dd.MM.yyyy shape is accepted; anything else throws and ends in the catch
         // below.
-        var date = DateTime.ParseExact(str, _DateTimeFormat, CultureInfo.InvariantCulture, DateTimeStyles.AssumeUniversal);
-
-        return date;
+        return DateTime.ParseExact(str, _DateTimeFormat, CultureInfo.InvariantCulture, DateTimeStyles.AssumeUniversal);
       }
       catch (Exception e)
       {

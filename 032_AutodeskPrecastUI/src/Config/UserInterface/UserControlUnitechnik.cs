@@ -120,8 +120,7 @@ namespace Autodesk.Precast.UI.Config.UserInterface
             int month = utcNow.Month;
             int year = utcNow.Year;
 
-            DateTime today = new DateTime(year, month, day, 0,0,0, DateTimeKind.Utc);
-            return today;
+            return new DateTime(year, month, day, 0,0,0, DateTimeKind.Utc);
         }
 
         public void getDataFromDlg()
