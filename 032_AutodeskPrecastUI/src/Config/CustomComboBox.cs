@@ -48,7 +48,7 @@ namespace Autodesk.Precast.UI.Config
         int newWidth;
         // The width only grows from the control's own width, so the list is never narrower than
         // the box.
-        foreach (object s in ((ComboBox)sender).Items)
+        foreach (object s in senderComboBox.Items)
         {
           string txt = senderComboBox.GetItemText( s );
           // The scroll bar width is added to each item when the list will scroll, so the scroll

@@ -73,11 +73,11 @@ namespace Autodesk.Precast.UI.Config
                     // Each combo cell gets the column's name list, so a stored family name shows
                     // only if it is in that list.
                     fc.DataSource = famColumn.DataSource;
-                    fc.Value = (string)childNode["girderFamily"].value;
+                    fc.Value = childNode["girderFamily"].value;
                     girderTypesGridView.Rows[r].Cells[familyColumn] = fc;
 
                     DataGridViewButtonCell dftc = new DataGridViewButtonCell();
-                    dftc.Value = (string)childNode["girderFamilyType"].value;
+                    dftc.Value = childNode["girderFamilyType"].value;
                     girderTypesGridView.Rows[r].Cells[familyTypeColumn] = dftc;
 
                     DataGridViewTextBoxCell girderHeightTextCell = new DataGridViewTextBoxCell();

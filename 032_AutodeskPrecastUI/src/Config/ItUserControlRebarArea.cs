@@ -240,7 +240,7 @@ namespace Autodesk.Precast.UI.Config
             if (rebarBarType.Name.Length > 0)
             {
                ++i;
-               this.cboIronType.Items.Add((object)rebarBarType.Name);
+               this.cboIronType.Items.Add(rebarBarType.Name);
                if (rebarBarType.Name == rebarArea.ironType)
                   j = i;
             }
@@ -275,7 +275,7 @@ namespace Autodesk.Precast.UI.Config
       public void btnOk_Click()
       {
          Document doc = rebarArea.doc;
-         rebarArea.ironType = String.Compare(Localisation.Localise("cfgNoSelection"), (string)this.cboIronType.Text) != 0 ? (string)this.cboIronType.Text : string.Empty;
+         rebarArea.ironType = String.Compare(Localisation.Localise("cfgNoSelection"), this.cboIronType.Text) != 0 ? this.cboIronType.Text : string.Empty;
          rebarArea.number = itUserControlReinfCountDistance.itUserControlNumber.IntegerValue;
          rebarArea.distance = itUserControlReinfCountDistance.itUserControlDistance.DoubleValue;
          rebarArea.maxDistance = itUserControlReinfCountDistance.itUserControlMaxDistance.DoubleValue;

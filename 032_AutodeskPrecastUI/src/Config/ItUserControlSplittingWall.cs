@@ -27,9 +27,8 @@ namespace Autodesk.Precast.UI.Config
 			if( nodeSplitting["MinDistanceToOpenings"].isNotNull() )
 				this.itUserControlMinDistanceToOpening.DoubleValue	= nodeSplitting["MinDistanceToOpenings"].value.asDoubleCfg();
 
-			// The cast to object compares references and bypasses any == overload on the node
-			// type. Without this key the field is hidden.
-			if( (object)nodeSplitting["OverlappingHeightProfile"] != null )
+			// Without this key the field is hidden.
+			if( nodeSplitting["OverlappingHeightProfile"] != null )
 			{
 				this.itUserControlOverlappingHeightProfile.DoubleValue = nodeSplitting["OverlappingHeightProfile"].value.asDoubleCfg();
 			}
