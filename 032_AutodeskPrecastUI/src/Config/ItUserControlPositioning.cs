@@ -93,15 +93,15 @@ namespace Autodesk.Precast.UI.Config
          for (var i = 0; i < list.Count; i++)
          {
             var tuple = list[i];
-            var tuple2 = i + 1 >= list.Count ? null : list[i + 1];
+            var nextTuple = i + 1 >= list.Count ? null : list[i + 1];
 
-            var topLevel = tuple.getLevel(m_doc);
-            var bottomLevel = tuple2.getLevel(m_doc);
+            var startLevel = tuple.getLevel(m_doc);
+            var endLevel = nextTuple.getLevel(m_doc);
 
             // check for already used position numbers
             int maxUsedPosNo = 0, maxUsedProdNo = 0;
-            ItPosNrCreator.getHighestPosAndProdNo(m_doc, m_projData.elementType, topLevel, 
-               bottomLevel, out maxUsedPosNo, out maxUsedProdNo);
+            ItPosNrCreator.getHighestPosAndProdNo(m_doc, m_projData.elementType, startLevel, 
+               endLevel, out maxUsedPosNo, out maxUsedProdNo);
 
             var locked = tuple.locked();
             // Tuple layout as written by getDataFromDlg: Item1 is the level name and Item3 is the
