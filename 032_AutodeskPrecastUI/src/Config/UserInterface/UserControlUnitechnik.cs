@@ -115,10 +115,10 @@ namespace Autodesk.Precast.UI.Config.UserInterface
         {
             // DateTime.Today is the local calendar date. It is relabelled as UTC without
             // conversion, so 22.05 local stays 22.05 00:00 UTC.
-            DateTime utcNow = DateTime.Today;
-            int day = utcNow.Day;
-            int month = utcNow.Month;
-            int year = utcNow.Year;
+            DateTime now = DateTime.Today;
+            int day = now.Day;
+            int month = now.Month;
+            int year = now.Year;
 
             return new DateTime(year, month, day, 0,0,0, DateTimeKind.Utc);
         }
