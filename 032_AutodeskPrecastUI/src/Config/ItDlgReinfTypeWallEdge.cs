@@ -89,21 +89,21 @@ namespace Autodesk.Precast.UI.Config
             this.itUserControOverlappingLength.DoubleValue = this.reinfType.overlapping;
 
             IEnumerable<RebarBarType> collection = doc.getRebarBarTypes();
-            int num = -1;
+            int index = -1;
             int sindex = -1;
-            foreach (RebarBarType th in collection)
+            foreach (RebarBarType barType in collection)
             {
-                if (th.Name.Length <= 0)
+                if (barType.Name.Length <= 0)
                 {
                     continue;
                 }
-                num++;
-                cboIronType.Items.Add(th.Name);
-                if (th.Name != this.reinfType.ironType)
+                index++;
+                cboIronType.Items.Add(barType.Name);
+                if (barType.Name != this.reinfType.ironType)
                 {
                     continue;
                 }
-                sindex = num;
+                sindex = index;
             }
             if (sindex >= 0)
             {

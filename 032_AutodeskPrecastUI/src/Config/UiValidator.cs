@@ -107,22 +107,22 @@ namespace Autodesk.Precast.UI.Config
 
             _doc = null;
 
-            var lclc = _control.isNotNull() == true ? _control as Control : null;
+            var lclControl = _control.isNotNull() == true ? _control as Control : null;
 
-            if (lclc.isNull() || lclc.IsHandleCreated == false) return;
+            if (lclControl.isNull() || lclControl.IsHandleCreated == false) return;
 
             do
             {
-                Type lclType = lclc.GetType();
+                Type lclType = lclControl.GetType();
                 PropertyInfo lclDynProp = lclType.GetProperty("Doc");
                 if (null != lclDynProp)
                 {
-                    _doc = lclDynProp.GetValue(lclc, null) as Document;   //From here on we get the Units that we need.
+                    _doc = lclDynProp.GetValue(lclControl, null) as Document;   //From here on we get the Units that we need.
                     if (_doc != null) break;
                 }
 
-                lclc = lclc.Parent;
-            } while (null != lclc);
+                lclControl = lclControl.Parent;
+            } while (null != lclControl);
             ItDebug.assert(_doc != null, "Document property could not be found, needed for the Units settings");
         }
         public Units GetUnits()

@@ -49,8 +49,8 @@ namespace Autodesk.Precast.UI.General
             }
 
             var key = ItRegistry.getJalranixHKCUKey(false);
-            var ob = key.GetValue("recentlyUsed") ?? string.Empty;
-            var stData = ob.ToString();
+            var storedValue = key.GetValue("recentlyUsed") ?? string.Empty;
+            var stData = storedValue.ToString();
             var split = stData.Split(new[] { '|' });
             // A missing or empty value has no separator, so it gives an empty store.
             if (split.Length < 2)
@@ -71,10 +71,10 @@ namespace Autodesk.Precast.UI.General
                 sbase64 = split[1];
             }
 
-            var kom = DataStoreExtensions.loadFromString(sbase64, zip);
+            var loaded = DataStoreExtensions.loadFromString(sbase64, zip);
 
             // Data that doesn't load as this type gives an empty store.
-            return (kom as ItRecentlyUsed)?? new ItRecentlyUsed();
+            return (loaded as ItRecentlyUsed)?? new ItRecentlyUsed();
         }
 
         public void saveRecentlyUsedData(bool zip = true)

@@ -65,7 +65,7 @@ namespace Jalranix.ZALRERIO.UserInterface
 			{
 				return false;
 			}
-			bool flag = false;
+			bool isLoaded = false;
 			string familyName = value.ToString();
 			// A name ending in the loaded marker is a loaded family; the marker is stripped before
 			// matching. Any other name is an unloaded family whose types come from
@@ -74,9 +74,9 @@ namespace Jalranix.ZALRERIO.UserInterface
 			if (ManageUnloadedFamilies)
 			{
 				string loadedCategoryOrFamilyMarker = Jalranix.ZALRERIO.ItConstants.LoadedCategoryOrFamilyMarker;
-				int num = familyName.LastIndexOf(loadedCategoryOrFamilyMarker);
-				flag = num == familyName.Length - loadedCategoryOrFamilyMarker.Length;
-				if (!flag)
+				int markerIndex = familyName.LastIndexOf(loadedCategoryOrFamilyMarker);
+				isLoaded = markerIndex == familyName.Length - loadedCategoryOrFamilyMarker.Length;
+				if (!isLoaded)
 				{
 					items = Jalranix.ZALRERIO.FamiliesProvider.GetTypesFromSpecificFamily(familyName);
 				}
@@ -87,7 +87,7 @@ namespace Jalranix.ZALRERIO.UserInterface
 			}
 			// Loaded families, or every family when unloaded ones are not managed, are looked up
 			// as family symbols in the document by exact family name.
-			if (flag || !ManageUnloadedFamilies)
+			if (isLoaded || !ManageUnloadedFamilies)
 			{
 				List<Element> list = new List<Element>(from e in new FilteredElementCollector(doc).OfCategoryId(category.Id).OfClass(typeof(FamilySymbol))
 					where (e as FamilySymbol).Family.Name == familyName
