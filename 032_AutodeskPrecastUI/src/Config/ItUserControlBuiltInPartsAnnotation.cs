@@ -66,8 +66,8 @@ namespace Autodesk.Precast.UI.Config
             catCol = new ItDataGridCategoryColumn(dataGridDescriptionObjects, categoryColumn, this.doc);
             dataGridDescriptionObjects.Columns.Add(catCol);
             dataGridDescriptionObjects.Columns.Add(new ItDataGridFamilyColumn(dataGridDescriptionObjects, this.doc, categoryColumn));
-            ItDataGridFamilyTypeColumn ss = new ItDataGridFamilyTypeColumn(dataGridDescriptionObjects, this.doc, categoryColumn, familyColumn);
-            dataGridDescriptionObjects.Columns.Add(ss);
+            ItDataGridFamilyTypeColumn ftColumn = new ItDataGridFamilyTypeColumn(dataGridDescriptionObjects, this.doc, categoryColumn, familyColumn);
+            dataGridDescriptionObjects.Columns.Add(ftColumn);
             annotFamCol = new ItDataGridAnnotationFamilyColumn(dataGridDescriptionObjects, this.doc, categoryColumn);
             dataGridDescriptionObjects.Columns.Add(annotFamCol);
             dataGridDescriptionObjects.Columns.Add(new ItDataGridAnnotationFamilyTypeColumn(dataGridDescriptionObjects, this.doc, categoryColumn, annotationFamilyColumn));
@@ -150,31 +150,31 @@ namespace Autodesk.Precast.UI.Config
                         ItCfgNode entryConfig = node.appendChild(ItCategoryComboBoxData.entryDescriptionNode);
                         entryConfig.hideThisAndChildren = true;
 
-                        ItCfgNode ch = entryConfig.appendChild(ItCategoryComboBoxData.categoryNode);
-                        ch.hideThisAndChildren = true;
+                        ItCfgNode childNode = entryConfig.appendChild(ItCategoryComboBoxData.categoryNode);
+                        childNode.hideThisAndChildren = true;
                         Category cat = categoryData.category;
                         Autodesk.Revit.DB.ElementType type = categoryData.elementType;
                         // Falls back to the element type's .NET class name, then to a localised
                         // error text, so the category child always gets a value.
-                        ch.value = cat.isNotNull() ? cat.Name : 
+                        childNode.value = cat.isNotNull() ? cat.Name : 
                             type.isNotNull() ? type.GetType().Name : JalranixLocalisation.Localisation.Localise("error");
 
-                        ch = entryConfig.appendChild(ItCategoryComboBoxData.familyNode);
-                        ch.hideThisAndChildren = true;
+                        childNode = entryConfig.appendChild(ItCategoryComboBoxData.familyNode);
+                        childNode.hideThisAndChildren = true;
                         // Empty cells are saved as an empty string.
-                        ch.value = row.Cells[familyColumn].Value.isNotNull() ? row.Cells[familyColumn].Value.ToString() : string.Empty;;
+                        childNode.value = row.Cells[familyColumn].Value.isNotNull() ? row.Cells[familyColumn].Value.ToString() : string.Empty;;
 
-                        ch = entryConfig.appendChild(ItCategoryComboBoxData.familyTypeNode);
-                        ch.hideThisAndChildren = true;
-                        ch.value = row.Cells[familyTypeColumn].Value.isNotNull() ? row.Cells[familyTypeColumn].Value.ToString() : string.Empty;;
+                        childNode = entryConfig.appendChild(ItCategoryComboBoxData.familyTypeNode);
+                        childNode.hideThisAndChildren = true;
+                        childNode.value = row.Cells[familyTypeColumn].Value.isNotNull() ? row.Cells[familyTypeColumn].Value.ToString() : string.Empty;;
 
-                        ch = entryConfig.appendChild(ItCategoryComboBoxData.annotationFamily);
-                        ch.hideThisAndChildren = true;
-                        ch.value = row.Cells[annotationFamilyColumn].Value.isNotNull() ? row.Cells[annotationFamilyColumn].Value.ToString() : string.Empty;;
+                        childNode = entryConfig.appendChild(ItCategoryComboBoxData.annotationFamily);
+                        childNode.hideThisAndChildren = true;
+                        childNode.value = row.Cells[annotationFamilyColumn].Value.isNotNull() ? row.Cells[annotationFamilyColumn].Value.ToString() : string.Empty;;
 
-                        ch = entryConfig.appendChild(ItCategoryComboBoxData.annotationFamilyType);
-                        ch.hideThisAndChildren = true;
-                        ch.value = row.Cells[annotationFamilyTypeColumn].Value.isNotNull() ? row.Cells[annotationFamilyTypeColumn].Value.ToString() : string.Empty;
+                        childNode = entryConfig.appendChild(ItCategoryComboBoxData.annotationFamilyType);
+                        childNode.hideThisAndChildren = true;
+                        childNode.value = row.Cells[annotationFamilyTypeColumn].Value.isNotNull() ? row.Cells[annotationFamilyTypeColumn].Value.ToString() : string.Empty;
                         }
                     }
                 }

@@ -83,10 +83,10 @@ namespace Autodesk.Precast.UI.Config
         foreach (var currNode in entryDimensionNodes)
         {
           string catName = currNode[ItCategoryComboBoxData.categoryNode].value;
-          ElementType uT = null;
+          ElementType elementType = null;
           ElementId id = null;
 
-          var catComboBoxData = ItCategoryComboBoxData.createCategoryDataForNode(cat, elemenetTypes, currNode, doc, out uT, out id);
+          var catComboBoxData = ItCategoryComboBoxData.createCategoryDataForNode(cat, elemenetTypes, currNode, doc, out elementType, out id);
           // Entries whose category or type cannot be resolved get no row. Because getDataFromDlg
           // rewrites the node from the rows only, such entries are dropped on the next save.
           if (catComboBoxData.isNull() || id.isNull())

@@ -182,10 +182,10 @@ namespace Autodesk.Precast.UI.Config
             DataGridViewCell cell = girderTypesGridView.CurrentCell;
 
             /// the text of the clicked menu item
-            string si = sender.ToString();
+            string itemText = sender.ToString();
 
             /// set the text of the selected item as value into the clicked cell
-            cell.Value = si;
+            cell.Value = itemText;
         }
 
 

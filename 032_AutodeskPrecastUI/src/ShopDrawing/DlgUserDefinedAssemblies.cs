@@ -168,24 +168,24 @@ namespace Autodesk.Precast.UI.ShopDrawing
 
 		List<dynamic> getAllTemplates()
 		{
-			var l = getTemplates(ProductType.BeamStandard);
+			var templates = getTemplates(ProductType.BeamStandard);
 
-			var l1 = getTemplates(ProductType.ColumnUser);
-			l.AddRange(l1);
+			var typeTemplates = getTemplates(ProductType.ColumnUser);
+			templates.AddRange(typeTemplates);
 
-			l1 = getTemplates(ProductType.BeamUser);
-			l.AddRange(l1);
+			typeTemplates = getTemplates(ProductType.BeamUser);
+			templates.AddRange(typeTemplates);
 
-			l1 = getTemplates(ProductType.WallUserInline);
-			l.AddRange(l1);
+			typeTemplates = getTemplates(ProductType.WallUserInline);
+			templates.AddRange(typeTemplates);
 
-			l1 = getTemplates(ProductType.WallUserStacked);
-			l.AddRange(l1);
+			typeTemplates = getTemplates(ProductType.WallUserStacked);
+			templates.AddRange(typeTemplates);
 
-			l1 = getTemplates(ProductType.WallStandard);
-			l.AddRange(l1);
+			typeTemplates = getTemplates(ProductType.WallStandard);
+			templates.AddRange(typeTemplates);
 
-			return l;
+			return templates;
 		}
 
 		List<dynamic> getTemplates(ProductType productType)
@@ -279,9 +279,9 @@ namespace Autodesk.Precast.UI.ShopDrawing
 
 			Document doc = ai.Document;
 			
-			CanvasDocument cavasDocument = CanvasDocument.GetInstance(doc);
+			CanvasDocument canvasDocument = CanvasDocument.GetInstance(doc);
 
-			cavasDocument?.ShowElements(ai);
+			canvasDocument?.ShowElements(ai);
 		}
 
 		/// <summary>

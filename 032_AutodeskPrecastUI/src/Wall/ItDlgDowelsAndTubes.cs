@@ -471,10 +471,10 @@ namespace Autodesk.Precast.UI.Wall
 			var elementWidth = doc.displayUnitStringToDouble(textCellWidth.Value.ToString(), SpecTypeId.Length);
 
 			string familyType;
-			var stub = colIndex == INDEXCOLTOPFAMILY ? mruTopFamilyTypeWidth : mruBottomFamilyTypeWidth;
+			var mruKeyPrefix = colIndex == INDEXCOLTOPFAMILY ? mruTopFamilyTypeWidth : mruBottomFamilyTypeWidth;
 			// A remembered type for this width and face overrides the kept selection, and clears
 			// it when the remembered type is not in the new list.
-			if (dict.TryGetValue(stub + elementWidth.toStringCfg(), out familyType))
+			if (dict.TryGetValue(mruKeyPrefix + elementWidth.toStringCfg(), out familyType))
 			{
 				comboCellFamilyType.Value = null;
 				if (comboCellFamilyType.Items.Contains(familyType))
