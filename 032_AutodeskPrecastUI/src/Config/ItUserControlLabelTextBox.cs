@@ -89,8 +89,8 @@ namespace Autodesk.Precast.UI.Config
                 // With width 215, splitter distance 134 and splitter width 1, this gives 215 - 134
                 // - 0 = 81, because 1 / 2 is 0 in integer division. The setter inverts this: 215 -
                 // 0 - 81 = 134.
-                int withoutSplitterDef0 = splitContainer1.Width - splitContainer1.SplitterDistance;
-                return withoutSplitterDef0 - splitContainer1.SplitterWidth / 2;
+                int widthBeyondSplitter = splitContainer1.Width - splitContainer1.SplitterDistance;
+                return widthBeyondSplitter - splitContainer1.SplitterWidth / 2;
             }
             set
             {
