@@ -76,8 +76,8 @@ namespace Autodesk.Revit.DB
           /// </summary>
           [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
           protected virtual void Dispose(
-             System.Boolean   A_0) {
-             if (A_0)
+             System.Boolean   disposing) {
+             if (disposing)
              {
                  _Dispose(true);
              }
