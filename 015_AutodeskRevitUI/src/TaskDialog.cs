@@ -254,7 +254,7 @@ namespace Autodesk.Revit.UI
 		public TaskDialog(string title)
 		{
 			m_title = title;
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				Module1.lkg(title, "title");
@@ -265,11 +265,11 @@ namespace Autodesk.Revit.UI
 				// Command links are kept sorted by id, so the first entry is the lowest id;
 				// autoSetDefaultButton relies on this order.
 				m_commandLinks = new SortedDictionary<int, string>();
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}
