@@ -284,31 +284,31 @@ namespace BendingDetails
 					}
 				}
 				bool isFillet = false;
-				string text1 = "";
-				string text2 = "";
-				getArcRadiusFromShapeParamFormatted(allSegments[iSegment], !options.m_radial, out isFillet, out text1, out text2);
+				string strContent = "";
+				string strAlternateContent = "";
+				getArcRadiusFromShapeParamFormatted(allSegments[iSegment], !options.m_radial, out isFillet, out strContent, out strAlternateContent);
 
 				// An empty label means the radius could not be formatted, and this stops the whole
 				// dimensioning, not only this segment.
-				if (text1 == "") {
+				if (strContent == "") {
 					return geomObjs;
 				}
 				GeometryObject dimObj = null;
 				if (m_showParametersName) {
 					if (isFillet) {
 						dimObj = BendingDetailInternals.CreateRadialDimension(m_view, m_doc.GetElement(options.m_radialDimTypeId) as DimensionType, arc,
-							arc.Evaluate(options.m_avoidArcHeightDimension? 0.25 : 0.5, true), text1);
+							arc.Evaluate(options.m_avoidArcHeightDimension? 0.25 : 0.5, true), strContent);
 					} else {
 						dimObj = BendingDetailInternals.CreateDiameterDimension(m_view, m_doc.GetElement(options.m_diameterDimTypeId) as DimensionType, arc,
-							arc.Evaluate(options.m_avoidArcHeightDimension ? 0.25 : 0.5, true), text1);
+							arc.Evaluate(options.m_avoidArcHeightDimension ? 0.25 : 0.5, true), strContent);
 					}
 				} else {
 					if (options.m_radial) {
 						dimObj = BendingDetailInternals.CreateRadialDimension(m_view, m_dimType, arc,
-							arc.Evaluate(options.m_avoidArcHeightDimension ? 0.25 : 0.5, true), text1);
+							arc.Evaluate(options.m_avoidArcHeightDimension ? 0.25 : 0.5, true), strContent);
 					} else {
 						dimObj = BendingDetailInternals.CreateDiameterDimension(m_view, m_dimType, arc,
-							arc.Evaluate(options.m_avoidArcHeightDimension ? 0.25 : 0.5, true), text1);
+							arc.Evaluate(options.m_avoidArcHeightDimension ? 0.25 : 0.5, true), strContent);
 					}
 				}
 				XYZ pnt1 = arc.Center;
@@ -320,16 +320,16 @@ namespace BendingDetails
 				if (RebarUtils.isArcBar(m_rebarShape) && options.m_avoidArcHeightDimension && !options.m_radial) {
 					// For arc bars if AVOID_RADIUS_DIMENSION = YES then add a diameter dimension that references the Arc at its quarter point,
 					// add lines like regular diameter dimention but ensure that radius arrow does not touch the bar in any case.
-					BendingDetailInternals.AlterDimensionGraphics(true, l, normalToBeUsed, text1,
-						text2, m_doc, m_modelToSheetScale, false, dimObj);
+					BendingDetailInternals.AlterDimensionGraphics(true, l, normalToBeUsed, strContent,
+						strAlternateContent, m_doc, m_modelToSheetScale, false, dimObj);
 					// The text is moved half a radius along the leader so that the arrow stays
 					// clear of the bar.
 					XYZ vec = (pnt0 - pnt1).Normalize() * arc.Radius / 2;
 					BendingDetailInternals.MoveTextWithVec(vec, false, dimObj);
 
 				} else {
-					BendingDetailInternals.AlterDimensionGraphics(false, l, normalToBeUsed, text1,
-						text2, m_doc, m_modelToSheetScale, false, dimObj);
+					BendingDetailInternals.AlterDimensionGraphics(false, l, normalToBeUsed, strContent,
+						strAlternateContent, m_doc, m_modelToSheetScale, false, dimObj);
 				}
 				if (dimObj != null) {
 					geomObjs.Add(dimObj);
