@@ -10,84 +10,84 @@ namespace BendingDetails
 	{
 		public static bool FailIfCannotCreateHook()
 		{
-			double num = 0.0;
-			return DebugUtils.LoadValue("failIfCannotCreateHook", out num) && global::BendingDetails.MathUtils.AlmostEqual(num, 1.0);
+			double value = 0.0;
+			return DebugUtils.LoadValue("failIfCannotCreateHook", out value) && global::BendingDetails.MathUtils.AlmostEqual(value, 1.0);
 		}
 
 		public static double GetFilletRatioFromBarDiameter()
 		{
-			double num = 0.0;
-			if (!DebugUtils.LoadValue("filletRatioFromBarDiameter", out num))
+			double value = 0.0;
+			if (!DebugUtils.LoadValue("filletRatioFromBarDiameter", out value))
 			{
-				num = 0.1;
+				value = 0.1;
 			}
-			return num;
+			return value;
 		}
 
 		public static double GetMinSegLength()
 		{
-			double num = 0.0;
-			string str = "minseg";
-			if (!DebugUtils.LoadValue(str, out num))
+			double value = 0.0;
+			string key = "minseg";
+			if (!DebugUtils.LoadValue(key, out value))
 			{
-				num = DebugUtils.MmToFeet(2.5);
+				value = DebugUtils.MmToFeet(2.5);
 			}
 			else
 			{
-				num = DebugUtils.MmToFeet(num);
+				value = DebugUtils.MmToFeet(value);
 			}
-			return num;
+			return value;
 		}
 
 		public static double GetClosedContourTolerance()
 		{
-			double num = 0.0;
-			string str = "ClosedContourTol";
-			if (!DebugUtils.LoadValue(str, out num))
+			double value = 0.0;
+			string key = "ClosedContourTol";
+			if (!DebugUtils.LoadValue(key, out value))
 			{
-				num = DebugUtils.MmToFeet(50.0);
+				value = DebugUtils.MmToFeet(50.0);
 			}
 			else
 			{
-				num = DebugUtils.MmToFeet(num);
+				value = DebugUtils.MmToFeet(value);
 			}
-			return num;
+			return value;
 		}
 
 		public static double GetHookTextRatio()
 		{
-			double num = 0.0;
-			string str = "HookTextRatio";
-			if (!DebugUtils.LoadValue(str, out num))
+			double value = 0.0;
+			string key = "HookTextRatio";
+			if (!DebugUtils.LoadValue(key, out value))
 			{
-				num = 0.25;
+				value = 0.25;
 			}
-			return num;
+			return value;
 		}
 
 		public static bool DontShowTooBigTexts()
 		{
-			double num = 0.0;
-			string str = "DontShowTooBigTexts";
-			return DebugUtils.LoadValue(str, out num) && global::BendingDetails.MathUtils.AlmostEqual(num, 1.0);
+			double value = 0.0;
+			string key = "DontShowTooBigTexts";
+			return DebugUtils.LoadValue(key, out value) && global::BendingDetails.MathUtils.AlmostEqual(value, 1.0);
 		}
 
 		internal static int GetNumberOfScalingIterations()
 		{
-			double num = 0.0;
-			string str = "ScaleItarations";
-			if (!DebugUtils.LoadValue(str, out num))
+			double value = 0.0;
+			string key = "ScaleItarations";
+			if (!DebugUtils.LoadValue(key, out value))
 			{
-				num = 3.0;
+				value = 3.0;
 			}
-			return Convert.ToInt32(num);
+			return Convert.ToInt32(value);
 		}
 
 		public static string GetDefaultArcDimRadius()
 		{
 			string result = "";
-			string str = "ArcDimRadius";
-			if (!DebugUtils.LoadValue(str, out result))
+			string key = "ArcDimRadius";
+			if (!DebugUtils.LoadValue(key, out result))
 			{
 				result = "5mm";
 			}
@@ -96,35 +96,35 @@ namespace BendingDetails
 
 		internal static int GetUnfoldDegreeToAdd()
 		{
-			double num = 0.0;
-			string str = "unfold";
-			if (!DebugUtils.LoadValue(str, out num))
+			double value = 0.0;
+			string key = "unfold";
+			if (!DebugUtils.LoadValue(key, out value))
 			{
-				num = 10.0;
+				value = 10.0;
 			}
-			return Convert.ToInt32(num);
+			return Convert.ToInt32(value);
 		}
 
 		internal static int GetOffsetNumberOfDiameters()
 		{
-			double num = 0.0;
-			string str = "offset";
-			if (!DebugUtils.LoadValue(str, out num))
+			double value = 0.0;
+			string key = "offset";
+			if (!DebugUtils.LoadValue(key, out value))
 			{
-				num = 5.0;
+				value = 5.0;
 			}
-			return Convert.ToInt32(num);
+			return Convert.ToInt32(value);
 		}
 
 		internal static double GetCloseToEndFactor()
 		{
-			double num = 0.0;
-			string str = "CloseToEndFactor";
-			if (!DebugUtils.LoadValue(str, out num))
+			double value = 0.0;
+			string key = "CloseToEndFactor";
+			if (!DebugUtils.LoadValue(key, out value))
 			{
-				num = 5.0;
+				value = 5.0;
 			}
-			return Convert.ToInt32(num);
+			return Convert.ToInt32(value);
 		}
 
 		/// <summary>
@@ -132,46 +132,46 @@ namespace BendingDetails
 		/// case-insensitively, wins. The value is whatever follows the key's length of characters
 		/// from the line start, so the key must begin the line.
 		/// </summary>
-		public static bool LoadValue(string str, out string value)
+		public static bool LoadValue(string key, out string value)
 		{
 			value = "";
-			string text = Path.GetDirectoryName(Assembly.GetCallingAssembly().Location) + "\\BendingDetailsDBG.txt";
-			if (!File.Exists(text))
+			string path = Path.GetDirectoryName(Assembly.GetCallingAssembly().Location) + "\\BendingDetailsDBG.txt";
+			if (!File.Exists(path))
 			{
 				return false;
 			}
-			string[] array = File.ReadAllLines(text);
-			string[] array2 = array;
+			string[] lines = File.ReadAllLines(path);
+			string[] array2 = lines;
 			for (int i = 0; i < array2.Length; i++)
 			{
-				string text2 = array2[i];
-				if (text2.ToLower().Contains(str.ToLower()))
+				string line = array2[i];
+				if (line.ToLower().Contains(key.ToLower()))
 				{
-					value = text2.Substring(str.Length).Trim();
+					value = line.Substring(key.Length).Trim();
 					return true;
 				}
 			}
 			return false;
 		}
 
-		public static bool LoadValue(string str, out double value)
+		public static bool LoadValue(string key, out double value)
 		{
 			value = 0.0;
-			string text = Path.GetDirectoryName(Assembly.GetCallingAssembly().Location) + "\\BendingDetailsDBG.txt";
-			if (!File.Exists(text))
+			string path = Path.GetDirectoryName(Assembly.GetCallingAssembly().Location) + "\\BendingDetailsDBG.txt";
+			if (!File.Exists(path))
 			{
 				return false;
 			}
-			string[] array = File.ReadAllLines(text);
-			string[] array2 = array;
+			string[] lines = File.ReadAllLines(path);
+			string[] array2 = lines;
 			for (int i = 0; i < array2.Length; i++)
 			{
-				string text2 = array2[i];
-				if (text2.ToLower().Contains(str.ToLower()))
+				string line = array2[i];
+				if (line.ToLower().Contains(key.ToLower()))
 				{
 					// A line that matches but does not parse still returns true with value 0.
 					// Numeric getters would then use 0 instead of their defaults.
-					double.TryParse(text2.Substring(str.Length).Trim(), out value);
+					double.TryParse(line.Substring(key.Length).Trim(), out value);
 					return true;
 				}
 			}
