@@ -141,10 +141,9 @@ namespace BendingDetails
 				return false;
 			}
 			string[] lines = File.ReadAllLines(path);
-			string[] array2 = lines;
-			for (int i = 0; i < array2.Length; i++)
+			for (int i = 0; i < lines.Length; i++)
 			{
-				string line = array2[i];
+				string line = lines[i];
 				if (line.ToLower().Contains(key.ToLower()))
 				{
 					value = line.Substring(key.Length).Trim();
@@ -163,10 +162,9 @@ namespace BendingDetails
 				return false;
 			}
 			string[] lines = File.ReadAllLines(path);
-			string[] array2 = lines;
-			for (int i = 0; i < array2.Length; i++)
+			for (int i = 0; i < lines.Length; i++)
 			{
-				string line = array2[i];
+				string line = lines[i];
 				if (line.ToLower().Contains(key.ToLower()))
 				{
 					// A line that matches but does not parse still returns true with value 0.
