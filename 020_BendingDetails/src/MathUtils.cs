@@ -21,8 +21,8 @@ namespace BendingDetails
 		/// </summary>
 		public static Transform findTransformTo(this Transform before, Transform after)
 		{
-			Transform transform = before.Inverse;
-			Transform result = after.Multiply(transform);
+			Transform inverse = before.Inverse;
+			Transform result = after.Multiply(inverse);
 			return result;
 		}
 
@@ -52,26 +52,26 @@ namespace BendingDetails
 		/// </summary>
 		public static bool IsOrthogonalTo(this XYZ a, XYZ b)
 		{
-			double num = a.DotProduct(b);
-			double num2 = a.DotProduct(a);
-			double num3 = b.DotProduct(b);
-			return num * num < num2 * global::BendingDetails.MathUtils.ANGLE_EPS * num3 * global::BendingDetails.MathUtils.ANGLE_EPS;
+			double dot = a.DotProduct(b);
+			double aLengthSquared = a.DotProduct(a);
+			double bLengthSquared = b.DotProduct(b);
+			return dot * dot < aLengthSquared * global::BendingDetails.MathUtils.ANGLE_EPS * bLengthSquared * global::BendingDetails.MathUtils.ANGLE_EPS;
 		}
 
 		public static bool IsParallelTo(this XYZ a, XYZ b)
 		{
-			double num = a.DotProduct(a);
-			double num2 = b.DotProduct(b);
-			double num3 = a.DotProduct(b);
+			double aLengthSquared = a.DotProduct(a);
+			double bLengthSquared = b.DotProduct(b);
+			double dot = a.DotProduct(b);
 			double num4 = 1E-18;
-			if (num < num4 || num2 < num4)
+			if (aLengthSquared < num4 || bLengthSquared < num4)
 			{
 				return false;
 			}
 			// This is cos² of the angle between a and b. The threshold is about cos²(0.1°), so
 			// either direction (same or opposite) within about 0.1° counts as parallel.
-			double num5 = num3 / num * (num3 / num2);
-			return num5 >= 0.9999969538258021;
+			double cosSquared = dot / aLengthSquared * (dot / bLengthSquared);
+			return cosSquared >= 0.9999969538258021;
 		}
 
 		/// <summary>
@@ -80,18 +80,18 @@ namespace BendingDetails
 		/// </summary>
 		public static int IsParallelApproxTo(this XYZ a, XYZ b)
 		{
-			double num = a.DotProduct(a);
-			double num2 = b.DotProduct(b);
-			if (num < 1E-18 || num2 < 1E-18)
+			double aLengthSquared = a.DotProduct(a);
+			double bLengthSquared = b.DotProduct(b);
+			if (aLengthSquared < 1E-18 || bLengthSquared < 1E-18)
 			{
 				return 0;
 			}
-			double num3 = a.DotProduct(b);
-			if (num3 * num3 < 0.9999969538258021 * num * num2)
+			double dot = a.DotProduct(b);
+			if (dot * dot < 0.9999969538258021 * aLengthSquared * bLengthSquared)
 			{
 				return 0;
 			}
-			if (!(num3 > 0.0))
+			if (!(dot > 0.0))
 			{
 				return -1;
 			}
@@ -104,13 +104,13 @@ namespace BendingDetails
 		/// </summary>
 		public static bool AlmostEqual(this double aa, double bb)
 		{
-			double num = Math.Abs(aa) + Math.Abs(bb);
-			if (num < 1E-09)
+			double magnitude = Math.Abs(aa) + Math.Abs(bb);
+			if (magnitude < 1E-09)
 			{
 				return true;
 			}
-			double num2 = Math.Abs(aa - bb);
-			return num2 <= num * 1E-09;
+			double difference = Math.Abs(aa - bb);
+			return difference <= magnitude * 1E-09;
 		}
 
 		public static bool isGreaterThanOrAlmostEqual(this double aa, double bb)
@@ -153,51 +153,51 @@ namespace BendingDetails
 			{
 				return;
 			}
-			XYZ[] array = new XYZ[]
+			XYZ[] corners = new XYZ[]
 			{
 				outline.MinimumPoint,
 				outline.MaximumPoint
 			};
-			XYZ[] array2 = new XYZ[2];
-			int num = 0;
+			XYZ[] bounds = new XYZ[2];
+			int cornerCount = 0;
 			for (int i = 0; i < 2; i++)
 			{
 				for (int j = 0; j < 2; j++)
 				{
 					for (int k = 0; k < 2; k++)
 					{
-						XYZ xyz = new XYZ(array[i][0], array[j][1], array[k][2]);
-						xyz = trf.OfPoint(xyz);
+						XYZ corner = new XYZ(corners[i][0], corners[j][1], corners[k][2]);
+						corner = trf.OfPoint(corner);
 						// The first corner seeds both the minimum and the maximum, so later
 						// corners only widen the box.
-						if (num == 0)
+						if (cornerCount == 0)
 						{
-							array2[0] = xyz;
-							array2[1] = xyz;
+							bounds[0] = corner;
+							bounds[1] = corner;
 						}
 						else
 						{
 							for (int l = 0; l < 3; l++)
 							{
-								bool flag = l == 0;
-								bool flag2 = l == 1;
-								bool flag3 = l == 2;
-								if (array2[0][l] > xyz[l])
+								bool isX = l == 0;
+								bool isY = l == 1;
+								bool isZ = l == 2;
+								if (bounds[0][l] > corner[l])
 								{
-									array2[0] = new XYZ(flag ? xyz[l] : array2[0][0], flag2 ? xyz[l] : array2[0][1], flag3 ? xyz[l] : array2[0][2]);
+									bounds[0] = new XYZ(isX ? corner[l] : bounds[0][0], isY ? corner[l] : bounds[0][1], isZ ? corner[l] : bounds[0][2]);
 								}
-								if (array2[1][l] < xyz[l])
+								if (bounds[1][l] < corner[l])
 								{
-									array2[1] = new XYZ(flag ? xyz[l] : array2[1][0], flag2 ? xyz[l] : array2[1][1], flag3 ? xyz[l] : array2[1][2]);
+									bounds[1] = new XYZ(isX ? corner[l] : bounds[1][0], isY ? corner[l] : bounds[1][1], isZ ? corner[l] : bounds[1][2]);
 								}
 							}
 						}
-						num++;
+						cornerCount++;
 					}
 				}
 			}
-			outline.MinimumPoint = array2[0];
-			outline.MaximumPoint = array2[1];
+			outline.MinimumPoint = bounds[0];
+			outline.MaximumPoint = bounds[1];
 		}
 
 		/// <summary>
@@ -212,24 +212,24 @@ namespace BendingDetails
 				return vec;
 			}
 			Plane plane = Plane.CreateByNormalAndOrigin(planeNorm, planeOrigin);
-			XYZ xyz = new XYZ();
-			XYZ p = xyz + vec;
-			UV uv = new UV();
-			UV uv2 = new UV();
-			double num;
-			plane.Project(xyz, out uv, out num);
-			plane.Project(p, out uv2, out num);
-			XYZ p2 = plane.evaluate(uv);
-			XYZ xyz2 = plane.evaluate(uv2);
-			XYZ xyz3 = xyz2 - p2;
-			return xyz3.Normalize();
+			XYZ origin = new XYZ();
+			XYZ tip = origin + vec;
+			UV originUV = new UV();
+			UV tipUV = new UV();
+			double distance;
+			plane.Project(origin, out originUV, out distance);
+			plane.Project(tip, out tipUV, out distance);
+			XYZ projectedOrigin = plane.evaluate(originUV);
+			XYZ projectedTip = plane.evaluate(tipUV);
+			XYZ projectedVec = projectedTip - projectedOrigin;
+			return projectedVec.Normalize();
 		}
 
 		public static XYZ evaluate(this Plane plane, UV uv)
 		{
-			XYZ xyz = uv.U * plane.XVec + uv.V * plane.YVec;
-			xyz += plane.Origin;
-			return xyz;
+			XYZ point = uv.U * plane.XVec + uv.V * plane.YVec;
+			point += plane.Origin;
+			return point;
 		}
 
 		/// <summary>
@@ -239,21 +239,21 @@ namespace BendingDetails
 		/// </summary>
 		public static double VecAngle(XYZ vec1, XYZ vec2, XYZ norm)
 		{
-			double num = vec1.DotProduct(vec2);
+			double cosPart = vec1.DotProduct(vec2);
 			if (norm != null)
 			{
-				double num2 = vec1.DotProduct(norm);
-				double num3 = vec2.DotProduct(norm);
-				num -= num2 * num3;
+				double vec1Normal = vec1.DotProduct(norm);
+				double vec2Normal = vec2.DotProduct(norm);
+				cosPart -= vec1Normal * vec2Normal;
 			}
-			XYZ xyz = vec1.CrossProduct(vec2);
-			double num4 = (norm != null) ? xyz.DotProduct(norm) : xyz.GetLength();
-			double num5 = Math.Atan2(num4, num);
-			if (num5 < 0.0)
+			XYZ cross = vec1.CrossProduct(vec2);
+			double sinPart = (norm != null) ? cross.DotProduct(norm) : cross.GetLength();
+			double angle = Math.Atan2(sinPart, cosPart);
+			if (angle < 0.0)
 			{
-				num5 += Math.PI * 2;
+				angle += Math.PI * 2;
 			}
-			return num5;
+			return angle;
 		}
 
 		/// <summary>
@@ -266,13 +266,13 @@ namespace BendingDetails
 			{
 				return XYZ.Zero;
 			}
-			XYZ xyz = curves[0].GetEndPoint(0) + curves[0].GetEndPoint(1);
+			XYZ sum = curves[0].GetEndPoint(0) + curves[0].GetEndPoint(1);
 			for (int i = 1; i < curves.Count; i++)
 			{
-				xyz += curves[i].GetEndPoint(0);
-				xyz += curves[i].GetEndPoint(1);
+				sum += curves[i].GetEndPoint(0);
+				sum += curves[i].GetEndPoint(1);
 			}
-			return xyz / ((double)curves.Count * 2.0);
+			return sum / ((double)curves.Count * 2.0);
 		}
 
 		public static Outline GetCurvesOutline(this IList<Curve> curves, View view)
@@ -300,11 +300,11 @@ namespace BendingDetails
 				}
 				else
 				{
-					Outline outline2 = ReinforcementUtilities.BendingDetailInternals.ComputeOutlineInView(geometryObject, view);
-					if (outline2 != null && !outline2.IsEmpty)
+					Outline nodeOutline = ReinforcementUtilities.BendingDetailInternals.ComputeOutlineInView(geometryObject, view);
+					if (nodeOutline != null && !nodeOutline.IsEmpty)
 					{
-						outline.AddPoint(outline2.MinimumPoint);
-						outline.AddPoint(outline2.MaximumPoint);
+						outline.AddPoint(nodeOutline.MinimumPoint);
+						outline.AddPoint(nodeOutline.MaximumPoint);
 					}
 				}
 			}
@@ -317,8 +317,8 @@ namespace BendingDetails
 		/// </summary>
 		public static Line CreateSafeBoundLine(XYZ pntStart, XYZ pntEnd)
 		{
-			double num = (pntStart - pntEnd).GetLength();
-			if (num.isLessOrAlmostEqualThan(global::BendingDetails.MathUtils.tooShortCurve))
+			double length = (pntStart - pntEnd).GetLength();
+			if (length.isLessOrAlmostEqualThan(global::BendingDetails.MathUtils.tooShortCurve))
 			{
 				return null;
 			}
@@ -328,8 +328,8 @@ namespace BendingDetails
 		public static XYZ ProjectPoint(this Plane plane, XYZ pntToProject)
 		{
 			UV uv;
-			double num;
-			plane.Project(pntToProject, out uv, out num);
+			double distance;
+			plane.Project(pntToProject, out uv, out distance);
 			return global::BendingDetails.MathUtils.evaluate(plane, uv);
 		}
 
@@ -339,17 +339,17 @@ namespace BendingDetails
 		/// </summary>
 		internal static XYZ vecDecompose(XYZ vec, XYZ another)
 		{
-			XYZ xyz = new XYZ();
-			double num = another.DotProduct(another);
-			if (num > 1E-09)
+			XYZ projection = new XYZ();
+			double anotherLengthSquared = another.DotProduct(another);
+			if (anotherLengthSquared > 1E-09)
 			{
-				xyz = vec.DotProduct(another) / num * another;
+				projection = vec.DotProduct(another) / anotherLengthSquared * another;
 			}
 			else
 			{
 				return new XYZ();
 			}
-			return vec - xyz;
+			return vec - projection;
 		}
 	}
 }
