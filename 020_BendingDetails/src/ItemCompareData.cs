@@ -97,15 +97,11 @@ namespace BendingDetails
 			double hookAngle2 = (rebarHookType2 != null) ? rebarHookType2.HookAngle : 12.566370614359172;
 			double hookAngle3 = (rebarHookType3 != null) ? rebarHookType3.HookAngle : 12.566370614359172;
 			double hookAngle4 = (rebarHookType4 != null) ? rebarHookType4.HookAngle : 12.566370614359172;
-			double num = hookAngle;
-			double num2 = hookAngle2;
-			double num3 = hookAngle3;
-			double num4 = hookAngle4;
-			if (!MathUtils.AlmostEqual(num, num3))
+			if (!MathUtils.AlmostEqual(hookAngle, hookAngle3))
 			{
 				return false;
 			}
-			if (!MathUtils.AlmostEqual(num2, num4))
+			if (!MathUtils.AlmostEqual(hookAngle2, hookAngle4))
 			{
 				return false;
 			}

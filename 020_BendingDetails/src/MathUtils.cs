@@ -22,8 +22,7 @@ namespace BendingDetails
 		public static Transform findTransformTo(this Transform before, Transform after)
 		{
 			Transform inverse = before.Inverse;
-			Transform result = after.Multiply(inverse);
-			return result;
+			return after.Multiply(inverse);
 		}
 
 		public static Curve TransformCurve(this Curve curve, Transform trf)
