@@ -64,9 +64,9 @@ namespace BendingDetails
 			// the two hooks must match, taken modulo 2π.
 			if (_isSingleLine && _hookAtStart != ElementId.InvalidElementId && _hookAtEnd != ElementId.InvalidElementId)
 			{
-				double angleBetween0And2PI = getAngleBetween0And2PI(_hookRotationAtEnd - _hookRotationAtStart);
-				double angleBetween0And2PI2 = getAngleBetween0And2PI(other._hookRotationAtEnd - other._hookRotationAtStart);
-				if (!MathUtils.AlmostEqual(angleBetween0And2PI, angleBetween0And2PI2))
+				double thisRelativeRotation = getAngleBetween0And2PI(_hookRotationAtEnd - _hookRotationAtStart);
+				double otherRelativeRotation = getAngleBetween0And2PI(other._hookRotationAtEnd - other._hookRotationAtStart);
+				if (!MathUtils.AlmostEqual(thisRelativeRotation, otherRelativeRotation))
 				{
 					return false;
 				}
@@ -87,21 +87,21 @@ namespace BendingDetails
 
 		private bool equalsHooksStartEnd(ElementId thisStart, ElementId thisEnd, ElementId otherStart, ElementId otherEnd)
 		{
-			RebarHookType rebarHookType = _doc.GetElement(thisStart) as RebarHookType;
-			RebarHookType rebarHookType2 = _doc.GetElement(thisEnd) as RebarHookType;
-			RebarHookType rebarHookType3 = _doc.GetElement(otherStart) as RebarHookType;
-			RebarHookType rebarHookType4 = _doc.GetElement(otherEnd) as RebarHookType;
+			RebarHookType thisStartHook = _doc.GetElement(thisStart) as RebarHookType;
+			RebarHookType thisEndHook = _doc.GetElement(thisEnd) as RebarHookType;
+			RebarHookType otherStartHook = _doc.GetElement(otherStart) as RebarHookType;
+			RebarHookType otherEndHook = _doc.GetElement(otherEnd) as RebarHookType;
 			// A missing hook type maps to 4π, a value no real hook angle uses. This makes "no
 			// hook" match only "no hook".
-			double hookAngle = (rebarHookType != null) ? rebarHookType.HookAngle : 12.566370614359172;
-			double hookAngle2 = (rebarHookType2 != null) ? rebarHookType2.HookAngle : 12.566370614359172;
-			double hookAngle3 = (rebarHookType3 != null) ? rebarHookType3.HookAngle : 12.566370614359172;
-			double hookAngle4 = (rebarHookType4 != null) ? rebarHookType4.HookAngle : 12.566370614359172;
-			if (!MathUtils.AlmostEqual(hookAngle, hookAngle3))
+			double thisStartAngle = (thisStartHook != null) ? thisStartHook.HookAngle : 12.566370614359172;
+			double thisEndAngle = (thisEndHook != null) ? thisEndHook.HookAngle : 12.566370614359172;
+			double otherStartAngle = (otherStartHook != null) ? otherStartHook.HookAngle : 12.566370614359172;
+			double otherEndAngle = (otherEndHook != null) ? otherEndHook.HookAngle : 12.566370614359172;
+			if (!MathUtils.AlmostEqual(thisStartAngle, otherStartAngle))
 			{
 				return false;
 			}
-			if (!MathUtils.AlmostEqual(hookAngle2, hookAngle4))
+			if (!MathUtils.AlmostEqual(thisEndAngle, otherEndAngle))
 			{
 				return false;
 			}
@@ -123,27 +123,27 @@ namespace BendingDetails
 
 		private double getAngleBetween0And2PI(double dfAngle)
 		{
-			double num = dfAngle;
-			if (MathUtils.AlmostEqual(num, 0.0) || MathUtils.AlmostEqual(num, 6.28318530717958))
+			double angle = dfAngle;
+			if (MathUtils.AlmostEqual(angle, 0.0) || MathUtils.AlmostEqual(angle, 6.28318530717958))
 			{
 				return 0.0;
 			}
-			// Wraps the angle into [0, 2π). For example, -π/2 with num2 = 0 becomes 3π/2, and 5π
+			// Wraps the angle into [0, 2π). For example, -π/2 with turns = 0 becomes 3π/2, and 5π
 			// becomes π. Values within tolerance of 2π snap to 0.
-			int num2 = (int)Math.Floor(Math.Abs(dfAngle) / 6.28318530717958);
-			if (num < 0.0)
+			int turns = (int)Math.Floor(Math.Abs(dfAngle) / 6.28318530717958);
+			if (angle < 0.0)
 			{
-				num += 6.28318530717958 * (double)(num2 + 1);
+				angle += 6.28318530717958 * (double)(turns + 1);
 			}
 			else
 			{
-				num -= 6.28318530717958 * (double)num2;
+				angle -= 6.28318530717958 * (double)turns;
 			}
-			if (MathUtils.AlmostEqual(num, 6.28318530717958))
+			if (MathUtils.AlmostEqual(angle, 6.28318530717958))
 			{
-				num = 0.0;
+				angle = 0.0;
 			}
-			return num;
+			return angle;
 		}
 	}
 }
