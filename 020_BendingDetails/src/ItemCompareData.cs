@@ -124,22 +124,22 @@ namespace BendingDetails
 		private double getAngleBetween0And2PI(double dfAngle)
 		{
 			double angle = dfAngle;
-			if (MathUtils.AlmostEqual(angle, 0.0) || MathUtils.AlmostEqual(angle, 6.28318530717958))
+			if (MathUtils.AlmostEqual(angle, 0.0) || MathUtils.AlmostEqual(angle, MathUtils.DOUBLE_PI))
 			{
 				return 0.0;
 			}
 			// Wraps the angle into [0, 2π). For example, -π/2 with turns = 0 becomes 3π/2, and 5π
 			// becomes π. Values within tolerance of 2π snap to 0.
-			int turns = (int)Math.Floor(Math.Abs(dfAngle) / 6.28318530717958);
+			int turns = (int)Math.Floor(Math.Abs(dfAngle) / MathUtils.DOUBLE_PI);
 			if (angle < 0.0)
 			{
-				angle += 6.28318530717958 * (double)(turns + 1);
+				angle += MathUtils.DOUBLE_PI * (double)(turns + 1);
 			}
 			else
 			{
-				angle -= 6.28318530717958 * (double)turns;
+				angle -= MathUtils.DOUBLE_PI * (double)turns;
 			}
-			if (MathUtils.AlmostEqual(angle, 6.28318530717958))
+			if (MathUtils.AlmostEqual(angle, MathUtils.DOUBLE_PI))
 			{
 				angle = 0.0;
 			}

@@ -62,8 +62,7 @@ namespace BendingDetails
 			double aLengthSquared = a.DotProduct(a);
 			double bLengthSquared = b.DotProduct(b);
 			double dot = a.DotProduct(b);
-			double num4 = 1E-18;
-			if (aLengthSquared < num4 || bLengthSquared < num4)
+			if (aLengthSquared < DOUBLE_EPS_SQUARE || bLengthSquared < DOUBLE_EPS_SQUARE)
 			{
 				return false;
 			}
@@ -81,7 +80,7 @@ namespace BendingDetails
 		{
 			double aLengthSquared = a.DotProduct(a);
 			double bLengthSquared = b.DotProduct(b);
-			if (aLengthSquared < 1E-18 || bLengthSquared < 1E-18)
+			if (aLengthSquared < DOUBLE_EPS_SQUARE || bLengthSquared < DOUBLE_EPS_SQUARE)
 			{
 				return 0;
 			}
@@ -104,12 +103,12 @@ namespace BendingDetails
 		public static bool AlmostEqual(this double aa, double bb)
 		{
 			double magnitude = Math.Abs(aa) + Math.Abs(bb);
-			if (magnitude < 1E-09)
+			if (magnitude < DOUBLE_EPS)
 			{
 				return true;
 			}
 			double difference = Math.Abs(aa - bb);
-			return difference <= magnitude * 1E-09;
+			return difference <= magnitude * DOUBLE_EPS;
 		}
 
 		public static bool isGreaterThanOrAlmostEqual(this double aa, double bb)

@@ -495,7 +495,7 @@ namespace BendingDetails
 			// Fixed half-tolerance below which the two points count as too close to build a bound
 			// line; when closer, the end point is pushed out to a slightly larger fixed distance
 			// along the same direction so Line.CreateBound does not reject it.
-			double halfTolerance = 0.0025602645572916664;
+			double halfTolerance = MathUtils.tooShortCurve;
 			if (MathUtils.isStrictlyLessThan(pntStart.DistanceTo(pntEnd), halfTolerance)) {
 				XYZ normal = (pntEnd - pntStart).Normalize();
 				double distance = 0.002816291013020833;
