@@ -133,11 +133,11 @@ namespace BendingDetails
 			int turns = (int)Math.Floor(Math.Abs(dfAngle) / MathUtils.DOUBLE_PI);
 			if (angle < 0.0)
 			{
-				angle += MathUtils.DOUBLE_PI * (double)(turns + 1);
+				angle += MathUtils.DOUBLE_PI * (turns + 1);
 			}
 			else
 			{
-				angle -= MathUtils.DOUBLE_PI * (double)turns;
+				angle -= MathUtils.DOUBLE_PI * turns;
 			}
 			if (MathUtils.AlmostEqual(angle, MathUtils.DOUBLE_PI))
 			{

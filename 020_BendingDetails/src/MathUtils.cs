@@ -270,7 +270,7 @@ namespace BendingDetails
 				sum += curves[i].GetEndPoint(0);
 				sum += curves[i].GetEndPoint(1);
 			}
-			return sum / ((double)curves.Count * 2.0);
+			return sum / (curves.Count * 2.0);
 		}
 
 		public static Outline GetCurvesOutline(this IList<Curve> curves, View view)

@@ -683,7 +683,7 @@ namespace BendingDetails
             }
 
             // get element
-            Element pTypeEl = (Element)m_doc.GetElement(m_subElems[0].ElementId);
+            Element pTypeEl = m_doc.GetElement(m_subElems[0].ElementId);
             // retrieve parameter formatting
             FormatOptions pFormatOpt = pTypeEl.GetParameterFormatOptions(paramId);
             // compute
