@@ -8,17 +8,17 @@ namespace BendingDetails
 	{
 		private static SketchPlane NewSketchPlanePassLine(Document document, Line line)
 		{
-			XYZ endPoint = line.GetEndPoint(0);
-			XYZ endPoint2 = line.GetEndPoint(1);
+			XYZ start = line.GetEndPoint(0);
+			XYZ end = line.GetEndPoint(1);
 			XYZ normal;
 			// Picks a plane normal perpendicular to the line when it runs in a coordinate plane.
 			// The checks use exact float comparison, so a general 3D line gets BasisZ and may not
 			// lie in the plane.
-			if (endPoint.X == endPoint2.X)
+			if (start.X == end.X)
 			{
 				normal = XYZ.BasisX;
 			}
-			else if (endPoint.Y == endPoint2.Y)
+			else if (start.Y == end.Y)
 			{
 				normal = XYZ.BasisY;
 			}
@@ -26,7 +26,7 @@ namespace BendingDetails
 			{
 				normal = XYZ.BasisZ;
 			}
-			Plane plane = Plane.CreateByNormalAndOrigin(normal, endPoint);
+			Plane plane = Plane.CreateByNormalAndOrigin(normal, start);
 			return SketchPlane.Create(document, plane);
 		}
 
@@ -50,15 +50,15 @@ namespace BendingDetails
 		/// </summary>
 		public static void CreateModelPoint(Document document, XYZ p)
 		{
-			Line line = Line.CreateBound(p - XYZ.BasisX, p + XYZ.BasisX);
-			Line line2 = Line.CreateBound(p - XYZ.BasisY, p + XYZ.BasisY);
-			if (null == line || null == line2)
+			Line xLine = Line.CreateBound(p - XYZ.BasisX, p + XYZ.BasisX);
+			Line yLine = Line.CreateBound(p - XYZ.BasisY, p + XYZ.BasisY);
+			if (null == xLine || null == yLine)
 			{
 				throw new Exception("Geometry line creation failed.");
 			}
-			ModelLine modelLine = document.Create.NewModelCurve(line, global::BendingDetails.Debug.NewSketchPlanePassLine(document, line)) as ModelLine;
-			ModelLine modelLine2 = document.Create.NewModelCurve(line2, global::BendingDetails.Debug.NewSketchPlanePassLine(document, line2)) as ModelLine;
-			if (modelLine == null || modelLine2 == null)
+			ModelLine xModelLine = document.Create.NewModelCurve(xLine, global::BendingDetails.Debug.NewSketchPlanePassLine(document, xLine)) as ModelLine;
+			ModelLine yModelLine = document.Create.NewModelCurve(yLine, global::BendingDetails.Debug.NewSketchPlanePassLine(document, yLine)) as ModelLine;
+			if (xModelLine == null || yModelLine == null)
 			{
 				throw new Exception("Unable to create model lines");
 			}
