@@ -165,7 +165,7 @@ namespace Autodesk.SteelConnectionsDB
                         {
                             using (var mbm = new MarshalBufferManager(buffSize))
                             {
-                                connType.GetCustomConnectionTemplateData(mbm.Buffer, (int)mbm.BufferSize);
+                                connType.GetCustomConnectionTemplateData(mbm.Buffer, mbm.BufferSize);
                                 // The template bytes are written to a temporary dwg that is opened
                                 // and edited below.
                                 var bSucceeded = SteelModelUtilities.RestoreModelFromData(mbm.GetBytes(), templateHash, tempFileName);
