@@ -468,19 +468,19 @@ namespace Autodesk.ExtractorUtility
         /// <returns>True if the format is required by the export request, false otherwise</returns>
         public bool IsExportFormatEnabled(string exportFormat)
         {
-            bool flag = false;
-            JArray array = this.Index.SelectToken("metadata.parameters.derivative_type.export.to") as JArray;
-            if (array != null)
+            bool enabled = false;
+            JArray exportTo = this.Index.SelectToken("metadata.parameters.derivative_type.export.to") as JArray;
+            if (exportTo != null)
             {
                 // Entries are first matched as objects with a type field, then as plain strings,
                 // both ignoring case.
-                flag = array.Any(token => token.SelectToken("type") != null && string.Equals(token.SelectToken("type").Value<string>(), exportFormat, StringComparison.OrdinalIgnoreCase));
-                if (!flag)
+                enabled = exportTo.Any(token => token.SelectToken("type") != null && string.Equals(token.SelectToken("type").Value<string>(), exportFormat, StringComparison.OrdinalIgnoreCase));
+                if (!enabled)
                 {
-                    flag = array.Any(token => token.Type == JTokenType.String && string.Equals(token.Value<string>(), exportFormat, StringComparison.OrdinalIgnoreCase));
+                    enabled = exportTo.Any(token => token.Type == JTokenType.String && string.Equals(token.Value<string>(), exportFormat, StringComparison.OrdinalIgnoreCase));
                 }
             }
-            return flag;
+            return enabled;
         }
 
         /// <summary>
