@@ -38,10 +38,9 @@ namespace Autodesk.ExtractorUtility
         public virtual void ReportPartComplete(string filePath, params KeyValuePair<string, string>[] fileProperties)
         {
             Dictionary<string, string> dictionary = new Dictionary<string, string>();
-            KeyValuePair<string, string>[] array = fileProperties;
-            for (int i = 0; i < array.Length; i++)
+            for (int i = 0; i < fileProperties.Length; i++)
             {
-                KeyValuePair<string, string> keyValuePair = array[i];
+                KeyValuePair<string, string> keyValuePair = fileProperties[i];
                 // Dictionary.Add throws on a repeated key, so passing the same property name twice
                 // fails the whole report.
                 dictionary.Add(keyValuePair.Key, keyValuePair.Value);
