@@ -94,7 +94,7 @@ namespace IFCPlugin
                 var strucList = buildStrMng.ListObject.Structures;
                 foreach (var struc in strucList)
                 {
-                    var placeS9n = new IfcLocalPlacement()
+                    var ifcPlctBld = new IfcLocalPlacement()
                     {
                         PlacementRelTo = placement,
                         RelativePlacement = ContextIFC.Instance.IfcWCSAsix2Placement
@@ -105,7 +105,7 @@ namespace IFCPlugin
                     {
                         projData = buildStrMng.ListObject.GetStructureName(struc);
                     }
-                    var ifcBuild = BuildingIFC.CreateBuilding(struc, projData, placeS9n);
+                    var ifcBuild = BuildingIFC.CreateBuilding(struc, projData, ifcPlctBld);
                     ifcBuildings.Add(ifcBuild);
 
                     var levelTree = struc.LevelTreeObject;
@@ -128,7 +128,7 @@ namespace IFCPlugin
                             var levelName = lvl.Parent.GetStructureItemName(lvl);
                             var plctStorey = new IfcLocalPlacement()
                             {
-                                PlacementRelTo = placeS9n,
+                                PlacementRelTo = ifcPlctBld,
                                 RelativePlacement = new IfcAxis2Placement()
                                 {
                                     Value = matrix.ToIfcAxis2Placement3D()
@@ -145,7 +145,7 @@ namespace IFCPlugin
                     {
                         var plctStorey = new IfcLocalPlacement()
                         {
-                            PlacementRelTo = placeS9n,
+                            PlacementRelTo = ifcPlctBld,
                             RelativePlacement = new IfcAxis2Placement()
                             {
                                 Value = Matrix3d.kIdentity.ToIfcAxis2Placement3D()
