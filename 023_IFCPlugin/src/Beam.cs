@@ -78,9 +78,7 @@ namespace IFCPlugin
       { }
       protected override IfcProduct CreateIfcProduct()
       {
-         var grid = new IfcGrid();
-
-         return grid;
+         return new IfcGrid();
       }
 
       protected override void AddProperties(IfcProduct ifcElem)

@@ -204,8 +204,7 @@ namespace IFCPlugin
                 ifcPoints.Add(vertices[ii].ToIfcCartesianPoint());
             }
             ifcPoints.Add(vertices[0].ToIfcCartesianPoint()); // close polyline
-            IfcPolyline prln = new IfcPolyline() { Points = ifcPoints };
-            return prln;
+            return new IfcPolyline() { Points = ifcPoints };
         }
 
         /// <summary>
@@ -223,8 +222,7 @@ namespace IFCPlugin
             {
                 ifcPoints.Add(vertices[0].ToIfcCartesianPoint2D()); // close polyline
             }
-            IfcPolyline prln = new IfcPolyline() { Points = ifcPoints };
-            return prln;
+            return new IfcPolyline() { Points = ifcPoints };
         }
         /// <summary>
         /// Builds a 2D circle at the arc centre. The reference direction is a vector perpendicular
@@ -412,8 +410,7 @@ namespace IFCPlugin
             bool bIsAssignOrPartId = false;
             var hasPosNumber = false;
             mainAlias.GetNumberingStatus(ref bIsAssignOrPartId, ref hasPosNumber);
-            var bIsAccessory = !isMainPart && (bIsAssignOrPartId || hasPosNumber);
-            return bIsAccessory;
+            return !isMainPart && (bIsAssignOrPartId || hasPosNumber);
         }
 
         /// <summary>

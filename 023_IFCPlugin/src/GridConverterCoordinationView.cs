@@ -13,9 +13,7 @@ namespace IFCPlugin
       { }
       protected override IfcProduct CreateIfcProduct()
       {
-         var grid = new IfcGrid();
-
-         return grid;
+         return new IfcGrid();
       }
    }
 }

@@ -73,9 +73,8 @@ namespace IFCPlugin
         }
         protected override IfcProduct CreateIfcProduct()
         {
-            IfcBuildingElementProxy prod = new IfcBuildingElementProxy
+            return new IfcBuildingElementProxy
             { OwnerHistory = ContextIFC.Instance.IfcOwnerHistory, Name = "", Description = null };
-            return prod;
         }
         #endregion
     }
