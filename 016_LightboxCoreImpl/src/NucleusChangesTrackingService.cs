@@ -165,9 +165,9 @@ namespace LightboxCoreImpl
                     // Sort by version number to retrieve the latest version
                     ver = objVersions.Data.Aggregate((x, y) =>
                     {
-                        int? nRight = x.Attributes.VersionNumber;
-                        int? nLeft = y.Attributes.VersionNumber;
-                        if (nRight > nLeft)
+                        int? nLeft = x.Attributes.VersionNumber;
+                        int? nRight = y.Attributes.VersionNumber;
+                        if (nLeft > nRight)
                         {
                             return x;
                         }
