@@ -244,7 +244,7 @@ namespace LightboxCoreImpl
                 throw new ArgumentException("The previous version urn should not be empty !", "prevVerUrn");
             }
 
-            IndexVersionsQueryRequest versiqueryVer = new IndexVersionsQueryRequest
+            IndexVersionsQueryRequest indexQuery = new IndexVersionsQueryRequest
             {
                 Versions = new List<Versions>
                 {
@@ -262,7 +262,7 @@ namespace LightboxCoreImpl
             Exception indexException = null;
             try
             {
-                indexingJobs = await PostIndexJobAndWait(projectUid, versiqueryVer, _timeout);
+                indexingJobs = await PostIndexJobAndWait(projectUid, indexQuery, _timeout);
             }
             catch (IndexException idxexc)
             {
@@ -293,8 +293,8 @@ namespace LightboxCoreImpl
             if (indexingJobs.Count(x => x.State == Autodesk.Nucleus.Index.Entities.V2.JobState.FINISHED) == 2)
             {
                 // Parameters for comparing two files
-                JObject sample1 = JObject.Parse(JsonQuery);
-                SqlBinaryExpression jsonObj1 = GetSqlBinaryExpression(sample1);
+                JObject jsonQuery = JObject.Parse(JsonQuery);
+                SqlBinaryExpression diffQuery = GetSqlBinaryExpression(jsonQuery);
                 DiffVersionsQueryRequest diffReq = new DiffVersionsQueryRequest()
                 {
                     Diffs = new List<Diffs>()
@@ -303,7 +303,7 @@ namespace LightboxCoreImpl
                         {
                             CurVersionUrn = curVerUrn,
                             PrevVersionUrn = prevVerUrn,
-                            Query = jsonObj1
+                            Query = diffQuery
                         }
                     }
                 };
