@@ -465,11 +465,11 @@ namespace DynamoPlayerForRevit
                         }
                         else
                         {
-                            var selectionNode2 = DynamoPlayerExtension.Host.NodeHandlers.SelectionBaseNodeHandler.Cast( node);
-                            if (selectionNode2 == null) break;
+                            var selectionHandler = DynamoPlayerExtension.Host.NodeHandlers.SelectionBaseNodeHandler.Cast( node);
+                            if (selectionHandler == null) break;
                             try
                             {
-                                selectionNode2.Select(null);
+                                selectionHandler.Select(null);
                             }
                             catch (Exception e)
                             {
