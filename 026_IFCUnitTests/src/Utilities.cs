@@ -113,8 +113,7 @@ namespace IFCUnitTests
         public static ObjectId CreateCurvedBeam(Point3d pt1, Point3d pt2, 
             Point3d ptOnArc, Vector3d vRef, double dProfileRotationDegrees, Vector2d v2dOffsets, string strProfile, out Matrix3d matCS)
         {
-            Beam obj = null;
-            obj = new BentBeam(strProfile, vRef, pt1, ptOnArc, pt2);
+            Beam obj = new BentBeam(strProfile, vRef, pt1, ptOnArc, pt2);
             obj.Material = "ASTMA992";
             obj.WriteToDb();//adds the beam to database so the primary platform objects (faces, edges and vertices) are generated 
             ObjectId beamId = obj.GetObjectId();
