@@ -69,9 +69,9 @@ namespace IFCUnitTests
         public static ObjectId CreateBeam(Point3d pt1, Point3d pt2)
         {
             // This overload sets no material, so the beam keeps the default.
-            StraightBeam obj = new StraightBeam("HEA  DIN18800-1#@§@#HEA100", pt1, pt2, new Vector3d(0, 0, 1));
-            obj.WriteToDb();//adds the beam to database so the primary platform objects (faces, edges and vertices) are generated
-            ObjectId beamId = obj.GetObjectId();
+            StraightBeam beam = new StraightBeam("HEA  DIN18800-1#@§@#HEA100", pt1, pt2, new Vector3d(0, 0, 1));
+            beam.WriteToDb();//adds the beam to database so the primary platform objects (faces, edges and vertices) are generated
+            ObjectId beamId = beam.GetObjectId();
             _idsToDel.Push(beamId);
 
             return beamId;
@@ -79,10 +79,10 @@ namespace IFCUnitTests
 
         public static ObjectId CreateBeam(Point3d pt1, Point3d pt2, Vector3d vRef, string strProfile, string strMaterial = "ASTMA992" )
         {
-            StraightBeam obj = new StraightBeam(strProfile, pt1, pt2, vRef);
-            obj.Material = strMaterial;
-            obj.WriteToDb();//adds the beam to database so the primary platform objects (faces, edges and vertices) are generated
-            ObjectId beamId = obj.GetObjectId();
+            StraightBeam beam = new StraightBeam(strProfile, pt1, pt2, vRef);
+            beam.Material = strMaterial;
+            beam.WriteToDb();//adds the beam to database so the primary platform objects (faces, edges and vertices) are generated
+            ObjectId beamId = beam.GetObjectId();
             _idsToDel.Push(beamId);
 
             return beamId;
@@ -94,14 +94,14 @@ namespace IFCUnitTests
         /// </summary>
         public static ObjectId CreateCurvedBeam(Point3d pt1, Point3d pt2, Point3d ptOnArc, Vector3d vRef, double dProfileRotationDegrees, string strProfile)
         {
-            BentBeam obj = new BentBeam(strProfile, vRef, pt1, ptOnArc, pt2);
-            obj.Material = "ASTMA992";
-            obj.WriteToDb();//adds the beam to database so the primary platform objects (faces, edges and vertices) are generated 
-            ObjectId beamId = obj.GetObjectId();
+            BentBeam beam = new BentBeam(strProfile, vRef, pt1, ptOnArc, pt2);
+            beam.Material = "ASTMA992";
+            beam.WriteToDb();//adds the beam to database so the primary platform objects (faces, edges and vertices) are generated 
+            ObjectId beamId = beam.GetObjectId();
             _idsToDel.Push(beamId);
             
             // Profile rotation must be set after WriteToDb call
-            obj.SetXRotation(dProfileRotationDegrees);
+            beam.SetXRotation(dProfileRotationDegrees);
 
             return beamId;
         }
@@ -113,21 +113,21 @@ namespace IFCUnitTests
         public static ObjectId CreateCurvedBeam(Point3d pt1, Point3d pt2, 
             Point3d ptOnArc, Vector3d vRef, double dProfileRotationDegrees, Vector2d v2dOffsets, string strProfile, out Matrix3d matCS)
         {
-            Beam obj = new BentBeam(strProfile, vRef, pt1, ptOnArc, pt2);
-            obj.Material = "ASTMA992";
-            obj.WriteToDb();//adds the beam to database so the primary platform objects (faces, edges and vertices) are generated 
-            ObjectId beamId = obj.GetObjectId();
+            Beam beam = new BentBeam(strProfile, vRef, pt1, ptOnArc, pt2);
+            beam.Material = "ASTMA992";
+            beam.WriteToDb();//adds the beam to database so the primary platform objects (faces, edges and vertices) are generated 
+            ObjectId beamId = beam.GetObjectId();
             _idsToDel.Push(beamId);
 
             // Apply offset shift
-            obj.Offsets = v2dOffsets;
+            beam.Offsets = v2dOffsets;
 
             // Profile rotation must be set after WriteToDb call
-            obj.SetXRotation(dProfileRotationDegrees);
+            beam.SetXRotation(dProfileRotationDegrees);
 
             // SysCSStart is read after the offset shift and the rotation so the returned start
             // system matches the final beam.
-            matCS = obj.SysCSStart;
+            matCS = beam.SysCSStart;
 
             return beamId;
         }
@@ -163,19 +163,19 @@ namespace IFCUnitTests
             double dXRot, bool bMirror, 
             Vector3d vRef, string strProfile)
         {
-            StraightBeam obj = new StraightBeam(strProfile, pt1, pt2, vRef);
+            StraightBeam beam = new StraightBeam(strProfile, pt1, pt2, vRef);
             // Roation about x-axis in degrees -> must be set before WriteToDb call
-            obj.SetXRotation(dXRot);
+            beam.SetXRotation(dXRot);
 
             // Positive mirror -> flipped about section y-axis -> must be set before WriteToDb call
-            obj.SetCrossSectionMirrored(bMirror);
+            beam.SetCrossSectionMirrored(bMirror);
 
             // Applying material
-            obj.Material = "ASTMA992";
+            beam.Material = "ASTMA992";
 
-            obj.WriteToDb();//adds the beam to database so the primary platform objects (faces, edges and vertices) are generated
+            beam.WriteToDb();//adds the beam to database so the primary platform objects (faces, edges and vertices) are generated
 
-            ObjectId beamId = obj.GetObjectId();
+            ObjectId beamId = beam.GetObjectId();
             _idsToDel.Push(beamId);
 
             return beamId;
@@ -265,12 +265,12 @@ namespace IFCUnitTests
                 endPoint = tmpPoint;
             }
 
-            UnfoldedStraightBeam obj = new UnfoldedStraightBeam(flatPolyLine3D, startPoint, endPoint, vecRefMemPN, dRotationAngle);
+            UnfoldedStraightBeam beam = new UnfoldedStraightBeam(flatPolyLine3D, startPoint, endPoint, vecRefMemPN, dRotationAngle);
             // Applying material
-            obj.Material = "ASTMA992";
-            obj.WriteToDb();//adds the beam to database so the primary platform objects (faces, edges and vertices) are generated
+            beam.Material = "ASTMA992";
+            beam.WriteToDb();//adds the beam to database so the primary platform objects (faces, edges and vertices) are generated
 
-            ObjectId beamId = obj.GetObjectId();
+            ObjectId beamId = beam.GetObjectId();
             _idsToDel.Push(beamId);
 
             return beamId;
@@ -436,10 +436,10 @@ namespace IFCUnitTests
 
             using (TransactionManager.StartTransaction())
             {
-                ConcreteBeam obj = new ConcreteBeam("R500x800", new Point3d(0, 0, 0), new Point3d(3000, 0, 0), new Vector3d(0, 0, 1));
-                obj.WriteToDb();
+                ConcreteBeam beam = new ConcreteBeam("R500x800", new Point3d(0, 0, 0), new Point3d(3000, 0, 0), new Vector3d(0, 0, 1));
+                beam.WriteToDb();
 
-                retId = obj.GetObjectId();
+                retId = beam.GetObjectId();
                 _idsToDel.Push(retId);
             }
 
@@ -458,14 +458,14 @@ namespace IFCUnitTests
             {
                 // The arc runs from (0,0,0) through (3000,3000,0) to (6000,0,0), so its highest
                 // point is 3000 above the chord.
-                ConcreteBentBeam obj = new ConcreteBentBeam("R500x800", Vector3d.kZAxis, 
+                ConcreteBentBeam beam = new ConcreteBentBeam("R500x800", Vector3d.kZAxis, 
                                         new Point3d(0, 0, 0),
                                         new Point3d(3000, 3000, 0),
                                         new Point3d(6000, 0, 0));
-                obj.Role = "Foundation";
-                obj.WriteToDb();
+                beam.Role = "Foundation";
+                beam.WriteToDb();
 
-                retId = obj.GetObjectId();
+                retId = beam.GetObjectId();
                 _idsToDel.Push(retId);
             }
 
