@@ -271,16 +271,16 @@ namespace FontLibrary
             int inLength = inText.Length;
             char[] newText = new char[inLength];
 
-            int rt = 0;
+            int count = 0;
             for (int i = 0; i < inLength; ++i)
             {
                 char inChar = inText[i];
                 if (Contains(inChar))
-                    newText[rt++] = inChar;
+                    newText[count++] = inChar;
             }
 
-            // Only the first rt slots were filled; the rest of the buffer is left out.
-            return new string(newText, 0, rt);
+            // Only the first count slots were filled; the rest of the buffer is left out.
+            return new string(newText, 0, count);
         }
 
         /// <summary>
@@ -304,22 +304,22 @@ namespace FontLibrary
         public int RemoveAbsent(char[] inText, int inStart, int inLength,
             char[] outText, int outStart)
         {
-            int rt = outStart;
+            int outIndex = outStart;
             // A negative inStart is treated as 0, but inLength is not shortened, so inStart plus
             // inLength must stay inside inText.
             int start = Math.Max(inStart, 0);
 
             // Reading runs ahead of or level with writing, so inText and outText may be the same
             // array when outStart is not past inStart.
-            for (int outStartn = 0; outStartn < inLength; ++outStartn)
+            for (int offset = 0; offset < inLength; ++offset)
             {
-                char inChar = inText[start + outStartn];
+                char inChar = inText[start + offset];
                 if (Contains(inChar))
-                    outText[rt++] = inChar;
+                    outText[outIndex++] = inChar;
             }
 
             // This is the number written, not the end index in outText.
-            return rt - outStart;
+            return outIndex - outStart;
         }
 
         /// <summary>
@@ -368,23 +368,23 @@ namespace FontLibrary
         public int ReplaceAbsent(char[] inText, int inStart, int inLength,
             char[] outText, int outStart, char replacement)
         {
-            int outStartn = outStart;
+            int outIndex = outStart;
             int start = Math.Max(inStart, 0);
 
             // As in RemoveAbsent, the in-place case works because each input char gives at most
             // one output char.
-            for (int inStartn = 0; inStartn < inLength; ++inStartn)
+            for (int offset = 0; offset < inLength; ++offset)
             {
-                char inChar = inText[start + inStartn];
+                char inChar = inText[start + offset];
                 if (!(inChar >= 0xDC00 && inChar <= 0xDFFF))
                 {
                     if (!Contains(inChar))
                         inChar = replacement;
-                    outText[outStartn++] = inChar;
+                    outText[outIndex++] = inChar;
                 }
             }
 
-            return outStartn - outStart;
+            return outIndex - outStart;
         }
     }
 }
