@@ -356,9 +356,9 @@ namespace RunEnergySimulationLib
             UtilityDataWeatherPeriodComboBox.Enabled = count > 1;
         }
 
-        private bool SelectProject(ref int p)
+        private bool SelectProject(ref int index)
         {
-            return SelectProject(ref p, Document.ExistingProjects.DisplayedProjectList.ElementAt(p));
+            return SelectProject(ref index, Document.ExistingProjects.DisplayedProjectList.ElementAt(index));
         }
 
         private bool SelectProject(ref int i, Project p)
