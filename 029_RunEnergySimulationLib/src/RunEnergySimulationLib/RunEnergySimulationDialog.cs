@@ -1087,8 +1087,8 @@ namespace RunEnergySimulationLib
             {
                 using (StringReader sr = new StringReader(response))
                 {
-                    XmlReaderSettings x = new XmlReaderSettings();
-                    using (XmlReader xr = XmlReader.Create(sr, x))
+                    XmlReaderSettings readerSettings = new XmlReaderSettings();
+                    using (XmlReader xr = XmlReader.Create(sr, readerSettings))
                     {
                         XmlSerializer ser = new XmlSerializer(typeof(RunEnergySimulationDialogXml));
                         doc = ser.Deserialize(xr) as RunEnergySimulationDialogXml;
@@ -1112,8 +1112,8 @@ namespace RunEnergySimulationLib
             {
                 using (StringReader sr = new StringReader(response))
                 {
-                    XmlReaderSettings x = new XmlReaderSettings();
-                    using (XmlReader xr = XmlReader.Create(sr, x))
+                    XmlReaderSettings readerSettings = new XmlReaderSettings();
+                    using (XmlReader xr = XmlReader.Create(sr, readerSettings))
                     {
                         XmlSerializer ser = new XmlSerializer(typeof(ExistingProjects));
                         projects = ser.Deserialize(xr) as ExistingProjects;
@@ -1137,8 +1137,8 @@ namespace RunEnergySimulationLib
             {
                 using (StringReader sr = new StringReader(response))
                 {
-                    XmlReaderSettings x = new XmlReaderSettings();
-                    using (XmlReader xr = XmlReader.Create(sr, x))
+                    XmlReaderSettings readerSettings = new XmlReaderSettings();
+                    using (XmlReader xr = XmlReader.Create(sr, readerSettings))
                     {
                         XmlSerializer ser = new XmlSerializer(typeof(UtilityData));
                         projects = ser.Deserialize(xr) as UtilityData;
