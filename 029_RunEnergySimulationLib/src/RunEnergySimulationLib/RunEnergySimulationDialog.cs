@@ -1129,9 +1129,9 @@ namespace RunEnergySimulationLib
             return isNoError;
         }
 
-        private bool ParseServerUtilityDataResponse(String response, out UtilityData projects)
+        private bool ParseServerUtilityDataResponse(String response, out UtilityData utilityData)
         {
-            projects = null;
+            utilityData = null;
             bool isNoError = true;
             try
             {
@@ -1141,7 +1141,7 @@ namespace RunEnergySimulationLib
                     using (XmlReader xr = XmlReader.Create(sr, readerSettings))
                     {
                         XmlSerializer ser = new XmlSerializer(typeof(UtilityData));
-                        projects = ser.Deserialize(xr) as UtilityData;
+                        utilityData = ser.Deserialize(xr) as UtilityData;
                     }
                 }
             }
