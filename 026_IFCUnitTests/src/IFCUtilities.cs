@@ -81,8 +81,7 @@ namespace IFCUnitTests
 
             if (bAgreement)
                 vecAxis = vecAxis * -1;
-            Plane pl = new Plane(ptLocation, vecAxis);
-            return pl;
+            return new Plane(ptLocation, vecAxis);
         }
 
 
