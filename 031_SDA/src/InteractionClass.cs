@@ -107,8 +107,7 @@ namespace SDA
                 {
                     if (e.ProjectItem.Include.ToLower().CompareTo("revitapiui") == 0)
                     {
-                        string temp = "This assembly cannot be referenced in this environment.";
-                        System.Windows.MessageBox.Show(temp);
+                        System.Windows.MessageBox.Show("This assembly cannot be referenced in this environment.");
                         foreach (var item in e.Project.GetItemsOfType(ItemType.Reference))
                         {            
                             if (item.Include.ToLower().CompareTo("revitapiui") == 0)
