@@ -396,8 +396,7 @@ namespace DynamoRevitExtensionsTeltaLia.DynHelpers.ActualLocationHelpers
                 SuppsRvt(ActualLocationHelper.Document).
                 GetSideCurves(Autodesk.Revit.DB.ShellLayerType.Exterior));
 
-            var retVal = profileCurves.Any(curve => !(curve is Autodesk.Revit.DB.Line));
-            return retVal;
+            return profileCurves.Any(curve => !(curve is Autodesk.Revit.DB.Line));
         }
     }
 }
