@@ -107,8 +107,7 @@ namespace MivoVel
                 return selectedElements;
             }
             var selection = new Selection(_uiDocument);
-            var list = selection.getSelectedElements<T>(checkfor);
-            return list;
+            return selection.getSelectedElements<T>(checkfor);
         }
         /// <summary>
         /// A null filter gives null without prompting. A cancel during PickObject is not caught
@@ -121,8 +120,7 @@ namespace MivoVel
             {
                 return null;
             }
-            Reference reference = _uiDocument.Selection.PickObject(ObjectType.Element, f);
-            return reference;
+            return _uiDocument.Selection.PickObject(ObjectType.Element, f);
         }
         public void ClearSelection()
         {

@@ -209,8 +209,7 @@ namespace MivoVel
         public IEnumerable<T> getSelectedElements<T>() where T : Element
         {
             var filter = new ElementClassFilter(typeof(T));
-            var selection = getSelectedElements(filter).OfType<T>();
-            return selection;
+            return getSelectedElements(filter).OfType<T>();
         }
         /// <summary>
         /// The early return is needed because FilteredElementCollector rejects an empty id
@@ -234,8 +233,7 @@ namespace MivoVel
             // Excluding only the invalid id lets every selected element through, so the selection
             // filter alone decides. The result is lazy and reads the selection when enumerated.
             ElementFilter exclusionFilter = new ExclusionFilter(new[] { ElementId.InvalidElementId });
-            var selection =getSelectedElements(exclusionFilter).Where(selectionFilter.AllowElement);
-            return selection;
+            return getSelectedElements(exclusionFilter).Where(selectionFilter.AllowElement);
         }
     }
 }
