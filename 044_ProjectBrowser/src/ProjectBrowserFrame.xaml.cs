@@ -49,8 +49,7 @@ namespace ProjectBrowser
             var path = Uri.UnescapeDataString(
                     new UriBuilder(Assembly.GetExecutingAssembly().CodeBase).Path);
             var directory = Path.GetDirectoryName(path);
-            var url = Path.Combine(directory, "resource\\index.html");
-            return url;
+            return Path.Combine(directory, "resource\\index.html");
         }
 
         // Update Project Browser Frame Background with current theme
