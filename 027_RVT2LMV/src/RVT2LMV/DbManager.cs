@@ -320,11 +320,10 @@ namespace RVT2LMV
                 return;
             foreach (var item in paramAndFlagsList)
             {
-                var org = item.Key;
                 var flag = item.Value;
                 var param = item.Key;
                 var proxy = m_paramDefManager.GetParamDef(param);
-                ExportParameterValue(rootEntId, org, proxy, typeName, flag);
+                ExportParameterValue(rootEntId, param, proxy, typeName, flag);
             }
         }
 
