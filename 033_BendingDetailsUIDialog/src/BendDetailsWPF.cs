@@ -505,8 +505,8 @@ namespace BendingDetailsUI.Dialog
 
             // Searches every DimensionType in the document, not only the filtered list shown in
             // the combo. The first Linear type with a matching name is used.
-            FilteredElementCollector col1 = new FilteredElementCollector(m_doc).OfClass(typeof(DimensionType));
-            IList<Element> listDimTypeOfClass = col1.ToElements();
+            FilteredElementCollector collector = new FilteredElementCollector(m_doc).OfClass(typeof(DimensionType));
+            IList<Element> listDimTypeOfClass = collector.ToElements();
             foreach (Element elem in listDimTypeOfClass)
             {
                 DimensionType dimType = elem as DimensionType;
