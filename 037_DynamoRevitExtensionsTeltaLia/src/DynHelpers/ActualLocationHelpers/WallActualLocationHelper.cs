@@ -115,16 +115,16 @@ namespace DynamoRevitExtensionsTeltaLia.DynHelpers.ActualLocationHelpers
         private PolySurface byWallCenterSurface()
         {
             var wall = ActualLocationHelper.Document.GetElement(Element.UniqueId) as Autodesk.Revit.DB.Wall;
-            // Takes only the first interior and first exterior side face. surface1 is not used in
+            // Takes only the first interior and first exterior side face. exteriorSurface is not used in
             // the cut below.
-            var surface0 = getWallDynamoSurface(Autodesk.Revit.DB.HostObjectUtils.GetSideFaces(wall, Autodesk.Revit.DB.ShellLayerType.Interior).FirstOrDefault());
-            var surface1 = getWallDynamoSurface(Autodesk.Revit.DB.HostObjectUtils.GetSideFaces(wall, Autodesk.Revit.DB.ShellLayerType.Exterior).FirstOrDefault());
+            var interiorSurface = getWallDynamoSurface(Autodesk.Revit.DB.HostObjectUtils.GetSideFaces(wall, Autodesk.Revit.DB.ShellLayerType.Interior).FirstOrDefault());
+            var exteriorSurface = getWallDynamoSurface(Autodesk.Revit.DB.HostObjectUtils.GetSideFaces(wall, Autodesk.Revit.DB.ShellLayerType.Exterior).FirstOrDefault());
             
             var locationCurve = Element.GetLocation() as Autodesk.DesignScript.Geometry.Curve;
             
             var rawBrepSolid = Element.Geometry()[0] as Autodesk.DesignScript.Geometry.Solid;
 
-            var normalAtCurveMiddle = surface0.NormalAtParameter(0.0, 0.0);
+            var normalAtCurveMiddle = interiorSurface.NormalAtParameter(0.0, 0.0);
             var plane = Plane.ByOriginNormal(locationCurve.PointAtParameter(0.5), normalAtCurveMiddle);
             // The intersection can yield several surface pieces, so they are joined into one
             // PolySurface.
