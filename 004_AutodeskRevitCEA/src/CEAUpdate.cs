@@ -218,10 +218,10 @@ namespace Autodesk.Revit.CEA
 
         private static void BackupSettingResults(string cacheLocation)
         {
-            string destFileName = cacheLocation + Path.DirectorySeparatorChar + "settingResult.xml";
+            string srcFileName = cacheLocation + Path.DirectorySeparatorChar + "settingResult.xml";
             string targetFileName = cacheLocation + Path.DirectorySeparatorChar + "settingResult_old.xml";
 
-            BackupFile(destFileName, targetFileName);
+            BackupFile(srcFileName, targetFileName);
         }
 
         private static void BackupFile(string srcFileName, string targetFileName)
