@@ -35,9 +35,9 @@ namespace Jalranix.ZALRERIO
     public override void saveData( Autodesk.Revit.DB.Wall wall, ProjectData.ItProjectData projectData, Element elem )
     {
       var width = getWidth( elem );
-      ItReinfTypeDoor ddss = null;
+      ItReinfTypeDoor doorReinfType = null;
       var prodGrp = wall.getProductType();
-      // Other product types leave ddss null, so the existing reinfTypeOpening is kept.
+      // Other product types leave doorReinfType null, so the existing reinfTypeOpening is kept.
       switch ( prodGrp )
       {
         case ProductType.SDW:
@@ -46,7 +46,7 @@ namespace Jalranix.ZALRERIO
           {
             // Door reinforcement is chosen by wall thickness, lintel reinforcement by opening
             // width.
-            projDataSD.getDoorReinfType( wall.Width, out ddss );
+            projDataSD.getDoorReinfType( wall.Width, out doorReinfType );
             projDataSD.getLintelReinfType( width, this );
           }
           break;
@@ -54,7 +54,7 @@ namespace Jalranix.ZALRERIO
           var projDataSW = projectData.getProjData( ProductType.SWW ) as ProjectData.ItProjDataWallSW;
           if ( projDataSW != null )
           {
-            projDataSW.getDoorReinfType( wall.Width, out ddss );
+            projDataSW.getDoorReinfType( wall.Width, out doorReinfType );
             projDataSW.getLintelReinfType( width, this );
           }
           break;
@@ -62,16 +62,16 @@ namespace Jalranix.ZALRERIO
           var projDataDB = projectData.getProjData( ProductType.DBW ) as ProjectData.ItProjDataWallDB;
           if ( projDataDB != null )
           {
-            projDataDB.getDoorReinfType( wall.Width, out ddss );
+            projDataDB.getDoorReinfType( wall.Width, out doorReinfType );
             projDataDB.getLintelReinfType( width, this );
           }
           break;
       }
-      if ( ddss != null )
+      if ( doorReinfType != null )
       {
         // Copied into a new instance so this door does not share the project data's object.
         reinfTypeOpening = new ItReinfTypeDoor();
-        reinfTypeOpening.copyFrom( ddss );
+        reinfTypeOpening.copyFrom( doorReinfType );
       }
       // The door data is saved even when no reinforcement type was found.
       elem.save( this, ItBase.guid, true );
