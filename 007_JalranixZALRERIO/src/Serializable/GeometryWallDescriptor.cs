@@ -47,11 +47,11 @@ namespace Jalranix.ZALRERIO.Serializable
                 return true;
 
             bool res = true;
-            GeometryWallDescriptor sut = other as GeometryWallDescriptor;
-            if (sut.isNull())
+            GeometryWallDescriptor otherDescriptor = other as GeometryWallDescriptor;
+            if (otherDescriptor.isNull())
                 return false;
 
-            List<DescriptorComparer> ListEntriesToCompare = sut.DescriptorList;
+            List<DescriptorComparer> ListEntriesToCompare = otherDescriptor.DescriptorList;
             if (ListEntriesToCompare.isNull())
                 return false;
 
