@@ -110,26 +110,26 @@ namespace Autodesk.SteelConnectionsUI
                         parameters.HeaderName = headerName;
                         foreach (KeyValuePair<string, string> dataMap in dataList)
                         {
-                            string part1 = dataMap.Value;
-                            int length = part1.Length;
+                            string taggedValue = dataMap.Value;
+                            int length = taggedValue.Length;
                             // The first character tags the type: i int, d double, s string. Any
                             // other tag, or an empty value, writes null.
-                            string part2 = length > 0 ? part1.Substring(0, 1) : string.Empty;
+                            string typeTag = length > 0 ? taggedValue.Substring(0, 1) : string.Empty;
                             object param = null;
 
-                            if (string.Compare(part2, "i") == 0)
+                            if (string.Compare(typeTag, "i") == 0)
                             {
                                 // Both sides use the current culture, so the values read back only
                                 // when the culture is the same as when they were written.
-                                param = Convert.ToInt32(part1.Substring(1, length - 1));
+                                param = Convert.ToInt32(taggedValue.Substring(1, length - 1));
                             }
-                            else if (string.Compare(part2, "d") == 0)
+                            else if (string.Compare(typeTag, "d") == 0)
                             {
-                                param = Convert.ToDouble(part1.Substring(1, length - 1));
+                                param = Convert.ToDouble(taggedValue.Substring(1, length - 1));
                             }
-                            else if (string.Compare(part2, "s") == 0)
+                            else if (string.Compare(typeTag, "s") == 0)
                             {
-                                param = part1.Substring(1, length - 1);
+                                param = taggedValue.Substring(1, length - 1);
                             }
                             Match match = myRegex.Match(dataMap.Key);
                             if (match != null && match.Success)
