@@ -233,7 +233,7 @@ namespace AnalyticalAutomation.AnalyticalAdjustment
 
                 // Panel corners are taken from the surface's topological vertices and registered
                 // through AddNode so shared corners merge with neighbouring elements.
-                var vertices = (Surface as Topology).Vertices.Select(v => v.PointGeometry);
+                var vertices = Surface.Vertices.Select(v => v.PointGeometry);
 
                 foreach (var v in vertices)
                 {

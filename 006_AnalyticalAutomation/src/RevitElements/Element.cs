@@ -718,7 +718,7 @@ namespace AnalyticalAutomation.RevitElements
 
             // A null or non-wall type is passed through the null-conditional as null rather than
             // throwing here.
-            return Geometry.Wall.BySurface(surfaceToCreateDyn, (matchingType as Autodesk.Revit.DB.WallType)?.ToDSType(true) as Revit.Elements.WallType, lowestLevelDyn, highestLevelDyn) as Revit.Elements.Element;
+            return Geometry.Wall.BySurface(surfaceToCreateDyn, (matchingType as Autodesk.Revit.DB.WallType)?.ToDSType(true) as Revit.Elements.WallType, lowestLevelDyn, highestLevelDyn);
         }
 
         private static Revit.Elements.Element CreateFloor(AnalyticalAutomation.AnalyticalElements.AnalyticalPanel analyticalPanelDyn, Autodesk.Revit.DB.HostObjAttributes matchingType, bool includeOpenings)
@@ -729,7 +729,7 @@ namespace AnalyticalAutomation.RevitElements
             Revit.Elements.Level lowestLevelDyn = RevitShared.Document.GetElement(lowestElementIdRvt).ToDSType(true) as Revit.Elements.Level;
 
             Autodesk.DesignScript.Geometry.Surface surfaceToCreateDyn = GetToCreationSurface(analyticalPanelDyn, includeOpenings);
-            return Geometry.Floor.BySurface(surfaceToCreateDyn, (matchingType as Autodesk.Revit.DB.FloorType)?.ToDSType(true) as Revit.Elements.FloorType, lowestLevelDyn) as Revit.Elements.Element;
+            return Geometry.Floor.BySurface(surfaceToCreateDyn, (matchingType as Autodesk.Revit.DB.FloorType)?.ToDSType(true) as Revit.Elements.FloorType, lowestLevelDyn);
         }
 
         private static Autodesk.DesignScript.Geometry.Surface GetToCreationSurface(AnalyticalAutomation.AnalyticalElements.AnalyticalPanel analyticalPanelDyn, bool includeOpenings)
