@@ -14,7 +14,7 @@ namespace Jalranix.ZALRERIO
     public ItDoor( ProductType productType ) : base( productType ) { }
 
     public ItDoor( ItDoor orig )
-        : base( (ItOpeningBase) orig )
+        : base( orig )
     { }
 
     public override double getWidth( Element elem )
