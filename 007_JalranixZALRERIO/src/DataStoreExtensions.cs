@@ -397,8 +397,7 @@ namespace Jalranix.ZALRERIO
         {
             SchemaBuilder schemaBuilder = getSchemaBuilder(guid, name);
             schemaBuilder.SetDocumentation("IDATSingleObject");
-            Schema schema = schemaBuilder.Finish();
-            return schema;
+            return schemaBuilder.Finish();
         }
 
         static SchemaBuilder getSchemaBuilder(Guid guid, string name)
@@ -508,9 +507,7 @@ namespace Jalranix.ZALRERIO
             }
 
             IExtensibleDataObject o = loadFromString(data, zip);
-            T loadedObject = o as T;
-
-            return loadedObject;
+            return o as T;
         }
 
         #endregion
@@ -588,9 +585,7 @@ namespace Jalranix.ZALRERIO
             }
 
             // Extract XML string.
-            string xmlString = getStringFromStream(memStream, zip);
-
-            return xmlString;
+            return getStringFromStream(memStream, zip);
         }
 
         public static IExtensibleDataObject loadFromString(String data, bool zip)
@@ -608,8 +603,7 @@ namespace Jalranix.ZALRERIO
                 null,
                 new ItDataContractResolver());
             object o = readObject(data, zip, serializer);
-            IExtensibleDataObject loadedObject = o as IExtensibleDataObject;
-            return loadedObject;
+            return o as IExtensibleDataObject;
         }
 
         /// <summary>
@@ -647,8 +641,7 @@ namespace Jalranix.ZALRERIO
         {
             byte[] bytes = Convert.FromBase64String(data);
             MemoryStream ms = new MemoryStream(bytes);
-            Stream gzip = new GZipStream(ms, CompressionMode.Decompress);
-            return gzip;
+            return new GZipStream(ms, CompressionMode.Decompress);
         }
 
         static XmlTextReader getReaderFromString(string data)
