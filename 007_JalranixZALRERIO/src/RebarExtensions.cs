@@ -243,8 +243,7 @@ namespace Jalranix.ZALRERIO
 
             var segment = new ItGeLineSeg3d(origin, origin + direction * rebarLength);
 
-            var result = new List<ItGeCurve3d> { segment };
-            return result;
+            return new List<ItGeCurve3d> { segment };
         }
 
         private static ItGeVector3d GetSubstituteDirection(Rebar rebar)
@@ -256,8 +255,7 @@ namespace Jalranix.ZALRERIO
 
             var assembly = rebar.getAssembly();
             var ecs = assembly?.ecs() ?? ItGeMatrix3d.kIdentity;
-            var direction = ecs * ItGeVector3d.kXAxis;
-            return direction;
+            return ecs * ItGeVector3d.kXAxis;
         }
 
         private static ItGeCircArc3d GetCircArc(Arc curve)
@@ -267,16 +265,14 @@ namespace Jalranix.ZALRERIO
             var middle = curve.Evaluate(0.5, true).asPoint();
             var start = curve.Evaluate(0, true).asPoint();
             var end = curve.Evaluate(1, true).asPoint();
-            var arc = new ItGeCircArc3d(start, middle, end);
-            return arc;
+            return new ItGeCircArc3d(start, middle, end);
         }
 
         private static ItGeLineSeg3d GetLineSeg(Line curve)
         {
             var start = curve.GetEndPoint(0).asPoint();
             var end = curve.GetEndPoint(1).asPoint();
-            var lineSeg = new ItGeLineSeg3d(start, end);
-            return lineSeg;
+            return new ItGeLineSeg3d(start, end);
         }
 
         /// <summary>
@@ -506,8 +502,7 @@ namespace Jalranix.ZALRERIO
                 CurveLoop loopOut = CurveLoop.CreateViaTransform(loopin, moveTransform);
                 rebarcurves.AddRange(loopOut);
             }
-            var extents = rebarcurves.getLocalExtents(matWorldToHost);
-            return extents;
+            return rebarcurves.getLocalExtents(matWorldToHost);
         }
 
         /// <summary>
@@ -610,8 +605,7 @@ namespace Jalranix.ZALRERIO
         {
             var barTypeId = rebar.GetTypeId();
             var barType = rebar.Document.GetElement(barTypeId) as RebarBarType;
-            var result = GetSteelQuality(barType, defValue);
-            return result;
+            return GetSteelQuality(barType, defValue);
         }
         /// <summary>
         /// Get a value of the rebar steel quality
@@ -623,8 +617,7 @@ namespace Jalranix.ZALRERIO
         {
             var barTypeId = rebar.GetTypeId();
             var barType = rebar.Document.GetElement(barTypeId) as RebarBarType;
-            var result = GetSteelQuality(barType, defValue);
-            return result;
+            return GetSteelQuality(barType, defValue);
         }
 
         public static double GetSteelQuality(this RebarBarType barType, double defValue)
