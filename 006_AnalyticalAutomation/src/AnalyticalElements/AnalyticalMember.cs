@@ -188,9 +188,7 @@ namespace AnalyticalAutomation.AnalyticalElements
                 throw new Exception( string.Format( Properties.Resources.R110, status.Message, "curve" ) );
             }
 
-            AnalyticalMember analyticalMember = new AnalyticalMember( curve.ToRevitType() );
-
-            return analyticalMember;
+            return new AnalyticalMember( curve.ToRevitType() );
         }
 
         /// <summary>
