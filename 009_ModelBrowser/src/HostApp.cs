@@ -446,8 +446,7 @@ namespace ModelBrowser
 
                 // With ConfigureAwait(false), the resolve callback may run on a thread-pool thread
                 // rather than the UI thread.
-                var payload = await m_VersioningServiceClient.publishModelLatestVersionWithLinks(region, projectGuid, modelGuid).ConfigureAwait(false);
-                return payload;
+                return await m_VersioningServiceClient.publishModelLatestVersionWithLinks(region, projectGuid, modelGuid).ConfigureAwait(false);
             });
 
             ModelBrowserAdpAnalytics.Instance.collectPulbishCloudModelData();
@@ -462,8 +461,7 @@ namespace ModelBrowser
                 var projectGuid = new Guid(projectId);
                 var modelGuid = new Guid(modelId);
 
-                var payload = await m_VersioningServiceClient.publishModelLatestVersionWithoutLinks(region, projectGuid, modelGuid).ConfigureAwait(false);
-                return payload;
+                return await m_VersioningServiceClient.publishModelLatestVersionWithoutLinks(region, projectGuid, modelGuid).ConfigureAwait(false);
             });
 
             ModelBrowserAdpAnalytics.Instance.collectPulbishCloudModelData();
@@ -479,8 +477,7 @@ namespace ModelBrowser
                 var projectGuid = new Guid(projectId);
                 var modelGuid = new Guid(modelId);
 
-                var payload = await m_VersioningServiceClient.getModelVersionPublishInfo(region, projectGuid, modelGuid, -1).ConfigureAwait(false);
-                return payload;
+                return await m_VersioningServiceClient.getModelVersionPublishInfo(region, projectGuid, modelGuid, -1).ConfigureAwait(false);
             });
         }
 
@@ -496,8 +493,7 @@ namespace ModelBrowser
 
                 // There is no ConfigureAwait here, so the continuation resumes on the captured
                 // context if one exists.
-                var payload = await m_ManagementServiceClient.getModelSWCStatusAsync(region, projectGuid, modelGuid);
-                return payload;
+                return await m_ManagementServiceClient.getModelSWCStatusAsync(region, projectGuid, modelGuid);
             });
         }
 
