@@ -45,8 +45,7 @@ namespace ModelBrowser
             var codeBase = Assembly.GetExecutingAssembly().CodeBase;
             var uri = new UriBuilder(codeBase);
             string path = Uri.UnescapeDataString(uri.Path);
-            string address = Path.GetDirectoryName(path);
-            return address;
+            return Path.GetDirectoryName(path);
         }
 
         public static C4RStackType GetC4RStackType()
