@@ -61,36 +61,36 @@ namespace Jalranix.ZALRERIO
       switch (wall.getProductType())
       {
       case ProductType.SDW:
-        ItProjDataWallSD del = projectData.getProjData(
+        ItProjDataWallSD projDataSD = projectData.getProjData(
           ProductType.SDW) as ItProjDataWallSD;
-        if (del != null)
+        if (projDataSD != null)
         {
           // Opening reinforcement is chosen by the wall's width, and the lintel by the window's
           // own width.
-          del.getWindowOpeningReinfType(wall.Width, 
+          projDataSD.getWindowOpeningReinfType(wall.Width, 
             out reinfTypeOpening);
           //Update the lintel.
-          del.getLintelReinfType(elemWidth, this);
+          projDataSD.getLintelReinfType(elemWidth, this);
         }
         break;
       case ProductType.SWW:
-        ItProjDataWallSW swDel = projectData.getProjData(
+        ItProjDataWallSW projDataSW = projectData.getProjData(
           ProductType.SWW) as ItProjDataWallSW;
-        if (swDel != null)
+        if (projDataSW != null)
         {
-          swDel.getWindowOpeningReinfType(wall.Width, out reinfTypeOpening);
+          projDataSW.getWindowOpeningReinfType(wall.Width, out reinfTypeOpening);
           //Update the lintel.
-          swDel.getLintelReinfType(elemWidth, this);
+          projDataSW.getLintelReinfType(elemWidth, this);
         }
         break;
       case ProductType.DBW:
-        ItProjDataWallDB dbDel = projectData.getProjData(ProductType.DBW) 
+        ItProjDataWallDB projDataDB = projectData.getProjData(ProductType.DBW) 
                      as ItProjDataWallDB;
-        if (dbDel != null)
+        if (projDataDB != null)
         {
-          dbDel.getWindowOpeningReinfType(wall.Width, out reinfTypeOpening);
+          projDataDB.getWindowOpeningReinfType(wall.Width, out reinfTypeOpening);
           //Update the lintel.
-          dbDel.getLintelReinfType(elemWidth, this);
+          projDataDB.getLintelReinfType(elemWidth, this);
         }
         break;
       }
