@@ -404,8 +404,8 @@ namespace Jalranix.ZALRERIO
         {
             // Config and project data schemas can only be written by the vendor; all other schemas
             // can be written by anyone, and every schema can be read by anyone.
-            bool writeExcReqEx = guid == ItConfigData.guid || guid == ItProjectData.guid;
-            AccessLevel writeLevel = writeExcReqEx ? AccessLevel.Vendor : AccessLevel.Public;
+            bool vendorWriteOnly = guid == ItConfigData.guid || guid == ItProjectData.guid;
+            AccessLevel writeLevel = vendorWriteOnly ? AccessLevel.Vendor : AccessLevel.Public;
             SchemaBuilder schemaBuilder = new SchemaBuilder(guid);
             schemaBuilder.SetReadAccessLevel(AccessLevel.Public);
             schemaBuilder.SetWriteAccessLevel(writeLevel);
