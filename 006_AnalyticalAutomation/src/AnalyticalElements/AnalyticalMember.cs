@@ -404,13 +404,13 @@ namespace AnalyticalAutomation.AnalyticalElements
             Parameter structuralMaterial = RevitShared.Document.GetElement( element.UniqueId )
                 .GetOrderedParameters().FirstOrDefault( param => param.Id.Value == (long) BuiltInParameter.STRUCTURAL_MATERIAL_PARAM );
 
-            var sm = new ElementId( -1 );
+            var materialId = new ElementId( -1 );
             if( structuralMaterial != null )
             {
-                sm = structuralMaterial.AsElementId() ?? new ElementId( -1 );
+                materialId = structuralMaterial.AsElementId() ?? new ElementId( -1 );
             }
 
-            InternalAnalyticalMember.MaterialId = sm;
+            InternalAnalyticalMember.MaterialId = materialId;
         }
 
         internal static AnalyticalMember ConvertFromRVTElement( Revit.Elements.Element element )
