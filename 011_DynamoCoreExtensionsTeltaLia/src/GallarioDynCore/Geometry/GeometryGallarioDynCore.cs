@@ -118,9 +118,9 @@ namespace DynamoCoreExtensionsTeltaLia.GallarioDynCore.Geometry
             _outerPerimeterCurves = new List<PolyCurve>();
 
             // Each face is processed separately so its boundary loops stay grouped per face.
-            var innerSingleSurfaces = Item.Explode().Cast<Surface>().ToArray();
+            var singleSurfaces = Item.Explode().Cast<Surface>().ToArray();
 
-            foreach (var surface in innerSingleSurfaces)
+            foreach (var surface in singleSurfaces)
             {
                 var edges = PolySurface.ByJoinedSurfaces(new List<Surface>() { surface })
                     .UnconnectedBoundaries().ToList();
