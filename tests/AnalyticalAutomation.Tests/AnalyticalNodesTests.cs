@@ -153,8 +153,25 @@ namespace AnalyticalAutomation.Tests
 
             host.Run(() => AnalyticalAdjustment.AnalyticalAdjustment.Adjust(new List<AnalyticalElement> { beam, post }, rules));
 
-            Assert.True(beam.Curve.IsAlmostEqualTo(Line(0, 10, 12, 20, 10, 12)));
+            // The beam's free end follows its joined start rigidly.
+            Assert.True(beam.Curve.IsAlmostEqualTo(Line(0, 10, 12, 19.7, 10, 12)));
             Assert.True(post.Curve.IsAlmostEqualTo(Line(0, 10, 0, 0, 10, 12)));
+        }
+
+        [Fact]
+        public void ElementToElementJoinsTheCornerOfATriangularPanelToThePostInFront()
+        {
+            var host = new HostRun();
+            var panel = host.Run(() => AnalyticalPanel.BySurface(Surface.ByPerimeterPoints(new[]
+                { Point.ByCoordinates(0.3, 10, 12), Point.ByCoordinates(10, 10, 12), Point.ByCoordinates(0.3, 20, 12) })));
+            var post = host.Run(() => AnalyticalMember.ByCurve(Line(0, 10, 0, 0, 10, 12)));
+            var priorities = AdjustmentPrioritySet.ByPriorities(new List<AdjustmentPriority> { AdjustmentPriority.BringElementsToFront(new List<AnalyticalElement> { post }) });
+
+            host.Run(() => AnalyticalAdjustment.AnalyticalAdjustment.Adjust(new List<AnalyticalElement> { panel, post }, AdjustmentRule.ElementToElement(0.5, priorities)));
+
+            Assert.Contains(panel.Surface.Vertices, v => v.PointGeometry.IsAlmostEqualTo(Point.ByCoordinates(0, 10, 12)));
+            Assert.DoesNotContain(panel.Surface.Vertices, v => v.PointGeometry.IsAlmostEqualTo(Point.ByCoordinates(0.3, 10, 12)));
+            Assert.Equal(3, panel.Surface.Vertices.Length);
         }
     }
 }

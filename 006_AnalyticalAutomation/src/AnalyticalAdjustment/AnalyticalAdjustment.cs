@@ -260,9 +260,9 @@ namespace AnalyticalAutomation.AnalyticalAdjustment
                 // removed.
                 newBoundaryNodes = newBoundaryNodes.Distinct().ToList();
 
-                // The replacement is applied only when more than three distinct corners remain;
+                // The replacement is applied only when at least three distinct corners remain;
                 // otherwise the old boundary is kept.
-                if (newBoundaryNodes.Count > 3)
+                if (newBoundaryNodes.Count >= 3)
                     BoundaryNodes = newBoundaryNodes;
             }
 
@@ -987,13 +987,15 @@ namespace AnalyticalAutomation.AnalyticalAdjustment
             if (nodalElement is NodalCurve nCurve)
             {
                 // A free start node follows the translation that the end node has taken since the
-                // curve was last rebuilt, so a member attached at one end moves rigidly; e.g. an
+                // nodal elements were built, so a member attached at one end moves rigidly; e.g. an
                 // end node moved by (0.1, 0, 0) shifts the free start by the same amount.
+                var previousNodes = PreviousCurves[nCurve];
+
                 if (nCurve.StartNode.IsFreeNode)
                 {
-                    var translation = (nCurve.EndNode.Point.X - nCurve.Curve.EndPoint.X,
-                                       nCurve.EndNode.Point.Y - nCurve.Curve.EndPoint.Y,
-                                       nCurve.EndNode.Point.Z - nCurve.Curve.EndPoint.Z);
+                    var translation = (nCurve.EndNode.Point.X - previousNodes[1].X,
+                                       nCurve.EndNode.Point.Y - previousNodes[1].Y,
+                                       nCurve.EndNode.Point.Z - previousNodes[1].Z);
 
                     // For a vertical curve the vertical part of the translation is dropped so its
                     // free end keeps its elevation.
@@ -1007,9 +1009,9 @@ namespace AnalyticalAutomation.AnalyticalAdjustment
                 }
                 else if (nCurve.EndNode.IsFreeNode)
                 {
-                    var translation = (nCurve.StartNode.Point.X - nCurve.Curve.StartPoint.X,
-                                       nCurve.StartNode.Point.Y - nCurve.Curve.StartPoint.Y,
-                                       nCurve.StartNode.Point.Z - nCurve.Curve.StartPoint.Z);
+                    var translation = (nCurve.StartNode.Point.X - previousNodes[0].X,
+                                       nCurve.StartNode.Point.Y - previousNodes[0].Y,
+                                       nCurve.StartNode.Point.Z - previousNodes[0].Z);
 
                     if (IsElementVertical(nodalElement))
                         translation.Item3 = 0;
