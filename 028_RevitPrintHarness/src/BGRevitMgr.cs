@@ -200,9 +200,9 @@ namespace Revit.PrintHarness
         {
             IntPtr wParam = new IntPtr((int)commandId);
             // The add-in command is posted every 2 seconds until InformCoreStarted sets
-            // m_coreStarted. Started is raised on each pass that finds a window, but
-            // UpdateBGRvtStatus only notifies on a change.
-            while (!m_coreStarted)
+            // m_coreStarted or InformFatalError sets m_hasFatalError. Started is raised on each
+            // pass that finds a window, but UpdateBGRvtStatus only notifies on a change.
+            while (!m_coreStarted && !m_hasFatalError)
             {
                 IntPtr[] revitProMainWindowHwnds = WindowsNative.FindMainWindowHandle(m_revitProcess.Id);
                 if (revitProMainWindowHwnds.Length > 0)

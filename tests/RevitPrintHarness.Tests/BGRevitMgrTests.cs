@@ -59,6 +59,28 @@ namespace RevitPrintHarness.Tests
         }
 
         [Fact]
+        public void AFatalErrorOfTheCoreStopsPostingTheCommand()
+        {
+            string host = HostLiving(60);
+            BGRevitMgr revitMgr = new BGRevitMgr(new ViewDataMgr(new PrintHarnessList(host, new string[0])));
+            revitMgr.OnBGRvtStatusChanged += status => status == BGRvtStatus.Crashed;
+            try
+            {
+                revitMgr.Start();
+                revitMgr.InformFatalError();
+
+                // The command is posted every 2 seconds; the thread posting it ends with the next pass.
+                Thread startCoreThread = (Thread)typeof(BGRevitMgr).GetField("m_startCoreThread", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(revitMgr);
+                Assert.True(startCoreThread.Join(5000));
+            }
+            finally
+            {
+                revitMgr.KillRevitApplication();
+                File.Delete(host);
+            }
+        }
+
+        [Fact]
         public void AHostKilledOnPurposeIsNotRestarted()
         {
             string host = HostLiving(60);
