@@ -87,7 +87,7 @@ namespace LocationSelectorCtrl
 			System.ComponentModel.DependencyPropertyDescriptor descriptor =	System.ComponentModel.DependencyPropertyDescriptor.FromProperty( ComboBox.TextProperty, typeof( ComboBox ) );
 			descriptor.AddValueChanged( comboBoxAddress, comboBoxAddress_OnTextInput );
 			this.Loaded += ( s, e ) => { descriptor.RemoveValueChanged( comboBoxAddress, comboBoxAddress_OnTextInput ); descriptor.AddValueChanged( comboBoxAddress, comboBoxAddress_OnTextInput ); };
-			this.Unloaded += ( s, e ) => descriptor.RemoveValueChanged( comboBoxAddress, comboBoxAddress_OnTextInput );
+			this.Unloaded += ( s, e ) => { descriptor.RemoveValueChanged( comboBoxAddress, comboBoxAddress_OnTextInput ); SavePreviousAddresses(); };
 			
 			InitializeAndSetDefaultValues();							// Our own initialization stuff
 			
@@ -103,7 +103,10 @@ namespace LocationSelectorCtrl
 
 		}
 
-		~LocationControl()
+		/// <summary>
+		/// This function saves the previously-used addresses to the registry, on the UI thread when the control unloads
+		/// </summary>
+		private void SavePreviousAddresses()
 		{
 			RegistryKey pTopKey;												// For the Registry stuff
 			RegistryKey pKey;													// Our own key below HKEY_CURRENT_USER
